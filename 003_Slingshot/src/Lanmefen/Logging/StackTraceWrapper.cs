@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+using System.Diagnostics;
+
+namespace Lanmefen.Logging
+{
+    /// <summary>
+    /// A Unity friendly wrapper for .Net's standard StackTrace class
+    /// </summary>
+    [Serializable]
+    internal class StackTraceWrapper
+    {
+        [SerializeField]
+        private bool m_bNull;
+        [SerializeField]
+        private StackTrace m_stackTrace;
+
+        public StackTraceWrapper( StackTrace stackTrace )
+        {
+            m_bNull = stackTrace == null;
+            m_stackTrace = stackTrace;
+        }
+
+
+        public System.Diagnostics.StackTrace StackTrace
+        {
+            get { return m_bNull ? null : m_stackTrace; }
+        }
+    }
+}

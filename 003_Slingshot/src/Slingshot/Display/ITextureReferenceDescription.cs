@@ -1,0 +1,10 @@
+namespace Slingshot.Display
+{
+    public interface ITextureReferenceDescription
+    {
+        /// <summary>
+        /// Name of the texture to resolve.
+        /// </summary>
+        string name { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Slingshot.Display {
+	[System.Serializable]
+	public class ViewName {
+		public string name = "--";
+
+		public ViewName() {
+		}
+	}
+}

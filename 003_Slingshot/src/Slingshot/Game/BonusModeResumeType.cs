@@ -1,0 +1,11 @@
+namespace Slingshot.Game
+{
+    public enum BonusModeResumeType
+    {
+        /// <summary>
+        /// REGULAR is value 0 and therefore the default.
+        /// </summary>
+        REGULAR,
+        INCOMPLETE
+    }
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+// Core.
+using Lanmefen.Irys;
+using Slingshot.Core;
+
+// Irys Requests.
+using Lanmefen.Irys.Requests.Json;
+using Slingshot.Rest;
+using strange.extensions.context.api;
+using strange.extensions.context.impl;
+using strange.extensions.command.impl;
+using strange.extensions.dispatcher.api;
+
+// Analytics
+using Slingshot.Analytics;
+
+
+namespace Slingshot.Game
+{
+	/// <summary>
+	/// Receives the QuestsManager through its constructor, unlike the classes here that use
+	/// [Inject] properties.
+	/// </summary>
+	public class EvaluateQuestProgressCommand : EventCommand
+	{
+		private QuestsManager _questsManager;
+
+		public EvaluateQuestProgressCommand(QuestsManager questsManager)
+		{
+			_questsManager = questsManager;
+		}
+
+		public override void Execute()
+		{
+		}
+	}
+}

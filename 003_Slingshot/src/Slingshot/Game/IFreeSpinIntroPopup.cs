@@ -1,0 +1,11 @@
+namespace Slingshot.Game
+{
+    public interface IFreeSpinIntroPopup
+    {
+        /// <summary>
+        /// Takes an untyped parameter array, so callers must match the layout the implementation
+        /// expects.
+        /// </summary>
+        void updateAnchors(object[] parameters);
+    }
+}

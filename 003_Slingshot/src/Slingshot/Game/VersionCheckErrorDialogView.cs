@@ -1,0 +1,11 @@
+using Slingshot.Core;
+using Slingshot.Debug;
+
+namespace Slingshot.Game
+{
+	/// <summary>
+	/// Behaves exactly like InGameAlertDialogView, and also blocks the Android back button.
+	/// </summary>
+	public class VersionCheckErrorDialogView : InGameAlertDialogView, IViewBlocksAndroidBackButton
+	{}
+}

@@ -1,0 +1,10 @@
+namespace Slingshot.Game
+{
+	public interface WeightedObject
+	{
+		/// <summary>
+		/// Unsigned, so a weight is never negative; zero fits the type.
+		/// </summary>
+		uint weight { get; }
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Xml.Serialization;
+
+namespace UafServer {
+    public class AutomationGetCurrentAppUptimeRequest : AutomationRequest {
+
+        public AutomationRequestType Type { get; set; }
+
+        public AutomationRequestType GetRequestType() {
+            return Type;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace UafServer
+{
+
+public class AutomationKeepAliveRequest : AutomationRequest
+{
+     public AutomationKeepAliveRequest(){}
+
+   public AutomationRequestType Type
+   {
+      get;
+      set;
+   }
+
+   public AutomationRequestType GetRequestType()
+   {
+      return Type;
+   }
+}
+}

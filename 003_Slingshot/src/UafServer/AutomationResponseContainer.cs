@@ -1,0 +1,12 @@
+namespace UafServer
+{
+public class AutomationResponseContainer
+{
+   public AutomationResponseMessage ResponseMessage;
+
+   public AutomationResponseContainer(AutomationResponseMessage responseMessage)
+   {
+      ResponseMessage = responseMessage;
+   }
+}
+}
