@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed class MSlotsProtoSerializer : TypeModel
+public sealed partial class MSlotsProtoSerializer : TypeModel
 {
 	/// <summary>
 	/// Reads fields until ReadFieldHeader returns 0 at the end of the current message or sub-item.

@@ -1,4 +1,4 @@
-public sealed class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
+public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Reads fields until ReadFieldHeader returns 0 at the end of the record or sub-item. The

@@ -1,5 +1,6 @@
-using calvetra.cascade.jackpot.JackpotConfigs;
-using calvetra.cascade.jackpot.Jackpots;
+using Jackpot = calvetra.cascade.jackpot.Jackpots.Jackpot;
+using JackpotWinner = calvetra.cascade.jackpot.Jackpots.JackpotWinner;
+using JackpotConfig = calvetra.cascade.jackpot.JackpotConfigs.JackpotConfig;
 using calvetra.cascade.jackpot;
 using calvetra.cascade.msafe;
 using calvetra.cascade.proto;

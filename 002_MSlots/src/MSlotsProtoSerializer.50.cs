@@ -10,7 +10,7 @@ public sealed partial class MSlotsProtoSerializer: TypeModel
  /// method returns without writing or raising an error. The caller sees no failure, and the field
  /// in the output is left empty.
  /// </summary>
- protected internal override void Serialize(int key, object value, ProtoWriter dest)
+ protected override void Serialize(int key, object value, ProtoWriter dest)
     {
          // Each case is bound to one writer overload at compile time, through the static type of
          // its cast. The runtime type of the value is never used to choose a writer. A subclass

@@ -5,7 +5,7 @@ using System;
 /// the field numbers in each Write must match the case labels in the matching Read. Otherwise data
 /// written by one side is sent to extension data, or to the wrong member, on the other side.
 /// </summary>
-public sealed class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
+public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 {
   /// <summary>
   /// Merge-style read: pass an existing instance to add to it, or null to create one. The instance
