@@ -249,7 +249,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					SubItemToken value = ProtoReader.StartSubItem(source);
 					// Each element is read into a fresh object (null instance), so list entries
 					// never share or merge state with one another.
-					global::calvetra.cascade.config.burstly.BurstlyConfig burstlyConfig = Read(null, source);
+					global::calvetra.cascade.config.burstly.BurstlyConfig burstlyConfig = Read((global::calvetra.cascade.config.burstly.BurstlyConfig) null, source);
 					ProtoReader.EndSubItem(value, source);
 					obj.Add(burstlyConfig);
 				}
@@ -301,7 +301,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 			case global::calvetra.cascade.config.burstly.Region.US:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case global::calvetra.cascade.config.burstly.Region.EU:
+			case global::calvetra.cascade.config.burstly.Region.ROW:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			default:
@@ -315,10 +315,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			switch (appPlatform)
 			{
-			case global::calvetra.cascade.config.burstly.AppPlatform.ANDROID:
+			case global::calvetra.cascade.config.burstly.AppPlatform.IOS:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case global::calvetra.cascade.config.burstly.AppPlatform.IOS:
+			case global::calvetra.cascade.config.burstly.AppPlatform.ANDROID:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 			case global::calvetra.cascade.config.burstly.AppPlatform.AMAZON:
@@ -379,7 +379,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 				// so only 0 (US) and 1 (EU) are accepted and anything else throws.
 				if ((uint)num2 <= 1u)
 				{
-					global::calvetra.cascade.config.burstly.Region val = (instance.region = ((num2 == 0) ? global::calvetra.cascade.config.burstly.Region.US : global::calvetra.cascade.config.burstly.Region.EU));
+					global::calvetra.cascade.config.burstly.Region val = (instance.region = ((num2 == 0) ? global::calvetra.cascade.config.burstly.Region.US : global::calvetra.cascade.config.burstly.Region.ROW));
 				}
 				else
 				{
@@ -400,7 +400,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 				// negative or larger wire value throws and does not fall through to AMAZON.
 				if ((uint)num2 <= 2u)
 				{
-					global::calvetra.cascade.config.burstly.AppPlatform val2 = (instance.platform = ((num2 == 0) ? global::calvetra.cascade.config.burstly.AppPlatform.ANDROID : ((num2 == 1) ? global::calvetra.cascade.config.burstly.AppPlatform.IOS : global::calvetra.cascade.config.burstly.AppPlatform.AMAZON)));
+					global::calvetra.cascade.config.burstly.AppPlatform val2 = (instance.platform = ((num2 == 0) ? global::calvetra.cascade.config.burstly.AppPlatform.IOS : ((num2 == 1) ? global::calvetra.cascade.config.burstly.AppPlatform.ANDROID : global::calvetra.cascade.config.burstly.AppPlatform.AMAZON)));
 				}
 				else
 				{
@@ -428,7 +428,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 				{
 					List<global::calvetra.cascade.config.burstly.ZoneMap> obj = list;
 					SubItemToken value = ProtoReader.StartSubItem(source);
-					global::calvetra.cascade.config.burstly.ZoneMap zoneMap = Read(null, source);
+					global::calvetra.cascade.config.burstly.ZoneMap zoneMap = Read((global::calvetra.cascade.config.burstly.ZoneMap) null, source);
 					ProtoReader.EndSubItem(value, source);
 					obj.Add(zoneMap);
 				}
@@ -549,7 +549,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		case global::calvetra.cascade.config.burstly.Region.US:
 			ProtoWriter.WriteInt32(0, dest);
 			break;
-		case global::calvetra.cascade.config.burstly.Region.EU:
+		case global::calvetra.cascade.config.burstly.Region.ROW:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
 		default:
@@ -568,7 +568,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		int num = source.ReadInt32();
 		if ((uint)num <= 1u)
 		{
-			global::calvetra.cascade.config.burstly.Region result2 = (result = ((num == 0) ? global::calvetra.cascade.config.burstly.Region.US : global::calvetra.cascade.config.burstly.Region.EU));
+			global::calvetra.cascade.config.burstly.Region result2 = (result = ((num == 0) ? global::calvetra.cascade.config.burstly.Region.US : global::calvetra.cascade.config.burstly.Region.ROW));
 		}
 		else
 		{
@@ -582,10 +582,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (instance)
 		{
-		case global::calvetra.cascade.config.burstly.AppPlatform.ANDROID:
+		case global::calvetra.cascade.config.burstly.AppPlatform.IOS:
 			ProtoWriter.WriteInt32(0, dest);
 			break;
-		case global::calvetra.cascade.config.burstly.AppPlatform.IOS:
+		case global::calvetra.cascade.config.burstly.AppPlatform.ANDROID:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
 		case global::calvetra.cascade.config.burstly.AppPlatform.AMAZON:
@@ -606,7 +606,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		int num = source.ReadInt32();
 		if ((uint)num <= 2u)
 		{
-			global::calvetra.cascade.config.burstly.AppPlatform result2 = (result = ((num == 0) ? global::calvetra.cascade.config.burstly.AppPlatform.ANDROID : ((num == 1) ? global::calvetra.cascade.config.burstly.AppPlatform.IOS : global::calvetra.cascade.config.burstly.AppPlatform.AMAZON)));
+			global::calvetra.cascade.config.burstly.AppPlatform result2 = (result = ((num == 0) ? global::calvetra.cascade.config.burstly.AppPlatform.IOS : ((num == 1) ? global::calvetra.cascade.config.burstly.AppPlatform.ANDROID : global::calvetra.cascade.config.burstly.AppPlatform.AMAZON)));
 		}
 		else
 		{

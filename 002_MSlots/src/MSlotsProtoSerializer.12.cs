@@ -51,7 +51,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                         SubItemToken token = ProtoReader.StartSubItem(source);
                         // Passing null makes the nested Read allocate a fresh element, so each
                         // entry becomes a separate object even when two entries carry equal data.
-                        calvetra.cascade.proto.XPLevelConfig item = Read(null, source);
+                        calvetra.cascade.proto.XPLevelConfig item = Read((calvetra.cascade.proto.XPLevelConfig) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     }
@@ -77,7 +77,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     {
                         List<calvetra.cascade.proto.SuiteConfig> list = list2;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        calvetra.cascade.proto.SuiteConfig item = Read(null, source);
+                        calvetra.cascade.proto.SuiteConfig item = Read((calvetra.cascade.proto.SuiteConfig) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     }
@@ -103,7 +103,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     {
                         List<calvetra.cascade.proto.MoverConfig> list = list3;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        calvetra.cascade.proto.MoverConfig item = Read(null, source);
+                        calvetra.cascade.proto.MoverConfig item = Read((calvetra.cascade.proto.MoverConfig) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     }
@@ -130,7 +130,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     {
                         List<calvetra.cascade.proto.Resource> list = list4;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        calvetra.cascade.proto.Resource item = Read(null, source);
+                        calvetra.cascade.proto.Resource item = Read((calvetra.cascade.proto.Resource) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     }
@@ -154,7 +154,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     {
                         List<calvetra.cascade.proto.Resource> list = list4;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        calvetra.cascade.proto.Resource item = Read(null, source);
+                        calvetra.cascade.proto.Resource item = Read((calvetra.cascade.proto.Resource) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     }
@@ -219,7 +219,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     {
                         List<calvetra.cascade.proto.Resource> list = list4;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        calvetra.cascade.proto.Resource item = Read(null, source);
+                        calvetra.cascade.proto.Resource item = Read((calvetra.cascade.proto.Resource) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     }
@@ -625,7 +625,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     {
                         List<calvetra.cascade.proto.SlotConfig> list = list2;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        calvetra.cascade.proto.SlotConfig item = Read(null, source);
+                        calvetra.cascade.proto.SlotConfig item = Read((calvetra.cascade.proto.SlotConfig) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list.Add(item);
                     }
@@ -707,7 +707,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     {
                         List<calvetra.cascade.proto.Resource> list4 = list5;
                         SubItemToken token = ProtoReader.StartSubItem(source);
-                        calvetra.cascade.proto.Resource item2 = Read(null, source);
+                        calvetra.cascade.proto.Resource item2 = Read((calvetra.cascade.proto.Resource) null, source);
                         ProtoReader.EndSubItem(token, source);
                         list4.Add(item2);
                     }
@@ -859,10 +859,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             {
                 // Wire values are fixed here: CLASSIC is 0 and VIDEO is 1, regardless of the
                 // enum's own numeric values. Changing them breaks existing data.
-                case calvetra.cascade.proto.SlotType.CLASSIC:
+                case calvetra.cascade.proto.SlotType.BASIC:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
-                case calvetra.cascade.proto.SlotType.VIDEO:
+                case calvetra.cascade.proto.SlotType.WATERWORKS:
                     ProtoWriter.WriteInt32(1, dest);
                     break;
                 default:

@@ -239,12 +239,12 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                         }
                         else
                         {
-                            nonOptionalValue = calvetra.cascade.proto.SlotType.FREESPIN;
+                            nonOptionalValue = calvetra.cascade.proto.SlotType.WATERWORKS;
                         }
                     }
                     else
                     {
-                        nonOptionalValue = calvetra.cascade.proto.SlotType.NORMAL;
+                        nonOptionalValue = calvetra.cascade.proto.SlotType.BASIC;
                     }
                     value.slotType = nonOptionalValue;
                     value.slotTypeSpecified = true;
@@ -548,15 +548,15 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                 // Each mode is written unpacked, with its own field 2 header, and mapped to the
                 // same numbers 0 to 4 that Read expects; the header is written before the value is
                 // checked, so an unmapped mode throws after a header has already been emitted.
-                if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.HIDEWIN)
+                if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.STANDARD)
                 {
-                    if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADER)
+                    if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.MATCH)
                     {
-                        if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHSTPRIZE)
+                        if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.MULTIPLIER)
                         {
-                            if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHMINIPRIZE)
+                            if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.SURVIVAL)
                             {
-                                if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHFSPRIZEAMOUNT)
+                                if (atwpickerModes != calvetra.cascade.proto.ATWPickerModes.REJECT)
                                 {
                                     // The continue after the throw only matters if
                                     // ThrowEnumException returns; the field header above would
@@ -700,27 +700,27 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                                             }
                                             else
                                             {
-                                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHFSPRIZEAMOUNT;
+                                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.REJECT;
                                             }
                                         }
                                         else
                                         {
-                                            nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHMINIPRIZE;
+                                            nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.SURVIVAL;
                                         }
                                     }
                                     else
                                     {
-                                        nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHSTPRIZE;
+                                        nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.MULTIPLIER;
                                     }
                                 }
                                 else
                                 {
-                                    nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADER;
+                                    nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.MATCH;
                                 }
                             }
                             else
                             {
-                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWIN;
+                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.STANDARD;
                             }
                             list2.Add(nonOptionalValue);
                         }
@@ -749,27 +749,27 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                                             }
                                             else
                                             {
-                                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHFSPRIZEAMOUNT;
+                                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.REJECT;
                                             }
                                         }
                                         else
                                         {
-                                            nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHMINIPRIZE;
+                                            nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.SURVIVAL;
                                         }
                                     }
                                     else
                                     {
-                                        nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADERWITHSTPRIZE;
+                                        nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.MULTIPLIER;
                                     }
                                 }
                                 else
                                 {
-                                    nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWINANDHEADER;
+                                    nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.MATCH;
                                 }
                             }
                             else
                             {
-                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.HIDEWIN;
+                                nonOptionalValue = calvetra.cascade.proto.ATWPickerModes.STANDARD;
                             }
                             list3.Add(nonOptionalValue);
                         }

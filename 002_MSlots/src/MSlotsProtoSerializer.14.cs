@@ -19,7 +19,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     uint harvestDuration = obj.harvestDuration;
     // Field 1 is not optional here, so a reader always sees a value, even 0, which costs two bytes
     // (header plus a one-byte varint).
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(harvestDuration, dest);
     // A null list and an empty list both produce no bytes, so a reader cannot tell them apart.
     if (obj.levelConfig != null)
@@ -41,7 +41,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     if (obj.hurryUpCostSpecified)
     {
       uint hurryUpCost = obj.hurryUpCost;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(hurryUpCost, dest);
     }
     // Any unrecognised fields captured by Read are written back out here, so unknown data survives
@@ -143,7 +143,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     if ((object) ((object) obj).GetType() != (object) typeof (CollectLevelConfig))
       TypeModel.ThrowUnexpectedSubtype(typeof (CollectLevelConfig), ((object) obj).GetType());
     uint level = obj.level;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(level, dest);
     if (obj.award != null)
     {
@@ -156,7 +156,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     if (obj.levelHurryUpCostSpecified)
     {
       uint hurryUpCost = obj.levelHurryUpCost;
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(hurryUpCost, dest);
     }
     ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
@@ -244,10 +244,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     if ((object) ((object) obj).GetType() != (object) typeof (MajorCollectConfig))
       TypeModel.ThrowUnexpectedSubtype(typeof (MajorCollectConfig), ((object) obj).GetType());
     uint configurationPeriod = obj.awardConfigurationPeriod;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(configurationPeriod, dest);
     uint harvestsPerPeriod = obj.harvestsPerPeriod;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteUInt32(harvestsPerPeriod, dest);
     if (obj.baseAward != null)
     {
@@ -415,49 +415,49 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     // color is always emitted. The default None therefore costs two bytes and is never absent on
     // the wire.
     DeedColor color = obj.color;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     // Wire numbers are fixed here per member, independent of the enum's numeric values. Reordering
     // the enum leaves the format unchanged, but a new member needs a case both here and in Read.
     switch (color)
     {
-      case DeedColor.None:
+      case DeedColor.BROWN:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case DeedColor.Brown:
+      case DeedColor.LIGHT_BLUE:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case DeedColor.Green:
+      case DeedColor.PURPLE:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case DeedColor.Black:
+      case DeedColor.ORANGE:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case DeedColor.Grey:
+      case DeedColor.RED:
         ProtoWriter.WriteInt32(4, dest);
         break;
-      case DeedColor.Blue:
+      case DeedColor.YELLOW:
         ProtoWriter.WriteInt32(5, dest);
         break;
-      case DeedColor.Red:
+      case DeedColor.GREEN:
         ProtoWriter.WriteInt32(6, dest);
         break;
-      case DeedColor.Yellow:
+      case DeedColor.BLUE:
         ProtoWriter.WriteInt32(7, dest);
         break;
-      case DeedColor.Magenta:
+      case DeedColor.UTILITY:
         ProtoWriter.WriteInt32(8, dest);
         break;
-      case DeedColor.White:
+      case DeedColor.RAILROAD:
         ProtoWriter.WriteInt32(9, dest);
         break;
-      case DeedColor.Cyan:
+      case DeedColor.GO:
         ProtoWriter.WriteInt32(10, dest);
         break;
-      case DeedColor.Rainbow:
+      case DeedColor.SUMMARY:
         ProtoWriter.WriteInt32(11, dest);
         break;
       // This member maps to 100, leaving the range 12 to 99 unused on the wire.
-      case DeedColor.spinmasterOnlyColor:
+      case DeedColor.MISC:
         ProtoWriter.WriteInt32(100, dest);
         break;
       // Any value without a case, for example one cast from an int, fails the write instead of
@@ -481,7 +481,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     if (obj.ownableSpecified)
     {
       bool ownable = obj.ownable;
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
       ProtoWriter.WriteBoolean(ownable, dest);
     }
     ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
@@ -528,43 +528,43 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
           switch (colorValue)
           {
             case 0:
-              deedColor = DeedColor.None;
+              deedColor = DeedColor.BROWN;
               break;
             case 1:
-              deedColor = DeedColor.Brown;
+              deedColor = DeedColor.LIGHT_BLUE;
               break;
             case 2:
-              deedColor = DeedColor.Green;
+              deedColor = DeedColor.PURPLE;
               break;
             case 3:
-              deedColor = DeedColor.Black;
+              deedColor = DeedColor.ORANGE;
               break;
             case 4:
-              deedColor = DeedColor.Grey;
+              deedColor = DeedColor.RED;
               break;
             case 5:
-              deedColor = DeedColor.Blue;
+              deedColor = DeedColor.YELLOW;
               break;
             case 6:
-              deedColor = DeedColor.Red;
+              deedColor = DeedColor.GREEN;
               break;
             case 7:
-              deedColor = DeedColor.Yellow;
+              deedColor = DeedColor.BLUE;
               break;
             case 8:
-              deedColor = DeedColor.Magenta;
+              deedColor = DeedColor.UTILITY;
               break;
             case 9:
-              deedColor = DeedColor.White;
+              deedColor = DeedColor.RAILROAD;
               break;
             case 10:
-              deedColor = DeedColor.Cyan;
+              deedColor = DeedColor.GO;
               break;
             case 11:
-              deedColor = DeedColor.Rainbow;
+              deedColor = DeedColor.SUMMARY;
               break;
             case 100:
-              deedColor = DeedColor.spinmasterOnlyColor;
+              deedColor = DeedColor.MISC;
               break;
             default:
               source.ThrowEnumException(typeof (DeedColor), colorValue);
@@ -639,7 +639,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     if (obj.harvestDurationSpecified)
     {
       uint harvestDuration = obj.harvestDuration;
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
       ProtoWriter.WriteUInt32(harvestDuration, dest);
     }
     if (obj.award != null)
@@ -824,24 +824,24 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
   {
     // The header is written before the switch, so an unmapped value throws after the header has
     // already gone out.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (value)
     {
       // The wire numbers 0 to 4 are fixed here. Adding a mode needs a new case, or writing it
       // throws.
-      case ATWPickerModes.None:
+      case ATWPickerModes.STANDARD:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case ATWPickerModes.ColorBlocking:
+      case ATWPickerModes.MATCH:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case ATWPickerModes.ExplosiveHarvesting:
+      case ATWPickerModes.MULTIPLIER:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case ATWPickerModes.Speedy:
+      case ATWPickerModes.SURVIVAL:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case ATWPickerModes.Dynamite:
+      case ATWPickerModes.REJECT:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:

@@ -424,10 +424,10 @@ using System.Collections.Generic;
       // The header is written before the value check, so a rejected value throws after the header
       // has already gone out.
       ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-      if (instance == global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_COMMON) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_COMMON, writer);
-      else if (instance == global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_PRESTIGE) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_PRESTIGE, writer);
-      else if (instance == global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_MULTI_PRESTIGE) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_MULTI_PRESTIGE, writer);
-      else if (instance == global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_NONE) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_NONE, writer);
+      if (instance == global::calvetra.cascade.proto.CollectiblesCardType.BRONZE) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.BRONZE, writer);
+      else if (instance == global::calvetra.cascade.proto.CollectiblesCardType.SILVER) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.SILVER, writer);
+      else if (instance == global::calvetra.cascade.proto.CollectiblesCardType.GOLD) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.GOLD, writer);
+      else if (instance == global::calvetra.cascade.proto.CollectiblesCardType.RANDOM) ProtoWriter.WriteInt32((int)global::calvetra.cascade.proto.CollectiblesCardType.RANDOM, writer);
       else ProtoWriter.ThrowEnumException(writer, instance);
     }
     private static global::calvetra.cascade.proto.CollectiblesCardType Read(global::calvetra.cascade.proto.CollectiblesCardType value, ProtoReader reader)
@@ -437,10 +437,10 @@ using System.Collections.Generic;
       int val = reader.ReadInt32();
       switch(val)
       {
-        case (int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_COMMON: return global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_COMMON;
-        case (int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_PRESTIGE: return global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_PRESTIGE;
-        case (int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_MULTI_PRESTIGE: return global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_MULTI_PRESTIGE;
-        case (int)global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_NONE: return global::calvetra.cascade.proto.CollectiblesCardType.COLLECTIBLES_CARDTYPE_NONE;
+        case (int)global::calvetra.cascade.proto.CollectiblesCardType.BRONZE: return global::calvetra.cascade.proto.CollectiblesCardType.BRONZE;
+        case (int)global::calvetra.cascade.proto.CollectiblesCardType.SILVER: return global::calvetra.cascade.proto.CollectiblesCardType.SILVER;
+        case (int)global::calvetra.cascade.proto.CollectiblesCardType.GOLD: return global::calvetra.cascade.proto.CollectiblesCardType.GOLD;
+        case (int)global::calvetra.cascade.proto.CollectiblesCardType.RANDOM: return global::calvetra.cascade.proto.CollectiblesCardType.RANDOM;
         default:
         reader.ThrowEnumException(typeof(global::calvetra.cascade.proto.CollectiblesCardType), val);
         // This return is only reached if ThrowEnumException does not throw. It keeps the compiler

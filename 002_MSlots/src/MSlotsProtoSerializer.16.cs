@@ -736,10 +736,10 @@ if (((object)obj).GetType() != typeof(calvetra.cascade.proto.FirstTimeResult))
     // readable. Any other value throws instead of being written.
     switch (type)
     {
-      case calvetra.cascade.proto.GambleType.Color:
+      case calvetra.cascade.proto.GambleType.PICK_2:
         ProtoWriter.WriteInt32(1, writer);
         break;
-      case calvetra.cascade.proto.GambleType.Suit:
+      case calvetra.cascade.proto.GambleType.PICK_4:
         ProtoWriter.WriteInt32(2, writer);
         break;
       default:
@@ -786,10 +786,10 @@ if (((object)obj).GetType() != typeof(calvetra.cascade.proto.FirstTimeResult))
         switch (rawType)
         {
           case 1:
-            gambleType1 = calvetra.cascade.proto.GambleType.Color;
+            gambleType1 = calvetra.cascade.proto.GambleType.PICK_2;
             break;
           case 2:
-            gambleType1 = calvetra.cascade.proto.GambleType.Suit;
+            gambleType1 = calvetra.cascade.proto.GambleType.PICK_4;
             break;
           default:
             reader.ThrowEnumException(typeof (calvetra.cascade.proto.GambleType), rawType);
@@ -826,10 +826,10 @@ if (((object)obj).GetType() != typeof(calvetra.cascade.proto.FirstTimeResult))
   ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
   switch (obj)
   {
-    case calvetra.cascade.proto.GambleType.Color:
+    case calvetra.cascade.proto.GambleType.PICK_2:
       ProtoWriter.WriteInt32(1, writer);
       break;
-    case calvetra.cascade.proto.GambleType.Suit:
+    case calvetra.cascade.proto.GambleType.PICK_4:
       ProtoWriter.WriteInt32(2, writer);
       break;
     default:
@@ -850,10 +850,10 @@ if (((object)obj).GetType() != typeof(calvetra.cascade.proto.FirstTimeResult))
     switch (rawType)
     {
       case 1:
-        gambleType1 = calvetra.cascade.proto.GambleType.Color;
+        gambleType1 = calvetra.cascade.proto.GambleType.PICK_2;
         break;
       case 2:
-        gambleType1 = calvetra.cascade.proto.GambleType.Suit;
+        gambleType1 = calvetra.cascade.proto.GambleType.PICK_4;
         break;
       default:
         reader.ThrowEnumException(typeof (calvetra.cascade.proto.GambleType), rawType);

@@ -129,7 +129,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
                         // Passing null makes each element a fresh instance. EndSubItem ends the
                         // nested read at the sub-item's declared boundary before the element is
                         // added.
-                        calvetra.cascade.jackpot.JackpotConfigs.JackpotConfig item = Read(null, reader);
+                        calvetra.cascade.jackpot.JackpotConfigs.JackpotConfig item = Read((calvetra.cascade.jackpot.JackpotConfigs.JackpotConfig) null, reader);
                         ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         items.Add(item);
                     } while (reader.TryReadFieldHeader(fieldNumber));
@@ -178,7 +178,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Each element is a complete JackpotConfigs message, with its own optional
                     // flags and extension data.
-                    calvetra.cascade.jackpot.JackpotConfigs item = Read(null, reader);
+                    calvetra.cascade.jackpot.JackpotConfigs item = Read((calvetra.cascade.jackpot.JackpotConfigs) null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     items.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));
@@ -217,7 +217,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
                 do {
                     System.Collections.Generic.List<calvetra.cascade.jackpot.Jackpots.Jackpot> items = jackpotList;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                    calvetra.cascade.jackpot.Jackpots.Jackpot item = Read(null, reader);
+                    calvetra.cascade.jackpot.Jackpots.Jackpot item = Read((calvetra.cascade.jackpot.Jackpots.Jackpot) null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     items.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));
@@ -244,13 +244,13 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
             // Wire values are fixed: GP is 0, GK is 1 and Other is 2. Any other enum value throws
             // instead of writing a number the reader would reject.
             switch (network) {
-            case calvetra.cascade.proto.AccountLinkDefinition.Network.GP:
+            case calvetra.cascade.proto.AccountLinkDefinition.Network.FACEBOOK:
                 ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case calvetra.cascade.proto.AccountLinkDefinition.Network.GK:
+            case calvetra.cascade.proto.AccountLinkDefinition.Network.GOOGLE_PLAY:
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
-            case calvetra.cascade.proto.AccountLinkDefinition.Network.Other:
+            case calvetra.cascade.proto.AccountLinkDefinition.Network.ANONYMOUS:
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -294,13 +294,13 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
                     // being stored.
                     switch (rawValue) {
                     case 0:
-                        network = calvetra.cascade.proto.AccountLinkDefinition.Network.GP;
+                        network = calvetra.cascade.proto.AccountLinkDefinition.Network.FACEBOOK;
                         break;
                     case 1:
-                        network = calvetra.cascade.proto.AccountLinkDefinition.Network.GK;
+                        network = calvetra.cascade.proto.AccountLinkDefinition.Network.GOOGLE_PLAY;
                         break;
                     case 2:
-                        network = calvetra.cascade.proto.AccountLinkDefinition.Network.Other;
+                        network = calvetra.cascade.proto.AccountLinkDefinition.Network.ANONYMOUS;
                         break;
                     default:
                         reader.ThrowEnumException(typeof(calvetra.cascade.proto.AccountLinkDefinition.Network), rawValue);
@@ -352,7 +352,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
                 do {
                     System.Collections.Generic.List<calvetra.cascade.proto.AccountLinkDefinition> items = definitionList;
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                    calvetra.cascade.proto.AccountLinkDefinition item = Read(null, reader);
+                    calvetra.cascade.proto.AccountLinkDefinition item = Read((calvetra.cascade.proto.AccountLinkDefinition) null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
                     items.Add(item);
                 } while (reader.TryReadFieldHeader(fieldNumber));

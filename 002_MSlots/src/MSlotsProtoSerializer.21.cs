@@ -554,11 +554,11 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                     // and the matching writer changed together.
                     if (tmp160 == 0)
                     {
-                        tmp188 = calvetra.cascade.proto.ReelDescription.PopulationStrategy.APPEND;
+                        tmp188 = calvetra.cascade.proto.ReelDescription.PopulationStrategy.IN_ORDER;
                     }
                     else if (tmp160 == 1)
                     {
-                        tmp188 = calvetra.cascade.proto.ReelDescription.PopulationStrategy.ALTERNATE;
+                        tmp188 = calvetra.cascade.proto.ReelDescription.PopulationStrategy.RANDOM;
                     }
                     else
                     {
@@ -910,13 +910,13 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 calvetra.cascade.proto.ReelDescription.PopulationStrategy tmp198 = tmp193;
-                if (tmp198 == calvetra.cascade.proto.ReelDescription.PopulationStrategy.APPEND)
+                if (tmp198 == calvetra.cascade.proto.ReelDescription.PopulationStrategy.IN_ORDER)
                 {
                     ProtoWriter.WriteInt32(0, dest);
                 }
                 else
                 {
-                    if (tmp198 == calvetra.cascade.proto.ReelDescription.PopulationStrategy.ALTERNATE)
+                    if (tmp198 == calvetra.cascade.proto.ReelDescription.PopulationStrategy.RANDOM)
                     {
                         ProtoWriter.WriteInt32(1, dest);
                     }

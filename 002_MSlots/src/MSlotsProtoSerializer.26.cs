@@ -467,10 +467,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
       // other value throws before a value is written, leaving the header already emitted.
       switch(wallet = instance.source)
       {
-        case global::calvetra.cascade.proto.wallet.WalletCreditSource.S2SDirect:
+        case global::calvetra.cascade.proto.wallet.WalletCreditSource.UNKNOWN:
           global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
           break;
-        case global::calvetra.cascade.proto.wallet.WalletCreditSource.S2SChallenge:
+        case global::calvetra.cascade.proto.wallet.WalletCreditSource.SUPERSONICVIDEO:
           global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
           break;
         default:
@@ -543,10 +543,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
           switch(value)
           {
             case 0:
-              instance.source = global::calvetra.cascade.proto.wallet.WalletCreditSource.S2SDirect;
+              instance.source = global::calvetra.cascade.proto.wallet.WalletCreditSource.UNKNOWN;
               break;
             case 1:
-              instance.source = global::calvetra.cascade.proto.wallet.WalletCreditSource.S2SChallenge;
+              instance.source = global::calvetra.cascade.proto.wallet.WalletCreditSource.SUPERSONICVIDEO;
               break;
             default:
               // An unknown wire number throws instead of being stored, so a newer source value

@@ -142,15 +142,15 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
         // Category is always written, even for MON_01, because there is no "specified" flag for
         // it. The header goes out before the value is checked, so an unknown category throws with
         // a header already in the output.
-        if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_01)
+        if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.UNKNOWN)
         {
-            if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_02)
+            if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DEED)
             {
-                if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_03)
+                if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MOVER)
                 {
-                    if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_04)
+                    if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.COINS)
                     {
-                        if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_05)
+                        if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DIAMONDS)
                         {
                             // Any enum value outside MON_01..MON_05, such as one cast from an int,
                             // stops the write here rather than emitting a number the reader would
@@ -279,27 +279,27 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                                 }
                                 else
                                 {
-                                    result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_05;
+                                    result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DIAMONDS;
                                 }
                             }
                             else
                             {
-                                result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_04;
+                                result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.COINS;
                             }
                         }
                         else
                         {
-                            result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_03;
+                            result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MOVER;
                         }
                     }
                     else
                     {
-                        result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_02;
+                        result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DEED;
                     }
                 }
                 else
                 {
-                    result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_01;
+                    result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.UNKNOWN;
                 }
                 // Result starts as the enum default and is only set by a recognised number, so a
                 // valid field 5 is the only way this value changes. When field 5 is absent,
@@ -332,15 +332,15 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
         // of the reveal config. The two must match for both paths to agree.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         var category = instance;
-        if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_01)
+        if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.UNKNOWN)
         {
-            if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_02)
+            if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DEED)
             {
-                if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_03)
+                if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MOVER)
                 {
-                    if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_04)
+                    if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.COINS)
                     {
-                        if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_05)
+                        if (category != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DIAMONDS)
                         {
                             ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance);
                         }
@@ -393,27 +393,27 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                         }
                         else
                         {
-                            result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_05;
+                            result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DIAMONDS;
                         }
                     }
                     else
                     {
-                        result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_04;
+                        result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.COINS;
                     }
                 }
                 else
                 {
-                    result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_03;
+                    result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MOVER;
                 }
             }
             else
             {
-                result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_02;
+                result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DEED;
             }
         }
         else
         {
-            result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.MON_01;
+            result = calvetra.cascade.proto.RainMoneyMysteryBoxCategory.UNKNOWN;
         }
         return result;
     }

@@ -34,10 +34,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		case calvetra.cascade.save.change.ChangeType.SPIN:
 		    ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.UNLOCK_SLOT:
+		case calvetra.cascade.save.change.ChangeType.BOARD_BONUS:
 			ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.ADD_CREDITS:
+		case calvetra.cascade.save.change.ChangeType.SLOT_UNLOCK:
 			ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 			break;
 		case calvetra.cascade.save.change.ChangeType.PLAY_BOARD_BONUS:
@@ -46,88 +46,88 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		case calvetra.cascade.save.change.ChangeType.LEVEL_UP:
 			ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.ADD_PREMIUM_CURRENCY:
+		case calvetra.cascade.save.change.ChangeType.ENTER_BONUS_MODE:
 			ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.ENTER_BONUS_MODE:
+		case calvetra.cascade.save.change.ChangeType.PICKER_BONUS_PICK:
 			ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.PICKER_BONUS_PICK:
+		case calvetra.cascade.save.change.ChangeType.FREE_SPIN_BONUS:
 			ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.FREE_SPIN_BONUS:
+		case calvetra.cascade.save.change.ChangeType.EXIT_BONUS_MODE:
 			ProtoBuf.ProtoWriter.WriteInt32((int)8, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.EXIT_BONUS_MODE:
+		case calvetra.cascade.save.change.ChangeType.PICKER_BONUS_RETRY:
 			ProtoBuf.ProtoWriter.WriteInt32((int)9, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.PICKER_BONUS_RETRY:
+		case calvetra.cascade.save.change.ChangeType.RIDE_STATUS:
 			ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.RIDE_STATUS:
+		case calvetra.cascade.save.change.ChangeType.COLLECT_BONUS:
 			ProtoBuf.ProtoWriter.WriteInt32((int)11, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.COLLECT_BONUS:
+		case calvetra.cascade.save.change.ChangeType.GAMBLE_BONUS:
 			ProtoBuf.ProtoWriter.WriteInt32((int)12, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.GAMBLE_BONUS:
+		case calvetra.cascade.save.change.ChangeType.AGE_CHECK:
 			ProtoBuf.ProtoWriter.WriteInt32((int)13, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.AGE_CHECK:
+		case calvetra.cascade.save.change.ChangeType.USER_RATING:
 			ProtoBuf.ProtoWriter.WriteInt32((int)14, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.SET_USER_RATING:
+		case calvetra.cascade.save.change.ChangeType.FIRSTTIME_SEEN:
 			ProtoBuf.ProtoWriter.WriteInt32((int)15, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.FIRSTTIME_SEEN:
+		case calvetra.cascade.save.change.ChangeType.BURSTLY_REWARD_CLAIM:
 			ProtoBuf.ProtoWriter.WriteInt32((int)16, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.BURSTLY_REWARD_CLAIMED:
+		case calvetra.cascade.save.change.ChangeType.AWARD_USER:
 			ProtoBuf.ProtoWriter.WriteInt32((int)17, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.AWARD_USER:
+		case calvetra.cascade.save.change.ChangeType.SUITE_UNLOCK:
 			ProtoBuf.ProtoWriter.WriteInt32((int)18, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.SUITE_UNLOCK:
+		case calvetra.cascade.save.change.ChangeType.COLLECTIBLES:
 			ProtoBuf.ProtoWriter.WriteInt32((int)19, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.COLLECTIBLES:
+		case calvetra.cascade.save.change.ChangeType.DAILY_BONUS:
 			ProtoBuf.ProtoWriter.WriteInt32((int)20, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.DAILY_BONUS:
+		case calvetra.cascade.save.change.ChangeType.FREE_SPIN_DICE_ROLL_CHANGE:
 			ProtoBuf.ProtoWriter.WriteInt32((int)21, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.FREE_SPIN_DICE_ROLL:
+		case calvetra.cascade.save.change.ChangeType.TOURNAMENT_WIN_AWARD:
 			ProtoBuf.ProtoWriter.WriteInt32((int)22, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.TOURNAMENT_WIN_AWARD:
+		case calvetra.cascade.save.change.ChangeType.PLAYHAVEN_REWARD_CLAIM:
 			ProtoBuf.ProtoWriter.WriteInt32((int)23, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.PLAYHAVEN_REWARD_CLAIMED:
+		case calvetra.cascade.save.change.ChangeType.QUEST_AWARD:
 			ProtoBuf.ProtoWriter.WriteInt32((int)24, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.QUEST_AWARD:
+		case calvetra.cascade.save.change.ChangeType.QUEST_STATUS:
 			ProtoBuf.ProtoWriter.WriteInt32((int)25, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.QUEST_STATUS:
+		case calvetra.cascade.save.change.ChangeType.DAILY_FREE_SPIN:
 			ProtoBuf.ProtoWriter.WriteInt32((int)26, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.DAILY_FREE_SPIN:
+		case calvetra.cascade.save.change.ChangeType.BOOSTER_DEPLOY:
 			ProtoBuf.ProtoWriter.WriteInt32((int)27, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.BOOSTER_DEPLOY:
+		case calvetra.cascade.save.change.ChangeType.JACKPOT_ACKNOWLEDGEMENT:
 			ProtoBuf.ProtoWriter.WriteInt32((int)28, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.JACKPOT_ACKNOWLEDGEMENT:
+		case calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_INTERACTION:
 			ProtoBuf.ProtoWriter.WriteInt32((int)29, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_INTERACTION:
+		case calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_REWARD:
 			ProtoBuf.ProtoWriter.WriteInt32((int)30, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_REWARD:
+		case calvetra.cascade.save.change.ChangeType.CLAIM_CREDIT:
 			ProtoBuf.ProtoWriter.WriteInt32((int)31, dest);
 			break;
-		case calvetra.cascade.save.change.ChangeType.ANALYTICS:
+		case calvetra.cascade.save.change.ChangeType.ANALYTICS_EVENT:
 			ProtoBuf.ProtoWriter.WriteInt32((int)99, dest);
 			break;
 		case calvetra.cascade.save.change.ChangeType.DEBUG_GIVE_COINS:

@@ -41,7 +41,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 						token = ProtoReader.StartSubItem(source);
 						// Each element is read with null, so it is always a new object. List
 						// elements are never merged with one another.
-						calvetra.velvet.push.LocalizableString item = Read(null, source);
+						calvetra.velvet.push.LocalizableString item = Read((calvetra.velvet.push.LocalizableString) null, source);
 						ProtoReader.EndSubItem(token, source);
 						list.Add(item);
 					}
@@ -110,7 +110,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 				{
 					List<calvetra.velvet.push.LocalizableString> list = elem;
 					token = ProtoReader.StartSubItem(source);
-					calvetra.velvet.push.LocalizableString item = Read(null, source);
+					calvetra.velvet.push.LocalizableString item = Read((calvetra.velvet.push.LocalizableString) null, source);
 					ProtoReader.EndSubItem(token, source);
 					list.Add(item);
 				}
@@ -198,7 +198,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 				{
 					List<calvetra.velvet.push.PushTemplate> list = elem;
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					calvetra.velvet.push.PushTemplate item = Read(null, source);
+					calvetra.velvet.push.PushTemplate item = Read((calvetra.velvet.push.PushTemplate) null, source);
 					ProtoReader.EndSubItem(token, source);
 					list.Add(item);
 				}
@@ -482,7 +482,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					{
 						List<calvetra.velvet.store.Product> list = elem;
 						SubItemToken token = ProtoReader.StartSubItem(source);
-						calvetra.velvet.store.Product item = Read(null, source);
+						calvetra.velvet.store.Product item = Read((calvetra.velvet.store.Product) null, source);
 						ProtoReader.EndSubItem(token, source);
 						list.Add(item);
 					}

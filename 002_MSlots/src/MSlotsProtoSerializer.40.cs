@@ -21,12 +21,12 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         if (a.award_context_typeSpecified)
         {
             global::calvetra.cascade.save.change.AwardContextType awardContextType = a.award_context_type;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             global::calvetra.cascade.save.change.AwardContextType local = awardContextType;
-            // NORMAL is the only member this writer can encode. Any other value throws rather than
+            // INCENTIVIZED_FB_CONNECT is the only member this writer can encode. Any other value throws rather than
             // writing a number the reader would reject, so adding an enum member means changing
             // both this branch and the read branch.
-            if (local != global::calvetra.cascade.save.change.AwardContextType.NORMAL)
+            if (local != global::calvetra.cascade.save.change.AwardContextType.INCENTIVIZED_FB_CONNECT)
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(b, local);
             else
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
@@ -82,7 +82,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                 }
                 field = b.ReadInt32();
                 global::calvetra.cascade.save.change.AwardContextType contextType2;
-                // Only 0 (NORMAL) is accepted. Any other number, including members added to the
+                // Only 0 (INCENTIVIZED_FB_CONNECT) is accepted. Any other number, including members added to the
                 // enum later, throws here.
                 if (field != 0)
                 {
@@ -90,7 +90,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     contextType2 = contextType;
                 }
                 else
-                    contextType2 = global::calvetra.cascade.save.change.AwardContextType.NORMAL;
+                    contextType2 = global::calvetra.cascade.save.change.AwardContextType.INCENTIVIZED_FB_CONNECT;
                 contextType = contextType2;
                 a.award_context_type = contextType;
                 // Setting the flag lets a later Write emit field 1 again, which keeps the round
@@ -706,7 +706,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             uint placeholder = a.placeholder;
             // A uint is written as an unsigned varint. For example, 5 takes one byte and 300 takes
             // two (0xAC 0x02).
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteUInt32(placeholder, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
@@ -792,13 +792,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         if (a.die_result_1Specified)
         {
             uint dieResult1 = a.die_result_1;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteUInt32(dieResult1, b);
         }
         if (a.die_result_2Specified)
         {
             uint dieResult2 = a.die_result_2;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteUInt32(dieResult2, b);
         }
         if (a.diamond_costSpecified)
@@ -806,7 +806,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             uint diamondCost = a.diamond_cost;
             // diamond_cost is unsigned. For example, a cost of 150 takes two varint bytes, while
             // die results under 128 take one.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
             global::ProtoBuf.ProtoWriter.WriteUInt32(diamondCost, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);

@@ -810,11 +810,11 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             switch (source)
             {
-                case calvetra.cascade.proto.wallet.WalletCreditSource.WCSRC_UNDEFINED:
+                case calvetra.cascade.proto.wallet.WalletCreditSource.UNKNOWN:
                     ProtoWriter.WriteInt32(0, writer);
                     break;
 
-                case calvetra.cascade.proto.wallet.WalletCreditSource.WCSRC_JACKPOT:
+                case calvetra.cascade.proto.wallet.WalletCreditSource.SUPERSONICVIDEO:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
 

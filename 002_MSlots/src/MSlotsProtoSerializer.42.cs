@@ -23,8 +23,8 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
           if (instance == null) { instance = new calvetra.cascade.save.change.ClaimCreditChange(); ProtoBuf.ProtoReader.NoteObject(instance, reader); }
           int rawValue = reader.ReadInt32();
           switch (rawValue) {
-            case 0: value = calvetra.cascade.proto.wallet.WalletCreditSource.WCS_Purchase; break;
-            case 1: value = calvetra.cascade.proto.wallet.WalletCreditSource.WCS_Bonus; break;
+            case 0: value = calvetra.cascade.proto.wallet.WalletCreditSource.UNKNOWN; break;
+            case 1: value = calvetra.cascade.proto.wallet.WalletCreditSource.SUPERSONICVIDEO; break;
             default: reader.ThrowEnumException(typeof(calvetra.cascade.proto.wallet.WalletCreditSource), rawValue); break;
           }
           instance.source = value;
@@ -67,44 +67,44 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
     // because 102 is below 128 and fits in one varint byte.
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     switch (value) {
-      case calvetra.cascade.save.change.ChangeType.XPCT_Invalid: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_Game: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_Money: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_Token: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_Union: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_MapSet: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_MapAdd: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_MapRemove: ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_EventTrigger: ProtoBuf.ProtoWriter.WriteInt32(8, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_RecordArray: ProtoBuf.ProtoWriter.WriteInt32(9, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_BonusTicket: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_TriggerWheel: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_BonusRanDev: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_CascadeMap: ProtoBuf.ProtoWriter.WriteInt32(13, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_ReelWindowStops: ProtoBuf.ProtoWriter.WriteInt32(14, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_StopsCompleted: ProtoBuf.ProtoWriter.WriteInt32(15, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_RandomEvent: ProtoBuf.ProtoWriter.WriteInt32(16, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_Minigame: ProtoBuf.ProtoWriter.WriteInt32(17, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_SpinStart: ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_PeggingBoardEvent: ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_BingoWinAmount: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_BingoEvolve: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_BingoWinMoney: ProtoBuf.ProtoWriter.WriteInt32(22, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_BingoWinQuestPiece: ProtoBuf.ProtoWriter.WriteInt32(23, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_BingoBallWinFirework: ProtoBuf.ProtoWriter.WriteInt32(24, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_OutcomeMapPopMap: ProtoBuf.ProtoWriter.WriteInt32(25, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_CreditBonus: ProtoBuf.ProtoWriter.WriteInt32(26, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_FtueRainbowMushroomWinMessage: ProtoBuf.ProtoWriter.WriteInt32(27, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_AwardContext: ProtoBuf.ProtoWriter.WriteInt32(28, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_OutcomeMapHandSetPop: ProtoBuf.ProtoWriter.WriteInt32(29, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_ReelWindowPins: ProtoBuf.ProtoWriter.WriteInt32(30, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_SpinEnd: ProtoBuf.ProtoWriter.WriteInt32(31, writer); break;
+      case calvetra.cascade.save.change.ChangeType.SPIN: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+      case calvetra.cascade.save.change.ChangeType.BOARD_BONUS: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+      case calvetra.cascade.save.change.ChangeType.SLOT_UNLOCK: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+      case calvetra.cascade.save.change.ChangeType.PLAY_BOARD_BONUS: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+      case calvetra.cascade.save.change.ChangeType.LEVEL_UP: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+      case calvetra.cascade.save.change.ChangeType.ENTER_BONUS_MODE: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+      case calvetra.cascade.save.change.ChangeType.PICKER_BONUS_PICK: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+      case calvetra.cascade.save.change.ChangeType.FREE_SPIN_BONUS: ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
+      case calvetra.cascade.save.change.ChangeType.EXIT_BONUS_MODE: ProtoBuf.ProtoWriter.WriteInt32(8, writer); break;
+      case calvetra.cascade.save.change.ChangeType.PICKER_BONUS_RETRY: ProtoBuf.ProtoWriter.WriteInt32(9, writer); break;
+      case calvetra.cascade.save.change.ChangeType.RIDE_STATUS: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
+      case calvetra.cascade.save.change.ChangeType.COLLECT_BONUS: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
+      case calvetra.cascade.save.change.ChangeType.GAMBLE_BONUS: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
+      case calvetra.cascade.save.change.ChangeType.AGE_CHECK: ProtoBuf.ProtoWriter.WriteInt32(13, writer); break;
+      case calvetra.cascade.save.change.ChangeType.USER_RATING: ProtoBuf.ProtoWriter.WriteInt32(14, writer); break;
+      case calvetra.cascade.save.change.ChangeType.FIRSTTIME_SEEN: ProtoBuf.ProtoWriter.WriteInt32(15, writer); break;
+      case calvetra.cascade.save.change.ChangeType.BURSTLY_REWARD_CLAIM: ProtoBuf.ProtoWriter.WriteInt32(16, writer); break;
+      case calvetra.cascade.save.change.ChangeType.AWARD_USER: ProtoBuf.ProtoWriter.WriteInt32(17, writer); break;
+      case calvetra.cascade.save.change.ChangeType.SUITE_UNLOCK: ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
+      case calvetra.cascade.save.change.ChangeType.COLLECTIBLES: ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
+      case calvetra.cascade.save.change.ChangeType.DAILY_BONUS: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
+      case calvetra.cascade.save.change.ChangeType.FREE_SPIN_DICE_ROLL_CHANGE: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
+      case calvetra.cascade.save.change.ChangeType.TOURNAMENT_WIN_AWARD: ProtoBuf.ProtoWriter.WriteInt32(22, writer); break;
+      case calvetra.cascade.save.change.ChangeType.PLAYHAVEN_REWARD_CLAIM: ProtoBuf.ProtoWriter.WriteInt32(23, writer); break;
+      case calvetra.cascade.save.change.ChangeType.QUEST_AWARD: ProtoBuf.ProtoWriter.WriteInt32(24, writer); break;
+      case calvetra.cascade.save.change.ChangeType.QUEST_STATUS: ProtoBuf.ProtoWriter.WriteInt32(25, writer); break;
+      case calvetra.cascade.save.change.ChangeType.DAILY_FREE_SPIN: ProtoBuf.ProtoWriter.WriteInt32(26, writer); break;
+      case calvetra.cascade.save.change.ChangeType.BOOSTER_DEPLOY: ProtoBuf.ProtoWriter.WriteInt32(27, writer); break;
+      case calvetra.cascade.save.change.ChangeType.JACKPOT_ACKNOWLEDGEMENT: ProtoBuf.ProtoWriter.WriteInt32(28, writer); break;
+      case calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_INTERACTION: ProtoBuf.ProtoWriter.WriteInt32(29, writer); break;
+      case calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_REWARD: ProtoBuf.ProtoWriter.WriteInt32(30, writer); break;
+      case calvetra.cascade.save.change.ChangeType.CLAIM_CREDIT: ProtoBuf.ProtoWriter.WriteInt32(31, writer); break;
       // Numbers 32 to 98 are unused. Read maps exactly the same numbers, so a member added here
       // needs a matching case there, or records holding it will throw on load.
-      case calvetra.cascade.save.change.ChangeType.XPCT_ToggleableFeatures: ProtoBuf.ProtoWriter.WriteInt32(99, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_EventEmittersRecord: ProtoBuf.ProtoWriter.WriteInt32(100, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_ChallengesProgress: ProtoBuf.ProtoWriter.WriteInt32(101, writer); break;
-      case calvetra.cascade.save.change.ChangeType.XPCT_ClaimCredit: ProtoBuf.ProtoWriter.WriteInt32(102, writer); break;
+      case calvetra.cascade.save.change.ChangeType.ANALYTICS_EVENT: ProtoBuf.ProtoWriter.WriteInt32(99, writer); break;
+      case calvetra.cascade.save.change.ChangeType.DEBUG_GIVE_COINS: ProtoBuf.ProtoWriter.WriteInt32(100, writer); break;
+      case calvetra.cascade.save.change.ChangeType.DEBUG_GIVE_XP: ProtoBuf.ProtoWriter.WriteInt32(101, writer); break;
+      case calvetra.cascade.save.change.ChangeType.DEBUG_GIVE_PREMIUM_CURRENCY: ProtoBuf.ProtoWriter.WriteInt32(102, writer); break;
       default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
     }
   }
@@ -112,44 +112,44 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
     calvetra.cascade.save.change.ChangeType result = default(calvetra.cascade.save.change.ChangeType);
     int rawValue = reader.ReadInt32();
     switch (rawValue) {
-      case 0: result = calvetra.cascade.save.change.ChangeType.XPCT_Invalid; break;
-      case 1: result = calvetra.cascade.save.change.ChangeType.XPCT_Game; break;
-      case 2: result = calvetra.cascade.save.change.ChangeType.XPCT_Money; break;
-      case 3: result = calvetra.cascade.save.change.ChangeType.XPCT_Token; break;
-      case 4: result = calvetra.cascade.save.change.ChangeType.XPCT_Union; break;
-      case 5: result = calvetra.cascade.save.change.ChangeType.XPCT_MapSet; break;
-      case 6: result = calvetra.cascade.save.change.ChangeType.XPCT_MapAdd; break;
-      case 7: result = calvetra.cascade.save.change.ChangeType.XPCT_MapRemove; break;
-      case 8: result = calvetra.cascade.save.change.ChangeType.XPCT_EventTrigger; break;
-      case 9: result = calvetra.cascade.save.change.ChangeType.XPCT_RecordArray; break;
-      case 10: result = calvetra.cascade.save.change.ChangeType.XPCT_BonusTicket; break;
-      case 11: result = calvetra.cascade.save.change.ChangeType.XPCT_TriggerWheel; break;
-      case 12: result = calvetra.cascade.save.change.ChangeType.XPCT_BonusRanDev; break;
-      case 13: result = calvetra.cascade.save.change.ChangeType.XPCT_CascadeMap; break;
-      case 14: result = calvetra.cascade.save.change.ChangeType.XPCT_ReelWindowStops; break;
-      case 15: result = calvetra.cascade.save.change.ChangeType.XPCT_StopsCompleted; break;
-      case 16: result = calvetra.cascade.save.change.ChangeType.XPCT_RandomEvent; break;
-      case 17: result = calvetra.cascade.save.change.ChangeType.XPCT_Minigame; break;
-      case 18: result = calvetra.cascade.save.change.ChangeType.XPCT_SpinStart; break;
-      case 19: result = calvetra.cascade.save.change.ChangeType.XPCT_PeggingBoardEvent; break;
-      case 20: result = calvetra.cascade.save.change.ChangeType.XPCT_BingoWinAmount; break;
-      case 21: result = calvetra.cascade.save.change.ChangeType.XPCT_BingoEvolve; break;
-      case 22: result = calvetra.cascade.save.change.ChangeType.XPCT_BingoWinMoney; break;
-      case 23: result = calvetra.cascade.save.change.ChangeType.XPCT_BingoWinQuestPiece; break;
-      case 24: result = calvetra.cascade.save.change.ChangeType.XPCT_BingoBallWinFirework; break;
-      case 25: result = calvetra.cascade.save.change.ChangeType.XPCT_OutcomeMapPopMap; break;
-      case 26: result = calvetra.cascade.save.change.ChangeType.XPCT_CreditBonus; break;
-      case 27: result = calvetra.cascade.save.change.ChangeType.XPCT_FtueRainbowMushroomWinMessage; break;
-      case 28: result = calvetra.cascade.save.change.ChangeType.XPCT_AwardContext; break;
-      case 29: result = calvetra.cascade.save.change.ChangeType.XPCT_OutcomeMapHandSetPop; break;
-      case 30: result = calvetra.cascade.save.change.ChangeType.XPCT_ReelWindowPins; break;
-      case 31: result = calvetra.cascade.save.change.ChangeType.XPCT_SpinEnd; break;
+      case 0: result = calvetra.cascade.save.change.ChangeType.SPIN; break;
+      case 1: result = calvetra.cascade.save.change.ChangeType.BOARD_BONUS; break;
+      case 2: result = calvetra.cascade.save.change.ChangeType.SLOT_UNLOCK; break;
+      case 3: result = calvetra.cascade.save.change.ChangeType.PLAY_BOARD_BONUS; break;
+      case 4: result = calvetra.cascade.save.change.ChangeType.LEVEL_UP; break;
+      case 5: result = calvetra.cascade.save.change.ChangeType.ENTER_BONUS_MODE; break;
+      case 6: result = calvetra.cascade.save.change.ChangeType.PICKER_BONUS_PICK; break;
+      case 7: result = calvetra.cascade.save.change.ChangeType.FREE_SPIN_BONUS; break;
+      case 8: result = calvetra.cascade.save.change.ChangeType.EXIT_BONUS_MODE; break;
+      case 9: result = calvetra.cascade.save.change.ChangeType.PICKER_BONUS_RETRY; break;
+      case 10: result = calvetra.cascade.save.change.ChangeType.RIDE_STATUS; break;
+      case 11: result = calvetra.cascade.save.change.ChangeType.COLLECT_BONUS; break;
+      case 12: result = calvetra.cascade.save.change.ChangeType.GAMBLE_BONUS; break;
+      case 13: result = calvetra.cascade.save.change.ChangeType.AGE_CHECK; break;
+      case 14: result = calvetra.cascade.save.change.ChangeType.USER_RATING; break;
+      case 15: result = calvetra.cascade.save.change.ChangeType.FIRSTTIME_SEEN; break;
+      case 16: result = calvetra.cascade.save.change.ChangeType.BURSTLY_REWARD_CLAIM; break;
+      case 17: result = calvetra.cascade.save.change.ChangeType.AWARD_USER; break;
+      case 18: result = calvetra.cascade.save.change.ChangeType.SUITE_UNLOCK; break;
+      case 19: result = calvetra.cascade.save.change.ChangeType.COLLECTIBLES; break;
+      case 20: result = calvetra.cascade.save.change.ChangeType.DAILY_BONUS; break;
+      case 21: result = calvetra.cascade.save.change.ChangeType.FREE_SPIN_DICE_ROLL_CHANGE; break;
+      case 22: result = calvetra.cascade.save.change.ChangeType.TOURNAMENT_WIN_AWARD; break;
+      case 23: result = calvetra.cascade.save.change.ChangeType.PLAYHAVEN_REWARD_CLAIM; break;
+      case 24: result = calvetra.cascade.save.change.ChangeType.QUEST_AWARD; break;
+      case 25: result = calvetra.cascade.save.change.ChangeType.QUEST_STATUS; break;
+      case 26: result = calvetra.cascade.save.change.ChangeType.DAILY_FREE_SPIN; break;
+      case 27: result = calvetra.cascade.save.change.ChangeType.BOOSTER_DEPLOY; break;
+      case 28: result = calvetra.cascade.save.change.ChangeType.JACKPOT_ACKNOWLEDGEMENT; break;
+      case 29: result = calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_INTERACTION; break;
+      case 30: result = calvetra.cascade.save.change.ChangeType.LOBBY_VIEW_REWARD; break;
+      case 31: result = calvetra.cascade.save.change.ChangeType.CLAIM_CREDIT; break;
       // This table must stay in step with the Write table. Any raw value outside it, including 32
       // to 98, throws rather than giving a default.
-      case 99: result = calvetra.cascade.save.change.ChangeType.XPCT_ToggleableFeatures; break;
-      case 100: result = calvetra.cascade.save.change.ChangeType.XPCT_EventEmittersRecord; break;
-      case 101: result = calvetra.cascade.save.change.ChangeType.XPCT_ChallengesProgress; break;
-      case 102: result = calvetra.cascade.save.change.ChangeType.XPCT_ClaimCredit; break;
+      case 99: result = calvetra.cascade.save.change.ChangeType.ANALYTICS_EVENT; break;
+      case 100: result = calvetra.cascade.save.change.ChangeType.DEBUG_GIVE_COINS; break;
+      case 101: result = calvetra.cascade.save.change.ChangeType.DEBUG_GIVE_XP; break;
+      case 102: result = calvetra.cascade.save.change.ChangeType.DEBUG_GIVE_PREMIUM_CURRENCY; break;
       // This throws, so an unknown number never comes back as the default(ChangeType) set at the
       // start.
       default: reader.ThrowEnumException(typeof(calvetra.cascade.save.change.ChangeType), rawValue); break;
@@ -159,7 +159,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
   static void Write(calvetra.cascade.save.change.AwardContextType value, ProtoBuf.ProtoWriter writer) {
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     switch (value) {
-      case calvetra.cascade.save.change.AwardContextType.AC_UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+      case calvetra.cascade.save.change.AwardContextType.INCENTIVIZED_FB_CONNECT: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
       // AC_UNKNOWN is the only mapped member, so writing any other value throws.
       default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
     }
@@ -169,7 +169,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
     int rawValue = reader.ReadInt32();
     switch (rawValue) {
       // Only 0 is accepted; every other raw value throws.
-      case 0: result = calvetra.cascade.save.change.AwardContextType.AC_UNKNOWN; break;
+      case 0: result = calvetra.cascade.save.change.AwardContextType.INCENTIVIZED_FB_CONNECT; break;
       default: reader.ThrowEnumException(typeof(calvetra.cascade.save.change.AwardContextType), rawValue); break;
     }
     return result;

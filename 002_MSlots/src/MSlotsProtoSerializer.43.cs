@@ -32,17 +32,17 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
         // The header is (field << 3) | wire type, so field 3 as varint encodes as 24 and field 7
         // length-delimited as 58. A varint carries 7 bits per byte: 300 takes two bytes,
         // uint.MaxValue five and ulong.MaxValue ten.
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(val, writer);
     }
     if (obj.endTimeSpecified) {
       ulong val = obj.endTime;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(val, writer);
     }
     if (obj.noOfParticipantsSpecified) {
       uint val = obj.noOfParticipants;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
     }
     // Each element gets its own header, unpacked. An empty list writes nothing, exactly like a
@@ -79,17 +79,17 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
     }
     if (obj.weightSpecified) {
       uint val = obj.weight;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
     }
     if (obj.minimumScoreToWinSpecified) {
       ulong val = obj.minimumScoreToWin;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(val, writer);
     }
     if (obj.scoreDivisorSpecified) {
       uint val = obj.scoreDivisor;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
     }
     if (obj.applicableVersions != null) {
@@ -364,7 +364,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
     }
     if (obj.scoreSpecified) {
       ulong val = obj.score;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(val, writer);
     }
     if (obj.externalIdSpecified) {
@@ -376,17 +376,17 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
     }
     if (obj.rankSpecified) {
       uint val = obj.rank;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
     }
     if (obj.coinsRiskedSpecified) {
       ulong val = obj.coinsRisked;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(val, writer);
     }
     if (obj.userLevelSpecified) {
       uint val = obj.userLevel;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -476,7 +476,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
     if (obj.GetType() != typeof(calvetra.cascade.tournaments.entity.PrizeTable)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(calvetra.cascade.tournaments.entity.PrizeTable), obj.GetType());
     if (obj.cumulativePrizeTotalSpecified) {
       ulong val = obj.cumulativePrizeTotal;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(val, writer);
     }
     if (obj.prizes != null) {
@@ -491,7 +491,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
     }
     if (obj.cumulativeCoinsBetSpecified) {
       ulong val = obj.cumulativeCoinsBet;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt64(val, writer);
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -567,12 +567,12 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
     }
     if (obj.minRankSpecified) {
       uint val = obj.minRank;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
     }
     if (obj.maxRankSpecified) {
       uint val = obj.maxRank;
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(val, writer);
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);

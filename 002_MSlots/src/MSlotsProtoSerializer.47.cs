@@ -20,25 +20,25 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         {
             case 0:
             {
-                value = global::calvetra.cascade.config.viral.AppStoreType.APPLE_APPSTORE;
+                value = global::calvetra.cascade.config.viral.AppStoreType.CYTERIA;
                 break;
             }
 
             case 1:
             {
-                value = global::calvetra.cascade.config.viral.AppStoreType.GOOGLE_ANDROID;
+                value = global::calvetra.cascade.config.viral.AppStoreType.IOS;
                 break;
             }
 
             case 2:
             {
-                value = global::calvetra.cascade.config.viral.AppStoreType.KG;
+                value = global::calvetra.cascade.config.viral.AppStoreType.GOOGLE;
                 break;
             }
 
             case 3:
             {
-                value = global::calvetra.cascade.config.viral.AppStoreType.BB;
+                value = global::calvetra.cascade.config.viral.AppStoreType.KINDLE;
                 break;
             }
 
@@ -246,13 +246,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         ProtoWriter.WriteFieldHeader( 1, WireType.Variant, dest );
         switch(value)
         {
-            case global::calvetra.cascade.proto.wallet.WalletCreditSource.APPSTORE_APPLE:
+            case global::calvetra.cascade.proto.wallet.WalletCreditSource.UNKNOWN:
             {
                 ProtoWriter.WriteInt32( 0, dest );
                 break;
             }
 
-            case global::calvetra.cascade.proto.wallet.WalletCreditSource.APPSTORE_GOOGLE:
+            case global::calvetra.cascade.proto.wallet.WalletCreditSource.SUPERSONICVIDEO:
             {
                 ProtoWriter.WriteInt32( 1, dest );
                 break;
@@ -276,13 +276,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         {
             case 0:
             {
-                value = global::calvetra.cascade.proto.wallet.WalletCreditSource.APPSTORE_APPLE;
+                value = global::calvetra.cascade.proto.wallet.WalletCreditSource.UNKNOWN;
                 break;
             }
 
             case 1:
             {
-                value = global::calvetra.cascade.proto.wallet.WalletCreditSource.APPSTORE_GOOGLE;
+                value = global::calvetra.cascade.proto.wallet.WalletCreditSource.SUPERSONICVIDEO;
                 break;
             }
 
@@ -306,25 +306,25 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         ProtoWriter.WriteFieldHeader( 1, WireType.Variant, dest );
         switch(value)
         {
-            case global::calvetra.velvet.store.PlatformProductId.Platform.GOOGLE_PLAY:
+            case global::calvetra.velvet.store.PlatformProductId.Platform.IOS:
             {
                 ProtoWriter.WriteInt32( 1, dest );
                 break;
             }
 
-            case global::calvetra.velvet.store.PlatformProductId.Platform.AMAZON:
+            case global::calvetra.velvet.store.PlatformProductId.Platform.ANDROID_GOOGLE:
             {
                 ProtoWriter.WriteInt32( 2, dest );
                 break;
             }
 
-            case global::calvetra.velvet.store.PlatformProductId.Platform.FRICTIONLESS:
+            case global::calvetra.velvet.store.PlatformProductId.Platform.ANDROID_AMAZON:
             {
                 ProtoWriter.WriteInt32( 3, dest );
                 break;
             }
 
-            case global::calvetra.velvet.store.PlatformProductId.Platform.BLACKBERRY:
+            case global::calvetra.velvet.store.PlatformProductId.Platform.UNKNOWN:
             {
                 ProtoWriter.WriteInt32( 4, dest );
                 break;
@@ -350,25 +350,25 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         {
             case 1:
             {
-                value = global::calvetra.velvet.store.PlatformProductId.Platform.GOOGLE_PLAY;
+                value = global::calvetra.velvet.store.PlatformProductId.Platform.IOS;
                 break;
             }
 
             case 2:
             {
-                value = global::calvetra.velvet.store.PlatformProductId.Platform.AMAZON;
+                value = global::calvetra.velvet.store.PlatformProductId.Platform.ANDROID_GOOGLE;
                 break;
             }
 
             case 3:
             {
-                value = global::calvetra.velvet.store.PlatformProductId.Platform.FRICTIONLESS;
+                value = global::calvetra.velvet.store.PlatformProductId.Platform.ANDROID_AMAZON;
                 break;
             }
 
             case 4:
             {
-                value = global::calvetra.velvet.store.PlatformProductId.Platform.BLACKBERRY;
+                value = global::calvetra.velvet.store.PlatformProductId.Platform.UNKNOWN;
                 break;
             }
 
@@ -385,7 +385,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     }
 
     /// <summary>
-    /// Region.BLACKBERRY belongs to a separate enum from Platform.BLACKBERRY and has its own wire
+    /// Region.REST_OF_WORLD belongs to a separate enum from Platform.UNKNOWN and has its own wire
     /// number 2.
     /// </summary>
     private static void Write(global::calvetra.velvet.store.PlatformProductId.Region value, ProtoWriter dest)
@@ -399,7 +399,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                 break;
             }
 
-            case global::calvetra.velvet.store.PlatformProductId.Region.BLACKBERRY:
+            case global::calvetra.velvet.store.PlatformProductId.Region.REST_OF_WORLD:
             {
                 ProtoWriter.WriteInt32( 2, dest );
                 break;
@@ -428,7 +428,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 
             case 2:
             {
-                value = global::calvetra.velvet.store.PlatformProductId.Region.BLACKBERRY;
+                value = global::calvetra.velvet.store.PlatformProductId.Region.REST_OF_WORLD;
                 break;
             }
 
@@ -452,13 +452,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         ProtoWriter.WriteFieldHeader( 1, WireType.Variant, dest );
         switch(value)
         {
-            case global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.SUBSCRIPTION:
+            case global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.GOODS:
             {
                 ProtoWriter.WriteInt32( 1, dest );
                 break;
             }
 
-            case global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.ONE_TIME_PURCHASE:
+            case global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.CURRENCY:
             {
                 ProtoWriter.WriteInt32( 2, dest );
                 break;
@@ -481,13 +481,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         {
             case 1:
             {
-                value = global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.SUBSCRIPTION;
+                value = global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.GOODS;
                 break;
             }
 
             case 2:
             {
-                value = global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.ONE_TIME_PURCHASE;
+                value = global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.CURRENCY;
                 break;
             }
 
@@ -512,13 +512,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         ProtoWriter.WriteFieldHeader( 1, WireType.Variant, dest );
         switch(value)
         {
-            case global::calvetra.cascade.config.award.AwardDescription.AwardType.CASH:
+            case global::calvetra.cascade.config.award.AwardDescription.AwardType.AWARD:
             {
                 ProtoWriter.WriteInt32( 0, dest );
                 break;
             }
 
-            case global::calvetra.cascade.config.award.AwardDescription.AwardType.CHIPS:
+            case global::calvetra.cascade.config.award.AwardDescription.AwardType.MODE:
             {
                 ProtoWriter.WriteInt32( 1, dest );
                 break;
@@ -541,13 +541,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         {
             case 0:
             {
-                value = global::calvetra.cascade.config.award.AwardDescription.AwardType.CASH;
+                value = global::calvetra.cascade.config.award.AwardDescription.AwardType.AWARD;
                 break;
             }
 
             case 1:
             {
-                value = global::calvetra.cascade.config.award.AwardDescription.AwardType.CHIPS;
+                value = global::calvetra.cascade.config.award.AwardDescription.AwardType.MODE;
                 break;
             }
 

@@ -250,15 +250,15 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         // The enum is sent as field 1 with a varint holding its wire number, which is fixed by
         // these branches and not by the enum's numeric value in C#.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        if (instance == AccountLinkDefinition.Network.DEVICE)
+        if (instance == AccountLinkDefinition.Network.FACEBOOK)
         {
             ProtoWriter.WriteInt32(0, dest);
         }
-        else if (instance == AccountLinkDefinition.Network.GAMECENTER)
+        else if (instance == AccountLinkDefinition.Network.GOOGLE_PLAY)
         {
             ProtoWriter.WriteInt32(1, dest);
         }
-        else if (instance == AccountLinkDefinition.Network.GOOGLEPLAY_GAMES)
+        else if (instance == AccountLinkDefinition.Network.ANONYMOUS)
         {
             ProtoWriter.WriteInt32(2, dest);
         }
@@ -278,15 +278,15 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         int num0 = source.ReadInt32();
         if (num0 == 0)
         {
-            value2 = AccountLinkDefinition.Network.DEVICE;
+            value2 = AccountLinkDefinition.Network.FACEBOOK;
         }
         else if (num0 == 1)
         {
-            value2 = AccountLinkDefinition.Network.GAMECENTER;
+            value2 = AccountLinkDefinition.Network.GOOGLE_PLAY;
         }
         else if (num0 == 2)
         {
-            value2 = AccountLinkDefinition.Network.GOOGLEPLAY_GAMES;
+            value2 = AccountLinkDefinition.Network.ANONYMOUS;
         }
         else
         {
@@ -399,11 +399,11 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         // RANDOM maps to wire 0 and INDIVIDUALLY to 1, and the reader below must use the same
         // mapping for a round trip to succeed.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        if (instance == ReelDescription.PopulationStrategy.RANDOM)
+        if (instance == ReelDescription.PopulationStrategy.IN_ORDER)
         {
             ProtoWriter.WriteInt32(0, dest);
         }
-        else if (instance == ReelDescription.PopulationStrategy.INDIVIDUALLY)
+        else if (instance == ReelDescription.PopulationStrategy.RANDOM)
         {
             ProtoWriter.WriteInt32(1, dest);
         }
@@ -420,11 +420,11 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         int num0 = source.ReadInt32();
         if (num0 == 0)
         {
-            value2 = ReelDescription.PopulationStrategy.RANDOM;
+            value2 = ReelDescription.PopulationStrategy.IN_ORDER;
         }
         else if (num0 == 1)
         {
-            value2 = ReelDescription.PopulationStrategy.INDIVIDUALLY;
+            value2 = ReelDescription.PopulationStrategy.RANDOM;
         }
         else
         {
@@ -440,15 +440,15 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         // The three directions map to wire numbers 0, 1 and 2 in declaration order, and the reader
         // below depends on the same order.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        if (instance == EvaluationStrategy.Direction.RowPayLeftToRight)
+        if (instance == EvaluationStrategy.Direction.LEFT_TO_RIGHT)
         {
             ProtoWriter.WriteInt32(0, dest);
         }
-        else if (instance == EvaluationStrategy.Direction.RowPayRightToLeft)
+        else if (instance == EvaluationStrategy.Direction.RIGHT_TO_LEFT)
         {
             ProtoWriter.WriteInt32(1, dest);
         }
-        else if (instance == EvaluationStrategy.Direction.ColumnPayTopToBottom)
+        else if (instance == EvaluationStrategy.Direction.DONT_CARE)
         {
             ProtoWriter.WriteInt32(2, dest);
         }
@@ -464,15 +464,15 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         int num0 = source.ReadInt32();
         if (num0 == 0)
         {
-            value2 = EvaluationStrategy.Direction.RowPayLeftToRight;
+            value2 = EvaluationStrategy.Direction.LEFT_TO_RIGHT;
         }
         else if (num0 == 1)
         {
-            value2 = EvaluationStrategy.Direction.RowPayRightToLeft;
+            value2 = EvaluationStrategy.Direction.RIGHT_TO_LEFT;
         }
         else if (num0 == 2)
         {
-            value2 = EvaluationStrategy.Direction.ColumnPayTopToBottom;
+            value2 = EvaluationStrategy.Direction.DONT_CARE;
         }
         else
         {

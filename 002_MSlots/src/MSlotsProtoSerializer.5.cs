@@ -479,13 +479,13 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 		// Wire values come from this mapping, not from the enum's numeric values: System 1,
 		// TencentWegame 2, TencentMSDK 3, TencentPingtai 4. It must stay in step with the switch
 		// in Read.
-		if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.System)
+		if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.IOS)
 		{
-			if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.TencentWegame)
+			if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.ANDROID_GOOGLE)
 			{
-				if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.TencentMSDK)
+				if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.ANDROID_AMAZON)
 				{
-					if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.TencentPingtai)
+					if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.UNKNOWN)
 					{
 						ProtoBuf.ProtoWriter.ThrowEnumException(dest, status);
 					}
@@ -513,9 +513,9 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 		calvetra.velvet.store.PlatformProductId.Region status2 = region;
 		calvetra.velvet.store.PlatformProductId.Region region2 = status2;
 		// Region is always written as well: Chinese as 1, Global as 2. Any other value throws.
-		if (region2 != calvetra.velvet.store.PlatformProductId.Region.Chinese)
+		if (region2 != calvetra.velvet.store.PlatformProductId.Region.US)
 		{
-			if (region2 != calvetra.velvet.store.PlatformProductId.Region.Global)
+			if (region2 != calvetra.velvet.store.PlatformProductId.Region.REST_OF_WORLD)
 			{
 				ProtoBuf.ProtoWriter.ThrowEnumException(dest, status2);
 			}
@@ -566,10 +566,10 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 						switch (regionValue)
 						{
 						case 1:
-							region = calvetra.velvet.store.PlatformProductId.Region.Chinese;
+							region = calvetra.velvet.store.PlatformProductId.Region.US;
 							break;
 						case 2:
-							region = calvetra.velvet.store.PlatformProductId.Region.Global;
+							region = calvetra.velvet.store.PlatformProductId.Region.REST_OF_WORLD;
 							break;
 						default:
 							// A wire value other than 1 or 2 is rejected instead of becoming an
@@ -592,16 +592,16 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 					switch (platformValue)
 					{
 					case 1:
-						platform = calvetra.velvet.store.PlatformProductId.Platform.System;
+						platform = calvetra.velvet.store.PlatformProductId.Platform.IOS;
 						break;
 					case 2:
-						platform = calvetra.velvet.store.PlatformProductId.Platform.TencentWegame;
+						platform = calvetra.velvet.store.PlatformProductId.Platform.ANDROID_GOOGLE;
 						break;
 					case 3:
-						platform = calvetra.velvet.store.PlatformProductId.Platform.TencentMSDK;
+						platform = calvetra.velvet.store.PlatformProductId.Platform.ANDROID_AMAZON;
 						break;
 					case 4:
-						platform = calvetra.velvet.store.PlatformProductId.Platform.TencentPingtai;
+						platform = calvetra.velvet.store.PlatformProductId.Platform.UNKNOWN;
 						break;
 					default:
 						// A wire value outside 1 to 4 is rejected instead of becoming an undefined

@@ -317,7 +317,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
         long lastUpdated = inventory.lastUpdated;
         // lastUpdated has no Specified flag, so it is always written, and a zero value still goes
         // on the wire.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt64(lastUpdated, dest);
         List<calvetra.velvet.store.InventoryItem> items = inventory.items;
         // A null list writes nothing. An empty list also writes nothing, so on read the two cases
@@ -402,12 +402,12 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
         }
         // This field is always written, even when the count is 0.
         int remainingUseCount = item.remainingUseCount;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(remainingUseCount, dest);
         // An unset flag omits field 3 entirely, whatever value upgradeableLevel holds.
         if (item.upgradeableLevelSpecified) {
             int upgradeableLevel = item.upgradeableLevel;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(upgradeableLevel, dest);
         }
         if (item.customFieldSpecified) {
@@ -523,17 +523,17 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
         calvetra.velvet.store.VerifyReceiptRequest.PurchaseType purchaseType = request.purchaseType;
         // The header is written before the value is checked. An unmapped purchaseType throws after
         // the header is already in the output, so dest should not be reused after such a failure.
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         switch (purchaseType)
         {
         // Wire values are fixed by this switch rather than by the enum's numeric values: IAP goes
         // out as 1 and PayPal as 2. The mapping in the Read switch must stay identical.
-        case calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.IAP:
+        case calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.GOODS:
             {
                 ProtoWriter.WriteInt32(1, dest);
                 break;
             }
-        case calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.PayPal:
+        case calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.CURRENCY:
             {
                 ProtoWriter.WriteInt32(2, dest);
                 break;
@@ -665,12 +665,12 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
                     {
                     case 1:
                         {
-                            purchaseType = calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.IAP;
+                            purchaseType = calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.GOODS;
                             break;
                         }
                     case 2:
                         {
-                            purchaseType = calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.PayPal;
+                            purchaseType = calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.CURRENCY;
                             break;
                         }
                     // An unknown purchase type number throws. Unlike unknown field numbers, it is

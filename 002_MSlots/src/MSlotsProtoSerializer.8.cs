@@ -36,8 +36,8 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     int enumValue = reader.ReadInt32();
                     switch (enumValue)
                     {
-                        case 0: modeType = calvetra.cascade.bonus.BonusModeType.SLOT_MACHINE; break;
-                        case 1: modeType = calvetra.cascade.bonus.BonusModeType.PICKER; break;
+                        case 0: modeType = calvetra.cascade.bonus.BonusModeType.PICKER; break;
+                        case 1: modeType = calvetra.cascade.bonus.BonusModeType.FREE_SPIN; break;
                         default: reader.ThrowEnumException(typeof(calvetra.cascade.bonus.BonusModeType), enumValue); break;
                     }
                     state.mode_type = modeType;
@@ -83,7 +83,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         }
 
         // bet_level is always written, even when it is 0, so readers always see the field.
-        uint value = state.bet_level; ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteUInt32(value, writer);
+        uint value = state.bet_level; ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteUInt32(value, writer);
         calvetra.cascade.bonus.ReelPositions reels = state.reel_positions;
         // reel_positions is omitted when null. A reader then leaves its own value unchanged, null
         // for a fresh object.
@@ -126,7 +126,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             List<uint> positions = reels.positions;
             foreach (uint position in positions)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(position, writer);
             }
         }
@@ -148,7 +148,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                         // The sub-item token limits HasSubValue to the packed block, so reading
                         // stops at its end.
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        while (ProtoReader.HasSubValue(WireType.Varint, reader)) { positions.Add(reader.ReadUInt32()); } ProtoReader.EndSubItem(token, reader);
+                        while (ProtoReader.HasSubValue(WireType.Variant, reader)) { positions.Add(reader.ReadUInt32()); } ProtoReader.EndSubItem(token, reader);
                     }
                     else { int fieldNumber = reader.FieldNumber; do { positions.Add(reader.ReadUInt32()); } while (reader.TryReadFieldHeader(fieldNumber)); } continue;
                 default:
@@ -171,7 +171,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(calvetra.cascade.bonus.PickerState), state.GetType());
         }
 
-        uint value = state.picker_level; ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteUInt32(value, writer);
+        uint value = state.picker_level; ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteUInt32(value, writer);
         if (state.awards != null)
         {
             List<calvetra.cascade.award.Award> awards = state.awards;
@@ -225,11 +225,11 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(calvetra.cascade.bonus.FreeSpinState), state.GetType());
         }
 
-        uint spins = state.spins_remaining; ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteUInt32(spins, writer);
+        uint spins = state.spins_remaining; ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteUInt32(spins, writer);
         // The die results are written only when their Specified flag is set. A value left at 0
         // with the flag clear is not sent.
-        if (state.die1ResultSpecified) { uint die1 = state.die1Result; ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteUInt32(die1, writer); }
-        if (state.die2ResultSpecified) { uint die2 = state.die2Result; ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteUInt32(die2, writer); }
+        if (state.die1ResultSpecified) { uint die1 = state.die1Result; ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteUInt32(die1, writer); }
+        if (state.die2ResultSpecified) { uint die2 = state.die2Result; ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteUInt32(die2, writer); }
         ProtoWriter.AppendExtensionData(state, writer);
     } private static calvetra.cascade.bonus.FreeSpinState Read(calvetra.cascade.bonus.FreeSpinState state, ProtoReader reader)
     {
@@ -260,7 +260,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     /// already have consumed the header. Both directions use 0 = SLOT_MACHINE and 1 = PICKER and
     /// throw for anything else.
     /// </summary>
-    private static void Write(calvetra.cascade.bonus.BonusModeType modeType, ProtoWriter writer) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); switch (modeType) { case calvetra.cascade.bonus.BonusModeType.SLOT_MACHINE: ProtoWriter.WriteInt32(0, writer); return; case calvetra.cascade.bonus.BonusModeType.PICKER: ProtoWriter.WriteInt32(1, writer); return; default: ProtoWriter.ThrowEnumException(writer, modeType); return; } } private static calvetra.cascade.bonus.BonusModeType Read(calvetra.cascade.bonus.BonusModeType modeType, ProtoReader reader) { calvetra.cascade.bonus.BonusModeType result = default(calvetra.cascade.bonus.BonusModeType); int value = reader.ReadInt32(); switch (value) { case 0: result = calvetra.cascade.bonus.BonusModeType.SLOT_MACHINE; break; case 1: result = calvetra.cascade.bonus.BonusModeType.PICKER; break; default: reader.ThrowEnumException(typeof(calvetra.cascade.bonus.BonusModeType), value); break; } return result; }
+    private static void Write(calvetra.cascade.bonus.BonusModeType modeType, ProtoWriter writer) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); switch (modeType) { case calvetra.cascade.bonus.BonusModeType.PICKER: ProtoWriter.WriteInt32(0, writer); return; case calvetra.cascade.bonus.BonusModeType.FREE_SPIN: ProtoWriter.WriteInt32(1, writer); return; default: ProtoWriter.ThrowEnumException(writer, modeType); return; } } private static calvetra.cascade.bonus.BonusModeType Read(calvetra.cascade.bonus.BonusModeType modeType, ProtoReader reader) { calvetra.cascade.bonus.BonusModeType result = default(calvetra.cascade.bonus.BonusModeType); int value = reader.ReadInt32(); switch (value) { case 0: result = calvetra.cascade.bonus.BonusModeType.PICKER; break; case 1: result = calvetra.cascade.bonus.BonusModeType.FREE_SPIN; break; default: reader.ThrowEnumException(typeof(calvetra.cascade.bonus.BonusModeType), value); break; } return result; }
 
     /// <summary>
     /// boosters are field 1 and packs are field 2, each repeated and length-delimited. Each list
@@ -348,15 +348,15 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         calvetra.cascade.proto.BoosterType boosterType = booster.type;
         // The header is written before the value is checked. An unmapped BoosterType throws
         // partway through the message, so the writer's output must be discarded.
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); switch (boosterType)
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); switch (boosterType)
         {
             // Wire values 0 and 1 must stay in step with the mapping in Read below. Changing
             // either side alone breaks existing data.
-            case calvetra.cascade.proto.BoosterType.BOOSTER_MODE_2X: ProtoWriter.WriteInt32(0, writer); break;
-            case calvetra.cascade.proto.BoosterType.BOOSTER_MODE_3X: ProtoWriter.WriteInt32(1, writer); break;
+            case calvetra.cascade.proto.BoosterType.COINS: ProtoWriter.WriteInt32(0, writer); break;
+            case calvetra.cascade.proto.BoosterType.XP: ProtoWriter.WriteInt32(1, writer); break;
             default: ProtoWriter.ThrowEnumException(writer, boosterType); break;
         }
-        uint multiplier = booster.multiplier; ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteUInt32(multiplier, writer);
+        uint multiplier = booster.multiplier; ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteUInt32(multiplier, writer);
         if (booster.machineIconName != null) { ProtoWriter.WriteFieldHeader(4, WireType.String, writer); ProtoWriter.WriteString(booster.machineIconName, writer); }
         if (booster.inventoryIconName != null) { ProtoWriter.WriteFieldHeader(5, WireType.String, writer); ProtoWriter.WriteString(booster.inventoryIconName, writer); }
         if (booster.cardFrontName != null) { ProtoWriter.WriteFieldHeader(6, WireType.String, writer); ProtoWriter.WriteString(booster.cardFrontName, writer); }
@@ -379,8 +379,8 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     int enumValue = reader.ReadInt32();
                     switch (enumValue)
                     {
-                        case 0: boosterType = calvetra.cascade.proto.BoosterType.BOOSTER_MODE_2X; break;
-                        case 1: boosterType = calvetra.cascade.proto.BoosterType.BOOSTER_MODE_3X; break;
+                        case 0: boosterType = calvetra.cascade.proto.BoosterType.COINS; break;
+                        case 1: boosterType = calvetra.cascade.proto.BoosterType.XP; break;
                         // Unknown wire values throw instead of being stored in extension data,
                         // unlike unknown field numbers.
                         default: reader.ThrowEnumException(typeof(calvetra.cascade.proto.BoosterType), enumValue); break;

@@ -367,10 +367,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
         var obj = value;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch (obj) {
-            case BoosterType.Type_Normal:
+            case BoosterType.COINS:
                 ProtoWriter.WriteInt32(0, dest);
                 break;
-            case BoosterType.Type_Jackpot:
+            case BoosterType.XP:
                 ProtoWriter.WriteInt32(1, dest);
                 break;
             default:
@@ -384,10 +384,10 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
         int num = source.ReadInt32();
         switch (num) {
             case 0:
-                result = BoosterType.Type_Normal;
+                result = BoosterType.COINS;
                 break;
             case 1:
-                result = BoosterType.Type_Jackpot;
+                result = BoosterType.XP;
                 break;
             default:
                 source.ThrowEnumException(typeof(calvetra.cascade.proto.BoosterType), num);

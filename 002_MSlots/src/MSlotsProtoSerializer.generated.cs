@@ -9,15 +9,15 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 		int num = source.ReadInt32();
 		switch (num) {
 			case 0:
-				return proto::ATWPickerModes.ATWPICKER_INVALID;
+				return proto::ATWPickerModes.STANDARD;
 			case 1:
-				return proto::ATWPickerModes.ATWPICKER_MAIN_GAME_RANDOM;
+				return proto::ATWPickerModes.MATCH;
 			case 2:
-				return proto::ATWPickerModes.ATWPICKER_MAIN_GAME_PROGRESSIVE_RAREST;
+				return proto::ATWPickerModes.MULTIPLIER;
 			case 3:
-				return proto::ATWPickerModes.ATWPICKER_MAIN_GAME_PROGRESSIVE_COMMON;
+				return proto::ATWPickerModes.SURVIVAL;
 			case 4:
-				return proto::ATWPickerModes.ATWPICKER_MAIN_GAME_TIERED;
+				return proto::ATWPickerModes.REJECT;
 		}
 		// Any wire number outside 0 to 4 throws here. Adding a picker mode means adding its case,
 		// or older readers reject the message.
@@ -28,44 +28,44 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(global::calvetra.cascade.proto.DeedColor value, ProtoBuf.ProtoWriter dest) {
 		// The field header goes out before the value is checked. If the enum is unmapped, the
 		// throw below happens after the header has already been written.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
-		if (value == proto::DeedColor.DEED_NOCOLOR) {
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		if (value == proto::DeedColor.BROWN) {
 			ProtoBuf.ProtoWriter.WriteInt32((int) 0, dest);
 		} else {
-			if (value == proto::DeedColor.DEED_BROWN) {
+			if (value == proto::DeedColor.LIGHT_BLUE) {
 				ProtoBuf.ProtoWriter.WriteInt32((int) 1, dest);
 			} else {
-				if (value == proto::DeedColor.DEED_BLUE) {
+				if (value == proto::DeedColor.PURPLE) {
 					ProtoBuf.ProtoWriter.WriteInt32((int) 2, dest);
 				} else {
-					if (value == proto::DeedColor.DEED_GREEN) {
+					if (value == proto::DeedColor.ORANGE) {
 						ProtoBuf.ProtoWriter.WriteInt32((int) 3, dest);
 					} else {
-						if (value == proto::DeedColor.DEED_RED) {
+						if (value == proto::DeedColor.RED) {
 							ProtoBuf.ProtoWriter.WriteInt32((int) 4, dest);
 						} else {
-							if (value == proto::DeedColor.DEED_STAR) {
+							if (value == proto::DeedColor.YELLOW) {
 								ProtoBuf.ProtoWriter.WriteInt32((int) 5, dest);
 							} else {
-								if (value == proto::DeedColor.DEED_SILVERBULLETBROWN) {
+								if (value == proto::DeedColor.GREEN) {
 									ProtoBuf.ProtoWriter.WriteInt32((int) 6, dest);
 								} else {
-									if (value == proto::DeedColor.DEED_SILVERBULLETBLUE) {
+									if (value == proto::DeedColor.BLUE) {
 										ProtoBuf.ProtoWriter.WriteInt32((int) 7, dest);
 									} else {
-										if (value == proto::DeedColor.DEED_SILVERBULLETGREEN) {
+										if (value == proto::DeedColor.UTILITY) {
 											ProtoBuf.ProtoWriter.WriteInt32((int) 8, dest);
 										} else {
-											if (value == proto::DeedColor.DEED_SILVERBULLETRED) {
+											if (value == proto::DeedColor.RAILROAD) {
 												ProtoBuf.ProtoWriter.WriteInt32((int) 9, dest);
 											} else {
-												if (value == proto::DeedColor.DEED_SILVERBULLETSTAR) {
+												if (value == proto::DeedColor.GO) {
 													ProtoBuf.ProtoWriter.WriteInt32((int) 10, dest);
 												} else {
-													if (value == proto::DeedColor.DEED_BLUE_BURST) {
+													if (value == proto::DeedColor.SUMMARY) {
 														ProtoBuf.ProtoWriter.WriteInt32((int) 11, dest);
 													} else {
-														if (value == proto::DeedColor.DEED_LOOKUP) {
+														if (value == proto::DeedColor.MISC) {
 															// Must stay in step with the reader's case 100. The
 															// number on the wire is the contract, not the enum's
 															// declared position.
@@ -79,33 +79,33 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 		int num = source.ReadInt32();
 		switch (num) {
 			case 0:
-				return proto::DeedColor.DEED_NOCOLOR;
+				return proto::DeedColor.BROWN;
 			case 1:
-				return proto::DeedColor.DEED_BROWN;
+				return proto::DeedColor.LIGHT_BLUE;
 			case 2:
-				return proto::DeedColor.DEED_BLUE;
+				return proto::DeedColor.PURPLE;
 			case 3:
-				return proto::DeedColor.DEED_GREEN;
+				return proto::DeedColor.ORANGE;
 			case 4:
-				return proto::DeedColor.DEED_RED;
+				return proto::DeedColor.RED;
 			case 5:
-				return proto::DeedColor.DEED_STAR;
+				return proto::DeedColor.YELLOW;
 			case 6:
-				return proto::DeedColor.DEED_SILVERBULLETBROWN;
+				return proto::DeedColor.GREEN;
 			case 7:
-				return proto::DeedColor.DEED_SILVERBULLETBLUE;
+				return proto::DeedColor.BLUE;
 			case 8:
-				return proto::DeedColor.DEED_SILVERBULLETGREEN;
+				return proto::DeedColor.UTILITY;
 			case 9:
-				return proto::DeedColor.DEED_SILVERBULLETRED;
+				return proto::DeedColor.RAILROAD;
 			case 10:
-				return proto::DeedColor.DEED_SILVERBULLETSTAR;
+				return proto::DeedColor.GO;
 			case 11:
-				return proto::DeedColor.DEED_BLUE_BURST;
+				return proto::DeedColor.SUMMARY;
 			// Value 100 is not contiguous with 0 to 11. The writer's DEED_LOOKUP branch must keep
 			// emitting 100, or values written before will no longer read back.
 			case 100:
-				return proto::DeedColor.DEED_LOOKUP;
+				return proto::DeedColor.MISC;
 		}
 		// ThrowEnumException throws for any number not listed above, so an unknown colour fails
 		// the whole read rather than falling back to a default.
@@ -118,11 +118,11 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(global::calvetra.cascade.proto.SlotType value, ProtoBuf.ProtoWriter dest) {
 		// As with DeedColor, the header is written before the value is matched. An unknown
 		// SlotType throws with a partial field already in the stream.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
-		if (value == proto::SlotType.SLOT_PICK_N_SLIDE) {
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+		if (value == proto::SlotType.BASIC) {
 			ProtoBuf.ProtoWriter.WriteInt32((int) 0, dest);
 		} else {
-			if (value == proto::SlotType.SLOT_MATCH) {
+			if (value == proto::SlotType.WATERWORKS) {
 				ProtoBuf.ProtoWriter.WriteInt32((int) 1, dest);
 			} else {
 				ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
@@ -133,9 +133,9 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 		int num = source.ReadInt32();
 		switch (num) {
 			case 0:
-				return proto::SlotType.SLOT_PICK_N_SLIDE;
+				return proto::SlotType.BASIC;
 			case 1:
-				return proto::SlotType.SLOT_MATCH;
+				return proto::SlotType.WATERWORKS;
 		}
 		source.ThrowEnumException(typeof(global::calvetra.cascade.proto.SlotType), num);
 		return default(global::calvetra.cascade.proto.SlotType);
@@ -462,12 +462,12 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 		// example, 300 encodes as the two bytes 0xAC 0x02.
 		if (value.levelSpecified)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(value.level, writer);
 		}
 		if (value.costToCompleteSpecified)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(value.costToComplete, writer);
 		}
 		if (value.reqs != null)
@@ -626,13 +626,13 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		if (value.countSpecified)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			// count and weight are written as uint32. Values are never negative on the wire.
 			ProtoBuf.ProtoWriter.WriteUInt32(value.count, writer);
 		}
 		if (value.weightSpecified)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(value.weight, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)value, writer);
