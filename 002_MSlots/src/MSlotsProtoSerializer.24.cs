@@ -247,6 +247,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					{
 						list3 = new global::System.Collections.Generic.List<global::calvetra.cascade.proto.PickerLevelDescription>();
 					}
+					int repeatedField = reader.FieldNumber;
 					do
 					{
 						global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
@@ -255,7 +256,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 						list3.Add(Read((global::calvetra.cascade.proto.PickerLevelDescription)null, reader));
 						global::ProtoBuf.ProtoReader.EndSubItem(token3, reader);
 					}
-					while (reader.TryReadFieldHeader(reader.FieldNumber));
+					while (reader.TryReadFieldHeader(repeatedField));
 				}
 			}
 			// An empty message still yields a default object, never null.
@@ -429,6 +430,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					{
 						list = new List<global::calvetra.cascade.proto.PickerSelectionDescription>();
 					}
+					int repeatedField = reader.FieldNumber;
 					do
 					{
 						List<global::calvetra.cascade.proto.PickerSelectionDescription> items = list;
@@ -438,7 +440,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 						items.Add(Read((global::calvetra.cascade.proto.PickerSelectionDescription)null, reader));
 						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
-					while (reader.TryReadFieldHeader(reader.FieldNumber));
+					while (reader.TryReadFieldHeader(repeatedField));
 				}
 			}
 			if (instance == null)
@@ -546,6 +548,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 						{
 							list = new List<global::calvetra.cascade.config.award.AwardDescription>();
 						}
+						int repeatedField = reader.FieldNumber;
 						do
 						{
 							List<global::calvetra.cascade.config.award.AwardDescription> items = list;
@@ -554,7 +557,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 							items.Add(Read((global::calvetra.cascade.config.award.AwardDescription)null, reader));
 							global::ProtoBuf.ProtoReader.EndSubItem(token2, reader);
 						}
-						while (reader.TryReadFieldHeader(reader.FieldNumber));
+						while (reader.TryReadFieldHeader(repeatedField));
 					}
 				}
 				else
@@ -625,6 +628,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					{
 						list = new List<global::calvetra.cascade.proto.PickerModeUIConfig>();
 					}
+					int repeatedField = reader.FieldNumber;
 					do
 					{
 						List<global::calvetra.cascade.proto.PickerModeUIConfig> items = list;
@@ -633,7 +637,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 						items.Add(Read((global::calvetra.cascade.proto.PickerModeUIConfig)null, reader));
 						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
-					while (reader.TryReadFieldHeader(reader.FieldNumber));
+					while (reader.TryReadFieldHeader(repeatedField));
 				}
 				else
 				{
@@ -738,6 +742,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					{
 						list = new List<global::calvetra.cascade.proto.Threshold>();
 					}
+					int repeatedField = reader.FieldNumber;
 					do
 					{
 						List<global::calvetra.cascade.proto.Threshold> items = list;
@@ -746,7 +751,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 						items.Add(Read((global::calvetra.cascade.proto.Threshold)null, reader));
 						global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
-					while (reader.TryReadFieldHeader(reader.FieldNumber));
+					while (reader.TryReadFieldHeader(repeatedField));
 				}
 			}
 			if (instance == null)
@@ -835,6 +840,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 							{
 								list = new List<global::calvetra.cascade.proto.ThresholdAwardAction>();
 							}
+							int repeatedField = reader.FieldNumber;
 							do
 							{
 								List<global::calvetra.cascade.proto.ThresholdAwardAction> items = list;
@@ -843,7 +849,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 								items.Add(Read((global::calvetra.cascade.proto.ThresholdAwardAction)null, reader));
 								global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 							}
-							while (reader.TryReadFieldHeader(reader.FieldNumber));
+							while (reader.TryReadFieldHeader(repeatedField));
 						}
 					}
 					else

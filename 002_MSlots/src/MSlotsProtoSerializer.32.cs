@@ -484,6 +484,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
                     List<calvetra.cascade.proto.TriggerActions> list = instance.triggerActions;
                     if(list == null) list = new List<calvetra.cascade.proto.TriggerActions>();
                     
+                    int repeatedField = source.FieldNumber;
                     do { var tmp = default(calvetra.cascade.proto.TriggerActions);
                 // StartSubItem bounds the reader to the element's length prefix so the nested Read
                 // stops at its end; EndSubItem must be paired with the same token or the reader's
@@ -494,7 +495,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
                 tmp = Read(default(calvetra.cascade.proto.TriggerActions), source);
                 ProtoReader.EndSubItem(token, source);
                 list.Add(tmp);
-                    } while(source.TryReadFieldHeader(source.FieldNumber));
+                    } while(source.TryReadFieldHeader(repeatedField));
                     break;
                 }
                 default:
@@ -557,12 +558,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
                     
                     // Each category element is read inside its own sub-item bounds, so a malformed
                     // element cannot consume fields belonging to the parent.
+                    int repeatedField = source.FieldNumber;
                     do { var tmp = default(calvetra.cascade.proto.CategorizedResultActions);
                 SubItemToken token = ProtoReader.StartSubItem(source);
                 tmp = Read(default(calvetra.cascade.proto.CategorizedResultActions), source);
                 ProtoReader.EndSubItem(token, source);
                 list.Add(tmp);
-                    } while(source.TryReadFieldHeader(source.FieldNumber));
+                    } while(source.TryReadFieldHeader(repeatedField));
                     break;
                 }
                 default:

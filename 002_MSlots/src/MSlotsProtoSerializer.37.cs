@@ -62,9 +62,8 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
         if(instance.betAmountSpecified)
         {
             long val = instance.betAmount;
-            // The long is written as a plain varint, not zigzag. For example, 300 takes two bytes
-            // (0xAC 0x02), while any negative value takes ten.
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+            // The long is zigzag encoded (ZigZag in the contract), so small negative bets stay short.
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(val,writer);
         }
         if(instance.stopSuiteUnlockSpecified)
@@ -162,6 +161,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
                         instance = new global::calvetra.cascade.save.change.SpinChange();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
+                    reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                     long val_emk = reader.ReadInt64();
                     instance.betAmount = val_emk;
                     instance.betAmountSpecified = true;
@@ -289,10 +289,9 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
         }
         if(instance.xpSpecified)
         {
-            // An int32 is a sign-extended varint. For example, 100 takes one byte, while -1 takes
-            // ten.
+            // The int32 is zigzag encoded (ZigZag in the contract): -1 takes one byte.
             int val = instance.xp;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val,writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -312,6 +311,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
                         instance = new global::calvetra.cascade.save.change.PlayBoardBonusChange();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
+                    reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                     int val_emo = reader.ReadInt32();
                     instance.xp = val_emo;
                     instance.xpSpecified = true;
@@ -357,13 +357,13 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
         if(instance.coinsToAwardSpecified)
         {
             int val = instance.coinsToAward;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val,writer);
         }
         if(instance.diamondsToAwardSpecified)
         {
             int val = instance.diamondsToAward;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val,writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -397,6 +397,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
                         instance = new global::calvetra.cascade.save.change.LevelUpChange();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
+                    reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                     int val_emq = reader.ReadInt32();
                     instance.coinsToAward = val_emq;
                     instance.coinsToAwardSpecified = true;
@@ -407,6 +408,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
                         instance = new global::calvetra.cascade.save.change.LevelUpChange();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
+                    reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                     int val_emr = reader.ReadInt32();
                     instance.diamondsToAward = val_emr;
                     instance.diamondsToAwardSpecified = true;
@@ -594,7 +596,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
         if(instance.amountSpecified)
         {
             int val = instance.amount;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val,writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -614,6 +616,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
                         instance = new global::calvetra.cascade.save.change.DebugGiveCoinsChange();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
+                    reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                     int val_emu = reader.ReadInt32();
                     instance.amount = val_emu;
                     instance.amountSpecified = true;
@@ -648,7 +651,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
         if(instance.amountSpecified)
         {
             int val = instance.amount;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val,writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -668,6 +671,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
                         instance = new global::calvetra.cascade.save.change.DebugGiveXpChange();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
+                    reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                     int val_emv = reader.ReadInt32();
                     instance.amount = val_emv;
                     instance.amountSpecified = true;
@@ -701,7 +705,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
         if(instance.amountSpecified)
         {
             int val = instance.amount;
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt32(val,writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
@@ -721,6 +725,7 @@ public sealed partial class MSlotsProtoSerializer : global::ProtoBuf.Meta.TypeMo
                         instance = new global::calvetra.cascade.save.change.DebugGivePremiumCurrencyChange();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
+                    reader.Hint(global::ProtoBuf.WireType.SignedVariant);
                     int val_emx = reader.ReadInt32();
                     instance.amount = val_emx;
                     instance.amountSpecified = true;

@@ -365,13 +365,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		if (obj.ageSpecified)
 		{
 			uint age = obj.age;
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, writer);
 			ProtoWriter.WriteUInt32(age, writer);
 		}
 		if (obj.timestampSpecified)
 		{
 			ulong timestamp = obj.timestamp;
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Fixed64, writer);
 			ProtoWriter.WriteUInt64(timestamp, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -456,7 +456,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		if (obj.timestampSpecified)
 		{
 			ulong timestamp = obj.timestamp;
-			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Fixed64, writer);
 			ProtoWriter.WriteUInt64(timestamp, writer);
 		}
 		if (obj.is_likedSpecified)
@@ -566,7 +566,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 			// writes nothing, so a reader sees the field as absent.
 			foreach (uint value in newly_seen)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, writer);
 				ProtoWriter.WriteUInt32(value, writer);
 			}
 		}
@@ -621,7 +621,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					// In the packed form, values are read until the length-delimited block is used
 					// up, so an empty block adds nothing.
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					while (ProtoReader.HasSubValue(WireType.Variant, reader))
+					while (ProtoReader.HasSubValue(WireType.Fixed32, reader))
 					{
 						newly_seen.Add(reader.ReadUInt32());
 					}

@@ -695,7 +695,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     }
 
     /// <summary>
-    /// Writes a DailyBonusChange. Its only known field is an unsigned varint (field 1).
+    /// Writes a DailyBonusChange. Its only known field is a fixed 32-bit unsigned (field 1).
     /// </summary>
     private static void Write(global::calvetra.cascade.save.change.DailyBonusChange a, ProtoWriter b)
     {
@@ -704,9 +704,8 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         if (a.placeholderSpecified)
         {
             uint placeholder = a.placeholder;
-            // A uint is written as an unsigned varint. For example, 5 takes one byte and 300 takes
-            // two (0xAC 0x02).
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+            // FixedSize in the contract: always four bytes.
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, b);
             global::ProtoBuf.ProtoWriter.WriteUInt32(placeholder, b);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(a, b);
