@@ -292,7 +292,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		if (instance.regionSpecified)
 		{
 			global::calvetra.cascade.config.burstly.Region region = instance.region;
-			// Enum members are mapped explicitly to wire numbers (US=0, EU=1), so reordering or
+			// Enum members are mapped explicitly to wire numbers (US=0, ROW=1), so reordering or
 			// renumbering the C# enum does not change the encoding. Adding a member requires a
 			// matching case here and in every Read, or it throws.
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
@@ -376,7 +376,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 				}
 				int num2 = source.ReadInt32();
 				// Casting to uint also rejects negatives: -1 becomes 4294967295, which is above 1,
-				// so only 0 (US) and 1 (EU) are accepted and anything else throws.
+				// so only 0 (US) and 1 (ROW) are accepted and anything else throws.
 				if ((uint)num2 <= 1u)
 				{
 					global::calvetra.cascade.config.burstly.Region val = (instance.region = ((num2 == 0) ? global::calvetra.cascade.config.burstly.Region.US : global::calvetra.cascade.config.burstly.Region.ROW));
@@ -396,7 +396,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 					ProtoReader.NoteObject(burstlyConfig3, source);
 				}
 				int num2 = source.ReadInt32();
-				// The same unsigned test accepts only 0 (ANDROID), 1 (IOS) and 2 (AMAZON). A
+				// The same unsigned test accepts only 0 (IOS), 1 (ANDROID) and 2 (AMAZON). A
 				// negative or larger wire value throws and does not fall through to AMAZON.
 				if ((uint)num2 <= 2u)
 				{

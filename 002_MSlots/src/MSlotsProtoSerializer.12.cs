@@ -851,13 +851,13 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         }
         if (instance.slotTypeSpecified)
         {
-            // The field header is written before the value switch. An enum outside CLASSIC and
-            // VIDEO therefore throws after the header is already in the output.
+            // The field header is written before the value switch. An enum outside BASIC and
+            // WATERWORKS therefore throws after the header is already in the output.
             calvetra.cascade.proto.SlotType slotType = instance.slotType;
             ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
             switch (slotType)
             {
-                // Wire values are fixed here: CLASSIC is 0 and VIDEO is 1, regardless of the
+                // Wire values are fixed here: BASIC is 0 and WATERWORKS is 1, regardless of the
                 // enum's own numeric values. Changing them breaks existing data.
                 case calvetra.cascade.proto.SlotType.BASIC:
                     ProtoWriter.WriteInt32(0, dest);

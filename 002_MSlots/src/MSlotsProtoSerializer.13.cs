@@ -228,8 +228,8 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                         ProtoBuf.ProtoReader.NoteObject(object9, source);
                         value = object9;
                     }
-                    // Slot type is read as a plain int and checked here: 0 is NORMAL, 1 is
-                    // FREESPIN, anything else throws.
+                    // Slot type is read as a plain int and checked here: 0 is BASIC, 1 is
+                    // WATERWORKS, anything else throws.
                     int num4 = source.ReadInt32();
                     if (num4 != 0)
                     {

@@ -731,7 +731,7 @@ if (((object)obj).GetType() != typeof(calvetra.cascade.proto.FirstTimeResult))
     ProtoWriter.WriteUInt32(num, writer);
     calvetra.cascade.proto.GambleType type = obj.type;
     ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-    // GambleType goes on the wire as fixed numbers, Color as 1 and Suit as 2, whatever the enum's
+    // GambleType goes on the wire as fixed numbers, PICK_2 as 1 and PICK_4 as 2, whatever the enum's
     // own numeric values are. Reordering or renumbering the enum therefore leaves stored data
     // readable. Any other value throws instead of being written.
     switch (type)
@@ -750,7 +750,7 @@ if (((object)obj).GetType() != typeof(calvetra.cascade.proto.FirstTimeResult))
     }
 
      /// <summary>
-     /// Reads GamblePick. A gamble kind other than Color or Suit stops the read with an exception
+     /// Reads GamblePick. A gamble kind other than PICK_2 or PICK_4 stops the read with an exception
      /// rather than being kept as an unknown field.
      /// </summary>
      static calvetra.cascade.proto.GamblePick Read(calvetra.cascade.proto.GamblePick obj, ProtoReader reader)

@@ -241,7 +241,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
         if (definition.networkNameSpecified) {
             calvetra.cascade.proto.AccountLinkDefinition.Network network = definition.networkName;
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
-            // Wire values are fixed: GP is 0, GK is 1 and Other is 2. Any other enum value throws
+            // Wire values are fixed: FACEBOOK is 0, GOOGLE_PLAY is 1 and ANONYMOUS is 2. Any other enum value throws
             // instead of writing a number the reader would reject.
             switch (network) {
             case calvetra.cascade.proto.AccountLinkDefinition.Network.FACEBOOK:

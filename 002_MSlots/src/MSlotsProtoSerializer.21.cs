@@ -566,7 +566,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                     }
                     calvetra.cascade.proto.ReelDescription.PopulationStrategy tmp162 = tmp188;
                     // The Specified flag records that field 4 was present. Writing this object
-                    // again emits the field even when it holds APPEND, whose wire value is 0.
+                    // again emits the field even when it holds IN_ORDER, whose wire value is 0.
                     value.populationStrategy = tmp162;
                     value.populationStrategySpecified = true;
                     break;
@@ -922,7 +922,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                     }
                     else
                     {
-                        // A strategy outside APPEND and ALTERNATE has no wire number, so the write
+                        // A strategy outside IN_ORDER and RANDOM has no wire number, so the write
                         // stops with an exception.
                         ProtoWriter.ThrowEnumException(dest, tmp198);
                     }

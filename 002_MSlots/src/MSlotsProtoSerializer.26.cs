@@ -462,7 +462,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     {
       global::calvetra.cascade.proto.wallet.WalletCreditSource wallet;
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-      // The enum is mapped to explicit wire numbers, S2SDirect to 0 and S2SChallenge to 1, instead
+      // The enum is mapped to explicit wire numbers, UNKNOWN to 0 and SUPERSONICVIDEO to 1, instead
       // of casting. This keeps the wire values fixed if the C# enum values are reordered. Any
       // other value throws before a value is written, leaving the header already emitted.
       switch(wallet = instance.source)

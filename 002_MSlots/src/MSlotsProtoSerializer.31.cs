@@ -139,7 +139,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
         var category = instance.category;
         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         var current = category;
-        // Category is always written, even for MON_01, because there is no "specified" flag for
+        // Category is always written, even for UNKNOWN, because there is no "specified" flag for
         // it. The header goes out before the value is checked, so an unknown category throws with
         // a header already in the output.
         if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.UNKNOWN)
@@ -152,7 +152,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                     {
                         if (current != calvetra.cascade.proto.RainMoneyMysteryBoxCategory.DIAMONDS)
                         {
-                            // Any enum value outside MON_01..MON_05, such as one cast from an int,
+                            // Any enum value outside UNKNOWN..DIAMONDS, such as one cast from an int,
                             // stops the write here rather than emitting a number the reader would
                             // reject.
                             ProtoBuf.ProtoWriter.ThrowEnumException(dest, current);
@@ -160,7 +160,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                         else
                         {
                             // The wire numbers are fixed by position, not by the enum's own
-                            // values: MON_01 is 0, MON_02 is 1, up to MON_05 as 4. Keep this table
+                            // values: UNKNOWN is 0, DEED is 1, up to DIAMONDS as 4. Keep this table
                             // in step with both Read methods, or records will change category when
                             // read back.
                             ProtoBuf.ProtoWriter.WriteInt32(4, dest);
@@ -262,7 +262,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
                     value = created;
                 }
                 var number = source.ReadInt32();
-                // This is the reverse of the write table: 0 to 4 map to MON_01 to MON_05. Any
+                // This is the reverse of the write table: 0 to 4 map to UNKNOWN to DIAMONDS. Any
                 // other number, such as 5 or -1, throws, so a record with a newer category cannot
                 // be read.
                 if (number != 0)

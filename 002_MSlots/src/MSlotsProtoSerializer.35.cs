@@ -26,7 +26,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 		// Each ChangeType maps to an explicit wire number rather than a cast of the enum, so
 		// reordering or renumbering the C# enum leaves the stored format unchanged. The numbers
-		// run 0–31 without gaps, then jump to 99 for ANALYTICS and to 100–102 for the debug
+		// run 0–31 without gaps, then jump to 99 for ANALYTICS_EVENT and to 100–102 for the debug
 		// grants. A new kind needs a new unused number here, and the reader must map it back the
 		// same way.
 		switch(type)

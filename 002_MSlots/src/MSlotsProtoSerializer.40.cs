@@ -60,7 +60,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         global::calvetra.cascade.save.change.AwardUserChange a,
         ProtoReader b)
     {
-        // This default is a fallback only. Field 1 either sets NORMAL or throws.
+        // This default is a fallback only. Field 1 either sets INCENTIVIZED_FB_CONNECT or throws.
         global::calvetra.cascade.save.change.AwardContextType contextType = new global::calvetra.cascade.save.change.AwardContextType();
         int num;
         // ReadFieldHeader returns 0 at the end of the enclosing message, which ends the loop.

@@ -800,8 +800,8 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
             ProtoWriter.WriteString(txn_id, writer);
         }
-        // The enum is mapped explicitly to wire numbers. WCSRC_UNDEFINED maps to 0 and
-        // WCSRC_JACKPOT to 1.
+        // The enum is mapped explicitly to wire numbers. UNKNOWN maps to 0 and
+        // SUPERSONICVIDEO to 1.
         if (obj.sourceSpecified)
         {
             calvetra.cascade.proto.wallet.WalletCreditSource source = obj.source;

@@ -28,7 +28,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
             default: reader.ThrowEnumException(typeof(calvetra.cascade.proto.wallet.WalletCreditSource), rawValue); break;
           }
           instance.source = value;
-          // Source is marked present even for WCS_Purchase (0), so a stored zero stays distinct
+          // Source is marked present even for UNKNOWN (0), so a stored zero stays distinct
           // from an absent field.
           instance.sourceSpecified = true;
           break;
@@ -63,7 +63,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
     return instance;
   }
   static void Write(calvetra.cascade.save.change.ChangeType value, ProtoBuf.ProtoWriter writer) {
-    // Field 1 as a varint has the header (1 << 3) | 0 = 0x08. XPCT_ClaimCredit goes out as 08 66,
+    // Field 1 as a varint has the header (1 << 3) | 0 = 0x08. DEBUG_GIVE_PREMIUM_CURRENCY goes out as 08 66,
     // because 102 is below 128 and fits in one varint byte.
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     switch (value) {
@@ -160,7 +160,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
     switch (value) {
       case calvetra.cascade.save.change.AwardContextType.INCENTIVIZED_FB_CONNECT: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-      // AC_UNKNOWN is the only mapped member, so writing any other value throws.
+      // INCENTIVIZED_FB_CONNECT is the only mapped member, so writing any other value throws.
       default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, value); break;
     }
   }

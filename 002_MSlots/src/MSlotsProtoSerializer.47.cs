@@ -237,8 +237,8 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     }
 
     /// <summary>
-    /// The wire numbers are fixed here, not taken from the enum's numeric values: APPSTORE_APPLE is
-    /// 0 and APPSTORE_GOOGLE is 1. Changing these numbers breaks data already written, and the Read
+    /// The wire numbers are fixed here, not taken from the enum's numeric values: UNKNOWN is
+    /// 0 and SUPERSONICVIDEO is 1. Changing these numbers breaks data already written, and the Read
     /// below must keep the same mapping.
     /// </summary>
     private static void Write(WalletCreditSource value, ProtoWriter dest)
@@ -340,7 +340,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     }
 
     /// <summary>
-    /// This mirrors the Write mapping above, from 1 for GOOGLE_PLAY through 4 for BLACKBERRY, and
+    /// This mirrors the Write mapping above, from 1 for IOS through 4 for UNKNOWN, and
     /// both must change together.
     /// </summary>
     private static global::calvetra.velvet.store.PlatformProductId.Platform Read(global::calvetra.velvet.store.PlatformProductId.Platform value, ProtoReader source)
@@ -445,7 +445,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     }
 
     /// <summary>
-    /// SUBSCRIPTION is 1 and ONE_TIME_PURCHASE is 2, so zero is not a valid wire value.
+    /// GOODS is 1 and CURRENCY is 2, so zero is not a valid wire value.
     /// </summary>
     private static void Write(global::calvetra.velvet.store.VerifyReceiptRequest.PurchaseType value, ProtoWriter dest)
     {
@@ -504,7 +504,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
     }
 
     /// <summary>
-    /// CASH is 0 and CHIPS is 1. These numbers are shared with the Read below and must change
+    /// AWARD is 0 and MODE is 1. These numbers are shared with the Read below and must change
     /// together.
     /// </summary>
     private static void Write(global::calvetra.cascade.config.award.AwardDescription.AwardType value, ProtoWriter dest)

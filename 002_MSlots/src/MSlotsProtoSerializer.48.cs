@@ -396,7 +396,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 
     private static void Write(ReelDescription.PopulationStrategy instance, ProtoWriter dest)
     {
-        // RANDOM maps to wire 0 and INDIVIDUALLY to 1, and the reader below must use the same
+        // IN_ORDER maps to wire 0 and RANDOM to 1, and the reader below must use the same
         // mapping for a round trip to succeed.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         if (instance == ReelDescription.PopulationStrategy.IN_ORDER)
@@ -476,7 +476,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
         }
         else
         {
-            // An unmapped wire number throws; it is never silently turned into RowPayLeftToRight.
+            // An unmapped wire number throws; it is never silently turned into LEFT_TO_RIGHT.
             source.ThrowEnumException(typeof (EvaluationStrategy.Direction), num0);
         }
 

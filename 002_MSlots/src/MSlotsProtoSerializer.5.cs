@@ -476,8 +476,8 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 		calvetra.velvet.store.PlatformProductId.Platform status = platform;
 		calvetra.velvet.store.PlatformProductId.Platform platform2 = status;
-		// Wire values come from this mapping, not from the enum's numeric values: System 1,
-		// TencentWegame 2, TencentMSDK 3, TencentPingtai 4. It must stay in step with the switch
+		// Wire values come from this mapping, not from the enum's numeric values: IOS 1,
+		// ANDROID_GOOGLE 2, ANDROID_AMAZON 3, UNKNOWN 4. It must stay in step with the switch
 		// in Read.
 		if (platform2 != calvetra.velvet.store.PlatformProductId.Platform.IOS)
 		{
@@ -512,7 +512,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 		calvetra.velvet.store.PlatformProductId.Region status2 = region;
 		calvetra.velvet.store.PlatformProductId.Region region2 = status2;
-		// Region is always written as well: Chinese as 1, Global as 2. Any other value throws.
+		// Region is always written as well: US as 1, REST_OF_WORLD as 2. Any other value throws.
 		if (region2 != calvetra.velvet.store.PlatformProductId.Region.US)
 		{
 			if (region2 != calvetra.velvet.store.PlatformProductId.Region.REST_OF_WORLD)

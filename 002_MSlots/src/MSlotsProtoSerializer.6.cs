@@ -526,8 +526,8 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
         ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         switch (purchaseType)
         {
-        // Wire values are fixed by this switch rather than by the enum's numeric values: IAP goes
-        // out as 1 and PayPal as 2. The mapping in the Read switch must stay identical.
+        // Wire values are fixed by this switch rather than by the enum's numeric values: GOODS goes
+        // out as 1 and CURRENCY as 2. The mapping in the Read switch must stay identical.
         case calvetra.velvet.store.VerifyReceiptRequest.PurchaseType.GOODS:
             {
                 ProtoWriter.WriteInt32(1, dest);
@@ -539,7 +539,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel {
                 break;
             }
         default:
-            // Any PurchaseType value besides IAP and PayPal, including the enum's default, throws
+            // Any PurchaseType value besides GOODS and CURRENCY, including the enum's default, throws
             // instead of writing a number.
             ProtoWriter.ThrowEnumException(dest, purchaseType);
             break;

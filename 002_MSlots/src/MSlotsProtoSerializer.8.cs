@@ -30,7 +30,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
                     continue;
                 case 2:
                     if (state == null) { calvetra.cascade.bonus.BonusModeState created = new calvetra.cascade.bonus.BonusModeState(); ProtoReader.NoteObject(created, reader); state = created; }
-                    // Wire values map as 0 to SLOT_MACHINE and 1 to PICKER. Any other number
+                    // Wire values map as 0 to PICKER and 1 to FREE_SPIN. Any other number
                     // throws, so a message carrying a newer mode type fails to read instead of
                     // being kept.
                     int enumValue = reader.ReadInt32();
@@ -257,7 +257,7 @@ public sealed partial class MSlotsProtoSerializer : TypeModel
 
     /// <summary>
     /// Writes the enum as field 1 and reads the raw int32 without a header, so callers of Read must
-    /// already have consumed the header. Both directions use 0 = SLOT_MACHINE and 1 = PICKER and
+    /// already have consumed the header. Both directions use 0 = PICKER and 1 = FREE_SPIN and
     /// throw for anything else.
     /// </summary>
     private static void Write(calvetra.cascade.bonus.BonusModeType modeType, ProtoWriter writer) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); switch (modeType) { case calvetra.cascade.bonus.BonusModeType.PICKER: ProtoWriter.WriteInt32(0, writer); return; case calvetra.cascade.bonus.BonusModeType.FREE_SPIN: ProtoWriter.WriteInt32(1, writer); return; default: ProtoWriter.ThrowEnumException(writer, modeType); return; } } private static calvetra.cascade.bonus.BonusModeType Read(calvetra.cascade.bonus.BonusModeType modeType, ProtoReader reader) { calvetra.cascade.bonus.BonusModeType result = default(calvetra.cascade.bonus.BonusModeType); int value = reader.ReadInt32(); switch (value) { case 0: result = calvetra.cascade.bonus.BonusModeType.PICKER; break; case 1: result = calvetra.cascade.bonus.BonusModeType.FREE_SPIN; break; default: reader.ThrowEnumException(typeof(calvetra.cascade.bonus.BonusModeType), value); break; } return result; }

@@ -102,7 +102,7 @@ public sealed partial class MSlotsProtoSerializer : ProtoBuf.Meta.TypeModel {
 				return proto::DeedColor.GO;
 			case 11:
 				return proto::DeedColor.SUMMARY;
-			// Value 100 is not contiguous with 0 to 11. The writer's DEED_LOOKUP branch must keep
+			// Value 100 is not contiguous with 0 to 11. The writer's MISC branch must keep
 			// emitting 100, or values written before will no longer read back.
 			case 100:
 				return proto::DeedColor.MISC;
