@@ -1,0 +1,180 @@
+// Stands in for the Unity engine: the player loop (Start, Update, coroutines, LateUpdate, end of frame, destroys)
+// and EngineHost, the one non-Unity class, through which the host drives the engine.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class EngineHost
+    {
+        static string _dataPath, _resourcesPath;
+        public static string DataPath
+        {
+            get { return _dataPath ?? (_dataPath = Path.Combine(Path.GetTempPath(), "slingshot-data")); }
+            set { _dataPath = value; PlayerPrefs.Unload(); }
+        }
+        public static string ResourcesPath { get { return _resourcesPath ?? (_resourcesPath = FindResources()); } set { _resourcesPath = value; } }
+        public static int ScreenWidth { get; set; } = 1280;
+        public static int ScreenHeight { get; set; } = 720;
+        public static bool IsDebugBuild { get; set; }
+        public static Action<int> LevelRequested { get; set; }
+        public static bool QuitRequested { get; internal set; }
+
+        static string FindResources()
+        {
+            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
+                for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
+                {
+                    var p = Path.Combine(d.FullName, "003_Slingshot", "Resources");
+                    if (Directory.Exists(p)) return p;
+                }
+            return Path.Combine(Directory.GetCurrentDirectory(), "003_Slingshot", "Resources");
+        }
+
+        public static void Frame(float deltaTime) { PlayerLoop.Frame(deltaTime); }
+        public static void Pause(bool paused) { PlayerLoop.SendAll("OnApplicationPause", paused); }
+        public static void Focus(bool focused) { PlayerLoop.SendAll("OnApplicationFocus", focused); }
+        public static void Reset()
+        {
+            foreach (var go in GameObject.All.ToArray()) if (go.transform.parent == null) Object.DestroyImmediate(go);
+            GameObject.All.Clear();
+            PlayerLoop.Clear();
+            Time.Reset();
+            QuitRequested = false;
+            PlayerPrefs.Unload();
+            Application.Reset();
+            EventSystems.EventSystem.current = null;
+        }
+    }
+
+    static class PlayerLoop
+    {
+        internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
+        static readonly List<Coroutine> Coroutines = new List<Coroutine>();
+        static readonly List<KeyValuePair<Object, float>> Doomed = new List<KeyValuePair<Object, float>>();
+        static bool _quitSent;
+
+        internal static void Clear() { Behaviours.Clear(); Coroutines.Clear(); Doomed.Clear(); _quitSent = false; }
+
+        internal static void ScheduleDestroy(Object o, float at) { Doomed.Add(new KeyValuePair<Object, float>(o, at)); }
+
+        internal static void SendAll(string name, object arg)
+        {
+            foreach (var mb in Behaviours.ToArray()) if (!mb._destroyed && mb._gameObject.activeInHierarchy) Magic.Call(mb, name, arg);
+        }
+
+        internal static void Frame(float dt)
+        {
+            Time.Advance(dt);
+            // Start before a behaviour's first Update (a Start may add more behaviours: they start this frame too)
+            for (bool more = true; more;)
+            {
+                more = false;
+                foreach (var mb in Behaviours.ToArray())
+                    if (!mb._started && mb._awoken && mb.isActiveAndEnabled) { mb._started = true; more = true; Magic.Call(mb, "Start"); }
+            }
+            foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled) Magic.Call(mb, "Update");
+            RunCoroutines(false);
+            foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled) Magic.Call(mb, "LateUpdate");
+            foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled && Magic.Has(mb, "OnGUI")) { Event.current = new Event { type = EventType.Repaint }; Magic.Call(mb, "OnGUI"); }
+            RunCoroutines(true);
+            foreach (var d in Doomed.ToArray())
+                if (d.Value <= Time.time) { Doomed.Remove(d); if (d.Key) d.Key.DestroyNow(); }
+            if (EngineHost.QuitRequested && !_quitSent) { _quitSent = true; SendAll("OnApplicationQuit", null); }
+        }
+
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        {
+            var co = new Coroutine { Owner = owner, Root = routine, MethodName = methodName, LastFrame = Time.frameCount };
+            co.Stack.Push(routine);
+            Coroutines.Add(co);
+            Step(co);
+            return co;
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
+        {
+            foreach (var co in Coroutines.ToArray()) if (co.Owner == (object)owner && (which == null || which(co))) { co.Done = true; Coroutines.Remove(co); }
+        }
+        internal static bool Has(MonoBehaviour owner, string methodName) { return Coroutines.Any(c => c.Owner == (object)owner && !c.Done && c.MethodName == methodName); }
+
+        static void RunCoroutines(bool endOfFrame)
+        {
+            foreach (var co in Coroutines.ToArray())
+            {
+                if (co.Done || co.Owner._destroyed || !co.Owner._gameObject.activeInHierarchy) { co.Done = true; Coroutines.Remove(co); continue; }
+                if ((co.Waiting is WaitForEndOfFrame) != endOfFrame) continue;
+                if (!Ready(co)) continue;
+                co.LastFrame = Time.frameCount;
+                Step(co);
+            }
+        }
+
+        static bool Ready(Coroutine co)
+        {
+            switch (co.Waiting)
+            {
+                case WaitForEndOfFrame _: return true;
+                case WaitForSeconds _: return Time.time >= co.ResumeAt;
+                case Coroutine c: return c.Done;
+                case AsyncOperation a: return a.isDone;
+                case WWW w: return w.isDone;
+                case CustomYieldInstruction y: return !y.keepWaiting;
+                default: return co.LastFrame != Time.frameCount;
+            }
+        }
+
+        static void Step(Coroutine co)
+        {
+            while (true)
+            {
+                var top = co.Stack.Peek();
+                bool moved;
+                try { moved = top.MoveNext(); }
+                catch (Exception e) { Debug.LogException(e, co.Owner); Finish(co); return; }
+                if (!moved)
+                {
+                    co.Stack.Pop();
+                    if (co.Stack.Count == 0) { Finish(co); return; }
+                    continue;
+                }
+                var y = top.Current;
+                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.Stack.Push(nested); continue; }
+                co.Waiting = y;
+                if (y is WaitForSeconds w) co.ResumeAt = Time.time + w.Seconds;
+                return;
+            }
+        }
+
+        static void Finish(Coroutine co) { co.Done = true; Coroutines.Remove(co); }
+    }
+
+    public static class Time
+    {
+        static readonly System.Diagnostics.Stopwatch Clock = System.Diagnostics.Stopwatch.StartNew();
+        public static float time { get; private set; }
+        public static float deltaTime { get; private set; }
+        public static float unscaledTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float smoothDeltaTime { get { return deltaTime; } }
+        public static float timeSinceLevelLoad { get { return time; } }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float maximumDeltaTime { get; set; } = 0.3333333f;
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; private set; }
+        public static float realtimeSinceStartup { get { return (float)Clock.Elapsed.TotalSeconds; } }
+
+        internal static void Advance(float dt)
+        {
+            frameCount++;
+            unscaledDeltaTime = dt;
+            unscaledTime += dt;
+            deltaTime = Math.Min(dt, maximumDeltaTime) * timeScale;
+            time += deltaTime;
+        }
+        internal static void Reset() { time = deltaTime = unscaledTime = unscaledDeltaTime = 0; frameCount = 0; timeScale = 1f; Clock.Restart(); }
+    }
+}
