@@ -5,7 +5,6 @@ using UnityEngine.UI;
 #if SBLOG
 using Lanmefen.Logging;
 #endif
-using Lanmefen.CommonTypes;
 public class CheatUI : MonoBehaviour
 {
 	private const int NUMBER_OF_ELEMENTS_VISIBLE_AT_A_TIME = 5;	

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CoinSaturation;
 using UnityEngine;
 using System.Linq;
 

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Lanmefen.CommonTypes;
-using Torlador.Rest;
-using Torlador.Core;
+using Slingshot.Rest;
 public class ProfilerGC : MonoBehaviour {
 	
 	//if there is enough gap between two garbage collect calls (g_fCoolDownDuration), issue garbage collect.

@@ -5,7 +5,7 @@ namespace UafServer {
     public class AutomationGetCurrentAppUptimeRequestHandler {
 
         public AutomationResponseContainer HandleRequest(AutomationGetCurrentAppUptimeRequest request) {
-            AutomationResponseContainer response = new AutomationResponseContainer(new AutomationResponseMessage(AutomationRequestType.GetCurrentAvgMs));
+            AutomationResponseContainer response = new AutomationResponseContainer(new AutomationResponseMessage(AutomationRequestType.GetCurrentAppUptime));
             try {
                 response.ResponseMessage.GameMetricValue = (long)(Time.realtimeSinceStartup * 1000);
                 response.ResponseMessage.TextResponseMessage = "Pass";

@@ -63,13 +63,13 @@ namespace UafServer
             //Perform the specified action
             var request = requestParser.Parse(message);
 
-            if (request.GetRequestType() == AutomationRequestType.Screenshot)
+            if (request != null && request.GetRequestType() == AutomationRequestType.Screenshot)
             {
                 var automationScreenshotRequestHandler = new AutomationScreenshotRequestHandler();
 
                 automationScreenshotRequestHandler.TakeScreenshot ((AutomationScreenshotRequest)request, this);
             }
-            else if (request.GetRequestType() == AutomationRequestType.Swipe)
+            else if (request != null && request.GetRequestType() == AutomationRequestType.Swipe)
             {
                 var automationSwipeRequestHandler = new AutomationSwipeRequestHandler();
 

@@ -9,7 +9,7 @@ namespace Lanmefen.Web
 {
 
 
-	public abstract class BaseWebRequest: Lanmefen.ClientLib.Dependencies.Interfaces.IWebRequest, IWebRequest
+	public abstract class BaseWebRequest: IWebRequest
 	{
 		#region Headers
 		/// <summary>

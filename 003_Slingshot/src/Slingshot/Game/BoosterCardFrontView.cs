@@ -5,6 +5,7 @@ namespace Slingshot.Game
 	
 	using Slingshot.Core;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
 
     using Slingshot.Display;
     using calvetra.cascade.proto;

@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Torlador.Core;
-using Torlador.Display;
+using Slingshot.Core;
+using Slingshot.Display;
 using UnityEngine;
 using strange.extensions.signal.impl;
 using Lanmefen.Logging;
+using Slingshot.Assets;
 
 namespace Torlador.Assets {
     public partial class AssetInjector : IAssetInjector {
@@ -65,7 +66,7 @@ namespace Torlador.Assets {
         }
         
         protected void validateAssetInjectorIsRegistered() {
-            if (Torlador.Core.BuildGlobalProperties.isDebug && _metadata.size > 0) {
+            if (Slingshot.Core.BuildGlobalProperties.isDebug && _metadata.size > 0) {
                 Type targetClass = _target.GetType();
                 if (!_targetRegistry.isTargetRegistered(targetClass)) {
                 }

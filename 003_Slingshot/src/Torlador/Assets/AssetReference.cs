@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using Slingshot.Assets;
 
 namespace Torlador.Assets {
 

@@ -1,6 +1,7 @@
 using System;
-using Torlador.Core;
+using Slingshot.Core;
 using UnityEngine;
+using Slingshot.Assets;
 
 namespace Torlador.Assets {
 

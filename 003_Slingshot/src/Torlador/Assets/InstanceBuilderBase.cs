@@ -1,7 +1,8 @@
-using Torlador.Core;
+using Slingshot.Core;
 using UnityEngine;
 using System;
 using Lanmefen.Logging;
+using Slingshot.Assets;
 
 namespace Torlador.Assets {
     public class InstanceBuilderBase : IInstanceBuilder {

@@ -1,5 +1,5 @@
 using strange.extensions.command.impl;
-using Torlador.Core.Interfaces;
+using Slingshot.Game;
 using System.Collections.Generic;
 
 namespace Torlador.Game

@@ -1,4 +1,4 @@
-using Torlador.Core.Interfaces;
+using Slingshot.Game;
 using strange.extensions.command.impl;
 
 namespace Torlador.Game

@@ -1,13 +1,14 @@
-using calvetra.gp.slotsbase;
 using calvetra.cascade.proto;
 using System;
 using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
 using Torlador.Assets;
-using Torlador.Audio;
-using Torlador.Core;
-using Torlador.Display;
+using Slingshot.Audio;
+using Slingshot.Core;
+using Slingshot.Display;
+using Slingshot.Game;
+using Slingshot.Assets;
 
 namespace Torlador.Game
 {

@@ -3,8 +3,9 @@ using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;
 using strange.extensions.mediation.impl;
-using Torlador.Core;
-using Torlador.Display;
+using Slingshot.Core;
+using Slingshot.Display;
+using Slingshot.Game;
 
 
 namespace Torlador.Game

@@ -1,6 +1,6 @@
 using System;
 using strange.extensions.dispatcher.eventdispatcher.impl;
-using Torlador.Display;
+using Slingshot.Display;
 
 namespace Torlador.Game
 {

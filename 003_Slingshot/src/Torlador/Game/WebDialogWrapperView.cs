@@ -4,7 +4,8 @@ using UnityEngine;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
-using Torlador.Display;
+using Slingshot.Display;
+using Slingshot.Game;
 
 namespace Torlador.Game
 {
@@ -66,7 +67,7 @@ namespace Torlador.Game
     }
 
     #region View
-    class WebDialogWrapperView : Display.UIDialogView
+    class WebDialogWrapperView : UIDialogView
     {
         #region Constants
         public const string CLOSE_WEBVIEW_EVENT = "WebDialogWrapperView_WebViewClose";

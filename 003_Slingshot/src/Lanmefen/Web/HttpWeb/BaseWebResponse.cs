@@ -10,7 +10,7 @@ namespace Lanmefen.Web.HttpWeb
 	/// <summary>
 	/// These are plain data holders that are filled in only by subclass constructors.
 	/// </summary>
-	abstract class BaseWebResponse: Lanmefen.ClientLib.Dependencies.Interfaces.IWebResponse, IWebResponse
+	abstract class BaseWebResponse: IWebResponse
 	{
 		public IWebRequest OriginatingRequest
         {

@@ -1,10 +1,10 @@
 using Lanmefen.ClientLib.Dependencies.Interfaces;
+using Lanmefen.Web;
 
 namespace Lanmefen.ClientLib.Dependencies.Adapters
 {
     /// <summary>
-    /// Forwards calls to Web.WebRequestManager. The casts require requests created by
-    /// CreateRequest; any other IWebRequest implementation throws InvalidCastException.
+    /// Forwards calls to Web.WebRequestManager.
     /// </summary>
     public class WebClientAdapter : ISBWebClient
     {
@@ -15,16 +15,12 @@ namespace Lanmefen.ClientLib.Dependencies.Adapters
 
         public IWebResponse PerformRequest( IWebRequest request )
         {
-            return Web.WebRequestManager.PerformRequest((Web.IWebRequest)request);
+            return Web.WebRequestManager.PerformRequest(request);
         }
         
         public void PerformRequestAsync( IWebRequest request, System.Action<IWebResponse> responseHandler )
         {
-            // Each response is cast back to the interface type before it reaches the handler.
-            Web.WebRequestManager.PerformRequestAsync( (Web.IWebRequest)request, sbResponse =>
-            {
-                responseHandler((IWebResponse)sbResponse);
-            } );
+            Web.WebRequestManager.PerformRequestAsync( request, responseHandler );
         }
     }
 }
