@@ -5,7 +5,6 @@ namespace Slingshot.Game
 	
 	using Slingshot.Core;
 	using Slingshot.Assets;
-	using Asset = global::Asset;
 
     using Slingshot.Display;
     using calvetra.cascade.proto;

@@ -12,7 +12,6 @@ namespace Slingshot.Game
     using strange.extensions.mediation.api;
     
     using Slingshot.Assets;
-    using Asset = global::Asset;
     using Slingshot.Core;
 
     using Slingshot.Display;

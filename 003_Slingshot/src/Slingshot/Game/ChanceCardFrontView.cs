@@ -3,7 +3,6 @@ namespace Slingshot.Game
     using calvetra.cascade.award;
     using calvetra.cascade.proto;
     using Slingshot.Assets;
-    using Asset = global::Asset;
     using Slingshot.Display;
 
     public class ChanceCardFrontView : View

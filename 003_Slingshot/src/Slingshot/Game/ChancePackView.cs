@@ -1,7 +1,6 @@
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
-    using Asset = global::Asset;
     using Slingshot.Display;
 
     public class ChancePackView : UIButton

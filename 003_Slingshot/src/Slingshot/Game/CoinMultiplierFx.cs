@@ -8,7 +8,6 @@ namespace Slingshot.Game
 	using Slingshot.Core.Assets;
 	using Slingshot.Display;
 	using Slingshot.Assets;
-	using Asset = global::Asset;
     using calvetra.cascade.proto;
 	using calvetra.agl.filemanager;
 

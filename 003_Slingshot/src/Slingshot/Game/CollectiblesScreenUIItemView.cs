@@ -1,7 +1,6 @@
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
-    using Asset = global::Asset;
     using Slingshot.Display;
     using UnityEngine.EventSystems;
     using Slingshot.Display.Navigation;
