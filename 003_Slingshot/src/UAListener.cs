@@ -1,7 +1,6 @@
 using Slingshot.Core;
 using Slingshot.Rest;
 using UnityEngine;
-using Prime31;
 
 public class UAListener : MonoBehaviour
 {

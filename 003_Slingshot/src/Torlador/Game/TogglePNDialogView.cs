@@ -1,6 +1,7 @@
 using System;
 using strange.extensions.dispatcher.eventdispatcher.impl;
 using Slingshot.Display;
+using Slingshot.Game;
 
 namespace Torlador.Game
 {
