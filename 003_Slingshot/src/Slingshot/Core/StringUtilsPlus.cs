@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Helper;
 using UnityEngine;
 
 using Object = UnityEngine.Object;

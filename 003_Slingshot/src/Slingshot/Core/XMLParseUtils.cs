@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
-using Helper;
 using UnityEngine;
 
 namespace Slingshot.Core

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using Slingshot.Assets;
 using Slingshot.Core;
-using Lanmefen.Irk;
 using Lanmefen.Logging;
 using Lanmefen.Util;
 using UnityEngine;

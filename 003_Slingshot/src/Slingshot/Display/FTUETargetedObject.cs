@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Lanmefen.Iris;
 using Lanmefen.Logging;
 using Slingshot.Game;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Slingshot.Assets;
-using MSlots.Proto2D;
 using  strange.extensions.injector.api;
 namespace Slingshot.Display {
     /// <summary>

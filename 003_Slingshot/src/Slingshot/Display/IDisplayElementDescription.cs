@@ -1,5 +1,4 @@
 using Slingshot.Core;
-using MSlots.Proto2D;
 
 namespace Slingshot.Display
 {

@@ -1,5 +1,4 @@
 using Slingshot.Assets;
-using MSlots.Proto2D;
 
 namespace Slingshot.Display
 {

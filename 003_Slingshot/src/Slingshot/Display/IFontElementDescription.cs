@@ -1,4 +1,3 @@
-using MSlots.Proto2D;
 
 namespace Slingshot.Display {
     public interface IFontElementDescription : ILibraryElementDescription {

@@ -1,6 +1,5 @@
 using UnityEngine.UI;
 using Slingshot.Assets;
-using MSlots.Proto2D;
 
 namespace Slingshot.Display
 {

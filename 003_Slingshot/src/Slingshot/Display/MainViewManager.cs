@@ -13,7 +13,6 @@ using strange.extensions.signal.impl;
 using Slingshot.Core;
 using Slingshot.Assets;
 using Lanmefen.Logging;
-using Slingshot.Assets.Display;
 using Slingshot.Game;
 
 namespace Slingshot.Display

@@ -8,7 +8,7 @@ namespace Slingshot.Display
 	/// Dialog view; its placement decides whether it is shown. Pausable dialogs send pause and
 	/// unpause events when they move to the front, move behind, or close.
 	/// </summary>
-	public class UIDialogView : MediatedUIView
+	public class UIDialogView : MediatedUIView, IDialog
 	{
 		/// <summary>
 		/// Static signals raised for every dialog, so any listener hears about all of them.

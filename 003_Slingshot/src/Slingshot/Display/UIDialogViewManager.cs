@@ -1,7 +1,6 @@
 #define SBLOG_ERROR
 using System.Collections.Generic;
 using UnityEngine;
-using Lanmefen.Irony;
 using Slingshot.Game;
 
 namespace Slingshot.Display

@@ -1,4 +1,3 @@
-using calvetra.core.utils;
 using Slingshot.Game;
 using UnityEngine.SocialPlatforms;
 

@@ -1,7 +1,5 @@
-using Slingshot.AchievementNotifications.Commands;
 using strange.extensions.signal.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using calvetra.core.utils;
 using Slingshot.Game;
 
 namespace Slingshot.GoogleServices

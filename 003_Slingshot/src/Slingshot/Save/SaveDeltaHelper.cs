@@ -2,14 +2,12 @@ using Lanmefen.Logging;
 using System.Collections.Generic;
 using calvetra.cascade.proto;
 using calvetra.cascade.save.change;
-using Prime31;
 using Slingshot.Core;
 using Slingshot.Game;
 using Slingshot.Rest;
 using calvetra.cascade.award;
 using calvetra.cascade.proto.wallet;
 using calvetra.cascade.save;
-using Slingshot.GameProtoSerializer.Extensions;
 
 namespace Slingshot.Save
 {

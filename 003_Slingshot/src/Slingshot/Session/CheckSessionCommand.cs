@@ -1,4 +1,3 @@
-using calvetra.zaltevio;
 using Slingshot.Core;
 using Slingshot.Game;
 using strange.extensions.command.impl;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using strange.extensions.command.impl;
-using Lanmefen.Leaderboards2;
 using Lanmefen.Web;
 using Lanmefen.Logging;
 

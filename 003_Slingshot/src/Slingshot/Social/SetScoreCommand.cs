@@ -1,4 +1,3 @@
-using Lanmefen.Leaderboards2;
 using Lanmefen.Web;
 using Slingshot.Core;
 

@@ -1,0 +1,6 @@
+namespace Slingshot.Assets
+{
+	public interface IBitmapAsset
+	{
+	}
+}

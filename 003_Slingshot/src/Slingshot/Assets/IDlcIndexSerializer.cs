@@ -1,0 +1,7 @@
+namespace Slingshot.Assets
+{
+	public interface IDlcIndexSerializer
+	{
+		DlcIndex deserialize(string json);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Slingshot.Assets
+{
+	public interface IDlcVersionSerializer
+	{
+		DlcVersion deserialize(string json);
+	}
+}

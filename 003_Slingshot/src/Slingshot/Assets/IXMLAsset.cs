@@ -1,0 +1,7 @@
+namespace Slingshot.Assets
+{
+	public interface IXMLAsset
+	{
+		System.Xml.XmlNode getXml();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Slingshot.Core
+{
+	public interface IBuilder
+	{
+		void build(GameObject go);
+	}
+}

@@ -1,0 +1,9 @@
+namespace Slingshot.Core
+{
+	/// <summary>
+	/// A part owned by a ComponentManager.
+	/// </summary>
+	public interface IComponent
+	{
+	}
+}

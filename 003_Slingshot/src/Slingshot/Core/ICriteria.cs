@@ -1,0 +1,7 @@
+namespace Slingshot.Core
+{
+	public interface ICriteria
+	{
+		bool matches();
+	}
+}

@@ -1,0 +1,8 @@
+namespace Slingshot.Core
+{
+	public interface IDataEvent
+	{
+		IDataEvent cloneAsDataEvent();
+		void stopPropagation();
+	}
+}

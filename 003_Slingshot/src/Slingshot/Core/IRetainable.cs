@@ -1,0 +1,8 @@
+namespace Slingshot.Core
+{
+	public interface IRetainable
+	{
+		void retain();
+		void release();
+	}
+}

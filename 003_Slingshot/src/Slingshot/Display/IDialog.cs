@@ -1,0 +1,6 @@
+namespace Slingshot.Display
+{
+	public interface IDialog
+	{
+	}
+}

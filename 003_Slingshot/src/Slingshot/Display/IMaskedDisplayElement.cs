@@ -1,0 +1,9 @@
+namespace Slingshot.Display
+{
+	/// <summary>
+	/// A display element that masks its parent container.
+	/// </summary>
+	public interface IMaskedDisplayElement : IDisplayElement
+	{
+	}
+}
