@@ -3,7 +3,8 @@ using System.Text;
 using System.Xml;
 using System.Collections.Generic;
 using UnityEngine;
-using Slingshot.AtlasData;
+using TextureAtlas = Torlador.AtlasData.TextureAtlas;
+using SubTexture = Torlador.AtlasData.SubTexture;
 using FlatBuffers;
 using Lanmefen.Logging;
 

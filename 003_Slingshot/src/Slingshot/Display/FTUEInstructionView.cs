@@ -43,7 +43,7 @@ namespace Slingshot.Display
 		{
 			// The pack name is passed both as library and bundle, so the asset must live in a pack
 			// of the same name.
-			contentRef = new Slingshot.Assets.AssetReference(pack, name, pack);
+			contentRef = new Torlador.Assets.AssetReference(pack, name, pack);
 			base.setup(name, isInteractive);
 		}
 		

@@ -562,7 +562,7 @@ namespace Slingshot.Display
             }
         }
 
-        public override void changePosition(Display.Point position)
+        public override void changePosition(Point position)
         {
             _element.x = position.x;
             _element.y = position.y;
