@@ -1,3 +1,4 @@
+using Torlador.Assets;
 using System.Collections.Generic;
 using System;
 using System.Reflection;

@@ -1,4 +1,5 @@
 using Slingshot.Assets;
+using Torlador.Assets;
 using System.Collections.Generic;
 using System;
 using System.Reflection;

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Slingshot.Assets;
+using Torlador.Assets;
 using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace Slingshot.Display

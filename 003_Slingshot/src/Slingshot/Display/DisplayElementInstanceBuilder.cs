@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using Slingshot.Assets;
+using Torlador.Assets;
 using Slingshot.Core;
 using Lanmefen.Logging;
 using Lanmefen.Util;

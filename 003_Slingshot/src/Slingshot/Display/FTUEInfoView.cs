@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Display
 {

@@ -3,6 +3,7 @@ using System.Xml;
 using System.Text.RegularExpressions;
 using Slingshot.Core;
 using UnityEngine;
+using Color = UnityEngine.Color;
 
 namespace Slingshot.Display
 {

@@ -1,5 +1,6 @@
 using System;
 using Slingshot.Assets;
+using Torlador.Assets;
 using System.Reflection;
 using Slingshot.Core;
 
