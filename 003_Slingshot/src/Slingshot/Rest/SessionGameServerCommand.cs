@@ -4,7 +4,6 @@ using Slingshot.Game;
 using Newtonsoft.Json;
 using Slingshot.Session;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.promise.impl;
 
 namespace Slingshot.Rest
 {

@@ -8,7 +8,6 @@ using strange.extensions.context.api;
 using Slingshot.Core;
 using Slingshot.Game;
 using calvetra.cascade.award;
-using strange.extensions.promise.api;
 using calvetra.cascade.save.change;
 
 namespace Slingshot.Save
