@@ -1,9 +1,7 @@
-using CalveTra.Doozer.Math;
 using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Display;
 using Slingshot.Game;
-using Slingshot.Display.Config;
 using Slingshot.Core;
 using Slingshot.Assets;
 using strange.extensions.command.api;

@@ -4,9 +4,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using DG.Tweening;
-using MovementEffects;
 using Slingshot.Game;
-using CalveTra.Doozer.Core.Signal;
 using strange.extensions.signal.impl;
 
 namespace Slingshot.Game

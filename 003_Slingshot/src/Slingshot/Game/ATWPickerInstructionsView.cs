@@ -1,6 +1,5 @@
 using Slingshot.Display;
 using Slingshot.Assets;
-using Slingshot.Display.Config;
 using Slingshot.Core;
 using strange.extensions.signal.impl;
 

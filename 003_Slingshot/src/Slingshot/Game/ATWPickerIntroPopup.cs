@@ -4,10 +4,7 @@ using System.Collections.Generic;
 using Slingshot.Assets;
 using Slingshot.Audio;
 using Slingshot.Core;
-using Slingshot.Configuration;
 using Slingshot.Display;
-using Slingshot.Network;
-using Slingshot.Util;
 
 using UnityEngine;
 

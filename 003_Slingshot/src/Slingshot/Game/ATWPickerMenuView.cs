@@ -1,4 +1,3 @@
-using Slingshot.Core.Extensions;
 using Slingshot.Display;
 using Slingshot.Assets;
 

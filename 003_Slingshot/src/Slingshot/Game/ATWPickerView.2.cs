@@ -1,6 +1,4 @@
 using UnityEngine;
-using Slingshot.Signals;
-using Lanmefen.SpinCore.Utilities;
 using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Assets;

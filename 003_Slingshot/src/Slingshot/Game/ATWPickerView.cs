@@ -3,7 +3,6 @@ using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
 using calvetra.cascade.proto;
-using UI.Animation;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

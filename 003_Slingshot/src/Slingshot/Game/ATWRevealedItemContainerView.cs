@@ -1,5 +1,4 @@
 using System;
-using External.SignalsAndSlots;
 using Slingshot.Display;
 using Slingshot.Assets;
 using Lanmefen.Util;

@@ -4,8 +4,6 @@ using UnityEngine;
 using Slingshot.Display;
 using Slingshot.Core;
 using Slingshot.Rest;
-using Slingshot.Tasks;
-using Slingshot.Display.View;
 using Slingshot.Game;
 using Slingshot.Game.PushNotification;
 using System.Collections.Generic;

@@ -1,10 +1,7 @@
 using Slingshot.Game;
 using calvetra.cascade.proto;
-using SlingShotProject.Scripts.Game;
-using Slingshot.Analytics;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Display.View;
 using Slingshot.Rest;
 using Slingshot.Save;
 using Slingshot.Game.PushNotification;
@@ -14,7 +11,6 @@ using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
 using Slingshot.Game;
-using calvetra.nimblebridge.cs;
 
 
 

@@ -1,6 +1,5 @@
 namespace Slingshot.Game
 {
-	using calvetra.cascade.analytics;
 
     /// <summary>
     /// Immutable pair of an analytics data string and its parameter.

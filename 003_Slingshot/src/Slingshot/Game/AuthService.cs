@@ -9,7 +9,6 @@ using Slingshot.Core;
 using Slingshot.Rest;
 using Slingshot.Social;
 using calvetra.velvet.auth;
-using GA.Analytics.Bridge;
 using Lanmefen.Util;
 using Lanmefen.Logging;
 using Slingshot.GoogleServices;

@@ -5,7 +5,6 @@ using strange.extensions.signal.impl;
 
 using Slingshot.Assets;
 using Slingshot.Display;
-using Slingshot.Util;
 
 namespace Slingshot.Game
 {

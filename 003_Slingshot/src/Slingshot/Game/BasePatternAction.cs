@@ -1,6 +1,5 @@
 using UnityEngine;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Display;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using strange.extensions.signal.impl;
-using Slingshot.Core.Utils;
 
 namespace Slingshot.Game
 {

@@ -13,15 +13,9 @@ using calvetra.cascade.proto;
 using Slingshot.Rest;
 using Slingshot.Save;
 using Lanmefen.Logging;
-using Lanmefen.MSlots;
-using MSlots.Services;
-using MSlots.Core;
 using Slingshot.GoogleServices;
 using Slingshot.Social;
-using Slingshot.ApplicationPause;
-using calvetra.cascade.store;
 using calvetra.cascade.award;
-using Slingshot.Philosophy;
 using System.Xml.Serialization;
 
 namespace Slingshot.Game

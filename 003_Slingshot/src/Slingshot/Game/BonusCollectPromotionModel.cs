@@ -1,7 +1,6 @@
 using System;
 
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 
 namespace Slingshot.Game
 {

@@ -6,6 +6,7 @@ namespace Slingshot.Game
         /// REGULAR is value 0 and therefore the default.
         /// </summary>
         REGULAR,
-        INCOMPLETE
+        INCOMPLETE,
+        NEW_PLAYER
     }
 }

@@ -1,5 +1,4 @@
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 
 namespace Slingshot.Game
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using strange.extensions.command.impl;
-using calvetra.cascade.bonusMode;
 using System.Collections.Generic;
 
 namespace Slingshot.Game

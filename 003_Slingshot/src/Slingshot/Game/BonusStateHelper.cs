@@ -2,7 +2,6 @@ using calvetra.cascade.award;
 using System;
 using System.Collections.Generic;
 using calvetra.cascade.bonus;
-using calvetra.cascade.mtx;
 
 namespace Slingshot.Game
 {

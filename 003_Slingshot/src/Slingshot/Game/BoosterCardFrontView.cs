@@ -5,10 +5,10 @@ namespace Slingshot.Game
 	
 	using Slingshot.Core;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
 
     using Slingshot.Display;
     using calvetra.cascade.proto;
-	using calvetra.agl.filemanager;
 
     /// <summary>
     /// A card that starts showing its back; flipping it reveals the booster's front and raises

@@ -2,6 +2,7 @@ namespace Slingshot.Game
 {
     using calvetra.cascade.proto;
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Core;
     using Slingshot.Display;
     using System;

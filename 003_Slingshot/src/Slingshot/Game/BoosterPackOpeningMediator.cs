@@ -10,7 +10,6 @@ namespace Slingshot.Game
 
     using Slingshot.Display;
     using Slingshot.Core;
-	using Slingshot.Core.Commands;
 
 	/// <summary>
 	/// Drives the pack animation: tap, reveal, spawn cards, flip them one by one, then open the

@@ -12,11 +12,11 @@ namespace Slingshot.Game
     using strange.extensions.mediation.api;
     
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Core;
 
     using Slingshot.Display;
     using calvetra.cascade.proto;
-	using calvetra.agl.filemanager;
 
     
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Game.Characters;
 using Slingshot.Rest;
 using UnityEngine;
 using UnityEngine.UI;

@@ -5,7 +5,6 @@ using UnityEngine;
 using calvetra.cascade.proto;
 
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 
 namespace Slingshot.Game
 {

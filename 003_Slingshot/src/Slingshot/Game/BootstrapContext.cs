@@ -15,11 +15,8 @@ using strange.extensions.command.impl;
 
 using Slingshot;
 using Slingshot.Audio;
-using Slingshot.AndroidInterop;
 using Slingshot.Core;
-using Slingshot.Core.EnhancedScript;
 using Slingshot.Display;
-using Slingshot.DownloadAssets;
 using Slingshot.GoogleServices;
 using Slingshot.Session;
 using Slingshot.Social;

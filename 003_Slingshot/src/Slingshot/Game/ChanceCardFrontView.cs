@@ -3,6 +3,7 @@ namespace Slingshot.Game
     using calvetra.cascade.award;
     using calvetra.cascade.proto;
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
 
     public class ChanceCardFrontView : View

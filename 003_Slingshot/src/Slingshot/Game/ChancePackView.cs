@@ -1,6 +1,7 @@
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
 
     public class ChancePackView : UIButton

@@ -2,7 +2,6 @@ namespace Slingshot.Game
 {
 	using System.Collections.Generic;
 	using strange.extensions.command.impl;
-	using calvetra.corona.userSave;
 
 	/// <summary>
 	/// Ends the bonus round on the parent slot of the given bonus mode by dropping its saved state.

@@ -5,11 +5,10 @@ namespace Slingshot.Game
 	using UnityEngine;
 	using DG.Tweening;
 	using Slingshot.Core;
-	using Slingshot.Core.Assets;
 	using Slingshot.Display;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
     using calvetra.cascade.proto;
-	using calvetra.agl.filemanager;
 
     /// <summary>
     /// Plays a one-shot multiplier effect, then hides it and calls onAnimationDone.

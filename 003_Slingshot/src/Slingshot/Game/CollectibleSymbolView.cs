@@ -1,11 +1,6 @@
 using Slingshot.Assets;
 using Slingshot.Core;
-using Slingshot.Core.Utils;
-using Slingshot.Core.Interfaces;
 using Slingshot.Display;
-using Slingshot.Display.Components;
-using Slingshot.SBS.Client.SlingshotCore.Models;
-using Slingshot.Display.Animation;
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.EventSystems;

@@ -5,7 +5,6 @@ using calvetra.cascade.proto;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Track;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;

@@ -3,6 +3,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
     using System;
 

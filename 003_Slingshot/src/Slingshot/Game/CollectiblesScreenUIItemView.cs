@@ -1,9 +1,9 @@
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
     using UnityEngine.EventSystems;
-    using Slingshot.Display.Navigation;
     using UnityEngine;
     /// <summary>
     /// Item icon view; unless interactive, its first child neither takes input nor blocks raycasts.

@@ -4,7 +4,6 @@ namespace Slingshot.Game {
 	using System.Collections.Generic;
 	using Slingshot.Display;
 	using calvetra.cascade.award;
-	using Slingshot.Sound;
 
 	/// <summary>
 	/// Dialog for the collectibles screen: a paged row of slot-game tabs, the item anchors for the

@@ -5,10 +5,8 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
 using Slingshot.Core;
 using Slingshot.Rest;
-using Slingshot.Game.Impl.Config;
 using Slingshot.Game.PushNotification;
 using System.Collections.Generic;
-using Slingshot.Analytics.Data;
 using Slingshot.Assets;
 
 namespace Slingshot.Game

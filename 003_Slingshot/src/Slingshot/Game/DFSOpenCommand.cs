@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Commands;
-using Slingshot.Sound;
 using Lanmefen.Util;
 using strange.extensions.command.impl;
 

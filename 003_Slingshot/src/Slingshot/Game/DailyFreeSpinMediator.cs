@@ -4,7 +4,6 @@ using Slingshot.Display;
 
 using strange.extensions.mediation.impl;
 
-using CalveTra.Blast.Command.Util;
 using calvetra.cascade.proto;
 using strange.extensions.dispatcher.eventdispatcher.api;
 

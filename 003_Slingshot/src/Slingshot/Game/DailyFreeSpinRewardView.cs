@@ -1,12 +1,8 @@
 using UnityEngine;
-using Lanmefen.Commands.Sound;
 
-using CalveTra.Blast.Command.Util;
 
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Display.Layouts;
-using Commands;
 using System;
 
 namespace Slingshot.Game

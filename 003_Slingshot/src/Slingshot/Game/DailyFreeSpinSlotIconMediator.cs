@@ -2,10 +2,8 @@ using Slingshot.Core;
 
 using strange.extensions.dispatcher.eventdispatcher.api;
 
-using CalveTra.Blast.Command.Util;
 using calvetra.cascade.proto;
 using System.Collections.Generic;
-using Slingshot.Sound;
 using Lanmefen.Util;
 using System;
 

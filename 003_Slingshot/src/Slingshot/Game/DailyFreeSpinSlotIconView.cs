@@ -3,7 +3,6 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using calvetra.cascade.proto;
 
-using CalveTra.Blast.Command.Util;
 
 using Slingshot.Core;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Display.Layouts;
 using Slingshot.Assets;
 
 using calvetra.cascade.proto;

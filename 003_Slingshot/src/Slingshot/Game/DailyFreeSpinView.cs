@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using Slingshot.Core;
 using Slingshot.Display;
 
-using Lanmefen.Commands.Sound;
 using calvetra.cascade.proto;
 using Slingshot.Assets;
 

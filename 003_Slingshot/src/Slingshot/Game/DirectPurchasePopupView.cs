@@ -1,12 +1,10 @@
 using System;
-using IFacebook;
 using UnityEngine;
 using Slingshot.Assets;
 using Slingshot.Display;
 using Slingshot;
 using Slingshot.Core;
 using Lanmefen.Logging;
-using FacebookProxy;
 using Slingshot.Social;
 
 namespace Slingshot.Game

@@ -1,6 +1,5 @@
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Rest.Messages;
 using strange.extensions.command.impl;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Lanmefen.Server;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 

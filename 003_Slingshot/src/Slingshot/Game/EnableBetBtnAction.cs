@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Display;
 using calvetra.cascade.proto;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Display;
 using calvetra.cascade.proto;
 

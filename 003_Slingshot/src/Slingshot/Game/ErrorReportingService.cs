@@ -9,7 +9,6 @@ using strange.extensions.command.api;
 using strange.extensions.command.impl;
 
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 
 using Newtonsoft.Json;
 using calvetra.cascade.proto;

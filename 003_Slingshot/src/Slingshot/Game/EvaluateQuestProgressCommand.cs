@@ -1,11 +1,9 @@
 using UnityEngine;
 
 // Core.
-using Lanmefen.Irys;
 using Slingshot.Core;
 
 // Irys Requests.
-using Lanmefen.Irys.Requests.Json;
 using Slingshot.Rest;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
@@ -13,7 +11,6 @@ using strange.extensions.command.impl;
 using strange.extensions.dispatcher.api;
 
 // Analytics
-using Slingshot.Analytics;
 
 
 namespace Slingshot.Game

@@ -9,8 +9,6 @@ namespace Slingshot.Game
 	
 	using Slingshot.Core;
 	using Slingshot.Display;
-	using Slingshot.Sound;
-	using Slingshot.Display.View;
 	
 	public class FeedbackDialogMediator : EventMediator
 	{

@@ -2,7 +2,6 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using System.Collections.Generic;
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 using UnityEngine.UI;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 using Slingshot.Display;
-using Slingshot.Game.Impl.Config;
 using strange.extensions.command.impl;
 using strange.extensions.injector;
 using Slingshot.Assets;

@@ -1,4 +1,3 @@
-using Cassette.GameSpecific;
 using Slingshot.Core;
 using Slingshot.Display;
 using strange.extensions.dispatcher.eventdispatcher.api;
@@ -6,7 +5,6 @@ using strange.extensions.mediation.impl;
 using System.Collections.Generic;
 using Slingshot.Audio;
 using calvetra.cascade.proto;
-using Slingshot.Display.Widgets;
 using Lanmefen.Logging;
 
 namespace Slingshot.Game

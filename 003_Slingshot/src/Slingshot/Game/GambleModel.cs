@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;
 using calvetra.cascade.award;
-using calvetra.cascade.button;
 
 namespace Slingshot.Game
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Slingshot.Display;
 using Slingshot.Core;
 using calvetra.cascade.proto;
-using calvetra.cascade.button;
 using UnityEngine;
 using UnityEngine.UI;
-using calvetra.cascade.audio;
 
 namespace Slingshot.Game
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 
 namespace Slingshot.Game
 {

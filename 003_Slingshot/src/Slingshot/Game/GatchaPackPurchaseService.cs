@@ -1,6 +1,5 @@
 namespace Slingshot.Game
 {
-	using bellelix.mvcs.service;
     using strange.extensions.signal.impl;
     using strange.extensions.dispatcher.eventdispatcher.api;
     using strange.extensions.context.api;

@@ -4,7 +4,6 @@ namespace Slingshot.Game
     using strange.extensions.dispatcher.eventdispatcher.api;
     using strange.extensions.context.api;
     using UnityEngine;
-    using Slingshot.Restful;
 	using Slingshot.Display;
 
 	/// <summary>

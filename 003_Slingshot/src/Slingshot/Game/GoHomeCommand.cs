@@ -1,13 +1,7 @@
-using Slingshot.Commands;
-using Slingshot.Commands.Core;
 using Slingshot.Display;
-using strange.asyncronousCommand.impl;
 
-using Slingshot.Effects;
-using CalveTra.Blast.Command.Core;
 using strange.extensions.command.impl;
 using strange.extensions.command.api;
-using CalveTra.Blast.Command.Util;
 
 namespace Slingshot.Game
 {

@@ -2,18 +2,12 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
 using Slingshot.Assets;
 using Slingshot.Core;
-using Slingshot.Fsm;
-using Slingshot.Net;
 using Slingshot.Social;
-using Slingshot.Syndication;
 using Slingshot.Display;
-using Slingshot.Display.View;
-using Slingshot.Sound;
 using Slingshot.Save;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Slingshot.Video;
 
 namespace Slingshot.Game
 {

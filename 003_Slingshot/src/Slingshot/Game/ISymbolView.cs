@@ -1,6 +1,5 @@
 using Slingshot.Assets;
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 using UnityEngine.UI;
 using Slingshot.Display;
 using UnityEngine;

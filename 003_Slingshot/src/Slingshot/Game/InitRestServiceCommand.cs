@@ -4,14 +4,12 @@ using Lanmefen.Web;
 using Lanmefen.Logging;
 using strange.extensions.command.impl;
 
-using Slingshot.ProtoUtil;
 using Slingshot.Rest;
 using Slingshot.Core;
 
 using calvetra.cascade.jackpot;
 using calvetra.cascade.proto;
 using calvetra.cascade.proto.lobbyv2;
-using calvetra.cascade.proto.playerstats;
 using calvetra.cascade.tournaments.entity;
 using calvetra.velvet.auth;
 using calvetra.velvet.store;

@@ -1,5 +1,4 @@
 using Slingshot.Display;
-using Slingshot.Commands;
 
 namespace Slingshot.Game
 {

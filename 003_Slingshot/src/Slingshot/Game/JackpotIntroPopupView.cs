@@ -1,9 +1,7 @@
 using Slingshot.Display;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Slingshot.Display.View;
 using UnityEngine;
-using Slingshot.Game.Components;
 
 namespace Slingshot.Game
 {

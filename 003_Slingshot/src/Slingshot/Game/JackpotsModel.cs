@@ -1,6 +1,5 @@
 using Slingshot.Core;
 using System;
-using calvetra.egm.protobuf;
 
 namespace Slingshot.Game
 {

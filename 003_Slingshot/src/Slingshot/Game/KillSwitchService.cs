@@ -1,7 +1,6 @@
 using strange.extensions.signal.impl;
 
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 
 namespace Slingshot.Game
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using calvetra.cascade.keys;
 using calvetra.cascade.award;
-using calvetra.cascade.model;
 using calvetra.cascade.proto.lobbyv2;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Slingshot.Commands;
-using Slingshot.Commands.Core;
 
 namespace Slingshot.Game
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using Slingshot.Display;
 using Slingshot.Core;
-using Slingshot.Localization;
 using System.Collections.Generic;
 using Slingshot.Social;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Core;
-using Slingshot.Localization;
 using Slingshot.Social;
 using UnityEngine;
 

@@ -6,7 +6,6 @@ using Slingshot.Core;
 using Lanmefen.Logging;
 #if UNITY_EDITOR
 using UnityEditor;
-using Slingshot.Editor;
 #endif
 
 namespace Slingshot.Game

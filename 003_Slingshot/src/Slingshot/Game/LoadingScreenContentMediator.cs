@@ -1,5 +1,4 @@
 using Slingshot.Core;
-using Slingshot.Sound;
 using Slingshot.Display;
 using Slingshot.Game;
 using Slingshot.Rest;
@@ -8,7 +7,6 @@ using strange.extensions.mediation.impl;
 using strange.extensions.context.api;
 using strange.extensions.injector.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Lanmefen.Game;
 using Lanmefen.Util;
 
 namespace Slingshot.Game

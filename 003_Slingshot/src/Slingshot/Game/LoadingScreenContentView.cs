@@ -6,9 +6,6 @@ using Slingshot.Rest;
 using Slingshot.Assets;
 using Slingshot.Display;
 using System.Collections.Generic;
-using Lanmefen.UnityEngine.Device;
-using Lanmefen.Unity3D;
-using Lanmefen.Game;
 using Lanmefen.Logging;
 using Lanmefen.Util;
 

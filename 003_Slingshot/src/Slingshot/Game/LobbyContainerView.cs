@@ -2,13 +2,10 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using Slingshot.Core;
-using Slingshot.Display.View;
 using Slingshot.Rest;
 using strange.extensions.signal.impl;
 using Slingshot.Display;
 using calvetra.cascade.proto.lobbyv2;
-using Slingshot.Display.Animation;
-using Slingshot.Core.Utils;
 
 
 namespace Slingshot.Game

@@ -5,14 +5,10 @@ using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using Slingshot.Rest;
 using Slingshot.Core;
-using Slingshot.Core.Model;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Slingshot.Core.RestSql;
-using Slingshot.Core.Managers;
 using Slingshot.Save;
 using calvetra.cascade.proto.lobbyv2;
 using Slingshot.Display;
-using Slingshot.Display.Animation;
 
 namespace Slingshot.Game
 {

@@ -10,7 +10,6 @@ using Slingshot.Assets;
 using Slingshot.Rest;
 using Slingshot.GoogleServices;
 using Lanmefen.Logging;
-using Lanmefen.Extra;
 
 namespace Slingshot.Game
 {

@@ -10,9 +10,7 @@ using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Rest;
-using Lanmefen.Extra;
 using Lanmefen.Logging;
-using Lanmefen.Tween;
 
 namespace Slingshot.Game
 {

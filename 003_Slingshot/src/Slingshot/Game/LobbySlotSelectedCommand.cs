@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Lanmefen.Game;
 using Lanmefen.Logging;
 
 using strange.extensions.command.impl;

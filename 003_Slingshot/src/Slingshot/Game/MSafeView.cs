@@ -7,7 +7,6 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.api;
 using System.Collections.Generic;
 using Slingshot.Core;
-using Slingshot.VideoAds;
 
 namespace Slingshot.Game
 {

@@ -7,7 +7,6 @@ using strange.extensions.dispatcher.api;
 using System.Collections.Generic;
 using UnityEngine;
 using calvetra.velvet.store;
-using Slingshot.VideoAds;
 
 namespace Slingshot.Game
 {

@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using strange.extensions.dispatcher.api;
 using strange.extensions.signal.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.promise.api;
 using Slingshot.Rest;
 
 

@@ -6,7 +6,6 @@ using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.promise.api;
 using Lanmefen.Logging;
 
 namespace Slingshot.Game

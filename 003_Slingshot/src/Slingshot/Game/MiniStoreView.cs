@@ -3,6 +3,7 @@ namespace Slingshot.Game
 	using System.Collections.Generic;
 	using strange.extensions.dispatcher.eventdispatcher.api;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
 	using Slingshot.Core;
 	using Slingshot.Display;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Lanmefen.Util;
-using Lanmefen.Server;
 using Slingshot.Core;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;

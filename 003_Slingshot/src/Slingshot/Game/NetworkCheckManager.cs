@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using GA.Analytics.Bridge;
 
 using strange.extensions.command.impl;
 using strange.extensions.signal.impl;
 using Slingshot.Core;
 using Slingshot.Save;
 using Slingshot.Rest;
-using Slingshot.Game.VO;
 
 using Lanmefen.Logging;
 using Lanmefen.Util;

@@ -2,9 +2,7 @@ using strange.extensions.command.impl;
 using Slingshot.Display;
 using calvetra.cascade.proto;
 using Slingshot.GoogleServices;
-using Google.Impl;
 using Slingshot.Assets;
-using calvetra.cascade.events;
 using Slingshot.Save;
 
 namespace Slingshot.Game

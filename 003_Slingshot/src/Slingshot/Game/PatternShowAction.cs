@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Display;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;

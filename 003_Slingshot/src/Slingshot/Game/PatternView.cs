@@ -1,5 +1,4 @@
 using UnityEngine;
-using Lanmefen.Irk.Config;
 using System;
 using System.Collections.Generic;
 using Slingshot.Display;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Slingshot.Display;
 using UnityEngine;
 using Slingshot.Assets;
-using Slingshot.Core.Messaging;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.injector.api;
@@ -11,7 +10,6 @@ using Slingshot.Core;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using calvetra.cascade.proto;
-using MSlots.Core;
 
 namespace Slingshot.Game { 
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using Slingshot.Display;
 using UnityEngine;
 using Slingshot.Assets;
-using Slingshot.Core.Messaging;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.injector.api;
@@ -10,7 +9,6 @@ using Slingshot.Core;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using calvetra.cascade.proto;
-using MSlots.Core;
 
 namespace Slingshot.Game { 
 	/// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Slingshot.Display;
 using UnityEngine;
 using Slingshot.Assets;
-using Slingshot.Core.Messaging;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using Slingshot.Core;
@@ -13,7 +12,6 @@ using calvetra.cascade.proto;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;
 using strange.extensions.dispatcher.api;
-using MSlots.Core;
 
 
 

@@ -1,7 +1,6 @@
 using Slingshot.Display;
 using UnityEngine;
 using Slingshot.Assets;
-using Slingshot.Core.Messaging;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
 using strange.extensions.injector.api;
@@ -9,7 +8,6 @@ using Slingshot.Core;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using calvetra.cascade.proto;
-using MSlots.Core;
 
 namespace Slingshot.Game { 
 	/// <summary>

@@ -2,10 +2,8 @@ using UnityEngine;
 using UnityEngine.Events;
 using System;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Assets;
 using Slingshot.Display;
-using Slingshot.Sound;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;
 

@@ -14,15 +14,10 @@ using Lanmefen.Logging;
 using Lanmefen.Util;
 
 using Slingshot;
-using Slingshot.Configuration;
 using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Game;
-using Slingshot.MTX;
-using Slingshot.Network;
 using Slingshot.Save;
-using Slingshot.Services;
-using Slingshot.Util;
 using Upsight;
 
 using ICommand = strange.extensions.command.api.ICommand;

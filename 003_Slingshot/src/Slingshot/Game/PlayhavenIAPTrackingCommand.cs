@@ -7,12 +7,8 @@ using Lanmefen.Logging;
 
 using Slingshot;
 using Slingshot.Core;
-using Slingshot.Configuration;
-using Slingshot.Services;
 using Slingshot.Save;
-using Slingshot.MTX;
 using Slingshot.Game;
-using Slingshot.Network;
 
 using Upsight;
 

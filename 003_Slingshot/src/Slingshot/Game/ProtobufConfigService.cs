@@ -3,7 +3,6 @@ namespace Slingshot.Game {
 	using System.Collections.Generic;
 	using System.IO;
 	using Slingshot.Core;
-	using Slingshot.Rest.Commands;
 	using Lanmefen.Logging;
 	using Lanmefen.Web;
 	using Lanmefen.Util;

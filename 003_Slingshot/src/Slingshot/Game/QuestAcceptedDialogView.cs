@@ -2,7 +2,6 @@ using UnityEngine;
 using Slingshot.Display;
 using System;
 using Slingshot.Assets;
-using Slingshot.Loading.View;
 using calvetra.cascade.proto;
 using strange.extensions.dispatcher.eventdispatcher.api;
 

@@ -2,6 +2,7 @@ namespace Slingshot.Game
 {
     using System;
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
     using strange.extensions.dispatcher.eventdispatcher.api;
 

@@ -1,5 +1,4 @@
 using calvetra.cascade.proto;
-using calvetra.cascade.events;
 
 namespace Slingshot.Game
 {

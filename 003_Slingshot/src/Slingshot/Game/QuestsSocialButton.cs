@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CalveTra.Blast.Command.Util;
 using Slingshot.Core;
 using Slingshot.Display;
 

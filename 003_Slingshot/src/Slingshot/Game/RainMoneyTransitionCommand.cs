@@ -2,12 +2,10 @@ using calvetra.cascade.proto;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Game.Impl.Config;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.injector;
 using System.Collections.Generic;
-using SimpleJSON;
 
 namespace Slingshot.Game
 {

@@ -1,13 +1,10 @@
-using calvetra.iff.assets;
 using System;
 using System.Collections.Generic;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Hud;
 using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Slingshot.Bonus;
 using calvetra.cascade.proto;
 using DG.Tweening;
 using UnityEngine.UI;

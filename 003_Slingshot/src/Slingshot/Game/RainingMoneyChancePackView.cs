@@ -1,5 +1,4 @@
 using Slingshot.Display;
-using Slingshot.Display.UI;
 using Slingshot.Assets;
 
 namespace Slingshot.Game

@@ -2,8 +2,6 @@ using UnityEngine;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Assets;
-using Lanmefen.Irbis;
-using Lanmefen.Irbis.Services.Slot;
 
 namespace Slingshot.Game
 {

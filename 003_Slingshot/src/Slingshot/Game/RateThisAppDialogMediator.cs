@@ -9,8 +9,6 @@ namespace Slingshot.Game
 	
 	using Slingshot.Core;
 	using Slingshot.Display;
-	using Slingshot.Sound;
-	using Slingshot.Display.View;
 	
 	/// <summary>
 	/// Whichever button is pressed, the rating change is saved with isRated true. Only the rate-us

@@ -4,13 +4,7 @@ using System;
 using System.Collections.Generic;
 using Slingshot.Core;
 using calvetra.cascade.proto;
-using Slingshot.Core.Utils;
-using calvetra.gp.ssmobile.configs;
-using Slingshot.Core.Logic;
 using UnityEngine;
-using calvetra.gp.ssmobile.proto.configs.machine;
-using SimpleJSON;
-using Slingshot.Core.Interfaces;
 using Slingshot.Assets;
 using Lanmefen.Util;
 

@@ -2,7 +2,6 @@ using strange.extensions.command.impl;
 using Slingshot.Game;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Buffet;
 using strange.extensions.context.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Rest;

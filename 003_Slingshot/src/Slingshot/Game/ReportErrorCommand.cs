@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 
 using ICSharpCode.SharpZipLib.Zip;
 

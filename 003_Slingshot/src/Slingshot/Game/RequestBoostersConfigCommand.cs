@@ -3,7 +3,6 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 
 using Slingshot.Core;
 using Slingshot.Rest;
-using MSlotsProtodata;
 using calvetra.cascade.proto;
 
 namespace Slingshot.Game

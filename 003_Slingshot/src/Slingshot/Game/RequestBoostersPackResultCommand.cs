@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using calvetra.velvet.store;
-using protobuf_1_6_0;
 using ProtoBuf;
 using Lanmefen.Logging;
 using Lanmefen.Web;
@@ -9,7 +8,6 @@ using Slingshot.Core;
 using Slingshot.Rest;
 using Slingshot.Save;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Utils;
 
 using LogGroup=Lanmefen.Logging.LogGroups;
 using Logger=Lanmefen.Logging.Logger;

@@ -1,17 +1,12 @@
-using University.Foundation.IO;
-using Google.ProtocolBuffers;
 using calvetra.cascade.proto;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using MSlots.Velvet.Core;
 using Lanmefen.Logging;
 using Lanmefen.Web;
 using Slingshot.Save;
 using Slingshot.Core;
 using Slingshot.Rest;
 using Slingshot.Session;
-using Slingshot.Wallet;
-using Slingshot.Zing;
 using ProtoBuf;
 
 using LogLevel = Lanmefen.Logging.LogLevel;

@@ -1,18 +1,13 @@
 using System.Collections.Generic;
 using calvetra.velvet.store;
-using calvetra.velvet.store.purchase;
 using ProtoBuf;
 using Lanmefen.Logging;
 using Lanmefen.Web;
 using Slingshot.Core;
 using Slingshot.Rest;
-using Slingshot.Wallet;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using University.Foundation.IO;
-using protobuf_1_6_0;
 using UnityEngine;
-using Utils;
 
 using LogGroup=Lanmefen.Logging.LogGroups;
 using Logger=Lanmefen.Logging.Logger;

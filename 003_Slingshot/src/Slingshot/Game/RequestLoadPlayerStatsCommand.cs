@@ -1,10 +1,8 @@
 using calvetra.cascade.proto;
-using University.Foundation.IO;
 using Lanmefen.Logging;
 using Slingshot.Session;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
-using Utils;
 
 using LogLevel = Lanmefen.Logging.LogLevel;
 using LogGroup = Lanmefen.Logging.LogGroups;

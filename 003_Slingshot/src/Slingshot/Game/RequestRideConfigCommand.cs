@@ -1,5 +1,3 @@
-using Facebook.MiniJSON;
-using MSlots.Core;
 using Slingshot.Core;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -1,24 +1,16 @@
 using System.IO;
-using Google.ProtocolBuffers;
-using University.Foundation.IO;
 using calvetra.velvet.save.change;
-using calvetra.velvet.save.summary;
 using ProtoBuf;
-using Lanmefen.Dao.Serialization;
 using Lanmefen.Logging;
 using Lanmefen.Web;
 using Slingshot.Rest;
-using Slingshot.Zing;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
-using Utils;
 using LogLevel = Lanmefen.Logging.LogLevel;
 using LogGroup = Lanmefen.Logging.LogGroups;
 using Logger = Lanmefen.Logging.Logger;
 using Slingshot.Session;
 using Slingshot.Save;
-using MSlotsProtodata;
-using Zing;
 
 namespace Slingshot.Game
 {

@@ -1,5 +1,4 @@
 using calvetra.cascade.tournaments.entity;
-using calvetra.cascade.tournaments.slotspecific.proto;
 using UnityEngine;
 using calvetra.cascade.proto;
 using Slingshot.Rest;

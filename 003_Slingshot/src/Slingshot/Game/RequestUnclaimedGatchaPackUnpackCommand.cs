@@ -1,18 +1,14 @@
 using System;
-using University.Foundation.IO;
 using System.Collections.Generic;
 using calvetra.velvet.store;
-using protobuf_1_6_0;
 using ProtoBuf;
 using Lanmefen.Logging;
 using Lanmefen.Web;
 using Slingshot.Core;
 using Slingshot.Rest;
-using Slingshot.Wallet;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
-using Utils;
 
 using LogGroup=Lanmefen.Logging.LogGroups;
 using Logger=Lanmefen.Logging.Logger;

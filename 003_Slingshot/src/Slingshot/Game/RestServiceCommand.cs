@@ -5,12 +5,9 @@ using Lanmefen.Web;
 using Lanmefen.Logging;
 using Slingshot.Core;
 using Slingshot.Rest;
-using Slingshot.Display.TransitionComponents;
 using Slingshot.Display;
-using Slingshot.Serialization;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.promise.impl;
 
 namespace Slingshot.Game
 {

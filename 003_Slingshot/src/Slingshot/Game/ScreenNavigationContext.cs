@@ -5,7 +5,6 @@ using Slingshot.Core;
 using Slingshot.Display;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Slingshot.Board;
 using Lanmefen.Logging;
 
 namespace Slingshot.Game

@@ -1,12 +1,6 @@
 using UnityEngine;
-using calvetra.corona.userSave;
-using calvetra.corona.bonusMode;
-using calvetra.corona.units;
 using calvetra.cascade.award;
-using calvetra.agl;
-using Slingshot.Core.Commands;
 using Slingshot.Core;
-using calvetra.corona.userSave.store;
 
 namespace Slingshot.Game
 {

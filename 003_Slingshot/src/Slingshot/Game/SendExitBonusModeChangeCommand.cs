@@ -1,13 +1,7 @@
 using UnityEngine;
-using calvetra.corona.userSave;
-using calvetra.corona.bonusMode;
 using System.Collections.Generic;
-using calvetra.corona.units;
 using calvetra.cascade.award;
-using calvetra.agl;
-using Slingshot.Core.Commands;
 using Slingshot.Core;
-using calvetra.corona.userSave.store;
 using Slingshot.Display;
 
 namespace Slingshot.Game

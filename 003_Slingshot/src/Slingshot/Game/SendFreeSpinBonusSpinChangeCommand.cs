@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using calvetra.cascade.award;
-using Cassette.GameSpecific;
-using Cassette.Slots;
-using Cassette.Slots.Delta;
 using Slingshot.Audio;
 using Slingshot.Audio.Config;
 using Slingshot.Core;

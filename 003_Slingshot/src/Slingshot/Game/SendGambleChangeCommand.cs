@@ -1,11 +1,8 @@
 using System.Collections.Generic;
-using Cassette.Slots;
-using Cassette.Slots.Delta;
 using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Save;
 using strange.extensions.command.impl;
-using Slingshot.Save.SaveComponents;
 using calvetra.cascade.proto;
 using calvetra.cascade.award;
 

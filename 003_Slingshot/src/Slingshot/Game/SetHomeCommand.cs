@@ -1,6 +1,4 @@
-using Slingshot.Commands;
 using System.Collections.Generic;
-using Slingshot.Commands.Core;
 
 namespace Slingshot.Game
 {

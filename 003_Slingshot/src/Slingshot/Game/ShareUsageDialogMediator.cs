@@ -13,7 +13,6 @@ using strange.extensions.command.impl;
 
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Game.Events;
 using Slingshot.Game;
 
 namespace Slingshot.Game {

@@ -1,16 +1,10 @@
 using System.Collections.Generic;
 using Slingshot.Core;
-using Slingshot.Datasheets;
-using Slingshot.Lobby;
 using Slingshot.Display;
 using Slingshot.Assets;
 using UnityEngine;
-using Slingshot.Animation;
-using Slingshot.Facebook;
 using Slingshot.Social;
 using Slingshot;
-using Slingshot.Serialization;
-using Slingshot.Board.Managers;
 using strange.extensions.command.impl;
 
 namespace Slingshot.Game

@@ -3,7 +3,6 @@
 using UnityEngine;
 using Slingshot.Display;
 using Slingshot.Core;
-using Slingshot.Display.View;
 using Lanmefen.Logging;
 using Slingshot.Assets;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using calvetra.cascade.proto;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Display.View;
 
 using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.api;

@@ -1,7 +1,6 @@
 using calvetra.cascade.proto;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Display.View;
 using Slingshot.Rest;
 using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.api;

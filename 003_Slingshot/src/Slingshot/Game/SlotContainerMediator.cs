@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using ea.cascade;
 using Lanmefen.Logging;
-using Slingshot.Debug;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
 using System;
-using SimpleJSON;
 using calvetra.cascade.proto;
 using calvetra.cascade.proto.lobbyv2;
 

@@ -9,7 +9,6 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.api;
 using UnityEngine;
 using UnityEngine.UI;
-using Lanmefen.Irc;
 using Lanmefen.Util;
 using Slingshot.Assets;
 using Slingshot.Rest;

@@ -5,6 +5,7 @@ namespace Slingshot.Game
 	using Slingshot.Core;
 	using Slingshot.Display;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
 
 	/// <summary>
 	/// Locked-slot dialog that shows the unlock level. A static flag lets callers ask whether an

@@ -4,6 +4,7 @@ namespace Slingshot.Game
     using UnityEngine;
     using Slingshot.Display;
     using Slingshot.Assets;
+    using Asset = global::Asset;
 
     /// <summary>
     /// Full-screen loading dialog for a slot. It blocks the Android back button while it is

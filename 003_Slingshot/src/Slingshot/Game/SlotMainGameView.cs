@@ -2,6 +2,7 @@ namespace Slingshot.Game
 {
 	using Slingshot.Display;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
 
 	/// <summary>
 	/// Shows a slot's lobby main artwork loaded from that slot's suite pack.

@@ -1,12 +1,5 @@
 namespace Slingshot.Game 
 {
-    public enum BonusModeResumeType
-    {
-        INCOMPLETE,
-        REGULAR,
-        NEW_PLAYER
-    }
-
     /// <summary>
     /// Client-side state for one slot machine: lock state, star progress, bonus-mode state and
     /// promotion window.

@@ -3,6 +3,7 @@ namespace Slingshot.Game
 	using UnityEngine;
 	using Slingshot.Display;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
 
 	/// <summary>
 	/// Welcome dialog for a slot. The back button is blocked from setup until the dialog is first

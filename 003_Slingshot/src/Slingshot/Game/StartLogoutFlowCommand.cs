@@ -1,7 +1,6 @@
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Save;
-using Slingshot.Scene;
 using Slingshot.Display;
 using Slingshot.Core;
 

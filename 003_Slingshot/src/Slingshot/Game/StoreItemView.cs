@@ -1,5 +1,3 @@
-using calvetra.slots.classic;
-using IFacebook;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;

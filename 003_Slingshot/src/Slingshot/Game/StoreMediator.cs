@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Slingshot.Display;
-using IFacebook;
 using Slingshot.Core;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.signal.impl;

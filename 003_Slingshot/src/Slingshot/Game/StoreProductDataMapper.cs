@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using calvetra.zaltevio;
 using Lanmefen.Logging;
 using Slingshot.Core;
 using Slingshot.Rest;

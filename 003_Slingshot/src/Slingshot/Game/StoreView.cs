@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
 using System;
-using Slingshot.Analytics;
-using Nimble.MTX;
 
 namespace Slingshot.Game
 {

@@ -1,14 +1,8 @@
 using Slingshot.Assets;
 using Slingshot.Core;
-using Slingshot.Core.Native;
-using Slingshot.Core.Utils;
 using UnityEngine.UI;
 using Slingshot.Display;
-using Slingshot.SBS.Client.SlingshotCore.Models;
 using UnityEngine;
-using Slingshot.Display.Animation;
-using Slingshot.Sound;
-using Slingshot.Sound.Views;
 
 namespace Slingshot.Game
 {

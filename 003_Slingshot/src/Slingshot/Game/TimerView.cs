@@ -4,7 +4,6 @@ using Slingshot.Rest;
 using Slingshot.Core;
 using System;
 using System.Collections.Generic;
-using Slingshot.Serialization;
 
 using Slingshot.Assets;
 

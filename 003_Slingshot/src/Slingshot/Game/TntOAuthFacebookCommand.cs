@@ -6,7 +6,6 @@ using Slingshot.Display;
 using Lanmefen.Web;
 using Lanmefen.Logging;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.promise.impl;
 
 namespace Slingshot.Game
 {

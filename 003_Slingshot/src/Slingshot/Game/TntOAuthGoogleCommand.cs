@@ -8,7 +8,6 @@ using Lanmefen.Web;
 using Lanmefen.Logging;
 using Slingshot.GoogleServices;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.promise.impl;
 
 namespace Slingshot.Game
 {

@@ -1,10 +1,6 @@
-using LanmeFen.Effects;
 using Lanmefen.Util;
-using Slingshot.Commands;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Gui;
-using Slingshot.Sound;
 
 namespace Slingshot.Game
 {

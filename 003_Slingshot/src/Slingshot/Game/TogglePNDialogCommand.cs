@@ -1,7 +1,6 @@
 using strange.extensions.command.impl;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Game.Events;
 
 namespace Slingshot.Game {
 	/// <summary>

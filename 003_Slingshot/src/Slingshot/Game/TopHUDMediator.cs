@@ -2,23 +2,13 @@ using System;
 using Slingshot.Display;
 using Slingshot.Rest;
 using Slingshot.Core;
-using Slingshot.Game.Analytics;
 using Slingshot.Save;
 using strange.extensions.context.api;
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
-using Prime31;
 using System.Reflection;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Lanmefen.Meeco;
-using Slingshot.Series;
-using Slingshot.Game.Achievements;
-using Slingshot.Collectibles;
-using Slingshot.MSafe;
 using strange.extensions.dispatcher.api;
-using Slingshot.NewCollectiblesFramework.Rest.Commands;
-using Lanmefen.Irk;
-using Prime31.ZestKit;
 using Lanmefen.Util;
 
 namespace Slingshot.Game

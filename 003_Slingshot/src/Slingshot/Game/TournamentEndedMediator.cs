@@ -3,7 +3,6 @@ using Slingshot.Core;
 using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Slingshot.Game.Wallet;
 
 namespace Slingshot.Game
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using calvetra.cascade.tournaments.message;
 using strange.extensions.command.impl;
 
 namespace Slingshot.Game

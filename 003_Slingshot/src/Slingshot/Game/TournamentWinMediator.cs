@@ -5,8 +5,6 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Social;
-using Slingshot.Boot;
-using Slingshot.Game.Wallet;
 
 namespace Slingshot.Game
 {

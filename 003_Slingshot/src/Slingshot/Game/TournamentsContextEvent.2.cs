@@ -3,14 +3,8 @@ using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Boot;
-using Slingshot.Events;
-using Slingshot.Screen;
-using Slingshot.Commands;
 using Slingshot.Rest;
 using calvetra.cascade.tournaments.entity;
-using calvetra.cascade.tournaments.control;
-using Slingshot.Game.Wallet;
 
 namespace Slingshot.Game
 {

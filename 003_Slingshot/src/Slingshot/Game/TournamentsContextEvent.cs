@@ -1,4 +1,3 @@
-using Game.Tournaments.DTO;
 using Slingshot.Display;
 using Slingshot.Save;
 using strange.extensions.command.impl;

@@ -1,6 +1,5 @@
 using Slingshot.Core;
 using strange.extensions.signal.impl;
-using TextLocalizer;
 using Slingshot.Display;
 using Slingshot.Social;
 using Lanmefen.Util;

@@ -6,7 +6,6 @@ namespace Slingshot.Game
     using Slingshot.Core;
     using Slingshot.Display;
     using Slingshot.Social;
-    using TextLocalizer;
     using UnityEngine;
     using strange.extensions.signal.impl;
 

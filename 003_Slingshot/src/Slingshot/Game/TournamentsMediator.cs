@@ -1,15 +1,6 @@
-using Lobby;
-using Lanmefen.Irk;
-using Lanmefen.Irk.Http;
 using Slingshot.Core;
-using Slingshot.Core.ClientState;
-using Slingshot.Core.Services;
-using Slingshot.Core.Utils;
-using Slingshot.Game.Models;
 using System;
 using System.Collections.Generic;
-using Facebook.MiniJSON;
-using Lanmefen.Irk.Json;
 using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace Slingshot.Game

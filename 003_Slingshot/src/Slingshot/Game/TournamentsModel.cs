@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using calvetra.cascade.tournaments.entity;
 using Slingshot.Core;
-using Slingshot.Tools;
 using Slingshot.Rest;
 
 namespace Slingshot.Game

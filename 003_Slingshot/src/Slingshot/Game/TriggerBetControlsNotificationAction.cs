@@ -1,6 +1,5 @@
 using Slingshot.Display;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using Slingshot.Core.Signal;
 
 namespace Slingshot.Game
 {

@@ -1,11 +1,9 @@
-using MSlots.Core;
 using Slingshot.Save;
 using strange.extensions.command.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Core;
 using calvetra.cascade.proto;
 using System.Collections.Generic;
-using Swaf.Parcels;
 
 
 

@@ -1,5 +1,4 @@
 using Slingshot.Core;
-using Slingshot.Debug;
 
 namespace Slingshot.Game
 {

@@ -7,9 +7,7 @@ using Lanmefen.Web;
 using Lanmefen.Logging;
 using Slingshot.Rest;
 using Slingshot.Display;
-using Slingshot.Serialization;
 using strange.extensions.dispatcher.eventdispatcher.api;
-using strange.extensions.promise.impl;
 
 namespace Slingshot.Game
 {

@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using MSlotsProto;
 
 namespace Slingshot.Game {
     /// <summary>

@@ -1,4 +1,3 @@
-using MSlotsProto;
 using Slingshot.Display;
 using Slingshot.Assets;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Prime31;
 using Slingshot.Core;
 using Slingshot.Rest;
 using strange.extensions.dispatcher.eventdispatcher.impl;
