@@ -274,8 +274,8 @@ public class Game : IGame
 
 	public void onBackButtonPressed(Event e)
 	{
-		_bootstrapContext.dispatcher.Dispatch(GameEvent.ExtensionEvent.BACK_BUTTON,
-			new DataEvent(GameEvent.ExtensionEvent.BACK_BUTTON, false, e));
+		_bootstrapContext.dispatcher.Dispatch(GameEvents.BACK_BUTTON,
+			new DataEvent(GameEvents.BACK_BUTTON, false, e));
 	}
 
 	public void onResume()
@@ -287,8 +287,8 @@ public class Game : IGame
 			
 			Singleton<ServerTime>.Instance.onResume();
 			
-			_bootstrapContext.dispatcher.Dispatch(GameEvent.GameEvents.RESUMED, new DataEvent(GameEvent.GameEvents.RESUMED, false, null));
-			_rootView.triggerEvent(GameEvent.GameEvents.RESUMED.ToString(), null, false, true);
+			_bootstrapContext.dispatcher.Dispatch(GameEvents.RESUMED, new DataEvent(GameEvents.RESUMED, false, null));
+			_rootView.triggerEvent(GameEvents.RESUMED.ToString(), null, false, true);
 		}
 	}
 	
@@ -303,8 +303,8 @@ public class Game : IGame
 
 		Singleton<ServerTime>.Instance.onPause();
 
-		_bootstrapContext.dispatcher.Dispatch(GameEvent.GameEvents.PAUSED);
-		_rootView.triggerEvent(GameEvent.GameEvents.PAUSED.ToString(), null, false, true);
+		_bootstrapContext.dispatcher.Dispatch(GameEvents.PAUSED);
+		_rootView.triggerEvent(GameEvents.PAUSED.ToString(), null, false, true);
 	}
 
 	public void onApplicationFocusChange(bool focus)
@@ -315,24 +315,24 @@ public class Game : IGame
 
 			if (_bootstrapContext != null && _bootstrapContext.dispatcher != null)
 			{
-				_bootstrapContext.dispatcher.Dispatch(GameEvent.ExtensionEvent.APPLICATION_FOCUS_GAINED, null);
+				_bootstrapContext.dispatcher.Dispatch(GameEvents.APPLICATION_FOCUS_GAINED, null);
 			}
 
 			if (_rootView != null)
 			{
-				_rootView.triggerEvent(GameEvent.ExtensionEvent.APPLICATION_FOCUS_GAINED.ToString(), null, false, true);
+				_rootView.triggerEvent(GameEvents.APPLICATION_FOCUS_GAINED.ToString(), null, false, true);
 			}
 		}
 		else
 		{
 			if (_bootstrapContext != null && _bootstrapContext.dispatcher != null)
 			{
-				_bootstrapContext.dispatcher.Dispatch(GameEvent.ExtensionEvent.APPLICATION_FOCUS_LOST, null);
+				_bootstrapContext.dispatcher.Dispatch(GameEvents.APPLICATION_FOCUS_LOST, null);
 			}
 
 			if (_rootView != null)
 			{
-				_rootView.triggerEvent(GameEvent.ExtensionEvent.APPLICATION_FOCUS_LOST.ToString(), null, false, true);
+				_rootView.triggerEvent(GameEvents.APPLICATION_FOCUS_LOST.ToString(), null, false, true);
 			}
 		}
 	}

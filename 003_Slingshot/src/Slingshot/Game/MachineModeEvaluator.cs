@@ -786,7 +786,7 @@ namespace Slingshot.Game
 
 		private bool shouldSuppressJackpot(string comboId)
 		{
-			return _jackpotManager.CurrentJackpotState == JackpotStates.NORMAL_GAMEPLAY
+			return _jackpotManager.CurrentJackpotState == JackpotStates.IGNORING_JACKPOT_COMBINATION
 				&& comboId.Contains(JackpotManager.JACKPOT_COMBO_NAME);
 		}
 

@@ -335,7 +335,7 @@ namespace Slingshot.Game
 		{
 			_path 						= path;
 			string slotId				= _path.destination;
-			PlayerSlot playerSlot 		= _playerStatsModel.getSlot( slotId );
+			SlotModel playerSlot 		= _playerStatsModel.getSlot( slotId );
 			string suiteId				= playerSlot.suiteId;
 			_suiteConfig			    = _cascadeModel.getSuiteConfigById (suiteId);
 			_slotConfig					= _cascadeModel.getSlotConfigById( slotId );

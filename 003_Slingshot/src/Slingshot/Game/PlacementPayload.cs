@@ -9,7 +9,7 @@ namespace Slingshot.Game
 
 		private bool _preload;
 
-		public PlacementPayload(int type, bool preload)
+		public PlacementPayload(int type, bool preload = false)
 		{
 			_type = type;
 			_preload = preload;

@@ -143,7 +143,7 @@ namespace Slingshot.Game
 							// Welcome dialog for new slot! 
 							if (actualModel != null)
 							{
-								dispatcher.Dispatch(GlobalHud.DISABLE_HUD_WITH_STATE_SAVE);
+								dispatcher.Dispatch(TopHUDEvents.DISABLE_WITH_STATE_SAVE);
 
 								// Welcome Dialog
 								SlotWelcomeDialogView gd = DisplayElementUtils.createView<SlotWelcomeDialogView>("SlotWelcomeDialog");

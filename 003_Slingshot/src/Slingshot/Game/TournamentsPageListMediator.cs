@@ -34,7 +34,7 @@ namespace Slingshot.Game
 			// touch its list and timer.
 			_view.callWhenInitialized(OnViewReady);
 
-			dispatcher.AddListener(TournamentsContextEvents.UPDATE_RECEIVED, onTournamentsUpdated);
+			dispatcher.AddListener(TournamentsContextEvent.UPDATE_RECEIVED, onTournamentsUpdated);
 		}
 
 		protected void OnViewReady(params object[] args)
@@ -69,7 +69,7 @@ namespace Slingshot.Game
 		{
 			// Without this removal the dispatcher would keep calling into a mediator whose view is
 			// gone.
-			dispatcher.RemoveListener(TournamentsContextEvents.UPDATE_RECEIVED, onTournamentsUpdated);
+			dispatcher.RemoveListener(TournamentsContextEvent.UPDATE_RECEIVED, onTournamentsUpdated);
 		}
 
 		private void onTournamentsUpdated(IEvent e)

@@ -153,7 +153,7 @@ namespace Slingshot.Game
 				var machineview = mainViewManager.currentScreenView.contentLayerElement.view as MachineModeView;
 				if (machineview != null)
 				{
-					mainViewManager.screenRootEventHandler.triggerEvent(TournamentsContextEvents.TOURNAMENT_POPUP_TOUCH_ENABLE);
+					mainViewManager.screenRootEventHandler.triggerEvent(TournamentsContextEvent.TOURNAMENT_POPUP_TOUCH_ENABLE);
 				}
 				else
 				{
