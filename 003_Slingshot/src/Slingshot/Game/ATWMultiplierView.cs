@@ -1,6 +1,7 @@
 using Slingshot.Display;
 using Slingshot.Assets;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

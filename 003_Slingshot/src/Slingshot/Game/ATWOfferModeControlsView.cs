@@ -6,6 +6,7 @@ using Slingshot.Core;
 using Slingshot.Assets;
 using strange.extensions.command.api;
 using DG.Tweening;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

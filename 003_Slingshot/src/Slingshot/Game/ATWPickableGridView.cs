@@ -2,6 +2,7 @@ using UnityEngine;
 using Slingshot.Display;
 using Slingshot.Assets;
 using UnityEngine.UI;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -6,6 +6,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using DG.Tweening;
 using Slingshot.Game;
 using strange.extensions.signal.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

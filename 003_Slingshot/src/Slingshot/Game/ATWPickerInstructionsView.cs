@@ -2,6 +2,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Core;
 using strange.extensions.signal.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

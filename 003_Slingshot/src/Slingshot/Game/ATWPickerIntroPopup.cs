@@ -7,6 +7,7 @@ using Slingshot.Core;
 using Slingshot.Display;
 
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

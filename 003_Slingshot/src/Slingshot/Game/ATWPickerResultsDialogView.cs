@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Slingshot.Assets;
 using System;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -2,6 +2,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using System;
 using Slingshot.Game;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -4,6 +4,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 
 using System;
+using Torlador.Assets;
 
 
 

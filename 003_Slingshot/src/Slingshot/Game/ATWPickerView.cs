@@ -4,6 +4,7 @@ using Slingshot.Core;
 using Slingshot.Display;
 using calvetra.cascade.proto;
 using UnityEngine;
+using Torlador.Assets;
 using Random = UnityEngine.Random;
 
 namespace Slingshot.Game

@@ -3,6 +3,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using Lanmefen.Util;
 using strange.extensions.signal.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

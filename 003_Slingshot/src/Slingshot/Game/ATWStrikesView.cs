@@ -1,6 +1,7 @@
 using Slingshot.Display;
 using Slingshot.Assets;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

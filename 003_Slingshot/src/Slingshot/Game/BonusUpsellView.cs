@@ -1,5 +1,6 @@
 using Slingshot.Display;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

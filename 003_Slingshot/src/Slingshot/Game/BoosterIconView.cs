@@ -6,6 +6,7 @@ namespace Slingshot.Game
     using Slingshot.Core;
     using Slingshot.Display;
     using System;
+    using Torlador.Assets;
 
     /// <summary>
     /// The booster's icon on the machine, with activation, spin and deactivation animations.

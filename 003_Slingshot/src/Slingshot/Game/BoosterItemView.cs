@@ -12,6 +12,7 @@ using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.api;
 using strange.extensions.mediation.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -24,6 +24,7 @@ using Slingshot.Game.PushNotification;
 using Slingshot.Save;
 using Slingshot.Rest;
 using Slingshot.Version;
+using Torlador.Game;
 
 namespace Slingshot.Game
 {

@@ -3,6 +3,7 @@ namespace Slingshot.Game
     using Slingshot.Assets;
     using Asset = global::Asset;
     using Slingshot.Display;
+    using Torlador.Assets;
 
     public class ChancePackView : UIButton
     {

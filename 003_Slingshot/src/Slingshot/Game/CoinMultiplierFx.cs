@@ -1,4 +1,5 @@
 using System;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

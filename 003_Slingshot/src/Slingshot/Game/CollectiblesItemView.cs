@@ -1,4 +1,5 @@
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

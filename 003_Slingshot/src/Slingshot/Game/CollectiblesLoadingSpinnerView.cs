@@ -4,6 +4,7 @@ namespace Slingshot.Game
     using Asset = global::Asset;
     using Slingshot.Display;
     using System;
+    using Torlador.Assets;
 
     /// <summary>
     /// Spinner whose animations are played as display states on its element.

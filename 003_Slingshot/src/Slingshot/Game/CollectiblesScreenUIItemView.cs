@@ -5,6 +5,7 @@ namespace Slingshot.Game
     using Slingshot.Display;
     using UnityEngine.EventSystems;
     using UnityEngine;
+    using Torlador.Assets;
     /// <summary>
     /// Item icon view; unless interactive, its first child neither takes input nor blocks raycasts.
     /// </summary>

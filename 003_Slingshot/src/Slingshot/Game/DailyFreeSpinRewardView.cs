@@ -4,6 +4,7 @@ using UnityEngine;
 using Slingshot.Core;
 using Slingshot.Display;
 using System;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

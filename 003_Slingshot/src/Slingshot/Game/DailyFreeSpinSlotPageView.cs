@@ -11,6 +11,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 
 using UnityEngine;
 using UnityEngine.UI;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -7,6 +7,7 @@ using Slingshot.Display;
 
 using calvetra.cascade.proto;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

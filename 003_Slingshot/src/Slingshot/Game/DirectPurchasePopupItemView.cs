@@ -5,6 +5,7 @@ using Slingshot.Rest;
 using UnityEngine;
 using UnityEngine.UI;
 using calvetra.cascade.proto;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -6,6 +6,7 @@ using Slingshot;
 using Slingshot.Core;
 using Lanmefen.Logging;
 using Slingshot.Social;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -36,7 +36,7 @@ namespace Slingshot.Game
 		public void setup(string name)
 		{
 			// The asset is fixed, so the name passed in only labels the view.
-			contentRef = new Slingshot.Assets.AssetReference("lobby_V2", "_MovieClips_panel_FTUE", "lobby_V2");
+			contentRef = new Torlador.Assets.AssetReference("lobby_V2", "_MovieClips_panel_FTUE", "lobby_V2");
 			base.setup(name);
 		}
 

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Slingshot.Core;
 using UnityEngine.UI;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

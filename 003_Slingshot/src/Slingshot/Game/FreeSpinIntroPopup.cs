@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -44,7 +44,7 @@ namespace Slingshot.Game
 		/// </summary>
 		public void setup(string bonusPanelsPack, double earnedCoins, uint freeSpinsAwarded)
 		{
-			summaryPanelRef = new Slingshot.Assets.AssetReference(bonusPanelsPack, "PositionFreespinsResults", bonusPanelsPack);
+			summaryPanelRef = new Torlador.Assets.AssetReference(bonusPanelsPack, "PositionFreespinsResults", bonusPanelsPack);
 			_coinsEarned = earnedCoins;
 			_spinsEarned = freeSpinsAwarded;
 			base.setup("FreeSpinResultsView");

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Core;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -3,6 +3,7 @@ using Slingshot.Core;
 using Slingshot.Display;
 using System;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game {
 	/// <summary>

@@ -2,6 +2,7 @@ using System;
 using Slingshot.Display;
 using Slingshot.Game;
 using Slingshot.Core;
+using Torlador.Game;
 
 namespace Slingshot.Game
 {

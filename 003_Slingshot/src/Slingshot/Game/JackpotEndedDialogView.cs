@@ -7,6 +7,7 @@ using Slingshot.Social;
 using UnityEngine.UI;
 using Slingshot.Assets;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

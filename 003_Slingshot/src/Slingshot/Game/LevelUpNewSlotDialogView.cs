@@ -5,6 +5,7 @@ using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Social;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

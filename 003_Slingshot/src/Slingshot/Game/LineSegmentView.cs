@@ -4,6 +4,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Lanmefen.Logging;
+using Torlador.Assets;
 #if UNITY_EDITOR
 using UnityEditor;
 #endif

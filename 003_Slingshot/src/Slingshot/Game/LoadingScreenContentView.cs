@@ -8,6 +8,7 @@ using Slingshot.Display;
 using System.Collections.Generic;
 using Lanmefen.Logging;
 using Lanmefen.Util;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

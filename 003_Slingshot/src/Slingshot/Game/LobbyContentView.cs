@@ -16,6 +16,7 @@ using strange.extensions.implicitBind.api;
 using strange.extensions.injector.api;
 using strange.extensions.mediation.api;
 using Lanmefen.Logging;
+using Torlador.Assets;
 
 using ComponentConfig = calvetra.cascade.proto.lobbyv2.ComponentConfig;
 using ViewConfig = calvetra.cascade.proto.lobbyv2.ViewConfig;

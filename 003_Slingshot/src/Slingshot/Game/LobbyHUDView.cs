@@ -11,6 +11,7 @@ using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Rest;
 using Lanmefen.Logging;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

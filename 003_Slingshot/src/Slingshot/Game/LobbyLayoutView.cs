@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Slingshot.Assets;
 using Slingshot.Display;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

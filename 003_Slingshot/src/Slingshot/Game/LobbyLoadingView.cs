@@ -2,6 +2,7 @@ using Slingshot.Assets;
 using Slingshot.Display;
 using System;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -3,6 +3,7 @@ using Slingshot.Display;
 using System.Globalization;
 using Slingshot.Assets;
 using Slingshot.Social;
+using Torlador.Assets;
 
 
 namespace Slingshot.Game

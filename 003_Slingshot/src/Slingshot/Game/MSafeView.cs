@@ -7,6 +7,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.api;
 using System.Collections.Generic;
 using Slingshot.Core;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

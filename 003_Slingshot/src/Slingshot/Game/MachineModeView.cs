@@ -12,6 +12,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Game;
 using Slingshot.Core;
+using Torlador.Assets;
 using Logger = Lanmefen.Logging.Logger;
 
 namespace Slingshot.Game

@@ -9,6 +9,7 @@ namespace Slingshot.Game
 
 	using UnityEngine;
 	using System;
+	using Torlador.Assets;
 
 	/// <summary>
 	/// Dialog listing mini store coin offers in a vertical stack with prices from the platform

@@ -1,5 +1,6 @@
 using Slingshot.Assets;
 using Slingshot.Display;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

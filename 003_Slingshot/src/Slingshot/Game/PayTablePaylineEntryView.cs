@@ -8,6 +8,7 @@ using Slingshot.Core;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using calvetra.cascade.proto;
+using Torlador.Assets;
 
 namespace Slingshot.Game { 
 	public class PayTablePaylineEntryView : UILayoutEntry

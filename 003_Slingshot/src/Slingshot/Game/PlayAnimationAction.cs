@@ -6,6 +6,7 @@ using Slingshot.Assets;
 using Slingshot.Display;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

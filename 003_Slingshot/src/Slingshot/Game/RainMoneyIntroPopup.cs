@@ -4,6 +4,7 @@ using Slingshot.Audio;
 using Slingshot.Core;
 using Slingshot.Display;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -8,6 +8,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using calvetra.cascade.proto;
 using DG.Tweening;
 using UnityEngine.UI;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

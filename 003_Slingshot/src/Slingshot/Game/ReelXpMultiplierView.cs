@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Slingshot.Assets;
 using Slingshot.Display;
+using Torlador.Assets;
 namespace Slingshot.Game
 {
     /// <summary>

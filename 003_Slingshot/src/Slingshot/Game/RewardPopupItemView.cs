@@ -2,6 +2,7 @@ using Slingshot.Assets;
 using Slingshot.Display;
 using Lanmefen.Logging;
 using Slingshot.Core;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Slingshot.Assets;
 using Slingshot.Display;
 using Lanmefen.Logging;
+using Torlador.Assets;
 
 /// <summary>
 /// Used to display collectibles/rewards in an downloadable popup

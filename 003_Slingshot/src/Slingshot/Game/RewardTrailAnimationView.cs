@@ -3,6 +3,7 @@ using Slingshot.Display;
 using DG.Tweening;
 using System;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -4,6 +4,7 @@ using Slingshot.Display;
 using Slingshot.Social;
 using Slingshot.Assets;
 using Slingshot.Core;
+using Torlador.Assets;
 
 namespace Slingshot.Game {
 	class SettingsDialogView : UIDialogView {

@@ -9,6 +9,8 @@ using Slingshot.Assets;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;
 using Slingshot.GoogleServices;
+using Torlador.Assets;
+using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace Slingshot.Game
 {

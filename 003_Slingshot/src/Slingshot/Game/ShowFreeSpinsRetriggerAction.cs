@@ -5,6 +5,7 @@ using Slingshot.Display;
 using Slingshot.Game;
 using Slingshot.Assets;
 using Lanmefen.Logging;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

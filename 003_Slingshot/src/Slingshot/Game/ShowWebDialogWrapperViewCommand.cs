@@ -1,6 +1,7 @@
 using strange.extensions.command.impl;
 using Slingshot.Core;
 using Slingshot.Display;
+using Torlador.Game;
 
 namespace Slingshot.Game {
 	public class ShowWebDialogWrapperViewCommand : EventCommand {	

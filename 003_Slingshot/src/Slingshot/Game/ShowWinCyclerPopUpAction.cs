@@ -7,6 +7,7 @@ using Lanmefen.Logging;
 using Slingshot.Assets;
 using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

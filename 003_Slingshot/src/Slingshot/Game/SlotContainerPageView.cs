@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using Slingshot.Assets;
 using Slingshot.Display;
 using strange.extensions.signal.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

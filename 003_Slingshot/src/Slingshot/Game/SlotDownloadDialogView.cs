@@ -4,6 +4,7 @@ using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Game;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -6,6 +6,7 @@ using Slingshot.Core;
 using Slingshot.Display;
 using Lanmefen.Util;
 using Slingshot.Rest;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -5,6 +5,7 @@ namespace Slingshot.Game
 	using Slingshot.Core;
 	using Slingshot.Display;
 	using Slingshot.Assets;
+	using Torlador.Assets;
 	using Asset = global::Asset;
 
 	/// <summary>
@@ -86,7 +87,7 @@ namespace Slingshot.Game
 		{
 			_data = data;
 			_model = _data["slotModel"] as SlotModel;
-			contentRef = new Slingshot.Assets.AssetReference(DIALOG_PACK, "PanelLockedInfo", DIALOG_PACK);
+			contentRef = new Torlador.Assets.AssetReference(DIALOG_PACK, "PanelLockedInfo", DIALOG_PACK);
 			// The icon asset name is built from the slot id, for example id "wolf" gives
 			// "_SlotsIcons_wolf".
 			iconRef = new AssetReference("slotgame_icons", "_SlotsIcons_" + _model.id, "slotgame_icons");

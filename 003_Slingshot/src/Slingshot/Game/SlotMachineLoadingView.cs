@@ -4,6 +4,7 @@ namespace Slingshot.Game
     using UnityEngine;
     using Slingshot.Display;
     using Slingshot.Assets;
+    using Torlador.Assets;
     using Asset = global::Asset;
 
     /// <summary>
@@ -99,7 +100,7 @@ namespace Slingshot.Game
         {
             _slotId = slotId;
             _suiteId = suiteId;
-            contentRef = new Slingshot.Assets.AssetReference(DIALOG_PACK, "PanelSlotLoading", DIALOG_PACK);
+            contentRef = new Torlador.Assets.AssetReference(DIALOG_PACK, "PanelSlotLoading", DIALOG_PACK);
             iconRef = new AssetReference("slotgame_icons", "_SlotsIcons_" + _slotId, "slotgame_icons");
             base.setup(name, isFullScreen);//actual view initialization
         }

@@ -30,7 +30,7 @@ namespace Slingshot.Game
 		{
 			// For suite "s1" and slot "wolf", this loads "_Lobby_Component_wolf_Main" from pack
 			// "s1".
-			slotMainAssetRef = new Slingshot.Assets.AssetReference(suiteId, SLOT_COMPONENT_PREFIX + slotId + SLOT_GAME_SUFFIX, suiteId);
+			slotMainAssetRef = new Torlador.Assets.AssetReference(suiteId, SLOT_COMPONENT_PREFIX + slotId + SLOT_GAME_SUFFIX, suiteId);
 			setup("SlotMainGameIcon", false);
 		}
 	}

@@ -3,6 +3,7 @@ namespace Slingshot.Game
 	using UnityEngine;
 	using Slingshot.Display;
 	using Slingshot.Assets;
+	using Torlador.Assets;
 	using Asset = global::Asset;
 
 	/// <summary>

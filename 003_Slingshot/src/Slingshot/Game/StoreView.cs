@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
 using System;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -3,6 +3,7 @@ using Slingshot.Core;
 using UnityEngine.UI;
 using Slingshot.Display;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

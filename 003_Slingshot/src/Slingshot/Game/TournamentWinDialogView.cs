@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

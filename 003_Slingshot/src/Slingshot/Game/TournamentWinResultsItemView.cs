@@ -4,6 +4,7 @@ using Slingshot.Rest;
 using UnityEngine;
 using UnityEngine.UI;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -5,6 +5,7 @@ using Slingshot.Core;
 using Slingshot.Rest;
 using Slingshot.Social;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Slingshot.Display;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

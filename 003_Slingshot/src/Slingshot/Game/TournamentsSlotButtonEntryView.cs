@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Slingshot.Assets;
 using Slingshot.Display;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -3,6 +3,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using System.Collections.Generic;
 using strange.extensions.dispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

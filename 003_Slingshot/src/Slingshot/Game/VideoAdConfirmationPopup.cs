@@ -4,6 +4,7 @@ using Slingshot.Audio;
 using Slingshot.Core;
 using Slingshot.Assets;
 using Lanmefen.Logging;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

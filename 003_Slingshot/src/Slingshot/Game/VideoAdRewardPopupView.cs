@@ -2,6 +2,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 
 using System.Collections.Generic;
+using Torlador.Assets;
 
 namespace Slingshot.Game {
     /// <summary>
