@@ -5,6 +5,7 @@ using Slingshot.Core;
 using Slingshot.Display;
 using System;
 using Torlador.Assets;
+using Slingshot.Assets;
 
 namespace Slingshot.Game
 {

@@ -14,7 +14,7 @@ namespace Slingshot.Game
         [Asset(parent = "element", name = "StarShower1")]      
         public IDisplayElement showerParticles;
 
-	    public void setup(Assets.AssetReference contentRef, ActionQueue actionQueue, bool animated, string name)
+	    public void setup(Torlador.Assets.AssetReference contentRef, ActionQueue actionQueue, bool animated, string name)
         {
             base.setup(contentRef, actionQueue, animated, 0,name,false);
 

@@ -97,7 +97,7 @@ namespace Slingshot.Game
 	    /// <param name="multiplier">Multiplier.</param>
 	    /// <param name="name">Name.</param>
 	    /// <param name="isFullScreen">If set to <c>true</c> is full screen.</param>
-	    public override void setup(Assets.AssetReference contentRef, ActionQueue actionQueue, bool animated, uint multiplier = 0, string name = null, bool isFullScreen = false)
+	    public override void setup(Torlador.Assets.AssetReference contentRef, ActionQueue actionQueue, bool animated, uint multiplier = 0, string name = null, bool isFullScreen = false)
 	    {
 		    _multiplier = multiplier;
 

@@ -1,7 +1,6 @@
 namespace Slingshot.Game
 {
     using System.Collections.Generic;
-    using AmazonLogin = Slingshot.Social.AmazonLogin;
     using FacebookService = Slingshot.Social.FacebookService;
 
     /// <summary>

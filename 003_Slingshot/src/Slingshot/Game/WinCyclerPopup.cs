@@ -13,7 +13,7 @@ namespace Slingshot.Game
     {
         public const string CLICKED = "WinCyclerPopup_CLICKED";
 
-        public Assets.AssetReference contentRef;
+        public Torlador.Assets.AssetReference contentRef;
 
         private bool _isDone;
         private IDisplayElement _multiplierContainer;
@@ -47,7 +47,7 @@ namespace Slingshot.Game
         [Asset(parent = "element", name = "light", optional = "true")]
         public DisplayElement _lightContainer { get; set; }
 
-        public virtual void setup(Assets.AssetReference contentRef, ActionQueue actionQueue, bool animated, uint multiplier = 0, string name = null, bool isFullScreen = false)
+        public virtual void setup(Torlador.Assets.AssetReference contentRef, ActionQueue actionQueue, bool animated, uint multiplier = 0, string name = null, bool isFullScreen = false)
         {
             this.contentRef = contentRef;
             _animated = animated;
