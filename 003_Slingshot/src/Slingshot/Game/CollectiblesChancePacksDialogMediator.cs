@@ -8,6 +8,7 @@ using Slingshot.Display;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
+using View = Slingshot.Display.View;
 
 namespace Slingshot.Game
 {

@@ -9,6 +9,7 @@ using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using calvetra.cascade.proto;
 using Torlador.Assets;
+using View = Slingshot.Display.View;
 
 namespace Slingshot.Game { 
 	public class PayTablePageView : View

@@ -11,6 +11,7 @@ using strange.extensions.context.api;
 using strange.extensions.context.impl;
 using calvetra.cascade.proto;
 using Torlador.Assets;
+using View = Slingshot.Display.View;
 
 namespace Slingshot.Game { 
 	/// <summary>
