@@ -1,8 +1,8 @@
-using Slingshot.Core.Extensions;
 using Slingshot.Display;
 using Slingshot.Assets;
 using System;
 using Slingshot.Game;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -1,7 +1,9 @@
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
+    using Torlador.Assets;
 
     internal class ChanceCardBackView : View
     {

@@ -5,10 +5,10 @@ using calvetra.cascade.proto;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Track;
 using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
+using View = Slingshot.Display.View;
 
 namespace Slingshot.Game
 {

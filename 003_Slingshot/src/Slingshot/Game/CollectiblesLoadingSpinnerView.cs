@@ -1,8 +1,10 @@
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
     using System;
+    using Torlador.Assets;
 
     /// <summary>
     /// Spinner whose animations are played as display states on its element.

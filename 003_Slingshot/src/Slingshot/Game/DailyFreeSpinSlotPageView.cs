@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Display.Layouts;
 using Slingshot.Assets;
 
 using calvetra.cascade.proto;
@@ -12,6 +11,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 
 using UnityEngine;
 using UnityEngine.UI;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

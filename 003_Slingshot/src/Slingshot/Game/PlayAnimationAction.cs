@@ -2,12 +2,11 @@ using UnityEngine;
 using UnityEngine.Events;
 using System;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Assets;
 using Slingshot.Display;
-using Slingshot.Sound;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

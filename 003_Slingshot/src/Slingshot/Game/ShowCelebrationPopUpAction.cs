@@ -2,16 +2,15 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Display;
 using Slingshot.Game;
 using Slingshot.Social;
 using Slingshot.Assets;
-using Slingshot.Sound;
-using Slingshot.Video;
 using Lanmefen.Logging;
 using calvetra.cascade.proto;
 using Slingshot.GoogleServices;
+using Torlador.Assets;
+using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace Slingshot.Game
 {

@@ -3,11 +3,11 @@
 using UnityEngine;
 using Slingshot.Display;
 using Slingshot.Core;
-using Slingshot.Display.View;
 using Lanmefen.Logging;
 using Slingshot.Assets;
 using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -1,7 +1,7 @@
 using strange.extensions.command.impl;
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Game.Events;
+using Torlador.Game;
 
 namespace Slingshot.Game {
 	/// <summary>
