@@ -15,6 +15,8 @@ namespace Slingshot.Core {
         public static ServerEnvironment STABILITY = new ServerEnvironment("stability", "https://server-stability.example/", "https://auth-stage.example/");
         public static ServerEnvironment STABILITY_TWO = new ServerEnvironment("stability-two", "https://server-stability-two.example/", "https://auth-stage.example/");
         public static ServerEnvironment LOADTEST = new ServerEnvironment("loadtest", "https://server-loadtest.example/", "https://auth-stage.example/");
+        // This machine: the game-server stand-in (stubs/GameServer) started by Host on its default port.
+        public static ServerEnvironment LOCAL = new ServerEnvironment("local", "http://127.0.0.1:8642/", "http://127.0.0.1:8642/");
 
         private ServerEnvironment(string name, string serverUrl, string tntAuthUrl) {
             _name = name;
@@ -57,6 +59,7 @@ namespace Slingshot.Core {
                 _environmentList.Add(ServerEnvironment.LOADTEST);
                 _environmentList.Add(ServerEnvironment.STAGE);
                 _environmentList.Add(ServerEnvironment.PROD);
+                _environmentList.Add(ServerEnvironment.LOCAL);
             }
             return _environmentList;
         }
