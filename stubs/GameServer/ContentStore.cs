@@ -54,6 +54,23 @@ namespace GameServer
             return null;
         }
 
+        /// <summary>Each suite id of cascade_config.json with its slot ids, in config order.</summary>
+        public List<KeyValuePair<string, List<string>>> Suites()
+        {
+            List<KeyValuePair<string, List<string>>> suites = new List<KeyValuePair<string, List<string>>>();
+            string file = Path.Combine(_configsDirectory, "cascade_config.json");
+            if (!File.Exists(file))
+                return suites;
+            foreach (JToken suite in JObject.Parse(File.ReadAllText(file))["suites"] ?? new JArray())
+            {
+                List<string> slots = new List<string>();
+                foreach (JToken slot in suite["slots"] ?? new JArray())
+                    slots.Add((string)slot["id"]);
+                suites.Add(new KeyValuePair<string, List<string>>((string)suite["id"], slots));
+            }
+            return suites;
+        }
+
         /// <summary>The DLC index JSON: one package per pack folder, one pack for tier "all".</summary>
         public string DlcIndexJson()
         {

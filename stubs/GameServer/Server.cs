@@ -261,6 +261,13 @@ namespace GameServer
                 stats.id = player.tntId;
                 stats.xp = new XP { level = player.level, points = player.xpPoints };
                 stats.saveRevision = player.saveRevision;
+                foreach (KeyValuePair<string, List<string>> suite in _content.Suites())
+                {
+                    SuiteProgress progress = new SuiteProgress { id = suite.Key };
+                    foreach (string slot in suite.Value)
+                        progress.slots.Add(new SlotMachine { slotId = slot });
+                    stats.suiteProgress.Add(progress);
+                }
                 stats.wallet = new Wallet();
                 stats.wallet.currencies.Add(new Currency { currencyType = "COINS", balance = player.coins });
                 stats.wallet.currencies.Add(new Currency { currencyType = "DIAMONDS", balance = player.diamonds });
