@@ -38,7 +38,7 @@ namespace GameServer
         public long StartingCoins = 250000;
         public long StartingDiamonds = 10;
         public readonly Dictionary<string, PlayerState> Players = new Dictionary<string, PlayerState>();
-        public int RequestCount;
+        readonly Dictionary<string, int> _requests = new Dictionary<string, int>();
 
         readonly int _port;
         readonly ContentStore _content;
@@ -83,6 +83,17 @@ namespace GameServer
             return null;
         }
 
+        /// <summary>How many requests for this path (e.g. "/config/nav.pb") arrived.</summary>
+        public int Requests(string path)
+        {
+            lock (_requests)
+            {
+                int count;
+                _requests.TryGetValue(path, out count);
+                return count;
+            }
+        }
+
         void Listen()
         {
             HttpListener listener = _listener;
@@ -97,7 +108,12 @@ namespace GameServer
 
         void Serve(HttpListenerContext ctx)
         {
-            Interlocked.Increment(ref RequestCount);
+            lock (_requests)
+            {
+                int count;
+                _requests.TryGetValue(ctx.Request.Url.AbsolutePath, out count);
+                _requests[ctx.Request.Url.AbsolutePath] = count + 1;
+            }
             try
             {
                 ctx.Response.Headers["x-velvet-date"] = DateTime.UtcNow.ToString("R");
