@@ -17,12 +17,14 @@ namespace GameServer
 
         readonly string _configsDirectory;
         readonly string _packsDirectory;
+        readonly string _dataDirectory;
         readonly Dictionary<string, byte[]> _packs = new Dictionary<string, byte[]>();
 
-        public ContentStore(string configsDirectory, string packsDirectory)
+        public ContentStore(string configsDirectory, string packsDirectory, string dataDirectory)
         {
             _configsDirectory = configsDirectory;
             _packsDirectory = packsDirectory;
+            _dataDirectory = dataDirectory;
         }
 
         /// <summary>The index the client reads: {"configuration-index":{name:{"cdn-url","server-url","type"}}}.</summary>
@@ -69,6 +71,12 @@ namespace GameServer
                 suites.Add(new KeyValuePair<string, List<string>>((string)suite["id"], slots));
             }
             return suites;
+        }
+
+        /// <summary>A REST answer kept as JSON of a 001 class in the server's data folder (Data/<name>.json).</summary>
+        public object ServerData(string name, Type type)
+        {
+            return JsonConvert.DeserializeObject(File.ReadAllText(Path.Combine(_dataDirectory, name + ".json")), type);
         }
 
         /// <summary>The DLC index JSON: one package per pack folder, one pack for tier "all".</summary>

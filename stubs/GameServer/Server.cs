@@ -49,7 +49,7 @@ namespace GameServer
         public Server(int port, string configsDirectory, string packsDirectory)
         {
             _port = port;
-            _content = new ContentStore(configsDirectory, packsDirectory);
+            _content = new ContentStore(configsDirectory, packsDirectory, Path.Combine(AppContext.BaseDirectory, "GameServerData"));
         }
 
         public int Port { get { return _port; } }
@@ -184,7 +184,7 @@ namespace GameServer
                     Json(ctx, "{\"purchasableItems\":{\"items\":[]},\"sales\":[],\"platformItemIds\":{},\"miniStoreItems\":{\"items\":[]},\"activeMSafeItemId\":\"\",\"showVideoAds\":false,\"coinsVideoReward\":0,\"showMSafe\":false}");
                     return;
                 case "/rest/lobby/v2/config":
-                    Proto(ctx, new Config());
+                    Proto(ctx, _content.ServerData("lobby_v2_config", typeof(Config)));
                     return;
                 case "/rest/jackpots/all":
                 case "/rest/jackpots/id":
