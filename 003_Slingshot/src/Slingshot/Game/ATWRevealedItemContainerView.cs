@@ -1,9 +1,9 @@
 using System;
-using External.SignalsAndSlots;
 using Slingshot.Display;
 using Slingshot.Assets;
 using Lanmefen.Util;
 using strange.extensions.signal.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -1,8 +1,10 @@
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
     using System;
 

@@ -3,6 +3,8 @@ namespace Slingshot.Game
 	using UnityEngine;
 	using Slingshot.Display;
 	using Slingshot.Assets;
+	using Torlador.Assets;
+	using Asset = global::Asset;
 
 	/// <summary>
 	/// Welcome dialog for a slot. The back button is blocked from setup until the dialog is first

@@ -7,8 +7,7 @@ using System.Collections.Generic;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
 using System;
-using Slingshot.Analytics;
-using Nimble.MTX;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {
