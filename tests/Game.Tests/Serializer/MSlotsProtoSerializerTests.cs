@@ -69,14 +69,13 @@ namespace Game.Tests.Serializer
             Assert.Equal("fallback", back.fallbackAward.awardId);
         }
 
-        [Theory]
-        [InlineData(ChangeType.ENTER_BONUS_MODE)]
-        [InlineData(ChangeType.CLAIM_CREDIT)]
-        [InlineData(ChangeType.DEBUG_GIVE_XP)]
-        public void EnumMatchesRuntimeModel(ChangeType type)
+        [Fact]
+        public void EnumsMatchRuntimeModel()
         {
-            AssertSameBytesAsRuntimeModel(new Change { type = type });
-            AssertSameBytesAsRuntimeModel(new DeedConfig { id = "d", color = DeedColor.MISC });
+            foreach (ChangeType type in Enum.GetValues(typeof(ChangeType)))
+                AssertSameBytesAsRuntimeModel(new Change { type = type });
+            foreach (DeedColor color in Enum.GetValues(typeof(DeedColor)))
+                AssertSameBytesAsRuntimeModel(new DeedConfig { id = "d", color = color });
         }
 
         [Fact]
