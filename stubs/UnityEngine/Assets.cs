@@ -270,6 +270,8 @@ namespace UnityEngine
                 if (img == null || !tex.LoadImage(File.ReadAllBytes(img))) tex.SetPixels(Enumerable.Repeat(Color.white, 4).ToArray());
                 return t == typeof(Sprite) ? Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0.5f, 0.5f)) : (Object)tex;
             }
+            var prefab = files.FirstOrDefault(f => Ext(f) == ".prefab");
+            if (prefab != null && (t == typeof(Object) || t == typeof(GameObject))) return Prefab.Load(File.ReadAllText(prefab));
             if (t == typeof(Material)) return new Material((Shader)null) { name = name };
             if (t == typeof(Font)) return new Font(name);
             if (t == typeof(AudioClip)) return AudioClip.Create(name, 44100, 2, 44100, false);
@@ -296,9 +298,56 @@ namespace UnityEngine
             return Load(path, type);
         }
         public static T GetBuiltinResource<T>(string path) where T : Object { return (T)GetBuiltinResource(typeof(T), path); }
-        public static Object[] FindObjectsOfTypeAll(Type type) { return Object.FindObjectsOfType(type); }
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.FindObjectsOfType<T>(); }
+        public static Object[] FindObjectsOfTypeAll(Type type) { return Object.Find(type, true); }
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.Find(typeof(T), true).Cast<T>().ToArray(); }
         public static AsyncOperation UnloadUnusedAssets() { GC.Collect(); return new AsyncOperation { _isDone = true }; }
         public static void UnloadAsset(Object o) { }
+    }
+
+    // A prefab is kept as JSON in a .prefab file under Resources:
+    //   {"name": "..", "active": true, "tag": "..", "layer": 0, "rect": true,
+    //    "components": [{"type": "Namespace.Class", "fields": {"field": value, ..}}], "children": [ <same shape> ]}
+    // Loading gives an asset GameObject outside the scene (no lifecycle, not found by Find); Instantiate puts copies in.
+    static class Prefab
+    {
+        internal static GameObject Load(string json) { return Build(Newtonsoft.Json.Linq.JObject.Parse(json), null); }
+
+        static GameObject Build(Newtonsoft.Json.Linq.JObject o, Transform parent)
+        {
+            var go = new GameObject((string)o["name"] ?? "Prefab", (bool?)o["rect"] == true ? new[] { typeof(RectTransform) } : Type.EmptyTypes, false);
+            GameObject.All.Remove(go);
+            go._isAsset = true;
+            go._active = (bool?)o["active"] ?? true;
+            go.tag = (string)o["tag"] ?? "Untagged";
+            go.layer = (int?)o["layer"] ?? 0;
+            if (parent != null) go.transform.AttachTo(parent);
+            foreach (Newtonsoft.Json.Linq.JObject c in o["components"] ?? new Newtonsoft.Json.Linq.JArray())
+            {
+                var name = (string)c["type"];
+                var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(x => x != null)
+                           ?? AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch { return new Type[0]; } }).FirstOrDefault(x => x.Name == name && typeof(Component).IsAssignableFrom(x));
+                if (type == null) { Debug.LogError("Prefab component type not found: " + name); continue; }
+                var comp = go.AddComponentSilently(type);
+                if (comp is MonoBehaviour mb) PlayerLoop.Behaviours.Remove(mb);
+                if (c["fields"] is Newtonsoft.Json.Linq.JObject fields)
+                    foreach (var f in fields.Properties())
+                    {
+                        var fi = FieldOf(type, f.Name);
+                        if (fi != null) fi.SetValue(comp, f.Value.ToObject(fi.FieldType));
+                        else { var pi = type.GetProperty(f.Name); if (pi != null && pi.CanWrite) pi.SetValue(comp, f.Value.ToObject(pi.PropertyType)); }
+                    }
+            }
+            foreach (Newtonsoft.Json.Linq.JObject ch in o["children"] ?? new Newtonsoft.Json.Linq.JArray()) Build(ch, go.transform);
+            return go;
+        }
+        static System.Reflection.FieldInfo FieldOf(Type t, string name)
+        {
+            for (; t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                if (f != null) return f;
+            }
+            return null;
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> All = new List<GameObject>();
         internal readonly List<Component> Components = new List<Component>();
         internal bool _active = true;
+        internal bool _isAsset;
         Transform _transform;
         string _tag = "Untagged";
         int _layer;
@@ -33,7 +34,7 @@ namespace UnityEngine
         public Transform transform { get { return _transform; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return _active; } }
-        public bool activeInHierarchy { get { return _active && !_destroyed && (_transform._parent == null || _transform._parent.gameObject.activeInHierarchy); } }
+        public bool activeInHierarchy { get { return _active && !_destroyed && !_isAsset && (_transform._parent == null || _transform._parent.gameObject.activeInHierarchy); } }
         public bool isStatic { get; set; }
         public string tag { get { return _tag; } set { _tag = value ?? "Untagged"; } }
         public int layer { get { return _layer; } set { _layer = value; } }

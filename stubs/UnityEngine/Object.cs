@@ -62,17 +62,21 @@ namespace UnityEngine
 
         public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object[] FindObjectsOfType(Type type)
+        public static Object[] FindObjectsOfType(Type type) { return Find(type, false); }
+        // the array is of the type asked for, as the engine gives it (callers cast it to GameObject[] and the like)
+        internal static Object[] Find(Type type, bool includeInactive)
         {
             var r = new List<Object>();
             foreach (var go in GameObject.All.ToArray())
             {
-                if (!go.activeInHierarchy) continue;
+                if (!includeInactive && !go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) r.Add(go);
                 foreach (var c in go.Components)
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) r.Add(c);
+                    if (type.IsInstanceOfType(c) && (includeInactive || !(c is Behaviour b) || b.enabled)) r.Add(c);
             }
-            return r.ToArray();
+            var a = Array.CreateInstance(typeof(Object).IsAssignableFrom(type) ? type : typeof(Object), r.Count);
+            for (int i = 0; i < r.Count; i++) a.SetValue(r[i], i);
+            return (Object[])a;
         }
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 
