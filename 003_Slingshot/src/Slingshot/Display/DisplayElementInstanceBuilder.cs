@@ -1,8 +1,8 @@
 using System;
 using System.Reflection;
 using Slingshot.Assets;
+using Torlador.Assets;
 using Slingshot.Core;
-using Lanmefen.Irk;
 using Lanmefen.Logging;
 using Lanmefen.Util;
 using UnityEngine;

@@ -1,8 +1,8 @@
 using Slingshot.Display;
 using Slingshot.Assets;
-using Slingshot.Display.Config;
 using Slingshot.Core;
 using strange.extensions.signal.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -1,6 +1,6 @@
-using Slingshot.Core.Extensions;
 using Slingshot.Display;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -1,13 +1,11 @@
 using UnityEngine;
-using Lanmefen.Commands.Sound;
 
-using CalveTra.Blast.Command.Util;
 
 using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Display.Layouts;
-using Commands;
 using System;
+using Torlador.Assets;
+using Slingshot.Assets;
 
 namespace Slingshot.Game
 {

@@ -10,9 +10,8 @@ using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Rest;
-using Lanmefen.Extra;
 using Lanmefen.Logging;
-using Lanmefen.Tween;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -3,11 +3,13 @@ namespace Slingshot.Game
 	using System.Collections.Generic;
 	using strange.extensions.dispatcher.eventdispatcher.api;
 	using Slingshot.Assets;
+	using Asset = global::Asset;
 	using Slingshot.Core;
 	using Slingshot.Display;
 
 	using UnityEngine;
 	using System;
+	using Torlador.Assets;
 
 	/// <summary>
 	/// Dialog listing mini store coin offers in a vertical stack with prices from the platform

@@ -1,5 +1,3 @@
-using calvetra.slots.classic;
-using IFacebook;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
@@ -14,6 +12,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.UI;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

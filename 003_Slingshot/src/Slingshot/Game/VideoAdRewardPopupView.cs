@@ -1,8 +1,8 @@
-using MSlotsProto;
 using Slingshot.Display;
 using Slingshot.Assets;
 
 using System.Collections.Generic;
+using Torlador.Assets;
 
 namespace Slingshot.Game {
     /// <summary>
