@@ -41,21 +41,38 @@ namespace UnityEngine
         public static void OpenURL(string url) { lock (OpenedUrls) OpenedUrls.Add(url); Debug.Log("Application.OpenURL: " + url); }
         public static void Quit() { EngineHost.QuitRequested = true; }
 
-        public static void LoadLevel(int index)
+        // levels load as the engine loads them: at the start of the next frame (the host builds the scene then)
+        static readonly List<KeyValuePair<int, AsyncOperation>> PendingLevels = new List<KeyValuePair<int, AsyncOperation>>();
+        static AsyncOperation Request(int index, bool additive)
         {
-            foreach (var go in GameObject.All.ToArray()) if (go.transform.parent == null && !go._dontDestroy) Object.Destroy(go);
-            LoadLevelAdditive(index);
+            var op = new AsyncOperation { additive = additive };
+            PendingLevels.Add(new KeyValuePair<int, AsyncOperation>(index, op));
+            return op;
         }
-        public static void LoadLevelAdditive(int index) { loadedLevel = index; EngineHost.LevelRequested?.Invoke(index); }
-        public static AsyncOperation LoadLevelAsync(int index) { LoadLevel(index); return new AsyncOperation { _isDone = true }; }
-        public static AsyncOperation LoadLevelAdditiveAsync(int index) { LoadLevelAdditive(index); return new AsyncOperation { _isDone = true }; }
+        internal static void LoadPendingLevels()
+        {
+            var pending = PendingLevels.ToArray();
+            PendingLevels.Clear();
+            foreach (var p in pending)
+            {
+                if (!p.Value.additive)
+                    foreach (var go in GameObject.All.ToArray()) if (go.transform.parent == null && !go._dontDestroy) Object.DestroyImmediate(go);
+                loadedLevel = p.Key;
+                EngineHost.LevelRequested?.Invoke(p.Key);
+                p.Value._isDone = true;
+            }
+        }
+        public static void LoadLevel(int index) { Request(index, false); }
+        public static void LoadLevelAdditive(int index) { Request(index, true); }
+        public static AsyncOperation LoadLevelAsync(int index) { return Request(index, false); }
+        public static AsyncOperation LoadLevelAdditiveAsync(int index) { return Request(index, true); }
 
         internal static void Log(string condition, string stackTrace, LogType type)
         {
             logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
             logMessageReceived?.Invoke(condition, stackTrace, type);
         }
-        internal static void Reset() { lock (OpenedUrls) OpenedUrls.Clear(); logMessageReceived = null; logMessageReceivedThreaded = null; }
+        internal static void Reset() { PendingLevels.Clear(); lock (OpenedUrls) OpenedUrls.Clear(); logMessageReceived = null; logMessageReceivedThreaded = null; }
     }
 
     public enum SystemLanguage { English = 10, French = 14, German = 15, Spanish = 34, Italian = 21, Unknown = 42 }

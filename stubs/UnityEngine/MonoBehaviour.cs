@@ -124,7 +124,7 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        internal bool _isDone;
+        internal bool _isDone, additive;
         public bool isDone { get { return _isDone; } }
         public float progress { get { return _isDone ? 1f : 0f; } }
         public bool allowSceneActivation { get; set; } = true;

@@ -69,6 +69,7 @@ namespace UnityEngine
         internal static void Frame(float dt)
         {
             Time.Advance(dt);
+            Application.LoadPendingLevels();
             // Start before a behaviour's first Update (a Start may add more behaviours: they start this frame too)
             for (bool more = true; more;)
             {
