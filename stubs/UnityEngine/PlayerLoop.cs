@@ -80,6 +80,7 @@ namespace UnityEngine
             foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled) Magic.Call(mb, "Update");
             RunCoroutines(false);
             foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled) Magic.Call(mb, "LateUpdate");
+            UI.LayoutGroup.LayoutAll();
             foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled && Magic.Has(mb, "OnGUI")) { Event.current = new Event { type = EventType.Repaint }; Magic.Call(mb, "OnGUI"); }
             RunCoroutines(true);
             foreach (var d in Doomed.ToArray())

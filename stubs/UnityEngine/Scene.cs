@@ -116,7 +116,7 @@ namespace UnityEngine
             if (cam == null) return world;
             return cam.WorldToScreenPoint(world);
         }
-        public static void ForceUpdateCanvases() { foreach (var c in Object.FindObjectsOfType<Canvas>()) c.Place(); }
+        public static void ForceUpdateCanvases() { foreach (var c in Object.FindObjectsOfType<Canvas>()) c.Place(); UI.LayoutGroup.LayoutAll(); }
     }
 
     public sealed class CanvasGroup : Behaviour

@@ -547,7 +547,36 @@ namespace UnityEngine.UI
         public virtual void CalculateLayoutInputVertical() { }
         public virtual void SetLayoutHorizontal() { }
         public virtual void SetLayoutVertical() { }
-        protected virtual void LateUpdate() { SetLayoutHorizontal(); SetLayoutVertical(); }
+        // every frame before rendering (and on Canvas.ForceUpdateCanvases) the active groups lay out, outer ones first
+        internal static void LayoutAll()
+        {
+            foreach (var g in Object.FindObjectsOfType<LayoutGroup>().OrderBy(g => Depth(g.transform)))
+                if (g.isActiveAndEnabled) { g.SetLayoutHorizontal(); g.SetLayoutVertical(); }
+        }
+        static int Depth(Transform t) { int d = 0; for (; t != null; t = t.parent) d++; return d; }
+        protected float GetStartOffset(int axis, float requiredSpaceWithoutPadding)
+        {
+            float required = requiredSpaceWithoutPadding + (axis == 0 ? padding.horizontal : padding.vertical);
+            float available = rectTransform.rect.size[axis];
+            return (axis == 0 ? padding.left : padding.top) + (available - required) * AlignmentOnAxis(axis);
+        }
+        // min, preferred and flexible size of a child: its LayoutElement where set, else its Image or Text
+        protected static void Sizes(RectTransform child, int axis, out float min, out float preferred, out float flexible)
+        {
+            min = 0; preferred = 0; flexible = 0;
+            var img = child.GetComponent<Image>(); var txt = child.GetComponent<Text>();
+            if (img != null && img.isActiveAndEnabled) preferred = Math.Max(preferred, axis == 0 ? img.preferredWidth : img.preferredHeight);
+            if (txt != null && txt.isActiveAndEnabled) preferred = Math.Max(preferred, axis == 0 ? txt.preferredWidth : txt.preferredHeight);
+            var le = child.GetComponent<LayoutElement>();
+            if (le != null && le.isActiveAndEnabled)
+            {
+                float m = axis == 0 ? le.minWidth : le.minHeight, p = axis == 0 ? le.preferredWidth : le.preferredHeight, f = axis == 0 ? le.flexibleWidth : le.flexibleHeight;
+                if (m >= 0) min = m;
+                if (p >= 0) preferred = p;
+                if (f >= 0) flexible = f;
+            }
+            preferred = Math.Max(min, preferred);
+        }
         protected float AlignmentOnAxis(int axis) { return axis == 0 ? ((int)childAlignment % 3) * 0.5f : ((int)childAlignment / 3) * 0.5f; }
         // places a child at pos (from the top-left, y downwards) with the given size, anchored top-left
         protected void SetChildAlongAxis(RectTransform child, int axis, float pos, float size)
@@ -566,9 +595,49 @@ namespace UnityEngine.UI
         public float spacing { get; set; }
         public bool childForceExpandWidth { get; set; } = true;
         public bool childForceExpandHeight { get; set; } = true;
+
+        // the children share the main axis by their min/preferred/flexible sizes (forced expansion counts as flexible 1)
+        // and fill the cross axis as far as their sizes allow, as the engine's 5.x layout does
+        protected void Lay(int axis, bool isVertical)
+        {
+            var kids = rectChildren;
+            float size = rectTransform.rect.size[axis] - (axis == 0 ? padding.horizontal : padding.vertical);
+            bool expand = axis == 0 ? childForceExpandWidth : childForceExpandHeight;
+            var mins = new float[kids.Count]; var prefs = new float[kids.Count]; var flexs = new float[kids.Count];
+            for (int i = 0; i < kids.Count; i++) { Sizes(kids[i], axis, out mins[i], out prefs[i], out flexs[i]); if (expand) flexs[i] = Math.Max(flexs[i], 1); }
+            if ((axis == 1) != isVertical)
+            {
+                for (int i = 0; i < kids.Count; i++)
+                {
+                    float required = Mathf.Clamp(size, mins[i], flexs[i] > 0 ? size : prefs[i]);
+                    SetChildAlongAxis(kids[i], axis, GetStartOffset(axis, required), required);
+                }
+                return;
+            }
+            float gaps = Math.Max(0, kids.Count - 1) * spacing;
+            float totalMin = mins.Sum() + gaps, totalPref = prefs.Sum() + gaps, totalFlex = flexs.Sum();
+            float pos = axis == 0 ? padding.left : padding.top;
+            if (totalFlex == 0 && totalPref < size) pos = GetStartOffset(axis, totalPref);
+            float lerp = totalMin != totalPref ? Mathf.Clamp01((size - totalMin) / (totalPref - totalMin)) : 0;
+            float perFlex = size > totalPref && totalFlex > 0 ? (size - totalPref) / totalFlex : 0;
+            for (int i = 0; i < kids.Count; i++)
+            {
+                float s = Mathf.Lerp(mins[i], prefs[i], lerp) + flexs[i] * perFlex;
+                SetChildAlongAxis(kids[i], axis, pos, s);
+                pos += s + spacing;
+            }
+        }
     }
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
-    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
+    {
+        public override void SetLayoutHorizontal() { Lay(0, false); }
+        public override void SetLayoutVertical() { Lay(1, false); }
+    }
+    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
+    {
+        public override void SetLayoutHorizontal() { Lay(0, true); }
+        public override void SetLayoutVertical() { Lay(1, true); }
+    }
 
     // lays the active children out in cells, every frame before rendering
     public class GridLayoutGroup : LayoutGroup
