@@ -24,8 +24,7 @@ namespace UnityEngine.Events
         public override void RemoveAllListeners() { Listeners.Clear(); }
         protected void Each(Action<TAction> invoke)
         {
-            foreach (var l in Listeners.ToArray())
-                try { invoke(l); } catch (Exception e) { Debug.LogException(e); }
+            foreach (var l in Listeners.ToArray()) invoke(l);
         }
     }
 

@@ -61,9 +61,9 @@ namespace UnityEngine
 
         internal static void ScheduleDestroy(Object o, float at) { Doomed.Add(new KeyValuePair<Object, float>(o, at)); }
 
-        internal static void SendAll(string name, object arg)
+        internal static void SendAll(string name, params object[] args)
         {
-            foreach (var mb in Behaviours.ToArray()) if (!mb._destroyed && mb._gameObject.activeInHierarchy) Magic.Call(mb, name, arg);
+            foreach (var mb in Behaviours.ToArray()) if (!mb._destroyed && mb._gameObject.activeInHierarchy) Magic.Call(mb, name, args);
         }
 
         internal static void Frame(float dt)
@@ -85,7 +85,7 @@ namespace UnityEngine
             RunCoroutines(true);
             foreach (var d in Doomed.ToArray())
                 if (d.Value <= Time.time) { Doomed.Remove(d); if (d.Key) d.Key.DestroyNow(); }
-            if (EngineHost.QuitRequested && !_quitSent) { _quitSent = true; SendAll("OnApplicationQuit", null); }
+            if (EngineHost.QuitRequested && !_quitSent) { _quitSent = true; SendAll("OnApplicationQuit"); }
         }
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
