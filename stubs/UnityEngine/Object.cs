@@ -146,17 +146,48 @@ namespace UnityEngine
             return go;
         }
 
+        // the engine copies what it serializes: for the project's classes, public fields and [SerializeField] ones of a
+        // serializable type (arrays and lists get their own copy); the engine's own components carry all their state
         static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
         {
             for (var t = src.GetType(); t != null && !EngineTypes.Contains(t); t = t.BaseType)
+            {
+                bool engine = t.Namespace != null && t.Namespace.StartsWith("UnityEngine");
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    var v = f.GetValue(src);
-                    if (v is Object uo && map.TryGetValue(uo, out var mapped)) v = mapped;
-                    else if (v is Events.UnityEventBase ev) v = ev.CloneEmpty();
-                    f.SetValue(dst, v);
+                    if (!engine && (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) || !Serializable(f.FieldType))) continue;
+                    f.SetValue(dst, Copy(f.GetValue(src), map));
                 }
+            }
             if (src is Behaviour b) ((Behaviour)dst)._enabled = b._enabled;
+        }
+
+        static object Copy(object v, Dictionary<Object, Object> map)
+        {
+            if (v is Object uo) return map.TryGetValue(uo, out var mapped) ? mapped : v;
+            if (v is Events.UnityEventBase ev) return ev.CloneEmpty();
+            if (v is Array a)
+            {
+                var c = Array.CreateInstance(a.GetType().GetElementType(), a.Length);
+                for (int i = 0; i < a.Length; i++) c.SetValue(Copy(a.GetValue(i), map), i);
+                return c;
+            }
+            if (v is System.Collections.IList l && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var c = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+                foreach (var e in l) c.Add(Copy(e, map));
+                return c;
+            }
+            return v;
+        }
+
+        static bool Serializable(Type t)
+        {
+            if (t.IsArray) return t.GetArrayRank() == 1 && Serializable(t.GetElementType());
+            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return Serializable(t.GetGenericArguments()[0]);
+            if (t.IsGenericType || typeof(Delegate).IsAssignableFrom(t) || t.IsAbstract && !typeof(Object).IsAssignableFrom(t)) return false;
+            return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
+                || (t.Namespace != null && t.Namespace.StartsWith("UnityEngine")) || t.IsSerializable;
         }
     }
 }
