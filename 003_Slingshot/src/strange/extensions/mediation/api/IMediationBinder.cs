@@ -9,5 +9,6 @@ namespace strange.extensions.mediation.api
 		/// </summary>
 		void Trigger(MediationEvent evt, IView view);
 		IMediationBinding BindView<T>();
+		IMediationBinding BindView(object key);
 	}
 }

@@ -7,6 +7,6 @@ namespace strange.extensions.mediation.api
 		/// <summary>
 		/// Returns the binding, so calls can be chained after BindView.
 		/// </summary>
-		IMediationBinding ToMediator<T>();
+		IMediationBinding To<T>();
 	}
 }
