@@ -7,6 +7,11 @@ using System;
 [AttributeUsage (System.AttributeTargets.Class | System.AttributeTargets.Constructor | System.AttributeTargets.Method | System.AttributeTargets.Field | System.AttributeTargets.Property, AllowMultiple = true)]
 public class Asset : Attribute
 {
+	/// <summary>
+	/// The parent most views bind their children under: the root element of the view's layout.
+	/// </summary>
+	public const string PARENT_ELEMENT = "element";
+
 	private string _library;
 	private string _name;
 	private string _pack;
