@@ -219,8 +219,8 @@ public class CheatManager : MonoBehaviour
 		
 		foreach( Booster booster in boosters )
 		{
-			// Only COMMON boosters are listed as coin boosters.
-			if(booster.type == BoosterType.COMMON)
+			// Only COINS boosters are listed as coin boosters.
+			if(booster.type == BoosterType.COINS)
 			{
 				this.coinBoosterIds.Add(booster.id);
 			}

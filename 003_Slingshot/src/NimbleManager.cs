@@ -110,16 +110,16 @@ public class NimbleManager : MonoBehaviour
 							case (int) NimbleBridge_Error.Code.NB_ERROR_GBA_IDENTITY_DISABLED:
 							case (int) NimbleBridge_Error.Code.NB_ERROR_GBA_REGISTRATION_NETWORK:
 							case (int) NimbleBridge_Error.Code.NB_ERROR_GBA_REGISTRATION_PAYLOAD:
-								_errorHandlingService.displayNetworkError(new Slingshot.Core.DataEvent("NimbleConnectionFailed",false,null));
+								_errorHandlingService.displayNetworkError(new Slingshot.Core.DataEvent("NimbleConnectionFailed",false,null), null);
 								break;
 
 							//Date out of sync
 							case -1202:
-								_errorHandlingService.displayNimbleDateOutOfSyncError();
+								_errorHandlingService.displayNimbleDateOutOfSyncError(null);
 								break;
 
 							default:
-								_errorHandlingService.displayNimbleInternalError();
+								_errorHandlingService.displayNimbleInternalError(null);
 								break;
 						}
 					} else {

@@ -22,7 +22,7 @@ namespace Lanmefen.Logging
         }
 
 
-        public System.Diagnostics.StackTrace StackTrace
+        public StackTrace StackTrace
         {
             get { return m_bNull ? null : m_stackTrace; }
         }

@@ -21,7 +21,7 @@ namespace Lanmefen.Web
         /// Parameter names keep their case; values are turned into strings only when the URI is
         /// built.
         /// </summary>
-        protected Dictionary<string, List<object>> m_parameters      = new Dictionary<string, List<Object>>();
+        protected Dictionary<string, List<object>> m_parameters      = new Dictionary<string, List<object>>();
 		#endregion
 
         private string              m_strBody;
