@@ -256,7 +256,7 @@ namespace Slingshot.Save
 		public void setValuesInSaveChange (FreeSpinDiceRollChange saveChangeObj)
 		{
 			delta.free_spin_dice_roll_change = new FreeSpinDiceRollChange ();
-			delta.type = ChangeType.FREE_SPIN_DICE_ROLL;
+			delta.type = ChangeType.FREE_SPIN_DICE_ROLL_CHANGE;
 			delta.free_spin_dice_roll_change = saveChangeObj;
 		}
 		
@@ -306,7 +306,7 @@ namespace Slingshot.Save
 		public void setValuesInSaveChange (JackpotAcknowledgementChange saveChangeObj)
 		{
 			delta.jackpot_acknowledgement_change = new JackpotAcknowledgementChange ();
-			delta.type = ChangeType.JACKPOT_ACK;
+			delta.type = ChangeType.JACKPOT_ACKNOWLEDGEMENT;
 			delta.jackpot_acknowledgement_change = saveChangeObj;
 		}	
 		
