@@ -4,10 +4,9 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using DG.Tweening;
-using MovementEffects;
 using Slingshot.Game;
-using CalveTra.Doozer.Core.Signal;
 using strange.extensions.signal.impl;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

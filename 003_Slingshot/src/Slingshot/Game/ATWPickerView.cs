@@ -3,8 +3,8 @@ using Slingshot.Assets;
 using Slingshot.Core;
 using Slingshot.Display;
 using calvetra.cascade.proto;
-using UI.Animation;
 using UnityEngine;
+using Torlador.Assets;
 using Random = UnityEngine.Random;
 
 namespace Slingshot.Game

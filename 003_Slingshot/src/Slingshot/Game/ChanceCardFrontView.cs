@@ -3,7 +3,9 @@ namespace Slingshot.Game
     using calvetra.cascade.award;
     using calvetra.cascade.proto;
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Display;
+    using Torlador.Assets;
 
     public class ChanceCardFrontView : View
     {

@@ -5,9 +5,9 @@ using UnityEngine.UI;
 using Slingshot.Core;
 using Slingshot.Display;
 
-using Lanmefen.Commands.Sound;
 using calvetra.cascade.proto;
 using Slingshot.Assets;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Core;
-using Slingshot.Localization;
 using Slingshot.Social;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -4,9 +4,9 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Core;
 using Lanmefen.Logging;
+using Torlador.Assets;
 #if UNITY_EDITOR
 using UnityEditor;
-using Slingshot.Editor;
 #endif
 
 namespace Slingshot.Game

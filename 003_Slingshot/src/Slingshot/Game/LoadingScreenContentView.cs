@@ -6,11 +6,9 @@ using Slingshot.Rest;
 using Slingshot.Assets;
 using Slingshot.Display;
 using System.Collections.Generic;
-using Lanmefen.UnityEngine.Device;
-using Lanmefen.Unity3D;
-using Lanmefen.Game;
 using Lanmefen.Logging;
 using Lanmefen.Util;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {
