@@ -52,7 +52,7 @@ namespace Slingshot.Assets
                 // Fallback category for when no DeviceCategory is supplied: a single xdpi
                 // definition with scale factor 2 covering dpi 0 to 160.
                 parser.LoadXml("<definition name='xdpi' scalefactor='2'><dpi min='0' max='160' /></definition>");
-                _devicesCategory = new DeviceCategory(parser.ParentNode);
+                _devicesCategory = new DeviceCategory(parser.DocumentElement);
             }
             else
             {
