@@ -116,10 +116,7 @@ namespace Slingshot.Display
 			if (_currentBuilder != null)
 			{
 				_currentBuilder.onCompleted = null;
-				if(_currentBuilder.onFailed != null)
-				{
-					_currentBuilder.onFailed = null;
-				}
+				_currentBuilder.onFailed = null;
 			}
 
 			if (displayObjectBuilder != null)

@@ -59,7 +59,7 @@ namespace Slingshot.Display
 
         public void setTextAlignment(FTUEAlignment alignment)
         {
-            _textElement.textComponent.alignment = alignment;
+            _textElement.textComponent.alignment = (TextAnchor)alignment;
         }
 
         public float xPadding

@@ -204,7 +204,7 @@ namespace Slingshot.Display
 
 		static private void addImageHolder(GameObject gameObject) 
 		{
-			GameObject imageHolder = new GameObject("image_holder", typeof(Image));
+			GameObject imageHolder = new GameObject("image_holder", typeof(UnityEngine.UI.Image));
 			imageHolder.GetComponent<RectTransform>().sizeDelta = ScreenManager.size;
 			imageHolder.transform.SetParent(gameObject.transform);
 			imageHolder.layer = LayerMask.NameToLayer("UI"); 

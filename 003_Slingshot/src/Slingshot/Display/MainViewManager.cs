@@ -83,7 +83,7 @@ namespace Slingshot.Display
 
             GameObject errorDialogGameObject = DisplayElementUtils.createEmptyGameObject("errorDialogViewManager"); ;
             _errorDialogViewManager = errorDialogGameObject.AddComponent<UIDialogViewManager>();
-            _errorDialogViewManager.setupDialog(_uiLayer, "errorDialogViewManager", errorDialogGameObject);
+            _errorDialogViewManager.setupDialog(_uiLayer, "errorDialogViewManager", errorDialogGameObject, -1, 3); // no particle layer; between the main (2) and tutorial (4) dialogs
             _rootView.addChildView(_errorDialogViewManager.rootView);
 
 

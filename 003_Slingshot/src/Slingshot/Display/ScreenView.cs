@@ -92,7 +92,7 @@ namespace Slingshot.Display
 			_dialogManager.rootView.callWhenInitialized(onDialogManagerInitialized, _dialogManager.rootView as ScreenLayerView);
 		}
 		protected void onDialogManagerInitialized(params object[] args) {
-			var layer = (args is Array && args.Length > 0) ? args[0] as ScreenLayerView : null;
+			var layer = (args is System.Array && args.Length > 0) ? args[0] as ScreenLayerView : null;
 			if (layer != null) {
 				addChildView(layer);
 				// The screen itself becomes the layer's event handler, receiving whatever the

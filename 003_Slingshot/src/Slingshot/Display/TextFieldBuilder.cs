@@ -110,9 +110,9 @@ namespace Slingshot.Display
 			// being cut.
 			textComponent.horizontalOverflow = HorizontalWrapMode.Overflow;
 			textComponent.verticalOverflow = VerticalWrapMode.Overflow;
-            // Auto and Center centre vertically, Left top-aligns, and any other value falls back
+            // Unknown (unset) and Center centre vertically, Left top-aligns, and any other value falls back
             // to upper right.
-            if (_textFieldDescription.hAlignment == HAlignment.Auto)
+            if (_textFieldDescription.hAlignment == HAlignment.Unknown)
 			{
                 textComponent.alignment = TextAnchor.MiddleLeft;
 			}

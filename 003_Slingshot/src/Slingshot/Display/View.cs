@@ -155,7 +155,7 @@ namespace Slingshot.Display {
 				// Wrapping up some messed up sequence calls, return out until
 				// sequence flow is fixed for dispose and initialize.
 				return;
-			} else if(Slingshot.Game.ScreenNavigationContext.currentContext == Slingshot.Game.ScreenNavigationContext.Context.GameScreen) {
+			} else if(Slingshot.Game.ScreenNavigationContext.currentContext == Slingshot.Game.CurrentContext.IN_BASE_MODE) {
 				dispatcher.Dispatch("DlcVersion", new Slingshot.Game.RestServiceCommandEvent("DlcVersion"));
 			}
         }

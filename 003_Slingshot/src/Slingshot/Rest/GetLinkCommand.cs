@@ -67,7 +67,7 @@ namespace Slingshot.Rest
 
             if (loginEndpointType == LoginEndpointType.GOOGLE)
             {
-                return AccountLinkDefinition.Network.GOOGLE;
+                return AccountLinkDefinition.Network.GOOGLE_PLAY;
             }
 
             // Sent as an out-of-range enum value, which leaves it to the server to reject or

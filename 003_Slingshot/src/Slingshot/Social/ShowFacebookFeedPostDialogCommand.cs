@@ -51,7 +51,7 @@ namespace Slingshot.Social
 				_imageBaseUrl = StringUtilsPlus.joinPath(baseUrl, "images");
 			}
 
-			string fanPageId = _viralModel.getFanPageId(ViralNetwork.Facebook);
+			string fanPageId = _viralModel.getFanPageId(calvetra.cascade.config.viral.Network.FACEBOOK);
 
 			// The share link is set only when a fan page id exists; otherwise the dialog gets an
 			// empty link.
