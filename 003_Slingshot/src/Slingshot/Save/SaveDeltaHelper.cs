@@ -263,7 +263,7 @@ namespace Slingshot.Save
 			_builder.setValuesInSaveChange(change);
 		}
 		
-		public void beginRideStatusChange(RideStatus rideStatus, bool rideComplete)
+		public void beginRideStatusChange(RideStatus rideStatus, bool rideComplete = false)
 		{
 			beginChange();
 
@@ -289,7 +289,7 @@ namespace Slingshot.Save
         /// Records the user's rating state
         /// </summary>
         /// <param name="hasLikedorDisliked">Did the user like or dislike the game</param>
-		public void beginUserRatingChange(bool isRated, string appVersion, ulong timestamp, bool hasLikedorDisliked, bool liked)
+		public void beginUserRatingChange(bool isRated, string appVersion, ulong timestamp, bool hasLikedorDisliked = false, bool liked = false)
 		{
 			beginChange();
 			
