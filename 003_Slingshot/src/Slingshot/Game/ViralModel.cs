@@ -5,6 +5,7 @@ namespace Slingshot.Game
 	using UnityEngine;
 	
 	using calvetra.cascade.config.viral;
+	using Network = calvetra.cascade.config.viral.Network;
 
 	/// <summary>
 	/// Holds two things: server config set later through viralConfig, and local settings read from
