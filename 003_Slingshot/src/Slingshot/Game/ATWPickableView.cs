@@ -7,6 +7,7 @@ using DG.Tweening;
 using Slingshot.Game;
 using strange.extensions.signal.impl;
 using Torlador.Assets;
+using Slingshot.Core;
 
 namespace Slingshot.Game
 {

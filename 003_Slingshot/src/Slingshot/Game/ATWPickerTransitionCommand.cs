@@ -109,7 +109,7 @@ namespace Slingshot.Game
 					ATWPickerModes.STANDARD,
 					ATWPickerModes.MATCH,
 					ATWPickerModes.MULTIPLIER,
-					ATWPickerModes.STRIKE,
+					ATWPickerModes.SURVIVAL,
 					ATWPickerModes.REJECT
 				};
 			}
@@ -119,7 +119,7 @@ namespace Slingshot.Game
 				ATWPickerModes.STANDARD,
 				ATWPickerModes.MATCH,
 				ATWPickerModes.MULTIPLIER,
-				ATWPickerModes.STRIKE,
+				ATWPickerModes.SURVIVAL,
 				ATWPickerModes.REJECT
 			};
 

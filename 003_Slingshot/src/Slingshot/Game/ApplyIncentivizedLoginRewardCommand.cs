@@ -30,7 +30,7 @@ namespace Slingshot.Game
 			_awardCoins.value = _awardCoinsValue.ToString();
 			_awardList.Add(_awardCoins);
 		
-			_saveDeltaHelper.beginAwardUserChange(AwardContextType.LOGIN, _awardList);
+			_saveDeltaHelper.beginAwardUserChange(AwardContextType.INCENTIVIZED_FB_CONNECT, _awardList);
 			// Order matters: begin the change, batch it, then flush it to save.
 			_saveDeltaHelper.batchChange();
 			_saveDeltaHelper.flush();

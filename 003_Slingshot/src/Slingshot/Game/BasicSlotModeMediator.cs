@@ -1791,10 +1791,10 @@ namespace Slingshot.Game
             {
                 switch (_currentlyEnabledBooster.type)
                 {
-                    case BoosterType.Coins:
+                    case BoosterType.COINS:
                         _model.evaluator.boosterCoinMultiplier = _currentlyEnabledBooster.multiplier;
                         break;
-                    case BoosterType.Xp:
+                    case BoosterType.XP:
                         _model.evaluator.boosterXPMultiplier = _currentlyEnabledBooster.multiplier;
                         break;
                     default:
@@ -1815,7 +1815,7 @@ namespace Slingshot.Game
             {
                 switch (_currentlyEnabledBooster.type)
                 {
-                    case BoosterType.Coins:
+                    case BoosterType.COINS:
                         if (_model.evaluator.hadCoinAward())
                         {
                             _playerModel.debitBoosters(_currentlyEnabledBooster.id, 1);
@@ -1825,7 +1825,7 @@ namespace Slingshot.Game
                             }
                         }
                         break;
-                    case BoosterType.Xp:
+                    case BoosterType.XP:
                         _playerModel.debitBoosters(_currentlyEnabledBooster.id, 1);
                         if (0 == _playerModel.getBoosterCount(_currentlyEnabledBooster.id))
                         {
@@ -1921,7 +1921,7 @@ namespace Slingshot.Game
 				{	
 					saveTimeStampAndSignin(timeStamp);
 				}
-				else if (timeStamp - long.Parse(lastGPlusSigninTime.value) > cascadeConfigModel.gpgsNextAttemptGap)
+				else if (timeStamp - long.Parse(lastGPlusSigninTime.value) > (long)cascadeConfigModel.gpgsNextAttemptGap)
 				{
 					saveTimeStampAndSignin(timeStamp);
 				}

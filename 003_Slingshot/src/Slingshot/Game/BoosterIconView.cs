@@ -96,7 +96,7 @@ namespace Slingshot.Game
         {
             string playState = COIN_PLAY_STATE_NAME;
             // XP boosters show the xp state; every other type shows the coin state.
-            if (_booster.type == BoosterType.BOOSTER_XP)
+            if (_booster.type == BoosterType.XP)
             {
                 playState = XP_PLAY_STATE_NAME;
             }

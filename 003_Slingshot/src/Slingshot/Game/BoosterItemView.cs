@@ -79,11 +79,11 @@ namespace Slingshot.Game
 
             switch (boosterData.type)
             {
-                case BoosterType.FIXED_BONUS_SIZE:
+                case BoosterType.COINS:
                     containerForBG = BoosterItemView.COIN_BG_CONTAINER;
                     containerForCurrencyIcon = BoosterItemView.COIN_ICON_CONTAINER;
                     break;
-                case BoosterType.SUPER_COMBO:
+                case BoosterType.XP:
                     containerForBG = BoosterItemView.XP_BG_CONTAINER;
                     containerForCurrencyIcon = BoosterItemView.XP_ICON_CONTAINER;
                     break;
@@ -128,7 +128,7 @@ namespace Slingshot.Game
             string boosterType = _boosterData.multiplier.ToString() + "X ";
             // Every type other than FIXED_BONUS_SIZE is labelled XP, so a multiplier of 2 on a
             // coin booster reads "2X COINS" and on any other type "2X XP".
-            boosterType += _boosterData.type == BoosterType.FIXED_BONUS_SIZE ? "COINS" : "XP";
+            boosterType += _boosterData.type == BoosterType.COINS ? "COINS" : "XP";
             _inventoryItemLabel.text = boosterType;
         }
 

@@ -389,7 +389,7 @@ namespace Slingshot.Game
 					switch (awardedCard.award.name)
 					{
 						case "collectible":
-							_progressModel.updateCollectibleItem(awardedCard.award.value);
+							_progressModel.updateCollectibleItem(awardedCard.award.value, 1);
 							break;
 						case "diamonds":
 							_basePlayerModel.diamonds += UInt64.Parse(awardedCard.award.value);

@@ -101,7 +101,7 @@ namespace Slingshot.Game
 			_backButtonBlockerForAnimation = DisplayElementUtils.createView<CollectiblesChancePackAnimBackButtonBlockerView>("CollectiblesChancePackAnimBackButtonBlockerView");
 			_backButtonBlockerForAnimation.setup();
 
-			_mainViewManager.topHUDView.setButtonState(false,false,false);
+			_mainViewManager.topHUDView.setButtonState(false,false,false,false);
 
 			// The card drop offset scales with screen height; at a 1.5 height ratio, the 40
 			// becomes 60.

@@ -54,7 +54,7 @@ namespace Slingshot.Game
             this._view.addListener("CollectiblesView_navigationButtonHit", new EventCallback(this.onNavigationButtonHit));
             // Setup waits until the view is initialized because it reads view fields such as
             // NUMBER_OF_BUTTONS.
-            this._view.callWhenInitialized(new CallWhenInitializedDelegate(this.setupCollectiblesView), new object[0]);
+            this._view.callWhenInitialized(new Slingshot.Display.View.CallWhenInitializedDelegate(this.setupCollectiblesView), new object[0]);
             _view.addListener("CollectiblesEvents_updateTitleCounts", onUpdateTitleCount);
             this.dispatcher.AddListener("GameEvent_BACK_BUTTON", new EventCallback(this.onAndroidBackButtonPressed));
             dispatcher.Dispatch("globalHudDisable");

@@ -160,7 +160,7 @@ namespace Slingshot.Game
 
 		public List<CollectibleAwardData> getAwardsOfCardType(CollectiblesCardType cardType)
 		{
-			if (cardType == CollectiblesCardType.ANY)
+			if (cardType == CollectiblesCardType.RANDOM)
 			{
 				return _awards;
 			}

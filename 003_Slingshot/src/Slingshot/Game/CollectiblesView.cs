@@ -316,7 +316,7 @@ namespace Slingshot.Game {
 			view.element.visible = true;
 			view.element.x = hookElement.x;
 			view.element.y = hookElement.y;
-			view.playSpinnerAnimation();
+			view.playSpinnerAnimation("anim", null, -1);
 			itemView.callWhenInitialized(this.onCollectibleIconInitialized, view, civ);
 		}
 

@@ -20,7 +20,7 @@ public class CollectionsModel
     {
         Award coinsAward = new Award();
         coinsAward.name = "COINS";
-        double value = CurrencyVerifier.ValidateCurrencyDelta(queryMinorBonus(level));
+        double value = CurrencyVerifier.ValidateCurrencyDelta(queryMinorBonus(level), 0, 0);
         coinsAward.value = value.ToString();
 
 		object[] awards = {coinsAward};

@@ -151,7 +151,7 @@ namespace Slingshot.Game
 
             // Loading waits until the page's icon anchors are bound, because loadSlotIcons fills
             // those anchors.
-            _dailyFreeSpinSlotPages[pageId].callWhenInitialized(() =>
+            _dailyFreeSpinSlotPages[pageId].callWhenInitialized((args) =>
                 {
                     _dailyFreeSpinSlotPages[pageId].loadSlotIcons(onAllSlotIconsLoadedCallback);
                 });

@@ -84,9 +84,9 @@ namespace Slingshot.Game
                     setBoosterData();
                     switch (_boosterType)
                     {
-                        case BoosterType.FIXED_BONUS_SIZE:
+                        case BoosterType.COINS:
                             return ICON_FOR_COIN_BOOSTER;
-                        case BoosterType.SUPER_COMBO:
+                        case BoosterType.XP:
                             return ICON_FOR_XP_BOOSTER;
                         default:
                             return null;

@@ -233,7 +233,7 @@ namespace Slingshot.Game
             // Every close path reports a failed purchase, including closes after a successful one.
             this.analyticsQueueManager.analyticsQueue.dispatchAction("analytics_purchase_complete", new Dictionary<string, object>(){{"purchase_failed", true}});
             //enable top HUD buttons again once the popup closes
-            mainViewManager.topHUDView.setButtonState();
+            mainViewManager.topHUDView.setButtonState(true, true, true, true);
         }
         #endregion
 

@@ -81,11 +81,11 @@ namespace Slingshot.Game {
 
             // The validated delta goes to the server, while the unvalidated REWARD_AMOUNT is added
             // locally below.
-            double curCoinDelta = CurrencyVerifier.ValidateCurrencyDelta(coinsToAward);
+            double curCoinDelta = CurrencyVerifier.ValidateCurrencyDelta(coinsToAward, 0, 0);
             coinAward.value = curCoinDelta.ToString();
             awardList.Add(coinAward);
             
-            _saveDeltaHelper.beginAwardUserChange(AwardContextType.TOP52_PICKER_REWARD, awardList);
+            _saveDeltaHelper.beginAwardUserChange(AwardContextType.INCENTIVIZED_FB_CONNECT, awardList);
             _saveDeltaHelper.batchChange();
             // The flush comes first so the award reaches the server before the local balance
             // changes.

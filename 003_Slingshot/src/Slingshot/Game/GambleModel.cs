@@ -119,11 +119,11 @@ namespace Slingshot.Game
 		{
 			if(isWin)
 			{
-				if(pickType == GambleType.LOW_RISK)
+				if(pickType == GambleType.PICK_2)
 				{
 					visualCoinsWin = _pick2CoinAmount;
 				}
-				if(pickType == GambleType.HIGH_RISK)
+				if(pickType == GambleType.PICK_4)
 				{
 					visualCoinsWin = _pick4CoinAmount;
 				}

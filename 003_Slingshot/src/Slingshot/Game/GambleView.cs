@@ -98,8 +98,8 @@ namespace Slingshot.Game
 			_containerNameToButtonNameMap = new Dictionary<string, string>();
 			
 			_chestsByType = new Dictionary<GambleType, List<UIButton>>();
-			_chestsByType.Add(GambleType.LOW_RISK, new List<UIButton>());
-			_chestsByType.Add(GambleType.HIGH_RISK, new List<UIButton>());
+			_chestsByType.Add(GambleType.PICK_2, new List<UIButton>());
+			_chestsByType.Add(GambleType.PICK_4, new List<UIButton>());
 			
 			_formatter = new CoinNumberConverterFormatter(false);
 
@@ -135,7 +135,7 @@ namespace Slingshot.Game
 			chestBtn1.onClick.AddListener(() => {
 				// The lambda reads the name when clicked, so it must stay equal to the key used in
 				// _chestsMap.
-				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",lowRiskChest1.name},{"pickType",GambleType.LOW_RISK}});
+				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",lowRiskChest1.name},{"pickType",GambleType.PICK_2}});
 			});
 			// Animation callbacks get the container, and this map turns its name back into the
 			// chest key. Duplicate container names throw here.
@@ -147,7 +147,7 @@ namespace Slingshot.Game
 			UnityEngine.UI.Button chestBtn2 = ((DisplayElement)lowRiskChest2Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn2.targetGraphic = lowRiskChest2.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
 			chestBtn2.onClick.AddListener(() => {
-				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",lowRiskChest2.name},{"pickType",GambleType.LOW_RISK}});
+				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",lowRiskChest2.name},{"pickType",GambleType.PICK_2}});
 			});
 			_containerNameToButtonNameMap.Add(lowRiskChest2Container.name,lowRiskChest2.name);
 			
@@ -157,7 +157,7 @@ namespace Slingshot.Game
 			UnityEngine.UI.Button chestBtn3 = ((DisplayElement)highRiskChest1Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn3.targetGraphic = highRiskChest1.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
 			chestBtn3.onClick.AddListener(() => {
-				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest1.name},{"pickType",GambleType.HIGH_RISK}});
+				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest1.name},{"pickType",GambleType.PICK_4}});
 			});
 			_containerNameToButtonNameMap.Add(highRiskChest1Container.name,highRiskChest1.name);
 			
@@ -167,7 +167,7 @@ namespace Slingshot.Game
 			UnityEngine.UI.Button chestBtn4 = ((DisplayElement)highRiskChest2Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn4.targetGraphic = highRiskChest2.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
 			chestBtn4.onClick.AddListener(() => {
-				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest2.name},{"pickType",GambleType.HIGH_RISK}});
+				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest2.name},{"pickType",GambleType.PICK_4}});
 			});
 			_containerNameToButtonNameMap.Add(highRiskChest2Container.name,highRiskChest2.name);
 			
@@ -177,7 +177,7 @@ namespace Slingshot.Game
 			UnityEngine.UI.Button chestBtn5 = ((DisplayElement)highRiskChest3Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn5.targetGraphic = highRiskChest3.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
 			chestBtn5.onClick.AddListener(() => {
-				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest3.name},{"pickType",GambleType.HIGH_RISK}});
+				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest3.name},{"pickType",GambleType.PICK_4}});
 			});
 			_containerNameToButtonNameMap.Add(highRiskChest3Container.name,highRiskChest3.name);
 			
@@ -187,18 +187,18 @@ namespace Slingshot.Game
 			UnityEngine.UI.Button chestBtn6 = ((DisplayElement)highRiskChest4Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn6.targetGraphic = highRiskChest4.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
 			chestBtn6.onClick.AddListener(() => {
-				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest4.name},{"pickType",GambleType.HIGH_RISK}});
+				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest4.name},{"pickType",GambleType.PICK_4}});
 			});
 			_containerNameToButtonNameMap.Add(highRiskChest4Container.name,highRiskChest4.name);
 		}
 
 		private void addChests(){
-			addChest(lowRiskChest1, GambleType.LOW_RISK);
-			addChest(lowRiskChest2, GambleType.LOW_RISK);
-			addChest(highRiskChest1, GambleType.HIGH_RISK);
-			addChest(highRiskChest2, GambleType.HIGH_RISK);
-			addChest(highRiskChest3, GambleType.HIGH_RISK);
-			addChest(highRiskChest4, GambleType.HIGH_RISK);
+			addChest(lowRiskChest1, GambleType.PICK_2);
+			addChest(lowRiskChest2, GambleType.PICK_2);
+			addChest(highRiskChest1, GambleType.PICK_4);
+			addChest(highRiskChest2, GambleType.PICK_4);
+			addChest(highRiskChest3, GambleType.PICK_4);
+			addChest(highRiskChest4, GambleType.PICK_4);
 		}
 
 		/// <summary>
@@ -291,7 +291,7 @@ namespace Slingshot.Game
 			List<UIButton> _highlightChests = new List<UIButton>();
 			_highlightChests = _chestsByType[chestType];
 			
-			GambleType typetoMatchWith = chestType == GambleType.LOW_RISK ? GambleType.HIGH_RISK : GambleType.LOW_RISK;
+			GambleType typetoMatchWith = chestType == GambleType.PICK_2 ? GambleType.PICK_4 : GambleType.PICK_2;
 			List<UIButton> _matchingChests = new List<UIButton>();
 			_matchingChests = _chestsByType[typetoMatchWith];
 			
@@ -323,7 +323,7 @@ namespace Slingshot.Game
 				chestIndex = RandomNumberGeneratorUtil.getNextInt(_highlightChests.Count - 1);
 
 				if(chestIndex == choiceIdx) {
-					if(chestType == GambleType.LOW_RISK){
+					if(chestType == GambleType.PICK_2){
 						// Low risk has two chests, so a clash with the picked one swaps to the
 						// other.
 						chestIndex = chestIndex == 0 ? 1 : 0;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Slingshot.Rest;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Slingshot.Core;
 
 namespace Slingshot.Game
 {

@@ -157,7 +157,7 @@ namespace Slingshot.Game
 
                     selectedCategory = category;
                     _jackpotManager.setCurrentJackpotState(JackpotStates.SHOWED_JACKPOT_CELEBRATION);
-                    cancelAutoSpin();
+                    cancelAutoSpin(null);
                     break;
                 }
 
@@ -648,12 +648,12 @@ namespace Slingshot.Game
             {
                 CascadeUtils.turnOnScreenKeepAwake();
 
-                dispatcher.Dispatch(TournamentsContextEvent.COLLAPSE_MORE_WINDOW);
+                dispatcher.Dispatch(TournamentsContextEvent.COLLAPSE_MORE_PANE);
                 doSpins(null);
             }
             else
             {
-                cancelAutoSpin();
+                cancelAutoSpin(null);
             }
         }
         protected override void onMinusBetBtnHit(IEvent event_)
@@ -715,7 +715,7 @@ namespace Slingshot.Game
             // If we're in free spins and we've run out, then go to the free spins out screen
             if ( _isInFreeSpinsMode && _model.evaluator.freeSpinStateLogic.remainingSpins == 0 )  
             {
-                cancelAutoSpin();
+                cancelAutoSpin(null);
                 onOutOfSpins();
                 return;
             }

@@ -190,7 +190,7 @@ namespace Slingshot.Game
     /// </summary>
     private void resolvePendingPurchases()
     {
-      if(_mtxService.hasPendingReceipts())
+      if(_mtxService.hasPendingReceipts(true))
       {
 				// Listener goes on after processing starts and is removed on completion, so each
 				// purchase fires it once.

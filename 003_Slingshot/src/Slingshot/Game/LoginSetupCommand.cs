@@ -56,8 +56,8 @@ namespace Slingshot.Game
 			commandBinder.Bind(LoginEvent.SHOW_ERROR_DIALOG).To<ShowLoginErrorDialogCommand>();
 			commandBinder.Bind(LoginEvent.SHOW_SUCCESS_REWARD_DIALOG).To<ShowLoginSuccessRewardDialogCommand>();
 			commandBinder.Bind(LoginEvent.SHOW_SUCCESS_DIALOG).To<ShowLoginSuccessDialogCommand>();
-			commandBinder.Bind(LoginEvent.LOGIN_SUCCESS).To<LoginSucceededCommand>();
-			commandBinder.Bind(LoginEvent.LOGIN_FAILURE).To<LoginFailedCommand>();
+			commandBinder.Bind(LoginEvent.LOGIN_SUCCEEDED).To<LoginSucceededCommand>();
+			commandBinder.Bind(LoginEvent.LOGIN_FAILED).To<LoginFailedCommand>();
 			commandBinder.Bind(LoginEvent.REAUTHORIZE).To<LoginReauthorizeCommand>();
 		}
 	}

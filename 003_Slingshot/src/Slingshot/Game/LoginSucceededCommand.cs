@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Slingshot.Core;
 using Slingshot.GoogleServices;
+using Slingshot.Social;
 
 namespace Slingshot.Game
 {
@@ -54,7 +55,7 @@ namespace Slingshot.Game
 			submitConnectSuccessfulAnalyticsEvent("google_connect_successful");
 		}
 
-			dispatcher.Dispatch(ViralEvent.SaveFanPageSettings);
+			dispatcher.Dispatch(ViralEvent.SAVE_FAN_PAGE_SETTINGS);
 
 			if (loginEndpointType == LoginEndpointType.FACEBOOK)
 			{

@@ -123,7 +123,7 @@ namespace Slingshot.Game
 
             // Sums every coin reward in the result, so the trail shows what was actually credited
             // rather than the displayed balance.
-            foreach (Reward reward in rewardsList.rewards)
+            foreach (calvetra.velvet.store.Reward reward in rewardsList.rewards)
             {
                 if(string.Equals(reward.walletReward.currencyType, "COINS"))
                 {

@@ -593,7 +593,7 @@ namespace Slingshot.Game
             if (!isTransactionSuccessful || rewardList == null)
                 return;
             checkAndRewardBooster(rewardList);
-            foreach (Reward reward in rewardList.rewards)
+            foreach (calvetra.velvet.store.Reward reward in rewardList.rewards)
             {
                 switch (reward.walletReward.currencyType)
                 {
@@ -620,7 +620,7 @@ namespace Slingshot.Game
         /// </summary>
         private void checkAndRewardBooster(RewardList rewardList)
         {
-            foreach (Reward reward in rewardList.rewards)
+            foreach (calvetra.velvet.store.Reward reward in rewardList.rewards)
             {
                 if (reward.walletReward.currencyType.Equals(StoreModel.storeCategoryAsString(StoreModel.storeCategories.boosters)))
                 {

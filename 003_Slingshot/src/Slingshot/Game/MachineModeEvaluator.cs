@@ -524,13 +524,13 @@ namespace Slingshot.Game
 			BetterList<string> foundWindows = new BetterList<string>();
 			switch (direction)
 			{
-				case (int)Direction.Left_To_Right:
+				case (int)EvaluationStrategy.Direction.LEFT_TO_RIGHT:
 					foundWindows = matchLeftToRight(combo, pattern);
 					break;
-				case (int)Direction.Right_To_Left:
+				case (int)EvaluationStrategy.Direction.RIGHT_TO_LEFT:
 					foundWindows = matchRightToLeft(combo, pattern);
 					break;
-				case (int)Direction.Dont_Care:
+				case (int)EvaluationStrategy.Direction.DONT_CARE:
 					foundWindows = matchDontCare(combo, pattern);
 					break;
 			}

@@ -179,7 +179,7 @@ namespace Slingshot.Game
 					case ATWPickerModes.STANDARD:
 						tempConfigNames.Add(new KeyValuePair<string, string>(pickerId + "_standard", "PickerConfig"));
 						break;
-					case ATWPickerModes.STRIKE:
+					case ATWPickerModes.SURVIVAL:
 						tempConfigNames.Add(new KeyValuePair<string, string>(pickerId + "_strike", "PickerConfig"));
 						break;
 				}

@@ -1579,7 +1579,7 @@ namespace Slingshot.Game
 				_currentBoosterIconView.startActivateAnimation();
 			});
 
-			if(booster.type == BoosterType.Xp)
+			if(booster.type == BoosterType.XP)
 			{
 				xpMultiplier.show();
 				xpMultiplier.textLocalizationEnabled = false;
@@ -1637,7 +1637,7 @@ namespace Slingshot.Game
 
 			// The coin multiplier effect is created at once, even while the booster icon swap is
 			// still waiting.
-			if(booster.type == BoosterType.CoinMultiplier)
+			if(booster.type == BoosterType.COINS)
 			{
 				initCoinMultiplierFX(booster);
 			}

@@ -25,16 +25,16 @@ namespace Slingshot.Game {
             // The comparison is ordinal and case-sensitive, so the platform strings must match
             // exactly.
             if (string.Equals(devicePlatform, "ANDROID_AMAZON")) {
-                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.AMAZON);
+                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.KINDLE);
             }
             else if (string.Equals(devicePlatform, "ANDROID_GOOGLE")) {
-                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.GOOGLEPLAY);
+                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.GOOGLE);
             }
             else if (string.Equals(devicePlatform, "IOS")) {
-                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.ITUNES);
+                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.IOS);
             }
             else {
-                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.WEB);
+                url = _viralModel.getStore(calvetra.cascade.config.viral.AppStoreType.CYTERIA);
             }
 
             Application.OpenURL(url);

@@ -7,6 +7,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.mediation.impl;
 using System.Collections.Generic;
 using UnityEngine;
+using Slingshot.Audio;
 
 namespace Slingshot.Game
 {

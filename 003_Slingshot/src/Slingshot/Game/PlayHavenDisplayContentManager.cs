@@ -324,7 +324,7 @@ namespace Slingshot.Game
                 List<calvetra.cascade.award.Award> _mylist = new List<calvetra.cascade.award.Award>();
                 if(reward.name.ToLower().IndexOf("coin") > -1)
                 {
-                    var validatedCurrencyDelta = CurrencyVerifier.ValidateCurrencyDelta(reward.quantity);
+                    var validatedCurrencyDelta = CurrencyVerifier.ValidateCurrencyDelta(reward.quantity, 0, 0);
                     _basePlayerModel.coins += validatedCurrencyDelta;
                     awarditem.name = "coins";
                     awarditem.value = validatedCurrencyDelta.ToString();
@@ -388,7 +388,7 @@ namespace Slingshot.Game
                                         hybridAwarditem.name = (itemcost.rewardCurrency.ToLower());
                                         if(hybridAwarditem.name.ToLower().IndexOf("coins") > -1)
                                         {
-                                            var validatedCurrencyDelta = CurrencyVerifier.ValidateCurrencyDelta(itemcost.rewardAmount);
+                                            var validatedCurrencyDelta = CurrencyVerifier.ValidateCurrencyDelta(itemcost.rewardAmount, 0, 0);
                                             _basePlayerModel.coins += validatedCurrencyDelta;
                                             hybridAwarditem.value = validatedCurrencyDelta.ToString();
                                         }

@@ -418,15 +418,15 @@ namespace Slingshot.Game
                     double awardCount = awards[i].count;
                     if (awards[i].name == "collectible")
                     {
-                        _clouds[i].setLabelText(string.Empty);
+                        _clouds[i].setLabelText(string.Empty, false);
                     }
                     else if (awards[i].name == "coins")
                     {
-                        _clouds[i].setLabelText(_coinFormatter.format(awardCount));
+                        _clouds[i].setLabelText(_coinFormatter.format(awardCount), false);
                     }
                     else
                     {
-                        _clouds[i].setLabelText(TextLocalizer.current.getTextForNumber(awardCount));
+                        _clouds[i].setLabelText(TextLocalizer.current.getTextForNumber(awardCount), false);
                     }
                 }
             }

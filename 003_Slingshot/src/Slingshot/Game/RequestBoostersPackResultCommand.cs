@@ -56,7 +56,7 @@ namespace Slingshot.Game
 			// flag as it stood before this response set it.
 			bool seenFTUEFlag = playerStatsModel.firstTimeFlagModel.hasSeenById("boosters_seeded");
 
-			foreach (Reward reward in rewardList.rewards)
+			foreach (calvetra.velvet.store.Reward reward in rewardList.rewards)
 			{
 				string currency = reward.walletReward.currencyType;
 				// The amount is truncated to 32 bits before crediting, so it must fit in a uint.

@@ -3,6 +3,8 @@ using Lanmefen.Logging;
 using Slingshot.Session;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
+using Slingshot.Core;
+using Slingshot.Rest;
 
 using LogLevel = Lanmefen.Logging.LogLevel;
 using LogGroup = Lanmefen.Logging.LogGroups;

@@ -2,6 +2,7 @@ using calvetra.cascade.proto;
 using Lanmefen.Logging;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
+using Slingshot.Rest;
 
 using LogLevel = Lanmefen.Logging.LogLevel;
 using LogGroup = Lanmefen.Logging.LogGroups;

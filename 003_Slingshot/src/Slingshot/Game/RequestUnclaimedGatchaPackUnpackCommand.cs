@@ -57,7 +57,7 @@ namespace Slingshot.Game
 
 			// Unlike a fresh pack opening, there is no first-time free-pack check here, so every
 			// reward is credited.
-			foreach (Reward reward in rewardList.rewards) 
+			foreach (calvetra.velvet.store.Reward reward in rewardList.rewards) 
 			{
 				string currency = reward.walletReward.currencyType;
 				uint amount = (UInt32)reward.walletReward.amount;

@@ -135,7 +135,7 @@ namespace Slingshot.Game
             double.TryParse(_count, out parsedCount);
 
             _creditAnimation = DisplayElementUtils.createView<RewardTrailAnimationView>("RewardView");
-            _creditAnimation.setup( string.Equals(_currency, COINS) ? RewardTrailAnimType.Coins : RewardTrailAnimType.Diamonds, iconAnchor.gameObject.transform.position, iconAnchor.element, parsedCount);
+            _creditAnimation.setup( string.Equals(_currency, COINS) ? RewardTrailAnimType.COINS : RewardTrailAnimType.DIAMONDS, iconAnchor.gameObject.transform.position, iconAnchor.element, parsedCount);
         }
 
         public void showCredit()

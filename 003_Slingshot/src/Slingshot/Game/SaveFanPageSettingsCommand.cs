@@ -19,7 +19,7 @@ namespace Slingshot.Game {
         public override void Execute() {
             calvetra.cascade.config.viral.FanPageSettings fanPageSettings = new calvetra.cascade.config.viral.FanPageSettings();
 
-            fanPageSettings.region = calvetra.cascade.config.viral.Region.US_EAST;
+            fanPageSettings.region = calvetra.cascade.config.viral.Region.US;
             fanPageSettings.network = calvetra.cascade.config.viral.Network.FACEBOOK;
             // hasReminderDurationElapsed compares this timestamp with server time plus
             // likeReminderDuration.

@@ -53,11 +53,11 @@ namespace Slingshot.Game {
             if (_data.ContainsKey("isLiked")) {
                 bool.TryParse(_data["isLiked"].ToString(), out isRated);
                 userRating.is_liked = isRated;
-                // The longer overload carries is_liked, and only that overload records it.
+                // Only a call with hasLikedorDisliked true records is_liked.
                 _saveHelper.beginUserRatingChange(userRating.is_rated, userRating.app_version, userRating.timestamp, true, userRating.is_liked);
             }
             else {
-                _saveHelper.beginUserRatingChange(userRating.is_rated, userRating.app_version, userRating.timestamp);
+                _saveHelper.beginUserRatingChange(userRating.is_rated, userRating.app_version, userRating.timestamp, false, false);
             }
 
             _playerStats.userRating = userRating;

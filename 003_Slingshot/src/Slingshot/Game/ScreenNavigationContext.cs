@@ -40,7 +40,7 @@ namespace Slingshot.Game
 
         public IEventDispatcher dispatcher { set { _dispatcher = value; } }
         private IEventDispatcher _dispatcher;
-        public static CurrentContext currentContext = CurrentContext.HOME;
+        public static CurrentContext currentContext = CurrentContext.IN_LOBBY;
 
         public ScreenNavigationContext(MainViewManager screenViewManager)
         {

@@ -138,11 +138,11 @@ namespace Slingshot.Game
 				_isBigOrMegaWin = true;
 				// The name test is case-sensitive; without an active booster the plain name is
 				// kept, for example "BigWin" stays "BigWin" but becomes "BigWin_Mlt" with one.
-				name = _currentlyEnabledBooster == null || _currentlyEnabledBooster.type == BoosterType.NONE? name : name + BOOSTER_COOMPONENT_TAG;
+				name = _currentlyEnabledBooster == null? name : name + BOOSTER_COOMPONENT_TAG;
 			}
 			
 			//create our popup
-			uint multiplier = _currentlyEnabledBooster == null || _currentlyEnabledBooster.type == BoosterType.NONE? 0 : (uint) _currentlyEnabledBooster.multiplier;
+			uint multiplier = _currentlyEnabledBooster == null? 0 : (uint) _currentlyEnabledBooster.multiplier;
 			_winCyclerView = makeWinCyclerPopup(library, name, pack, multiplier);
 			// The click listener is added once the popup initializes, since it cannot be added
 			// earlier.

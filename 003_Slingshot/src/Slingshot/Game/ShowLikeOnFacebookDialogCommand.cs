@@ -5,6 +5,7 @@ using Slingshot.Core;
 using Slingshot.Social;
 using strange.extensions.command.impl;
 using System.Collections.Generic;
+using Slingshot.Rest;
 
 namespace Slingshot.Game {
     /// <summary>

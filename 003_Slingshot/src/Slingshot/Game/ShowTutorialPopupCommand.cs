@@ -192,7 +192,7 @@ namespace Slingshot.Game
 					if (!string.IsNullOrEmpty(ride))
 					{
 						// The ride is triggered even when there is no dialog.
-						dispatcher.Dispatch(RideConfigEvents.RIDE_TRIGGER_EVENT, new DataEvent(RideConfigEvents.RIDE_TRIGGER_EVENT, false, TriggerRideCommand.createData(ride)));
+						dispatcher.Dispatch(RideConfigEvents.RIDE_TRIGGER_EVENT, new DataEvent(RideConfigEvents.RIDE_TRIGGER_EVENT, false, TriggerRideCommand.createData(ride, null, null)));
 					}
 				}
 			}

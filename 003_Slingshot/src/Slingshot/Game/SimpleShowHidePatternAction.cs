@@ -36,7 +36,7 @@ namespace Slingshot.Game
             switch (_action)
             {
                 case SHOW:
-                    _view.showPattern(_win);
+                    _view.showPattern(_win, null, true);
                     break;
 
                 case HIDE:

@@ -107,7 +107,7 @@ namespace Slingshot.Game {
 				SymbolCombinationDescription symbolCombinaison  = this._model.description.symbolCombos [i];
 				EvaluationStrategy evaluationStrategy_          = symbolCombinaison.evaluation [0];
 
-				if (evaluationStrategy_.dir == EvaluationStrategy.Direction.left_right || evaluationStrategy_.dir == EvaluationStrategy.Direction.right_left) {
+				if (evaluationStrategy_.dir == EvaluationStrategy.Direction.LEFT_TO_RIGHT || evaluationStrategy_.dir == EvaluationStrategy.Direction.RIGHT_TO_LEFT) {
 					List<string> patternIds_                 = new List<string> (evaluationStrategy_.patterns);
 
 					PatternDescription pattern_              = patternMap [patternIds_ [0]];

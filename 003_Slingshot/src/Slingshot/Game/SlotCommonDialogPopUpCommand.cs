@@ -38,7 +38,7 @@ namespace Slingshot.Game
                     return;
                 
                 SlotDownloadDialogView dialogContainer = DisplayElementUtils.createView<SlotDownloadDialogView>("SlotDownloadDialogView");
-                dialogContainer.setup(data);
+                dialogContainer.setup(data, false);
                 
                 _mainViewManager.dialogManager.openDialog(dialogContainer);  
             }
@@ -48,7 +48,7 @@ namespace Slingshot.Game
                     return;
 
                 SlotLockedDialogView dialogContainer = DisplayElementUtils.createView<SlotLockedDialogView>("SlotLockedDialogView");
-                dialogContainer.setup(data);
+                dialogContainer.setup(data, false);
 
                 _mainViewManager.dialogManager.openDialog(dialogContainer);
             }

@@ -312,7 +312,7 @@ namespace Slingshot.Game
                 case calvetra.cascade.proto.AccountLinkDefinition.Network.FACEBOOK:
                     return LoginEndpointType.FACEBOOK;
 
-                case calvetra.cascade.proto.AccountLinkDefinition.Network.GOOGLE:
+                case calvetra.cascade.proto.AccountLinkDefinition.Network.GOOGLE_PLAY:
                     return LoginEndpointType.GOOGLE;
             }
             return null;

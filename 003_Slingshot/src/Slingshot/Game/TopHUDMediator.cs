@@ -10,6 +10,7 @@ using System.Reflection;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.api;
 using Lanmefen.Util;
+using strange.extensions.mediation.api;
 
 namespace Slingshot.Game
 {

@@ -92,7 +92,7 @@ namespace Slingshot.Game
 					
 					RideStatus rideStatus 				= new RideStatus();
 					rideStatus.rideId					= _mapping.rideId;
-					_saveHelper.beginRideStatusChange(rideStatus);
+					_saveHelper.beginRideStatusChange(rideStatus, false);
 					_saveHelper.batchChange();
 					
 					dispatcher.Dispatch(RideConfigEvents.RIDE_START_EVENT, new DataEvent(RideConfigEvents.RIDE_START_EVENT, false, null));
