@@ -59,7 +59,7 @@ namespace Slingshot.Game
 
 			if (loginEndpointType == LoginEndpointType.FACEBOOK)
 			{
-				dispatcher.Dispatch(FacebookEvents.FacebookSetScoreRequest, new DataEvent("FacebookEvents_FacebookSetScoreRequest", false,
+				dispatcher.Dispatch(FacebookEvents.SET_SCORE_REQUEST, new DataEvent("FacebookEvents_FacebookSetScoreRequest", false,
 				    new Dictionary<string, object>{{"level", _playerStatsModel.xp.level}}));
 			}
 

@@ -249,7 +249,7 @@ namespace Slingshot.Game
             }
             // The token is kept for the receipt check after the platform store reports back.
             _userAccessTokenForPurchase = accessToken;
-            NimbleManager.GetInstance().PurchaseItem(NimbleManager.GetInstance().GetCatalogItem(platformItemId), itemId);
+            NimbleManager.GetInstance().PurchaseItem(NimbleManager.GetInstance().GetCatalogItem(platformItemId));
         }
 
         public List<StoreProductImpl> productCatalog
