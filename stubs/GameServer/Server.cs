@@ -223,12 +223,12 @@ namespace GameServer
             Text(ctx, 404, "unknown endpoint");
         }
 
+        /// <summary>Data/bootstrap.json with the config and asset base URLs pointing at this server.</summary>
         BootStrapConfig Bootstrap()
         {
-            BootStrapConfig config = new BootStrapConfig();
+            BootStrapConfig config = (BootStrapConfig)_content.ServerData("bootstrap", typeof(BootStrapConfig));
             config.asset_config = new AssetConfig { client_asset_base_url = BaseUrl + "assets/", server_asset_base_url = BaseUrl + "assets/" };
             config.config_settings = new ConfigSettings { config_base_url = BaseUrl + "config/" };
-            config.killSwitchConfig = new KillSwitchConfig { tntAuthEnabled = true };
             return config;
         }
 
