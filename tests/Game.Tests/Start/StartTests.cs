@@ -1,0 +1,90 @@
+// Runs the real start in-process: the game-server stand-in on loopback, scenes 0 and 1 and the player loop, up to the lobby.
+// Built when Game.Tests references Host (HOST_START defined), which needs the start's classes in Game.
+#if HOST_START
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Start
+{
+    public class StartTests : IDisposable
+    {
+        readonly string _data = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
+        GameServer.Server _server;
+
+        static Transform Find(string name)
+        {
+            return Resources.FindObjectsOfTypeAll<Transform>().FirstOrDefault(t => t.name == name);
+        }
+
+        static bool LobbyShown()
+        {
+            return Find("container_slot") != null && Find("_Buttons_BtnSlotGame") != null && Find("txt_Currency_Primary") != null;
+        }
+
+        bool LobbyShowsServerCoins()
+        {
+            return LobbyShown() && _server.Players.Count == 1 && HudCoins() == _server.Players.Values.Single().coins;
+        }
+
+        static long HudCoins()
+        {
+            string text = Find("txt_Currency_Primary").GetComponentInChildren<UnityEngine.UI.Text>(true).text;
+            return long.Parse(new string(text.Where(char.IsDigit).ToArray()));
+        }
+
+        GameServer.Server Server(string configs)
+        {
+            string root = GameHost.FindRoot();
+            return new GameServer.Server(GameServer.Server.DEFAULT_PORT, configs ?? Path.Combine(root, "003_Slingshot", "Configs"), Path.Combine(root, "003_Slingshot", "Resources", "Packs"));
+        }
+
+        [Fact]
+        public void StartReachesLobbyAndHudShowsServerCoins()
+        {
+            _server = Server(null);
+            _server.StartingCoins = 123456;
+            _server.Start();
+            GameHost.LoadScenes(_data);
+            GameHost.RunFrames(LobbyShowsServerCoins, TimeSpan.FromSeconds(120));
+
+            Assert.True(LobbyShown());
+            Assert.Single(_server.Players);
+            Assert.Equal(_server.Players.Values.Single().coins, HudCoins());
+        }
+
+        [Fact]
+        public void StartWaitsForServerAndForMissingConfig()
+        {
+            string configs = Path.Combine(_data, "configs");
+            Directory.CreateDirectory(configs);
+            foreach (string file in Directory.GetFiles(Path.Combine(GameHost.FindRoot(), "003_Slingshot", "Configs")))
+                File.Copy(file, Path.Combine(configs, Path.GetFileName(file)));
+            string nav = Path.Combine(configs, "nav.json");
+            string navJson = File.ReadAllText(nav);
+            File.Delete(nav);
+
+            GameHost.LoadScenes(_data);
+            GameHost.RunFrames(() => false, TimeSpan.FromSeconds(5));
+            _server = Server(configs);
+            _server.Start();
+            GameHost.RunFrames(() => _server.Requests("/config/nav.pb") >= 2, TimeSpan.FromSeconds(90));
+            Assert.True(_server.Requests("/config/nav.pb") >= 2);
+            Assert.False(LobbyShown());
+
+            File.WriteAllText(nav, navJson);
+            GameHost.RunFrames(LobbyShown, TimeSpan.FromSeconds(90));
+            Assert.True(LobbyShown());
+        }
+
+        public void Dispose()
+        {
+            if (_server != null)
+                _server.Stop();
+            EngineHost.Reset();
+        }
+    }
+}
+#endif
