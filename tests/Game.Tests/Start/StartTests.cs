@@ -32,7 +32,7 @@ namespace Game.Tests.Start
         static long HudCoins()
         {
             string text = Find("txt_Currency_Primary").GetComponentInChildren<UnityEngine.UI.Text>(true).text;
-            return long.Parse(new string(text.Where(char.IsDigit).ToArray()));
+            return long.Parse("0" + new string(text.Where(char.IsDigit).ToArray()));
         }
 
         GameServer.Server Server(string configs)
