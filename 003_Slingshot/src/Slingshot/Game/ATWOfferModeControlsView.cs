@@ -1,13 +1,12 @@
-using CalveTra.Doozer.Math;
 using UnityEngine;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Slingshot.Display;
 using Slingshot.Game;
-using Slingshot.Display.Config;
 using Slingshot.Core;
 using Slingshot.Assets;
 using strange.extensions.command.api;
 using DG.Tweening;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -1,11 +1,10 @@
 using UnityEngine;
-using Slingshot.Signals;
-using Lanmefen.SpinCore.Utilities;
 using Slingshot.Core;
 using Slingshot.Display;
 using Slingshot.Assets;
 
 using System;
+using Torlador.Assets;
 
 
 

@@ -2,9 +2,11 @@ namespace Slingshot.Game
 {
     using calvetra.cascade.proto;
     using Slingshot.Assets;
+    using Asset = global::Asset;
     using Slingshot.Core;
     using Slingshot.Display;
     using System;
+    using Torlador.Assets;
 
     /// <summary>
     /// The booster's icon on the machine, with activation, spin and deactivation animations.

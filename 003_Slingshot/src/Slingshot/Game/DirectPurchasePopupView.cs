@@ -1,13 +1,12 @@
 using System;
-using IFacebook;
 using UnityEngine;
 using Slingshot.Assets;
 using Slingshot.Display;
 using Slingshot;
 using Slingshot.Core;
 using Lanmefen.Logging;
-using FacebookProxy;
 using Slingshot.Social;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

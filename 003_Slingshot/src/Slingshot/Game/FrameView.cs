@@ -2,9 +2,9 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using System.Collections.Generic;
 using Slingshot.Core;
-using Slingshot.Core.Utils;
 using UnityEngine.UI;
 using UnityEngine;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -2,13 +2,12 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using Slingshot.Display;
-using calvetra.egm.protobuf;
 using calvetra.cascade.jackpot;
 using Slingshot.Social;
-using Slingshot.Display.View;
 using UnityEngine.UI;
 using Slingshot.Assets;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {

@@ -12,6 +12,7 @@ using Slingshot.Display;
 using Slingshot.Assets;
 using Slingshot.Game;
 using Slingshot.Core;
+using Torlador.Assets;
 using Logger = Lanmefen.Logging.Logger;
 
 namespace Slingshot.Game
@@ -335,7 +336,7 @@ namespace Slingshot.Game
 		{
 			_path 						= path;
 			string slotId				= _path.destination;
-			PlayerSlot playerSlot 		= _playerStatsModel.getSlot( slotId );
+			SlotModel playerSlot 		= _playerStatsModel.getSlot( slotId );
 			string suiteId				= playerSlot.suiteId;
 			_suiteConfig			    = _cascadeModel.getSuiteConfigById (suiteId);
 			_slotConfig					= _cascadeModel.getSlotConfigById( slotId );

@@ -1,11 +1,11 @@
 using UnityEngine;
 using System;
 using Slingshot.Core;
-using Slingshot.Fsm;
 using Slingshot.Display;
 using Slingshot.Game;
 using Slingshot.Assets;
 using Lanmefen.Logging;
+using Torlador.Assets;
 
 namespace Slingshot.Game
 {
