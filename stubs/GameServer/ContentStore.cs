@@ -76,7 +76,13 @@ namespace GameServer
         /// <summary>A REST answer kept as JSON of a 001 class in the server's data folder (Data/<name>.json).</summary>
         public object ServerData(string name, Type type)
         {
-            return JsonConvert.DeserializeObject(File.ReadAllText(Path.Combine(_dataDirectory, name + ".json")), type);
+            return JsonConvert.DeserializeObject(ServerDataText(name), type);
+        }
+
+        /// <summary>A REST answer sent as the JSON text of Data/<name>.json.</summary>
+        public string ServerDataText(string name)
+        {
+            return File.ReadAllText(Path.Combine(_dataDirectory, name + ".json"));
         }
 
         /// <summary>The DLC index JSON: one package per pack folder, one pack for tier "all".</summary>

@@ -181,7 +181,7 @@ namespace GameServer
                     Proto(ctx, new BoostersConfig());
                     return;
                 case "/rest/catalog/v2":
-                    Json(ctx, "{\"purchasableItems\":{\"items\":[]},\"sales\":[],\"platformItemIds\":{},\"miniStoreItems\":{\"items\":[]},\"activeMSafeItemId\":\"\",\"showVideoAds\":false,\"coinsVideoReward\":0,\"showMSafe\":false}");
+                    Json(ctx, _content.ServerDataText("catalog_v2"));
                     return;
                 case "/rest/lobby/v2/config":
                     Proto(ctx, _content.ServerData("lobby_v2_config", typeof(Config)));
