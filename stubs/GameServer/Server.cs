@@ -201,26 +201,21 @@ namespace GameServer
                     Proto(ctx, new MSafe());
                     return;
             }
-            // The rest need a session.
-            PlayerState player = PlayerBySession(req.Headers["x-velvet-session"]);
-            if (player == null)
+            if (path != "/rest/playerstats/get" && path != "/rest/save" && path != "/rest/session")
             {
-                Text(ctx, 401, "no session");
+                Text(ctx, 404, "unknown endpoint");
                 return;
             }
-            switch (path)
-            {
-                case "/rest/playerstats/get":
-                    Proto(ctx, Stats(player));
-                    return;
-                case "/rest/save":
-                    Save(ctx, player);
-                    return;
-                case "/rest/session":
-                    Text(ctx, 200, "OK");
-                    return;
-            }
-            Text(ctx, 404, "unknown endpoint");
+            // These need a session.
+            PlayerState player = PlayerBySession(req.Headers["x-velvet-session"]);
+            if (player == null)
+                Text(ctx, 401, "no session");
+            else if (path == "/rest/playerstats/get")
+                Proto(ctx, Stats(player));
+            else if (path == "/rest/save")
+                Save(ctx, player);
+            else
+                Text(ctx, 200, "OK");
         }
 
         /// <summary>Data/bootstrap.json with the config and asset base URLs pointing at this server.</summary>
