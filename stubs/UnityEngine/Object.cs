@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+#pragma warning disable SYSLIB0050 // the serialization flags are read as the engine's serializer reads them
 
 namespace UnityEngine
 {
