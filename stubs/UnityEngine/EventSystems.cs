@@ -228,7 +228,8 @@ namespace UnityEngine.EventSystems
                     hits.Add(new RaycastResult { gameObject = t.gameObject, module = module, depth = order, sortingOrder = canvas.sortingOrder, screenPosition = point, worldPosition = t.position, distance = 0 });
             }
             order++;
-            foreach (var c in t.Children.ToArray()) Walk(c, canvas, cam, module, point, hits, ref order);
+            foreach (var c in t.Children.ToArray())
+                if (c.GetComponent<GraphicRaycaster>() == null) Walk(c, canvas, cam, module, point, hits, ref order);
         }
     }
 
