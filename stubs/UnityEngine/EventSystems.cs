@@ -210,7 +210,20 @@ namespace UnityEngine.EventSystems
                 int order = 0;
                 Walk(raycaster.transform, canvas, cam, raycaster, eventData.position, hits, ref order);
             }
-            raycastResults.AddRange(hits.OrderByDescending(h => h.sortingOrder).ThenByDescending(h => h.depth).Select((h, i) => { h.index = i; return h; }));
+            // drawn later means on top: order by sorting order, then by place in the root canvas's hierarchy
+            var depth = new Dictionary<Transform, int>();
+            foreach (var root in hits.Select(h => h.gameObject.GetComponentInParent<Canvas>().rootCanvas.transform).Distinct())
+            {
+                int i = 0;
+                Number(root, depth, ref i);
+            }
+            raycastResults.AddRange(hits.Select(h => { h.depth = depth[h.gameObject.transform]; return h; })
+                .OrderByDescending(h => h.sortingOrder).ThenByDescending(h => h.depth).Select((h, i) => { h.index = i; return h; }));
+        }
+        static void Number(Transform t, Dictionary<Transform, int> depth, ref int i)
+        {
+            depth[t] = i++;
+            foreach (var c in t.Children) Number(c, depth, ref i);
         }
 
         static void Walk(Transform t, Canvas canvas, Camera cam, GraphicRaycaster module, Vector2 point, List<RaycastResult> hits, ref int order)
@@ -225,7 +238,7 @@ namespace UnityEngine.EventSystems
                 if (((mask != null && mask.MaskEnabled()) || (clip != null && clip.IsActive())) && !inside) return;
                 var gr = t.GetComponent<Graphic>();
                 if (gr != null && gr.raycastTarget && gr.isActiveAndEnabled && inside)
-                    hits.Add(new RaycastResult { gameObject = t.gameObject, module = module, depth = order, sortingOrder = canvas.sortingOrder, screenPosition = point, worldPosition = t.position, distance = 0 });
+                    hits.Add(new RaycastResult { gameObject = t.gameObject, module = module, depth = order, sortingOrder = canvas.overrideSorting || canvas.isRootCanvas ? canvas.sortingOrder : canvas.rootCanvas.sortingOrder, screenPosition = point, worldPosition = t.position, distance = 0 });
             }
             order++;
             foreach (var c in t.Children.ToArray())
