@@ -181,7 +181,7 @@ namespace GameServer
                     Proto(ctx, new BoostersConfig());
                     return;
                 case "/rest/catalog/v2":
-                    Json(ctx, "{\"purchasableItems\":{\"items\":[]},\"sales\":[],\"platformItemIds\":{},\"miniStoreItems\":{\"items\":[]},\"activeMSafeItemId\":\"\",\"showVideoAds\":false,\"coinsVideoReward\":0,\"showMSafe\":false}");
+                    Json(ctx, _content.ServerDataText("catalog_v2"));
                     return;
                 case "/rest/lobby/v2/config":
                     Proto(ctx, _content.ServerData("lobby_v2_config", typeof(Config)));
@@ -201,34 +201,29 @@ namespace GameServer
                     Proto(ctx, new MSafe());
                     return;
             }
-            // The rest need a session.
-            PlayerState player = PlayerBySession(req.Headers["x-velvet-session"]);
-            if (player == null)
+            if (path != "/rest/playerstats/get" && path != "/rest/save" && path != "/rest/session")
             {
-                Text(ctx, 401, "no session");
+                Text(ctx, 404, "unknown endpoint");
                 return;
             }
-            switch (path)
-            {
-                case "/rest/playerstats/get":
-                    Proto(ctx, Stats(player));
-                    return;
-                case "/rest/save":
-                    Save(ctx, player);
-                    return;
-                case "/rest/session":
-                    Text(ctx, 200, "OK");
-                    return;
-            }
-            Text(ctx, 404, "unknown endpoint");
+            // These need a session.
+            PlayerState player = PlayerBySession(req.Headers["x-velvet-session"]);
+            if (player == null)
+                Text(ctx, 401, "no session");
+            else if (path == "/rest/playerstats/get")
+                Proto(ctx, Stats(player));
+            else if (path == "/rest/save")
+                Save(ctx, player);
+            else
+                Text(ctx, 200, "OK");
         }
 
+        /// <summary>Data/bootstrap.json with the config and asset base URLs pointing at this server.</summary>
         BootStrapConfig Bootstrap()
         {
-            BootStrapConfig config = new BootStrapConfig();
+            BootStrapConfig config = (BootStrapConfig)_content.ServerData("bootstrap", typeof(BootStrapConfig));
             config.asset_config = new AssetConfig { client_asset_base_url = BaseUrl + "assets/", server_asset_base_url = BaseUrl + "assets/" };
             config.config_settings = new ConfigSettings { config_base_url = BaseUrl + "config/" };
-            config.killSwitchConfig = new KillSwitchConfig { tntAuthEnabled = true };
             return config;
         }
 
