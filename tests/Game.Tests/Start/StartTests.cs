@@ -29,10 +29,11 @@ namespace Game.Tests.Start
             return LobbyShown() && _server.Players.Count == 1 && HudCoins() == _server.Players.Values.Single().coins;
         }
 
+        /// <summary>The HUD shows coins as hundredths (CoinNumberConverterFormatter divides by 100), e.g. "1,234.56" for 123456.</summary>
         static long HudCoins()
         {
             string text = Find("txt_Currency_Primary").GetComponentInChildren<UnityEngine.UI.Text>(true).text;
-            return long.Parse("0" + new string(text.Where(char.IsDigit).ToArray()));
+            return (long)Math.Round(decimal.Parse("0" + new string(text.Where(c => char.IsDigit(c) || c == '.').ToArray()), System.Globalization.CultureInfo.InvariantCulture) * 100);
         }
 
         GameServer.Server Server(string configs)
