@@ -61,14 +61,15 @@ namespace UnityEngine
 
         internal static void ScheduleDestroy(Object o, float at) { Doomed.Add(new KeyValuePair<Object, float>(o, at)); }
 
-        internal static void SendAll(string name, object arg)
+        internal static void SendAll(string name, params object[] args)
         {
-            foreach (var mb in Behaviours.ToArray()) if (!mb._destroyed && mb._gameObject.activeInHierarchy) Magic.Call(mb, name, arg);
+            foreach (var mb in Behaviours.ToArray()) if (!mb._destroyed && mb._gameObject.activeInHierarchy) Magic.Call(mb, name, args);
         }
 
         internal static void Frame(float dt)
         {
             Time.Advance(dt);
+            Application.LoadPendingLevels();
             // Start before a behaviour's first Update (a Start may add more behaviours: they start this frame too)
             for (bool more = true; more;)
             {
@@ -79,11 +80,12 @@ namespace UnityEngine
             foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled) Magic.Call(mb, "Update");
             RunCoroutines(false);
             foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled) Magic.Call(mb, "LateUpdate");
+            UI.LayoutGroup.LayoutAll();
             foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled && Magic.Has(mb, "OnGUI")) { Event.current = new Event { type = EventType.Repaint }; Magic.Call(mb, "OnGUI"); }
             RunCoroutines(true);
             foreach (var d in Doomed.ToArray())
                 if (d.Value <= Time.time) { Doomed.Remove(d); if (d.Key) d.Key.DestroyNow(); }
-            if (EngineHost.QuitRequested && !_quitSent) { _quitSent = true; SendAll("OnApplicationQuit", null); }
+            if (EngineHost.QuitRequested && !_quitSent) { _quitSent = true; SendAll("OnApplicationQuit"); }
         }
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Slingshot.Core;
 using Slingshot.GoogleServices;
+using Slingshot.Social;
 
 namespace Slingshot.Game
 {
@@ -54,11 +55,11 @@ namespace Slingshot.Game
 			submitConnectSuccessfulAnalyticsEvent("google_connect_successful");
 		}
 
-			dispatcher.Dispatch(ViralEvent.SaveFanPageSettings);
+			dispatcher.Dispatch(ViralEvent.SAVE_FAN_PAGE_SETTINGS);
 
 			if (loginEndpointType == LoginEndpointType.FACEBOOK)
 			{
-				dispatcher.Dispatch(FacebookEvents.FacebookSetScoreRequest, new DataEvent("FacebookEvents_FacebookSetScoreRequest", false,
+				dispatcher.Dispatch(FacebookEvents.SET_SCORE_REQUEST, new DataEvent("FacebookEvents_FacebookSetScoreRequest", false,
 				    new Dictionary<string, object>{{"level", _playerStatsModel.xp.level}}));
 			}
 
