@@ -1,6 +1,9 @@
 namespace Slingshot.Assets
 {
-	public interface IXMLAsset
+	/// <summary>
+	/// An asset holding an XML document.
+	/// </summary>
+	public interface IXMLAsset : IAsset
 	{
 		System.Xml.XmlNode getXml();
 	}
