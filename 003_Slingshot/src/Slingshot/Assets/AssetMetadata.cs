@@ -227,9 +227,9 @@ namespace Slingshot.Assets {
 					object[] attributeArray = person.GetCustomAttributes (true);
 					foreach(var attribute in attributeArray)
 					{
-						Asset asset = attribute as Asset;
+						global::Asset asset = attribute as global::Asset;
 						// Only the exact Asset type counts; subclasses of Asset are skipped.
-						if(asset == null || attribute.GetType () != typeof(Asset))
+						if(asset == null || attribute.GetType () != typeof(global::Asset))
 						{
 							continue;
 						}
