@@ -90,6 +90,7 @@ namespace UnityEngine
             {
                 var w = type == LogType.Log ? Console.Out : Console.Error;
                 w.WriteLine(type == LogType.Log ? text : type + ": " + text);
+                if (type == LogType.Exception && stack != null) w.WriteLine(stack);
                 Application.Log(text, stack ?? "", type);
             }
         }
@@ -102,7 +103,7 @@ namespace UnityEngine
         public static void LogError(object message) { Write(LogType.Error, message, null); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message, null); }
         public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), null); }
-        public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace); }
+        public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.ToString()); }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message, null); }
