@@ -9,10 +9,7 @@ using System.Text;
 namespace UnityEngine
 {
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, PVRTC_RGB2 = 30, PVRTC_RGBA2 = 31, PVRTC_RGB4 = 32, PVRTC_RGBA4 = 33, ETC_RGB4 = 34, ATC_RGB4 = 35, ATC_RGBA8 = 36, ETC2_RGB = 45, ETC2_RGBA8 = 47 }
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
     public enum SpriteMeshType { FullRect = 0, Tight = 1 }
-    public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, Default = 7 }
 
     public class TextAsset : Object
     {
@@ -26,7 +23,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
         public static ScriptableObject CreateInstance(Type t) { return (ScriptableObject)Activator.CreateInstance(t, true); }
     }
 
@@ -34,9 +30,6 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
-        public int anisoLevel { get; set; } = 1;
     }
 
     public class Texture2D : Texture
@@ -52,14 +45,11 @@ namespace UnityEngine
         }
         public TextureFormat format { get; private set; }
         public int mipmapCount { get; private set; }
-        static Texture2D _black, _white;
+        static Texture2D _black;
         public static Texture2D blackTexture { get { if (_black == null) { _black = new Texture2D(4, 4); _black.SetPixels(Enumerable.Repeat(new Color(0, 0, 0, 0), 16).ToArray()); } return _black; } }
-        public static Texture2D whiteTexture { get { if (_white == null) { _white = new Texture2D(4, 4); _white.SetPixels(Enumerable.Repeat(Color.white, 16).ToArray()); } return _white; } }
 
         Color[] Pixels { get { return _pixels ?? (_pixels = new Color[width * height]); } }
-        public Color GetPixel(int x, int y) { return Pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)]; }
         public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) Pixels[y * width + x] = c; }
-        public Color[] GetPixels() { return (Color[])Pixels.Clone(); }
         public void SetPixels(Color[] colors) { Array.Copy(colors, Pixels, Math.Min(colors.Length, Pixels.Length)); _encoded = null; }
         public void SetPixels(int x, int y, int w, int h, Color[] colors)
         {
@@ -69,9 +59,7 @@ namespace UnityEngine
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-        public bool Resize(int w, int h) { width = w; height = h; _pixels = null; return true; }
         public void LoadRawTextureData(byte[] data) { _raw = data; }
-        public byte[] GetRawTextureData() { return _raw ?? new byte[0]; }
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
 
@@ -146,14 +134,11 @@ namespace UnityEngine
     public class RenderTexture : Texture
     {
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; this.depth = depth; }
-        public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) { }
         public int depth { get; set; }
         public static RenderTexture active { get; set; }
         public static RenderTexture GetTemporary(int width, int height) { return new RenderTexture(width, height, 0); }
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
         public static void ReleaseTemporary(RenderTexture temp) { }
-        public bool Create() { return true; }
-        public void Release() { }
     }
 
     public sealed class Sprite : Object
@@ -178,11 +163,8 @@ namespace UnityEngine
 
     public class Shader : Object
     {
-        static readonly Dictionary<string, int> Ids = new Dictionary<string, int>();
         public static Shader Find(string name) { return new Shader { name = name }; }
         public static void WarmupAllShaders() { }
-        public static int PropertyToID(string name) { lock (Ids) { if (!Ids.TryGetValue(name, out var id)) Ids[name] = id = Ids.Count + 1; return id; } }
-        public int renderQueue { get { return 3000; } }
     }
 
     public class Material : Object
@@ -191,14 +173,11 @@ namespace UnityEngine
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source)
         {
-            if (source != null) { shader = source.shader; foreach (var p in source._props) _props[p.Key] = p.Value; name = source.name; renderQueue = source.renderQueue; }
+            if (source != null) { shader = source.shader; foreach (var p in source._props) _props[p.Key] = p.Value; name = source.name; }
         }
         public Shader shader { get; set; }
-        public int renderQueue { get; set; } = 3000;
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get { return _props.TryGetValue("_MainTex_ST.offset", out var v) ? (Vector2)v : Vector2.zero; } set { _props["_MainTex_ST.offset"] = value; } }
-        public Vector2 mainTextureScale { get { return _props.TryGetValue("_MainTex_ST.scale", out var v) ? (Vector2)v : Vector2.one; } set { _props["_MainTex_ST.scale"] = value; } }
         public bool HasProperty(string name) { return _props.ContainsKey(name); }
         public void SetInt(string name, int value) { _props[name] = (float)value; }
         public int GetInt(string name) { return (int)GetFloat(name); }
@@ -208,9 +187,6 @@ namespace UnityEngine
         public Color GetColor(string name) { return _props.TryGetValue(name, out var v) && v is Color c ? c : Color.white; }
         public void SetTexture(string name, Texture value) { _props[name] = value; }
         public Texture GetTexture(string name) { return _props.TryGetValue(name, out var v) ? v as Texture : null; }
-        public void SetVector(string name, Vector4 value) { _props[name] = value; }
-        public void EnableKeyword(string k) { _props["#" + k] = true; }
-        public void DisableKeyword(string k) { _props.Remove("#" + k); }
         internal override Object CloneSelf() { return new Material(this); }
     }
 
@@ -221,8 +197,6 @@ namespace UnityEngine
         public Font() { }
         public Font(string name) { this.name = name; }
         public Material material { get; set; }
-        public bool dynamic { get { return true; } }
-        public int fontSize { get; set; } = 16;
     }
 
     public static class Resources
@@ -286,22 +260,14 @@ namespace UnityEngine
             return null;
         }
 
-        public static Object[] LoadAll(string path, Type t)
-        {
-            return Directory.Exists(Path.Combine(EngineHost.ResourcesPath, path))
-                ? Directory.EnumerateFiles(Path.Combine(EngineHost.ResourcesPath, path)).Select(f => Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)), t)).Where(o => o != null).ToArray()
-                : new Object[0];
-        }
         public static Object GetBuiltinResource(Type type, string path)
         {
             if (type == typeof(Font)) return new Font(Path.GetFileNameWithoutExtension(path));
             return Load(path, type);
         }
-        public static T GetBuiltinResource<T>(string path) where T : Object { return (T)GetBuiltinResource(typeof(T), path); }
         public static Object[] FindObjectsOfTypeAll(Type type) { return Object.Find(type, true); }
         public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.Find(typeof(T), true).Cast<T>().ToArray(); }
         public static AsyncOperation UnloadUnusedAssets() { GC.Collect(); return new AsyncOperation { _isDone = true }; }
-        public static void UnloadAsset(Object o) { }
     }
 
     // A prefab is kept as JSON in a .prefab file under Resources:

@@ -13,8 +13,6 @@ namespace UnityEngine
         public int frequency { get; private set; }
         public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
         public AudioDataLoadState loadState { get; internal set; } = AudioDataLoadState.Loaded;
-        public bool LoadAudioData() { loadState = AudioDataLoadState.Loaded; return true; }
-        public bool UnloadAudioData() { loadState = AudioDataLoadState.Unloaded; return true; }
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
             return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
@@ -30,14 +28,11 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public float panStereo { get; set; }
-        public bool playOnAwake { get; set; } = true;
         public float time { get { return _startedAt < 0 ? 0f : (_pausedAt >= 0 ? _pausedAt : Time.time) - _startedAt; } }
         // playing until the clip's length has passed (for ever when looping)
         public bool isPlaying { get { return _startedAt >= 0 && _pausedAt < 0 && clip != null && (loop || Time.time - _startedAt < clip.length); } }
         public void Play() { _startedAt = Time.time; _pausedAt = -1f; }
         public void Play(ulong delay) { Play(); }
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
         public void Stop() { _startedAt = -1f; _pausedAt = -1f; }
         public void Pause() { if (_startedAt >= 0 && _pausedAt < 0) _pausedAt = Time.time; }
         public void UnPause() { if (_pausedAt >= 0) { _startedAt += Time.time - _pausedAt; _pausedAt = -1f; } }
@@ -46,6 +41,5 @@ namespace UnityEngine
     public class AudioListener : Behaviour
     {
         public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 }

@@ -35,7 +35,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return _active; } }
         public bool activeInHierarchy { get { return _active && !_destroyed && !_isAsset && (_transform._parent == null || _transform._parent.gameObject.activeInHierarchy); } }
-        public bool isStatic { get; set; }
         public string tag { get { return _tag; } set { _tag = value ?? "Untagged"; } }
         public int layer { get { return _layer; } set { _layer = value; } }
         public bool CompareTag(string t) { return _tag == t; }
@@ -159,11 +158,6 @@ namespace UnityEngine
             if (!found && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-            foreach (var ch in _transform._children.ToArray()) if (ch.gameObject.activeInHierarchy) ch.gameObject.BroadcastMessage(methodName, value, options);
-        }
 
         public static GameObject Find(string name)
         {
@@ -182,9 +176,7 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject FindGameObjectWithTag(string tag) { return All.FirstOrDefault(g => g.activeInHierarchy && g._tag == tag); }
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return All.Where(g => g.activeInHierarchy && g._tag == tag).ToArray(); }
 
         internal override void DestroyNow()
         {
@@ -202,8 +194,6 @@ namespace UnityEngine
             _destroyed = true;
             All.Remove(this);
         }
-
-        internal override Object CloneSelf() { return Cloner.Clone(this, null, false); }
     }
 
     public class Component : Object
@@ -235,7 +225,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) { _gameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { _gameObject.SendMessage(methodName, value, options); }
         public void SendMessage(string methodName, SendMessageOptions options) { _gameObject.SendMessage(methodName, options); }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { _gameObject.BroadcastMessage(methodName, value, options); }
 
         internal override void DestroyNow()
         {

@@ -13,18 +13,14 @@ namespace UnityEngine
     {
         static readonly string[] Names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "particles_back1", "particles_back2" };
         int _mask;
-        public int value { get { return _mask; } set { _mask = value; } }
         public static implicit operator int(LayerMask m) { return m._mask; }
         public static implicit operator LayerMask(int i) { return new LayerMask { _mask = i }; }
         public static int NameToLayer(string layerName) { return Array.IndexOf(Names, layerName) is int i && i >= 0 && layerName != "" ? i : -1; }
-        public static string LayerToName(int layer) { return layer >= 0 && layer < Names.Length ? Names[layer] : ""; }
-        public static int GetMask(params string[] layerNames) { int m = 0; foreach (var n in layerNames) { var l = NameToLayer(n); if (l >= 0) m |= 1 << l; } return m; }
     }
 
     public class Camera : Behaviour
     {
         public static Camera main { get { return allCameras.FirstOrDefault(c => c.CompareTag("MainCamera")); } }
-        public static Camera current { get { return null; } }
         public static Camera[] allCameras { get { return Object.FindObjectsOfType<Camera>(); } }
         public static int allCamerasCount { get { return allCameras.Length; } }
 
@@ -38,7 +34,6 @@ namespace UnityEngine
         public int cullingMask { get; set; } = -1;
         public float depth { get; set; }
         public RenderTexture targetTexture { get; set; }
-        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
         public float aspect { get { return (float)pixelWidth / pixelHeight; } }
@@ -58,8 +53,6 @@ namespace UnityEngine
             var v = new Vector3((s.x - pixelWidth / 2f) / (pixelWidth / 2f) * hh * aspect, (s.y - pixelHeight / 2f) / (pixelHeight / 2f) * hh, s.z);
             return transform.position + transform.rotation * v;
         }
-        public Vector3 WorldToViewportPoint(Vector3 p) { var s = WorldToScreenPoint(p); return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z); }
-        public void Render() { }
     }
 
     public sealed class Canvas : Behaviour
@@ -73,9 +66,6 @@ namespace UnityEngine
         public float scaleFactor { get { return _scaleFactor; } set { _scaleFactor = value; Place(); } }
         public bool overrideSorting { get; set; }
         public int sortingOrder { get; set; }
-        public string sortingLayerName { get; set; } = "Default";
-        public int sortingLayerID { get; set; }
-        public bool pixelPerfect { get; set; }
         public bool isRootCanvas { get { return transform.parent == null || transform.parent.GetComponentInParent<Canvas>() == null; } }
         public Canvas rootCanvas { get { var c = this; for (var t = transform.parent; t != null; t = t.parent) { var p = t.GetComponent<Canvas>(); if (p != null) c = p; } return c; } }
         internal override void OnAttached() { Place(); }
@@ -132,11 +122,7 @@ namespace UnityEngine
         float _alpha = 1f;
         Color _color = Color.white;
         public void SetAlpha(float alpha) { _alpha = alpha; }
-        public float GetAlpha() { return _alpha; }
         public void SetColor(Color color) { _color = color; }
-        public Color GetColor() { return _color; }
-        public bool cull { get; set; }
-        public void Clear() { }
         // depth in draw order under the canvas (-1 when not under one)
         public int absoluteDepth
         {
@@ -159,51 +145,35 @@ namespace UnityEngine
         public Material material { get { return _materials.Length > 0 ? _materials[0] : null; } set { _materials = new[] { value }; } }
         public Material sharedMaterial { get { return material; } set { material = value; } }
         public Material[] materials { get { return _materials; } set { _materials = value ?? new Material[0]; } }
-        public Material[] sharedMaterials { get { return materials; } set { materials = value; } }
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
         public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
 
-    public class MeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer { public Sprite sprite { get; set; } public Color color { get; set; } = Color.white; }
 
     public sealed class TextMesh : Component
     {
         public string text { get; set; } = "";
-        public Font font { get; set; }
-        public int fontSize { get; set; }
-        public Color color { get; set; } = Color.white;
     }
 
     // the legacy particle system (Unity 4/5): state only
     public class ParticleEmitter : Component
     {
         public bool emit { get; set; } = true;
-        public float minEmission { get; set; }
-        public float maxEmission { get; set; }
-        public float minEnergy { get; set; }
-        public float maxEnergy { get; set; }
-        public int particleCount { get { return 0; } }
-        public void Emit() { }
-        public void Emit(int count) { }
-        public void ClearParticles() { }
     }
     public sealed class EllipsoidParticleEmitter : ParticleEmitter { }
     public sealed class ParticleRenderer : Renderer { }
-    public sealed class ParticleAnimator : Component { public bool autodestruct { get; set; } }
+    public sealed class ParticleAnimator : Component { }
 
     public static class Graphics
     {
         public static void SetRenderTarget(RenderTexture rt) { RenderTexture.active = rt; }
-        public static void Blit(Texture source, RenderTexture dest) { }
     }
 
     public static class GL
     {
         public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor) { }
-        public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor, float depth) { }
     }
 
     public static class GeometryUtility
@@ -235,7 +205,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class NetworkPlayer { public string ipAddress { get { return "127.0.0.1"; } } public string externalIP { get { return "127.0.0.1"; } } }
+    public sealed class NetworkPlayer { public string ipAddress { get { return "127.0.0.1"; } } }
     public static class Network { public static NetworkPlayer player { get { return new NetworkPlayer(); } } }
 
     // no Java here: every call gives the default answer (objects answer in turn, strings are empty)
@@ -253,12 +223,8 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args) { return Default<T>(methodName); }
         public void CallStatic(string methodName, params object[] args) { }
         public T CallStatic<T>(string methodName, params object[] args) { return Default<T>(methodName); }
-        public T Get<T>(string fieldName) { return Default<T>(fieldName); }
-        public void Set<T>(string fieldName, T val) { }
         public T GetStatic<T>(string fieldName) { return Default<T>(fieldName); }
-        public void SetStatic<T>(string fieldName, T val) { }
         public IntPtr GetRawObject() { return IntPtr.Zero; }
-        public IntPtr GetRawClass() { return IntPtr.Zero; }
         public void Dispose() { }
     }
     public class AndroidJavaClass : AndroidJavaObject { public AndroidJavaClass(string className) : base(className) { } }

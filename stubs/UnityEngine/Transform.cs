@@ -55,13 +55,7 @@ namespace UnityEngine
         }
         static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-        public Vector3 TransformVector(Vector3 v) { return TransformPoint(v) - TransformPoint(Vector3.zero); }
-        public Vector3 InverseTransformVector(Vector3 v) { return InverseTransformPoint(v) - InverseTransformPoint(Vector3.zero); }
 
-        public void Translate(Vector3 t) { Translate(t, Space.Self); }
-        public void Translate(Vector3 t, Space space) { position += space == Space.World ? t : TransformDirection(t); }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
         public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
         public void Rotate(Vector3 eulers, Space space)
         {
@@ -140,22 +134,11 @@ namespace UnityEngine
         }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void DetachChildren() { foreach (var c in _children.ToArray()) c.SetParent(null); }
-        public void LookAt(Vector3 worldPosition)
-        {
-            var d = (worldPosition - position).normalized;
-            if (d == Vector3.zero) return;
-            var yaw = Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg;
-            var pitch = -Mathf.Asin(d.y) * Mathf.Rad2Deg;
-            rotation = Quaternion.Euler(pitch, yaw, 0);
-        }
-        public void LookAt(Transform target) { LookAt(target.position); }
     }
 
     // anchoredPosition and sizeDelta are kept; localPosition and rect follow from them and from the parent's rect
     public sealed class RectTransform : Transform
     {
-        public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
         public enum Axis { Horizontal = 0, Vertical = 1 }
 
         Vector2 _anchorMin = new Vector2(0.5f, 0.5f), _anchorMax = new Vector2(0.5f, 0.5f), _pivot = new Vector2(0.5f, 0.5f);
@@ -216,16 +199,6 @@ namespace UnityEngine
             var s = _sizeDelta;
             s[i] = size - ParentRect.size[i] * (_anchorMax[i] - _anchorMin[i]);
             _sizeDelta = s;
-        }
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-        {
-            int axis = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-            bool end = edge == Edge.Top || edge == Edge.Right;
-            var amin = _anchorMin; var amax = _anchorMax; var sd = _sizeDelta; var ap = _anchoredPosition;
-            amin[axis] = amax[axis] = end ? 1 : 0;
-            sd[axis] = size;
-            ap[axis] = end ? -inset - size * (1 - _pivot[axis]) : inset + size * _pivot[axis];
-            _anchorMin = amin; _anchorMax = amax; _sizeDelta = sd; _anchoredPosition = ap;
         }
         public void GetLocalCorners(Vector3[] corners)
         {

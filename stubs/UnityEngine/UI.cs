@@ -66,7 +66,6 @@ namespace UnityEngine.UI
         public virtual Color color { get { return _color; } set { _color = value; } }
         public virtual Material material { get { return m_Material ?? defaultMaterial; } set { m_Material = value; } }
         public virtual Material defaultMaterial { get { return defaultGraphicMaterial; } }
-        public virtual Material materialForRendering { get { return material; } }
         public virtual Texture mainTexture { get { return null; } }
         public bool raycastTarget { get; set; } = true;
         public RectTransform rectTransform { get { return transform as RectTransform; } }
@@ -74,57 +73,37 @@ namespace UnityEngine.UI
         public CanvasRenderer canvasRenderer { get { return GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>(); } }
         public int depth { get { return canvasRenderer.absoluteDepth; } }
         internal override void OnAttached() { if (GetComponent<CanvasRenderer>() == null) gameObject.AddComponent<CanvasRenderer>(); }
-        public virtual void SetAllDirty() { }
-        public virtual void SetVerticesDirty() { }
-        public virtual void SetMaterialDirty() { }
-        public virtual void SetLayoutDirty() { }
         public virtual void SetNativeSize() { }
-        public virtual void Rebuild(CanvasUpdate update) { }
         public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { canvasRenderer.SetColor(targetColor); }
         public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { canvasRenderer.SetAlpha(alpha); }
         public virtual bool Raycast(Vector2 sp, Camera eventCamera) { return isActiveAndEnabled; }
     }
-    public enum CanvasUpdate { Prelayout = 0, Layout = 1, PostLayout = 2, PreRender = 3, LatePreRender = 4 }
 
     public class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
-        public virtual void RecalculateMasking() { }
-        public virtual void RecalculateClipping() { }
     }
 
     public class Image : MaskableGraphic
     {
         public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
-        public enum FillMethod { Horizontal = 0, Vertical = 1, Radial90 = 2, Radial180 = 3, Radial360 = 4 }
-        public enum OriginHorizontal { Left = 0, Right = 1 }
-        public enum OriginVertical { Bottom = 0, Top = 1 }
         public Sprite sprite { get; set; }
         public Sprite overrideSprite { get { return _override ?? sprite; } set { _override = value; } }
         Sprite _override;
         public Type type { get; set; }
         public bool preserveAspect { get; set; }
         public bool fillCenter { get; set; } = true;
-        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
         public float fillAmount { get { return _fill; } set { _fill = Mathf.Clamp01(value); } }
         float _fill = 1f;
-        public bool fillClockwise { get; set; } = true;
-        public int fillOrigin { get; set; }
-        public float eventAlphaThreshold { get; set; }
         public override Texture mainTexture { get { return overrideSprite != null ? overrideSprite.texture : null; } }
-        public bool hasBorder { get { return overrideSprite != null && overrideSprite.border != Vector4.zero; } }
         public float pixelsPerUnit { get { return overrideSprite != null ? overrideSprite.pixelsPerUnit / 100f : 1f; } }
         public virtual float preferredWidth { get { return overrideSprite == null ? 0 : overrideSprite.rect.width / pixelsPerUnit; } }
         public virtual float preferredHeight { get { return overrideSprite == null ? 0 : overrideSprite.rect.height / pixelsPerUnit; } }
-        public virtual float minWidth { get { return 0; } }
-        public virtual float minHeight { get { return 0; } }
         public override void SetNativeSize() { if (overrideSprite != null) rectTransform.sizeDelta = new Vector2(preferredWidth, preferredHeight); }
     }
 
     public class RawImage : MaskableGraphic
     {
         public Texture texture { get; set; }
-        public Rect uvRect { get; set; } = new Rect(0, 0, 1, 1);
         public override Texture mainTexture { get { return texture; } }
         public override void SetNativeSize() { if (texture != null) rectTransform.sizeDelta = new Vector2(texture.width, texture.height); }
     }
@@ -137,12 +116,9 @@ namespace UnityEngine.UI
         public int fontSize { get; set; } = 14;
         public FontStyle fontStyle { get; set; }
         public TextAnchor alignment { get; set; } = TextAnchor.UpperLeft;
-        public bool alignByGeometry { get; set; }
         public float lineSpacing { get; set; } = 1f;
         public bool supportRichText { get; set; } = true;
         public bool resizeTextForBestFit { get; set; }
-        public int resizeTextMinSize { get; set; } = 10;
-        public int resizeTextMaxSize { get; set; } = 40;
         public HorizontalWrapMode horizontalOverflow { get; set; } = HorizontalWrapMode.Wrap;
         public VerticalWrapMode verticalOverflow { get; set; } = VerticalWrapMode.Truncate;
         public float pixelsPerUnit { get { return 1f; } }
@@ -175,9 +151,6 @@ namespace UnityEngine.UI
                 return Lines(w).Count() * fontSize * LineHeight * lineSpacing;
             }
         }
-        public virtual float minWidth { get { return 0; } }
-        public virtual float minHeight { get { return 0; } }
-        public void FontTextureChanged() { }
     }
 
     [Serializable]
@@ -199,26 +172,16 @@ namespace UnityEngine.UI
         }
     }
 
-    [Serializable]
-    public struct SpriteState
-    {
-        public Sprite highlightedSprite { get; set; }
-        public Sprite pressedSprite { get; set; }
-        public Sprite disabledSprite { get; set; }
-    }
-
-    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler, ISelectHandler, IDeselectHandler, IMoveHandler
+    public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
     {
         public enum Transition { None = 0, ColorTint = 1, SpriteSwap = 2, Animation = 3 }
         bool _interactable = true;
-        protected bool isPointerInside, isPointerDown, hasSelection;
+        protected bool isPointerDown;
         public bool interactable { get { return _interactable; } set { _interactable = value; Tint(); } }
         public Transition transition { get; set; } = Transition.ColorTint;
         public ColorBlock colors { get; set; } = ColorBlock.defaultColorBlock;
-        public SpriteState spriteState { get; set; }
         public Graphic targetGraphic { get; set; }
         public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
-        public static List<Selectable> allSelectables { get { return Object.FindObjectsOfType<Selectable>().ToList(); } }
 
         // interactable unless a CanvasGroup above says otherwise
         public virtual bool IsInteractable()
@@ -235,42 +198,24 @@ namespace UnityEngine.UI
         void Tint()
         {
             if (transition != Transition.ColorTint || targetGraphic == null) return;
-            var c = !IsInteractable() ? colors.disabledColor : isPointerDown ? colors.pressedColor : isPointerInside ? colors.highlightedColor : colors.normalColor;
+            var c = !IsInteractable() ? colors.disabledColor : isPointerDown ? colors.pressedColor : colors.normalColor;
             targetGraphic.CrossFadeColor(c * colors.colorMultiplier, 0f, true, true);
         }
         protected override void Awake() { if (targetGraphic == null) targetGraphic = GetComponent<Graphic>(); }
         public virtual void OnPointerDown(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left) { isPointerDown = true; Tint(); } }
         public virtual void OnPointerUp(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left) { isPointerDown = false; Tint(); } }
-        public virtual void OnPointerEnter(PointerEventData eventData) { isPointerInside = true; Tint(); }
-        public virtual void OnPointerExit(PointerEventData eventData) { isPointerInside = false; Tint(); }
-        public virtual void OnSelect(BaseEventData eventData) { hasSelection = true; }
-        public virtual void OnDeselect(BaseEventData eventData) { hasSelection = false; }
-        public virtual void OnMove(AxisEventData eventData) { }
-        public virtual void Select() { if (EventSystem.current != null) EventSystem.current.SetSelectedGameObject(gameObject); }
     }
 
-    public class Button : Selectable, IPointerClickHandler, ISubmitHandler
+    public class Button : Selectable, IPointerClickHandler
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
         ButtonClickedEvent _onClick = new ButtonClickedEvent();
         public ButtonClickedEvent onClick { get { return _onClick; } set { _onClick = value; } }
         void Press() { if (IsActive() && IsInteractable()) _onClick.Invoke(); }
         public virtual void OnPointerClick(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left) Press(); }
-        public virtual void OnSubmit(BaseEventData eventData) { Press(); }
     }
 
-    public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
-    {
-        [Serializable] public class ToggleEvent : UnityEvent<bool> { }
-        bool _isOn;
-        public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
-        public Graphic graphic { get; set; }
-        public bool isOn { get { return _isOn; } set { if (_isOn == value) return; _isOn = value; if (graphic != null) graphic.canvasRenderer.SetAlpha(value ? 1f : 0f); onValueChanged.Invoke(value); } }
-        public virtual void OnPointerClick(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left && IsActive() && IsInteractable()) isOn = !isOn; }
-        public virtual void OnSubmit(BaseEventData eventData) { if (IsActive() && IsInteractable()) isOn = !isOn; }
-    }
-
-    public class Slider : Selectable, IDragHandler, IInitializePotentialDragHandler
+    public class Slider : Selectable, IDragHandler
     {
         public enum Direction { LeftToRight = 0, RightToLeft = 1, BottomToTop = 2, TopToBottom = 3 }
         [Serializable] public class SliderEvent : UnityEvent<float> { }
@@ -329,13 +274,11 @@ namespace UnityEngine.UI
         RectTransform rectTransformOf { get { return (RectTransform)transform; } }
         public override void OnPointerDown(PointerEventData eventData) { base.OnPointerDown(eventData); if (IsActive() && IsInteractable() && eventData.button == PointerEventData.InputButton.Left) FromPointer(eventData); }
         public virtual void OnDrag(PointerEventData eventData) { if (IsActive() && IsInteractable() && eventData.button == PointerEventData.InputButton.Left) FromPointer(eventData); }
-        public virtual void OnInitializePotentialDrag(PointerEventData eventData) { eventData.useDragThreshold = false; }
     }
 
-    public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IScrollHandler
+    public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         public enum MovementType { Unrestricted = 0, Elastic = 1, Clamped = 2 }
-        public enum ScrollbarVisibility { Permanent = 0, AutoHide = 1, AutoHideAndExpandViewport = 2 }
         [Serializable] public class ScrollRectEvent : UnityEvent<Vector2> { }
         Vector2 _pointerStart, _contentStart, _prevPosition;
         bool _dragging;
@@ -344,15 +287,12 @@ namespace UnityEngine.UI
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
         public MovementType movementType { get; set; } = MovementType.Elastic;
-        public float elasticity { get; set; } = 0.1f;
         public bool inertia { get; set; } = true;
         public float decelerationRate { get; set; } = 0.135f;
-        public float scrollSensitivity { get; set; } = 1f;
         public Vector2 velocity { get; set; }
         public ScrollRectEvent onValueChanged { get; set; } = new ScrollRectEvent();
         RectTransform View { get { return viewport ?? (RectTransform)transform; } }
 
-        public virtual void OnInitializePotentialDrag(PointerEventData eventData) { velocity = Vector2.zero; }
         public virtual void OnBeginDrag(PointerEventData eventData)
         {
             if (eventData.button != PointerEventData.InputButton.Left || !IsActive() || content == null) return;
@@ -373,14 +313,6 @@ namespace UnityEngine.UI
         }
         static float Rubber(float overStretching, float viewSize) { return (1 - 1 / (Mathf.Abs(overStretching) * 0.55f / viewSize + 1)) * viewSize * Mathf.Sign(overStretching); }
         public virtual void OnEndDrag(PointerEventData eventData) { if (eventData.button == PointerEventData.InputButton.Left) _dragging = false; }
-        public virtual void OnScroll(PointerEventData data)
-        {
-            if (!IsActive() || content == null) return;
-            var d = data.scrollDelta; d.y *= -1;
-            var pos = content.anchoredPosition + d * scrollSensitivity;
-            if (movementType == MovementType.Clamped) pos += Offset(pos - content.anchoredPosition);
-            SetContentAnchoredPosition(pos);
-        }
         protected virtual void SetContentAnchoredPosition(Vector2 position)
         {
             if (!horizontal) position.x = content.anchoredPosition.x;
@@ -461,54 +393,13 @@ namespace UnityEngine.UI
 
     public class Mask : UIBehaviour
     {
-        public bool showMaskGraphic { get; set; } = true;
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public virtual bool MaskEnabled() { return IsActive(); }
     }
     public class RectMask2D : UIBehaviour { public RectTransform rectTransform { get { return transform as RectTransform; } } }
 
     public class BaseRaycaster : UIBehaviour { public virtual Camera eventCamera { get { return RectTransformUtility.CameraOf(transform); } } }
-    public class GraphicRaycaster : BaseRaycaster
-    {
-        public enum BlockingObjects { None = 0, TwoD = 1, ThreeD = 2, All = 3 }
-        public bool ignoreReversedGraphics { get; set; } = true;
-        public BlockingObjects blockingObjects { get; set; }
-    }
-
-    public class CanvasScaler : UIBehaviour
-    {
-        public enum ScaleMode { ConstantPixelSize = 0, ScaleWithScreenSize = 1, ConstantPhysicalSize = 2 }
-        public enum ScreenMatchMode { MatchWidthOrHeight = 0, Expand = 1, Shrink = 2 }
-        public ScaleMode uiScaleMode { get; set; }
-        public Vector2 referenceResolution { get; set; } = new Vector2(800, 600);
-        public ScreenMatchMode screenMatchMode { get; set; }
-        public float matchWidthOrHeight { get; set; }
-        public float scaleFactor { get; set; } = 1f;
-        protected virtual void Update()
-        {
-            var canvas = GetComponent<Canvas>();
-            if (canvas == null) return;
-            float s = scaleFactor;
-            if (uiScaleMode == ScaleMode.ScaleWithScreenSize)
-            {
-                float lw = Mathf.Log(Screen.width / referenceResolution.x, 2), lh = Mathf.Log(Screen.height / referenceResolution.y, 2);
-                s = screenMatchMode == ScreenMatchMode.Expand ? Mathf.Min(Screen.width / referenceResolution.x, Screen.height / referenceResolution.y)
-                  : screenMatchMode == ScreenMatchMode.Shrink ? Mathf.Max(Screen.width / referenceResolution.x, Screen.height / referenceResolution.y)
-                  : Mathf.Pow(2, Mathf.Lerp(lw, lh, matchWidthOrHeight));
-            }
-            if (canvas.scaleFactor != s) canvas.scaleFactor = s;
-        }
-    }
-
-    public interface ILayoutElement
-    {
-        float minWidth { get; }
-        float preferredWidth { get; }
-        float flexibleWidth { get; }
-        float minHeight { get; }
-        float preferredHeight { get; }
-        float flexibleHeight { get; }
-    }
+    public class GraphicRaycaster : BaseRaycaster { }
 
     public class LayoutElement : UIBehaviour
     {
@@ -519,13 +410,6 @@ namespace UnityEngine.UI
         public float preferredHeight { get; set; } = -1;
         public float flexibleWidth { get; set; } = -1;
         public float flexibleHeight { get; set; } = -1;
-    }
-
-    public class ContentSizeFitter : UIBehaviour
-    {
-        public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
-        public FitMode horizontalFit { get; set; }
-        public FitMode verticalFit { get; set; }
     }
 
     public abstract class LayoutGroup : UIBehaviour
@@ -543,8 +427,6 @@ namespace UnityEngine.UI
                 return l;
             }
         }
-        public virtual void CalculateLayoutInputHorizontal() { }
-        public virtual void CalculateLayoutInputVertical() { }
         public virtual void SetLayoutHorizontal() { }
         public virtual void SetLayoutVertical() { }
         // every frame before rendering (and on Canvas.ForceUpdateCanvases) the active groups lay out, outer ones first
@@ -686,62 +568,34 @@ namespace UnityEngine.UI
         }
     }
 
-    public interface IMeshModifier { }
-    public abstract class BaseMeshEffect : UIBehaviour, IMeshModifier { protected Graphic graphic { get { return GetComponent<Graphic>(); } } }
-    public class Shadow : BaseMeshEffect
+    public class Shadow : UIBehaviour
     {
         public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
         public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
         public bool useGraphicAlpha { get; set; } = true;
     }
     public class Outline : Shadow { }
-    public class PositionAsUV1 : BaseMeshEffect { }
 
-    public class InputField : Selectable, IPointerClickHandler, ISubmitHandler
+    public class InputField : Selectable
     {
-        public enum ContentType { Standard = 0, Autocorrected = 1, IntegerNumber = 2, DecimalNumber = 3, Alphanumeric = 4, Name = 5, EmailAddress = 6, Password = 7, Pin = 8, Custom = 9 }
-        public enum LineType { SingleLine = 0, MultiLineSubmit = 1, MultiLineNewline = 2 }
-        public enum InputType { Standard = 0, AutoCorrect = 1, Password = 2 }
-        [Serializable] public class SubmitEvent : UnityEvent<string> { }
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
         string _text = "";
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        public OnChangeEvent onValueChange { get { return onValueChanged; } set { onValueChanged = value; } }
         public Text textComponent { get; set; }
         public Graphic placeholder { get; set; }
-        public int characterLimit { get; set; }
-        public ContentType contentType { get; set; }
-        public LineType lineType { get; set; }
-        public InputType inputType { get; set; }
-        public TouchScreenKeyboardType keyboardType { get; set; }
-        public bool readOnly { get; set; }
-        public bool isFocused { get; private set; }
-        public bool multiLine { get { return lineType != LineType.SingleLine; } }
+        // the text shows in its Text component, the placeholder only while it is empty
         public string text
         {
             get { return _text; }
             set
             {
                 var v = value ?? "";
-                if (!multiLine) v = v.Replace("\n", "").Replace("\r", "");
-                if (characterLimit > 0 && v.Length > characterLimit) v = v.Substring(0, characterLimit);
                 if (v == _text) return;
                 _text = v;
-                if (textComponent != null) textComponent.text = contentType == ContentType.Password || contentType == ContentType.Pin ? new string('*', v.Length) : v;
+                if (textComponent != null) textComponent.text = v;
                 if (placeholder != null) placeholder.enabled = v.Length == 0;
                 onValueChanged.Invoke(v);
             }
         }
-        public void ActivateInputField() { isFocused = true; }
-        public void DeactivateInputField() { if (!isFocused) return; isFocused = false; onEndEdit.Invoke(_text); }
-        public virtual void OnPointerClick(PointerEventData eventData) { if (IsActive() && IsInteractable()) ActivateInputField(); }
-        public virtual void OnSubmit(BaseEventData eventData) { DeactivateInputField(); }
-        public override void OnDeselect(BaseEventData eventData) { DeactivateInputField(); base.OnDeselect(eventData); }
     }
-}
-
-namespace UnityEngine
-{
-    public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4, PhonePad = 5, NamePhonePad = 6, EmailAddress = 7 }
 }

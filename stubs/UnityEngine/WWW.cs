@@ -18,7 +18,6 @@ namespace UnityEngine
             this.url = url;
             _task = Task.Run(() => Fetch(postData));
         }
-        public WWW(string url, WWWForm form) : this(url, form?.data) { }
 
         async Task Fetch(byte[] postData)
         {
@@ -54,26 +53,11 @@ namespace UnityEngine
             return c;
         }
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s).Replace("%20", "+"); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s.Replace("+", " ")); }
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
         public void Dispose() { }
     }
 
-    public sealed class WWWForm
-    {
-        readonly MemoryStream _body = new MemoryStream();
-        public void AddField(string fieldName, string value)
-        {
-            var s = (_body.Length > 0 ? "&" : "") + Uri.EscapeDataString(fieldName) + "=" + Uri.EscapeDataString(value);
-            var b = System.Text.Encoding.UTF8.GetBytes(s);
-            _body.Write(b, 0, b.Length);
-        }
-        public byte[] data { get { return _body.ToArray(); } }
-    }
-
     public class AssetBundle : Object
     {
-        public Object LoadAsset(string name) { return null; }
-        public void Unload(bool unloadAllLoadedObjects) { }
     }
 }
