@@ -10,9 +10,17 @@ using Xunit;
 
 namespace Game.Tests.Part1
 {
+	/// <summary>Runs the player loop, so alone: never beside another test that runs frames or resets the engine.</summary>
+	[CollectionDefinition(COLLECTION, DisableParallelization = true)]
+	public class Part1EngineCollection
+	{
+		public const string COLLECTION = "Part1 engine";
+	}
+
 	/// <summary>
 	/// The game's own automation server, driven over TCP: 4-byte length (native order) + UTF-8 JSON each way.
 	/// </summary>
+	[Collection(Part1EngineCollection.COLLECTION)]
 	public class AutomationServerTests
 	{
 		static void Send(NetworkStream stream, string message)
