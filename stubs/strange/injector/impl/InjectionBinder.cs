@@ -169,6 +169,8 @@ namespace strange.extensions.injector.impl
 		private static readonly ConcurrentDictionary<Type, MethodInfo[]> _postConstructors = new ConcurrentDictionary<Type, MethodInfo[]>();
 
 		private readonly IInjectionBinder _binder;
+		// The values given to the Instantiate(type, given) now running, for all it leads to.
+		private Dictionary<Type, object> _given;
 
 		public Injector(IInjectionBinder binder)
 		{
@@ -187,26 +189,44 @@ namespace strange.extensions.injector.impl
 			}
 			// A type bound to nothing else is built as itself.
 			Type type = (binding.value as Type) ?? (binding.key as Type);
-			object instance = construct(type, null);
+			object instance = construct(type);
 			if (binding.type == InjectionBindingType.SINGLETON)
 			{
 				// Kept before injection, so a dependency that asks for it back gets the same one.
 				((InjectionBinding)binding).value = instance;
 			}
-			return inject(instance, null);
+			return inject(instance);
 		}
 
+		/// <summary>
+		/// While it runs, given answers every injection it leads to (the dependencies made for it
+		/// too), as a binding made for the time being would.
+		/// </summary>
 		public object Instantiate(Type type, IDictionary<Type, object> given)
 		{
-			return inject(construct(type, given), given);
+			Dictionary<Type, object> outer = _given;
+			Dictionary<Type, object> scope = outer == null ? new Dictionary<Type, object>() : new Dictionary<Type, object>(outer);
+			foreach (KeyValuePair<Type, object> pair in given)
+			{
+				scope[pair.Key] = pair.Value;
+			}
+			_given = scope;
+			try
+			{
+				return inject(construct(type));
+			}
+			finally
+			{
+				_given = outer;
+			}
 		}
 
 		public object Inject(object target)
 		{
-			return inject(target, null);
+			return inject(target);
 		}
 
-		private object construct(Type type, IDictionary<Type, object> given)
+		private object construct(Type type)
 		{
 			ConstructorInfo ctor = type.GetConstructor(Type.EmptyTypes);
 			if (ctor == null)
@@ -228,22 +248,26 @@ namespace strange.extensions.injector.impl
 			object[] args = new object[parameters.Length];
 			for (int i = 0; i < parameters.Length; i++)
 			{
-				args[i] = resolve(parameters[i].ParameterType, null, given);
+				args[i] = resolve(parameters[i].ParameterType, null, type);
 			}
 			return ctor.Invoke(args);
 		}
 
-		private object resolve(Type type, object name, IDictionary<Type, object> given)
+		private object resolve(Type type, object name, Type wantedBy)
 		{
 			object value;
-			if (name == null && given != null && given.TryGetValue(type, out value))
+			if (name == null && _given != null && _given.TryGetValue(type, out value))
 			{
 				return value;
+			}
+			if (_binder.GetBinding(type, name) == null)
+			{
+				throw new InjectionException("No binding for " + type + (name == null ? "" : " named " + name) + ", wanted by " + wantedBy);
 			}
 			return _binder.GetInstance(type, name);
 		}
 
-		private object inject(object target, IDictionary<Type, object> given)
+		private object inject(object target)
 		{
 			if (target == null)
 			{
@@ -252,7 +276,7 @@ namespace strange.extensions.injector.impl
 			Type type = target.GetType();
 			foreach (Setter setter in _setters.GetOrAdd(type, findSetters))
 			{
-				setter.property.SetValue(target, resolve(setter.property.PropertyType, setter.name, given));
+				setter.property.SetValue(target, resolve(setter.property.PropertyType, setter.name, type));
 			}
 			foreach (MethodInfo method in _postConstructors.GetOrAdd(type, findPostConstructors))
 			{
