@@ -5,7 +5,6 @@ namespace Lanmefen.Web
 	/// </summary>
 	public interface IWebRequest
 	{
-		string Method { get; set; }
 		string Accept { get; set; }
 		string ContentType { get; set; }
 		float Timeout { get; set; }
@@ -14,8 +13,6 @@ namespace Lanmefen.Web
 		string Body { get; set; }
 		byte[] BodyBytes { get; set; }
 
-		string GetHeader(string strHeaderName);
-		void SetHeader(string strHeaderName, string strHeaderValue);
 		void AddHeader(string strHeaderName, string strHeaderValue);
 		void AddParameter(string strParamName, object param);
 

@@ -12,8 +12,6 @@ namespace Lanmefen.Web
 		StatusCodes StatusCode { get; }
 		string StatusString { get; }
 		long ContentLength { get; }
-		string ContentType { get; }
-		string ContentEncoding { get; }
 		bool IsContentBinary { get; }
 		RequestException Exception { get; }
 		bool Succeeded { get; }
