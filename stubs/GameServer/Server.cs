@@ -27,7 +27,7 @@ namespace GameServer
         public int saveRevision;
     }
 
-    public class Server
+    public partial class Server
     {
         public const int DEFAULT_PORT = 8642;
         const string PROTO = "application/x-protobuf";
