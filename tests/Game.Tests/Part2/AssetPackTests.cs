@@ -1,0 +1,93 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using Slingshot.Assets;
+using Xunit;
+
+namespace Game.Tests.Part2
+{
+    /// <summary>
+    /// A .pak is a zip of assets: FileAssetPack lists its entries as assets and loads them out of the zip;
+    /// the asset manager makes remote packs from the DLC index and downloads them.
+    /// </summary>
+    public class AssetPackTests
+    {
+        static string tempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "part2-packs-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        static byte[] zip(params string[] entriesAndTexts)
+        {
+            MemoryStream bytes = new MemoryStream();
+            using (ZipOutputStream zip = new ZipOutputStream(bytes))
+            {
+                for (int i = 0; i < entriesAndTexts.Length; i += 2)
+                {
+                    zip.PutNextEntry(new ZipEntry(entriesAndTexts[i]));
+                    byte[] text = Encoding.UTF8.GetBytes(entriesAndTexts[i + 1]);
+                    zip.Write(text, 0, text.Length);
+                }
+            }
+            return bytes.ToArray();
+        }
+
+        static bool load(IAssetPack pack)
+        {
+            bool loaded = false;
+            pack.getLoadingSuccessSignal().AddListener(p => loaded = true);
+            pack.loadPackage();
+            return Loopback.pumpUntil(() => loaded);
+        }
+
+        [Fact]
+        public void PakZipIsParsedAndLoadedAsAPack()
+        {
+            string path = Path.Combine(tempDir(), "hud-all-r12.pak");
+            File.WriteAllBytes(path, zip("hud.xml", "<library name='hud'><container name='panel'/></library>", "numbers.bin", "0123"));
+            FileAssetPack pack = new FileAssetPack(path);
+            Assert.Equal("hud", pack.getName());
+            Assert.Equal(12f, pack.getVersion());
+            Assert.Equal(AssetPackStatus.AVAILABLE, pack.getStatus());
+
+            pack.parsePackage();
+            Assert.Equal(new[] { "hud", "numbers" }, pack.getAssets().Select(a => a.getName()).OrderBy(n => n));
+
+            Assert.True(load(pack));
+            Assert.Equal(AssetPackStatus.LOADED, pack.getStatus());
+            Assert.Equal("library", ((IXMLAsset)pack.getAsset("hud")).getXml().LastChild.Name);
+            Assert.Equal("0123", Encoding.UTF8.GetString(((BinaryAsset)pack.getAsset("numbers")).getData()));
+        }
+
+        [Fact]
+        public void DlcPackDownloadedCorruptIsDeletedAndDownloadedAgain()
+        {
+            using (Loopback cdn = new Loopback())
+            {
+                cdn.reply(200, Encoding.UTF8.GetBytes("not a zip archive"));
+                cdn.reply(200, zip("slot7.xml", "<library name='slot7'/>"));
+                string index = "{\"DlcIndex\":[{\"Package\":{\"name\":\"slot7\",\"assetPacks\":[{\"assetPack\":{\"crc\":0,\"length\":100,\"src\":\"packs/slot7-all-r3.pak\",\"tier\":\"all\",\"lang\":\"\",\"version\":\"3\"}}]}}]}";
+                string dlcDir = tempDir();
+                AssetManager assets = new AssetManager(tempDir(), dlcDir, DlcIndex.fromJSON(index), cdn.url);
+
+                IAssetPack pack = assets.getAssetPack("slot7");
+                Assert.Equal(AssetPackStatus.REMOTE, pack.getStatus());
+                Assert.Throws<AssetError>(() => assets.getAssetPack("slot8"));
+
+                int parsed = 0;
+                pack.getSignalAvailable().AddListener(p => System.Threading.Interlocked.Increment(ref parsed));
+                pack.downloadPackage();
+                Assert.True(Loopback.pumpUntil(() => parsed == 2 && pack.getStatus() == AssetPackStatus.AVAILABLE));
+                Assert.Equal(2, cdn.requests.Count);
+                Assert.All(cdn.requests, r => Assert.Equal("/packs/slot7-all-r3.pak", r.path));
+                Assert.True(File.Exists(Path.Combine(dlcDir, "slot7-all-r3.pak")));
+
+                Assert.True(load(pack));
+                Assert.Equal("library", ((IXMLAsset)assets.getAsset("slot7", "slot7")).getXml().LastChild.Name);
+            }
+        }
+    }
+}

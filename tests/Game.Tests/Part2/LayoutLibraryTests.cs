@@ -1,0 +1,143 @@
+using System.IO;
+using System.Text;
+using FlatBuffers;
+using ICSharpCode.SharpZipLib.Zip;
+using Slingshot.Assets;
+using Slingshot.Display;
+using Slingshot.LayoutData;
+using Torlador.Assets;
+using Xunit;
+
+namespace Game.Tests.Part2
+{
+    /// <summary>
+    /// Layout libraries come out of packs as XML or FlatBuffers; the description repository reads them and the
+    /// builders make the display objects of a symbol, its named children included.
+    /// </summary>
+    public class LayoutLibraryTests
+    {
+        const string HUD_XML = "<library name='hud'>"
+            + "<container name='Panel' left='0' top='0' width='400' height='300'><children>"
+            + "<child name='header' reference='Bar'><transform a='1' b='0' c='0' d='1' x='0' y='0' /></child>"
+            + "<child name='footer' reference='Bar'><transform a='1' b='0' c='0' d='1' x='0' y='260' /></child>"
+            + "</children></container>"
+            + "<container name='Bar' left='0' top='0' width='400' height='40'><children>"
+            + "<child name='badge' reference='Dot'><transform a='1' b='0' c='0' d='1' x='4' y='4' /></child>"
+            + "</children></container>"
+            + "<container name='Dot' left='0' top='0' width='8' height='8' />"
+            + "</library>";
+
+        /// <summary>
+        /// The ui library as FlatBuffers: a container with two named children, an image, a font and a flipbook.
+        /// </summary>
+        static byte[] uiLibrary()
+        {
+            FlatBufferBuilder fbb = new FlatBufferBuilder(1024);
+            Offset<Child> close = Child.CreateChild(fbb, fbb.CreateString("Icon"), fbb.CreateString("btnClose"), Slingshot.LayoutData.Transform.CreateTransform(fbb, 1, 0, 0, 1, 10, 20));
+            Offset<Child> title = Child.CreateChild(fbb, fbb.CreateString("Icon"), fbb.CreateString("title"));
+            Offset<Children> children = Children.CreateChildren(fbb, Children.Create_childVector(fbb, new[] { close, title }));
+            Offset<Container> panel = Container.CreateContainer(fbb, fbb.CreateString("Panel"), 320, 200, 0, 0, children);
+            Offset<Slingshot.LayoutData.Image> icon = Slingshot.LayoutData.Image.CreateImage(fbb, fbb.CreateString("Icon"), 32, 16, 1, 2, Slingshot.LayoutData.Texture.CreateTexture(fbb, fbb.CreateString("icon_tex")));
+            Offset<Slingshot.LayoutData.Font> font = Slingshot.LayoutData.Font.CreateFont(fbb, fbb.CreateString("Bold24"), 24, true, false, true);
+            Offset<Frame> frame = Frame.CreateFrame(fbb, fbb.CreateString("Icon"), default(Offset<Slingshot.LayoutData.Transform>), 3);
+            Offset<Sequence> spin = Sequence.CreateSequence(fbb, fbb.CreateString("spin"), Sequence.Create_frameVector(fbb, new[] { frame }));
+            Offset<Sequences> sequences = Sequences.CreateSequences(fbb, Sequences.Create_sequenceVector(fbb, new[] { spin }));
+            Offset<Flipbook> coin = Flipbook.CreateFlipbook(fbb, fbb.CreateString("Coin"), 32, 32, 0, 0, 24, sequences);
+            Offset<Library> library = Library.CreateLibrary(fbb, fbb.CreateString("ui"),
+                Library.Create_containerVector(fbb, new[] { panel }), Library.Create_flipbookVector(fbb, new[] { coin }),
+                Library.Create_fontVector(fbb, new[] { font }), Library.Create_imageVector(fbb, new[] { icon }));
+            Library.FinishLibraryBuffer(fbb, library);
+            MemoryStream bytes = new MemoryStream();
+            bytes.Write(fbb.DataBuffer.Data, fbb.DataBuffer.Position, fbb.Offset);
+            return bytes.ToArray();
+        }
+
+        static void writePak(string dir, string name, string entry, byte[] data)
+        {
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(Path.Combine(dir, name + "-all-r1.pak"))))
+            {
+                zip.PutNextEntry(new ZipEntry(entry));
+                zip.Write(data, 0, data.Length);
+            }
+        }
+
+        /// <summary>
+        /// An asset manager over an application pack folder holding the hud (XML) and ui (FlatBuffers) packs, both loaded.
+        /// </summary>
+        static AssetManager packs()
+        {
+            DisplayGlobalContext.setup();
+            // A 1024 by 768 viewport is twice the 512 by 384 reference the layout sizes are given in.
+            DisplayGlobalContext.screenManager.setViewportWidth(1024);
+            DisplayGlobalContext.screenManager.setViewportHeight(768);
+            string root = Path.Combine(Path.GetTempPath(), "part2-layout-" + Path.GetRandomFileName());
+            string app = Path.Combine(root, "app");
+            Directory.CreateDirectory(app);
+            writePak(app, "hud", "hud.xml", Encoding.UTF8.GetBytes(HUD_XML));
+            writePak(app, "ui", "ui.pb", uiLibrary());
+            AssetManager assets = new AssetManager(app, Path.Combine(root, "dlc"), DlcIndex.fromJSON("{\"DlcIndex\":[]}"), "http://127.0.0.1/");
+            foreach (string name in new[] { "hud", "ui" })
+            {
+                IAssetPack pack = assets.getAssetPack(name);
+                pack.loadPackage();
+                Assert.True(Loopback.pumpUntil(() => pack.isLoaded()));
+            }
+            return assets;
+        }
+
+        [Fact]
+        public void ViewIsBuiltFromAnXmlLibraryWithItsNamedChildren()
+        {
+            AssetManager assets = packs();
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
+            DisplayObjectBuilderFactory factory = new DisplayObjectBuilderFactory(assets, repository, null);
+
+            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, factory, null);
+            IDisplayObjectBuilder built = null;
+            builder.onCompleted = b => built = b;
+            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
+            Assert.True(Loopback.pumpUntil(() => built != null));
+
+            IDisplayElement panel = built.displayElement;
+            Assert.Equal("Panel", panel.name);
+            Assert.NotNull(panel.getChildElementByName("header", false));
+            Assert.NotNull(panel.getChildElementByName("footer", false));
+            Assert.Null(panel.getChildElementByName("badge", false));
+            Assert.NotNull(panel.getChildElementByName("badge"));
+        }
+
+        [Fact]
+        public void FlatBuffersLibraryWrittenIsReadBackThroughTheRepository()
+        {
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(packs());
+            repository.registerLibraryForReference(new AssetReference("ui", "Panel", "ui"));
+            IDisplayLibraryDescription ui = repository.getLibrary("ui");
+
+            IDisplayElementContainerDescription panel = (IDisplayElementContainerDescription)ui.getDescriptionByReference("Panel");
+            Assert.Equal("container", panel.type);
+            Assert.Equal(640f, panel.width);
+            Assert.Equal(new[] { "title", "btnClose" }, new[] { panel.children[0].name, panel.children[1].name });
+            Assert.Equal("Icon", panel.children[1].reference);
+            Assert.Equal("Icon", repository.findChildDescriptionByInstanceName(panel, "btnClose").description.name);
+
+            IImageDisplayElementDescription icon = (IImageDisplayElementDescription)ui.getDescriptionByReference("Icon");
+            Assert.Equal("icon_tex", icon.textureReference.name);
+            Assert.Equal(32f, icon.height);
+            IFontElementDescription font = (IFontElementDescription)ui.getDescriptionByReference("Bold24");
+            Assert.Equal(24f, font.size);
+            Assert.True(font.bold && font.underline && !font.italic);
+            IFlipbookDisplayElementDescription coin = (IFlipbookDisplayElementDescription)ui.getDescriptionByReference("Coin");
+            Assert.Equal(24, coin.fps);
+            Assert.Equal("spin", coin.sequences[0].label);
+            Assert.Equal(3f, coin.sequences[0].frameReferences[0].duration);
+        }
+
+        [Fact]
+        public void MissingLibraryIsReportedAsAnAssetError()
+        {
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(packs());
+            Assert.Throws<AssetError>(() => repository.registerLibraryForReference(new AssetReference("nolib", "Panel", "nolib")));
+            Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => repository.getLibrary("nolib"));
+        }
+    }
+}
