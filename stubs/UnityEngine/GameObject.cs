@@ -6,6 +6,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
+    public class UnityException : Exception { public UnityException(string message) : base(message) { } }
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
 
     public sealed class GameObject : Object
@@ -35,7 +36,10 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return _active; } }
         public bool activeInHierarchy { get { return _active && !_destroyed && !_isAsset && (_transform._parent == null || _transform._parent.gameObject.activeInHierarchy); } }
-        public string tag { get { return _tag; } set { _tag = value ?? "Untagged"; } }
+        // the project's tag manager: the engine's built-in tags and AppEventHandler
+        static readonly string[] Tags = { "Untagged", "Respawn", "Finish", "EditorOnly", "MainCamera", "Player", "GameController", "AppEventHandler" };
+        internal static string Tag(string t) { if (Array.IndexOf(Tags, t) < 0) throw new UnityException("Tag: " + t + " is not defined."); return t; }
+        public string tag { get { return _tag; } set { _tag = Tag(value); } }
         public int layer { get { return _layer; } set { _layer = value; } }
         public bool CompareTag(string t) { return _tag == t; }
 
@@ -176,7 +180,7 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindGameObjectWithTag(string tag) { return All.FirstOrDefault(g => g.activeInHierarchy && g._tag == tag); }
+        public static GameObject FindGameObjectWithTag(string tag) { Tag(tag); return All.FirstOrDefault(g => g.activeInHierarchy && g._tag == tag); }
 
         internal override void DestroyNow()
         {
