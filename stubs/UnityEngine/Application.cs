@@ -10,14 +10,12 @@ namespace UnityEngine
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
     public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5, Landscape = 3 }
-    public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
-        public static event LogCallback logMessageReceivedThreaded;
         internal static readonly List<string> OpenedUrls = new List<string>();
 
         static string Sub(string name) { var p = Path.Combine(EngineHost.DataPath, name); Directory.CreateDirectory(p); return p.Replace('\\', '/'); }
@@ -27,15 +25,9 @@ namespace UnityEngine
         public static string streamingAssetsPath { get { return Sub("streaming"); } }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return true; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static string version { get; set; } = "1.0";
         public static string bundleIdentifier { get; set; } = "com.slingshot.slots";
-        public static string unityVersion { get { return "5.3.4f1"; } }
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
-        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static int loadedLevel { get; private set; }
 
         public static void OpenURL(string url) { lock (OpenedUrls) OpenedUrls.Add(url); Debug.Log("Application.OpenURL: " + url); }
@@ -69,19 +61,15 @@ namespace UnityEngine
 
         internal static void Log(string condition, string stackTrace, LogType type)
         {
-            logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
             logMessageReceived?.Invoke(condition, stackTrace, type);
         }
-        internal static void Reset() { PendingLevels.Clear(); lock (OpenedUrls) OpenedUrls.Clear(); logMessageReceived = null; logMessageReceivedThreaded = null; }
+        internal static void Reset() { PendingLevels.Clear(); lock (OpenedUrls) OpenedUrls.Clear(); logMessageReceived = null; }
     }
-
-    public enum SystemLanguage { English = 10, French = 14, German = 15, Spanish = 34, Italian = 21, Unknown = 42 }
 
     public static class Debug
     {
         static readonly object Gate = new object();
         public static bool isDebugBuild { get { return EngineHost.IsDebugBuild; } }
-        public static bool developerConsoleVisible { get; set; }
 
         static void Write(LogType type, object message, string stack)
         {
@@ -96,20 +84,14 @@ namespace UnityEngine
         }
         public static void Log(object message) { Write(LogType.Log, message, null); }
         public static void Log(object message, Object context) { Write(LogType.Log, message, null); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args), null); }
         public static void LogWarning(object message) { Write(LogType.Warning, message, null); }
         public static void LogWarning(object message, Object context) { Write(LogType.Warning, message, null); }
-        public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args), null); }
         public static void LogError(object message) { Write(LogType.Error, message, null); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message, null); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args), null); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.ToString()); }
         public static void LogException(Exception exception, Object context) { LogException(exception); }
         public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
         public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message, null); }
-        public static void Break() { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 
     public static class Screen
@@ -123,7 +105,6 @@ namespace UnityEngine
         public static bool autorotateToPortraitUpsideDown { get; set; }
         public static bool autorotateToLandscapeLeft { get; set; } = true;
         public static bool autorotateToLandscapeRight { get; set; } = true;
-        public static bool fullScreen { get; set; } = true;
     }
 
     // kept as JSON in <DataPath>/playerprefs.json, written on Save() and on every change
@@ -159,7 +140,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue) { var v = Get(key, 'f'); return v == null ? defaultValue : float.Parse(v, System.Globalization.CultureInfo.InvariantCulture); }
         public static bool HasKey(string key) { lock (Gate) return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { lock (Gate) { if (Values.Remove(key)) Write(); } }
-        public static void DeleteAll() { lock (Gate) { Values.Clear(); Write(); } }
         public static void Save() { lock (Gate) { var _ = Values; Write(); } }
     }
 
@@ -168,10 +148,7 @@ namespace UnityEngine
         public static string operatingSystem { get { return "Android OS 6.0.1 / API-23"; } }
         public static string deviceModel { get { return "Host Device"; } }
         public static string deviceName { get { return Environment.MachineName; } }
-        public static string deviceUniqueIdentifier { get { return "00000000000000000000000000000000"; } }
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-        public static int graphicsMemorySize { get { return 512; } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
     }
 
     public static class Profiler
@@ -184,7 +161,5 @@ namespace UnityEngine
         public static uint GetTotalAllocatedMemory() { return (uint)GC.GetTotalMemory(false); }
         public static uint GetTotalReservedMemory() { return (uint)GC.GetGCMemoryInfo().HeapSizeBytes; }
         public static int GetRuntimeMemorySize(Object o) { return 0; }
-        public static void BeginSample(string name) { }
-        public static void EndSample() { }
     }
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool _awoken, _started, _onEnableCalled;
-        public bool useGUILayout { get; set; } = true;
 
         internal void Activate()
         {
@@ -47,22 +46,11 @@ namespace UnityEngine
             if (!_gameObject.activeInHierarchy) { Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!"); return null; }
             return PlayerLoop.Start(this, e, methodName);
         }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Done = true; }
         public void StopCoroutine(IEnumerator routine) { PlayerLoop.StopCoroutines(this, c => c.Root == routine); }
         public void StopCoroutine(string methodName) { PlayerLoop.StopCoroutines(this, c => c.MethodName == methodName); }
         public void StopAllCoroutines() { PlayerLoop.StopCoroutines(this, null); }
 
-        public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { PlayerLoop.Start(this, Invoker(methodName, time, repeatRate), "Invoke:" + methodName); }
-        IEnumerator Invoker(string methodName, float time, float repeatRate)
-        {
-            yield return time > 0 ? new WaitForSeconds(time) : null;
-            do { Magic.Send(this, methodName, null); if (repeatRate >= 0) yield return new WaitForSeconds(repeatRate); } while (repeatRate >= 0);
-        }
-        public void CancelInvoke() { PlayerLoop.StopCoroutines(this, c => c.MethodName != null && c.MethodName.StartsWith("Invoke:")); }
-        public void CancelInvoke(string methodName) { PlayerLoop.StopCoroutines(this, c => c.MethodName == "Invoke:" + methodName); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.Has(this, "Invoke:" + methodName); }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -111,24 +99,11 @@ namespace UnityEngine
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction { internal readonly float Seconds; public WaitForSeconds(float seconds) { Seconds = seconds; } }
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction { readonly Func<bool> _p; public WaitUntil(Func<bool> predicate) { _p = predicate; } public override bool keepWaiting { get { return !_p(); } } }
-    public sealed class WaitWhile : CustomYieldInstruction { readonly Func<bool> _p; public WaitWhile(Func<bool> predicate) { _p = predicate; } public override bool keepWaiting { get { return _p(); } } }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool _isDone, additive;
         public bool isDone { get { return _isDone; } }
         public float progress { get { return _isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
     }
 
     public sealed class Coroutine : YieldInstruction

@@ -124,7 +124,6 @@ namespace UnityEngine
                 case Coroutine c: return c.Done;
                 case AsyncOperation a: return a.isDone;
                 case WWW w: return w.isDone;
-                case CustomYieldInstruction y: return !y.keepWaiting;
                 default: return co.LastFrame != Time.frameCount;
             }
         }
@@ -144,7 +143,7 @@ namespace UnityEngine
                     continue;
                 }
                 var y = top.Current;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.Stack.Push(nested); continue; }
+                if (y is IEnumerator nested) { co.Stack.Push(nested); continue; }
                 co.Waiting = y;
                 if (y is WaitForSeconds w) co.ResumeAt = Time.time + w.Seconds;
                 return;
@@ -161,9 +160,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float smoothDeltaTime { get { return deltaTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; private set; }
