@@ -208,17 +208,31 @@ namespace UnityEngine
     public sealed class NetworkPlayer { public string ipAddress { get { return "127.0.0.1"; } } }
     public static class Network { public static NetworkPlayer player { get { return new NetworkPlayer(); } } }
 
-    // no Java here: every call gives the default answer (objects answer in turn, strings are empty)
+    // no Java here: a call gives the default answer (objects answer in turn, strings are empty), except the device's
+    // storage, answered from the host: Environment.getDataDirectory() is the data folder, StatFs its free space, and
+    // Build$VERSION.SDK_INT the API level SystemInfo reports
     public class AndroidJavaObject : IDisposable
     {
-        public AndroidJavaObject(string className, params object[] args) { ClassName = className; }
+        const long BlockSize = 4096;
+        readonly object[] _args;
+        public AndroidJavaObject(string className, params object[] args) { ClassName = className; _args = args; }
         internal string ClassName { get; }
-        internal static T Default<T>(string cls)
+        object Answer(string member, Type t)
         {
-            if (typeof(T) == typeof(string)) return (T)(object)"";
-            if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(T))) return (T)(object)new AndroidJavaObject(cls);
-            return default(T);
+            switch (ClassName + "." + member)
+            {
+                case "android.os.Environment.getDataDirectory": return new AndroidJavaObject("java.io.File", EngineHost.DataPath);
+                case "java.io.File.getAbsolutePath": return _args[0];
+                case "android.os.Build$VERSION.SDK_INT": return 23;
+                case "android.os.StatFs.getBlockSize": case "android.os.StatFs.getBlockSizeLong": return BlockSize;
+                case "android.os.StatFs.getAvailableBlocks": case "android.os.StatFs.getAvailableBlocksLong":
+                    return new System.IO.DriveInfo(System.IO.Path.GetFullPath((string)_args[0])).AvailableFreeSpace / BlockSize;
+            }
+            if (t == typeof(string)) return "";
+            if (typeof(AndroidJavaObject).IsAssignableFrom(t)) return new AndroidJavaObject(member);
+            return t.IsValueType ? Activator.CreateInstance(t) : null;
         }
+        T Default<T>(string member) { var v = Answer(member, typeof(T)); return v is T t ? t : v == null ? default(T) : (T)Convert.ChangeType(v, typeof(T)); }
         public void Call(string methodName, params object[] args) { }
         public T Call<T>(string methodName, params object[] args) { return Default<T>(methodName); }
         public void CallStatic(string methodName, params object[] args) { }
