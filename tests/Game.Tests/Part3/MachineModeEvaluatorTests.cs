@@ -147,6 +147,33 @@ namespace Game.Tests.Part3
 			Assert.False(evaluator.hadCoinAward());
 		}
 
+		/// <summary>The slot mediator with its spin charge callable, as the spin button reaches it.</summary>
+		class SlotMediator : BasicSlotModeMediator
+		{
+			public bool chargeSpin()
+			{
+				return applySpinCost(null);
+			}
+		}
+
+		[Fact]
+		public void A_spin_the_player_cannot_cover_is_refused_and_nothing_is_charged()
+		{
+			var context = new Part3Context();
+			context.injectionBinder.Bind<MachineModeModel>().ToSingleton();
+			var model = context.Get<MachineModeModel>();
+			model.description = Machine();
+			var player = context.Get<BasePlayerModel>();
+			player.coins = 99;                                            // the bet is 100
+			var mediator = new SlotMediator();
+			mediator._model = model;
+			mediator._playerModel = player;
+			mediator.killswitchService = new KillSwitchService();
+
+			Assert.False(mediator.chargeSpin());
+			Assert.Equal(99, player.coins);
+		}
+
 		[Fact]
 		public void A_config_without_bet_multipliers_does_not_spin()
 		{
