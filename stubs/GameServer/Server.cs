@@ -18,7 +18,7 @@ using calvetra.velvet.save.change;
 
 namespace GameServer
 {
-    public class PlayerState
+    public partial class PlayerState
     {
         public string tntId, anonymousSecret, code, sessionToken;
         public long coins, diamonds;
@@ -174,15 +174,6 @@ namespace GameServer
                 case "/rest/version":
                     Text(ctx, 201, "OK");
                     return;
-                case "/rest/promotions/get":
-                    Proto(ctx, new PromotionsConfig());
-                    return;
-                case "/rest/boosters/get":
-                    Proto(ctx, new BoostersConfig());
-                    return;
-                case "/rest/catalog/v2":
-                    Json(ctx, _content.ServerDataText("catalog_v2"));
-                    return;
                 case "/rest/lobby/v2/config":
                     Proto(ctx, _content.ServerData("lobby_v2_config", typeof(Config)));
                     return;
@@ -190,15 +181,19 @@ namespace GameServer
                 case "/rest/jackpots/id":
                     Proto(ctx, new Jackpots());
                     return;
-                case "/rest/tournaments/all":
-                case "/rest/tournaments/user":
-                    Proto(ctx, new Tournaments());
-                    return;
                 case "/rest/ipn/config":
                     Proto(ctx, new IncentivisedPNConfig());
                     return;
+                case "/rest/promotions/get":
+                case "/rest/boosters/get":
+                case "/rest/catalog/v2":
+                case "/rest/tournaments/all":
+                case "/rest/tournaments/user":
                 case "/rest/playerstats/msafe":
-                    Proto(ctx, new MSafe());
+                case "/rest/receipt":
+                case "/rest/boosters/purchase":
+                case "/rest/boosters/unpack":
+                    Economy(ctx, path);
                     return;
             }
             if (path != "/rest/playerstats/get" && path != "/rest/save" && path != "/rest/session")
@@ -282,6 +277,7 @@ namespace GameServer
                 stats.wallet = new Wallet();
                 stats.wallet.currencies.Add(new Currency { currencyType = "COINS", balance = player.coins });
                 stats.wallet.currencies.Add(new Currency { currencyType = "DIAMONDS", balance = player.diamonds });
+                EconomyStats(player, stats);
             }
             return stats;
         }
@@ -307,7 +303,10 @@ namespace GameServer
                 }
                 Changes changes = list.changes == null ? new Changes() : (Changes)new MSlotsProtoSerializer().Deserialize(new MemoryStream(list.changes), null, typeof(Changes));
                 foreach (Change change in changes.changes)
+                {
                     Apply(player, change);
+                    ApplyEconomy(player, change);
+                }
                 player.saveRevision++;
             }
             Proto(ctx, new Jackpots());

@@ -377,6 +377,11 @@ namespace Slingshot.Game {
 			if(_mtxService.purchasedProduct == null) {
 				return;
 			}
+			// Packs priced in diamonds are bought from the game server, not the platform store.
+			if(_mtxService.purchasedProduct.reportedCurrency == PURCHASE_USING_DIAMONDS) {
+				_boosterPackPurchaseService.makePurchase(_mtxService.purchasedProduct);
+				return;
+			}
 			_mtxService.requestPurchaseItem(_authService.sessionToken,_mtxService.purchasedProduct.id,_mtxService.purchasedProduct.cost.priceCurrency);
 			_lastItemPurchased = _mtxService.purchasedProduct.id;
 			_mtxService.purchaseId = _lastItemPurchased;
