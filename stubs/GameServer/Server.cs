@@ -143,6 +143,8 @@ namespace GameServer
                 else Send(ctx, 200, BINARY, pack);
                 return;
             }
+            if (AccountRoute(ctx, path))
+                return;
             switch (path.Replace("//", "/"))
             {
                 case "/rest/synergy/identity":
@@ -168,12 +170,10 @@ namespace GameServer
                     return;
                 case "/rest/analytics/log":
                 case "/rest/logs":
-                case "/rest/push-notification/push":
                     Text(ctx, 200, "OK");
                     return;
-                case "/rest/version":
-                    Text(ctx, 201, "OK");
-                    return;
+                case "/rest/push-notification/push": Push(ctx); return;
+                case "/rest/version": Version(ctx); return;
                 case "/rest/promotions/get":
                     Proto(ctx, new PromotionsConfig());
                     return;
@@ -194,9 +194,7 @@ namespace GameServer
                 case "/rest/tournaments/user":
                     Proto(ctx, new Tournaments());
                     return;
-                case "/rest/ipn/config":
-                    Proto(ctx, new IncentivisedPNConfig());
-                    return;
+                case "/rest/ipn/config": IpnConfig(ctx); return;
                 case "/rest/playerstats/msafe":
                     Proto(ctx, new MSafe());
                     return;
