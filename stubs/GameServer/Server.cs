@@ -80,6 +80,8 @@ namespace GameServer
                     if (token != null && p.sessionToken == token)
                         return p;
             }
+            if (AccountRoute(ctx, path))
+                return;
             return null;
         }
 
@@ -168,12 +170,10 @@ namespace GameServer
                     return;
                 case "/rest/analytics/log":
                 case "/rest/logs":
-                case "/rest/push-notification/push":
                     Text(ctx, 200, "OK");
                     return;
-                case "/rest/version":
-                    Text(ctx, 201, "OK");
-                    return;
+                case "/rest/push-notification/push": Push(ctx); return;
+                case "/rest/version": Version(ctx); return;
                 case "/rest/lobby/v2/config":
                     Proto(ctx, _content.ServerData("lobby_v2_config", typeof(Config)));
                     return;
@@ -181,9 +181,7 @@ namespace GameServer
                 case "/rest/jackpots/id":
                     Proto(ctx, new Jackpots());
                     return;
-                case "/rest/ipn/config":
-                    Proto(ctx, new IncentivisedPNConfig());
-                    return;
+                case "/rest/ipn/config": IpnConfig(ctx); return;
                 case "/rest/promotions/get":
                 case "/rest/boosters/get":
                 case "/rest/catalog/v2":
