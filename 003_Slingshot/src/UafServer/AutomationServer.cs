@@ -95,7 +95,8 @@ namespace UafServer
             tcpListener.BeginAcceptTcpClient((IAsyncResult ar) =>
             {
                 TcpListener listener = (TcpListener)ar.AsyncState;
-                tcpClient = listener.EndAcceptTcpClient(ar);
+                try { tcpClient = listener.EndAcceptTcpClient(ar); }
+                catch (ObjectDisposedException) { } // the listener was stopped before a client came
             }, tcpListener);
 
             //Wait for 1 client to connect
