@@ -13,6 +13,8 @@ namespace Game.Tests.Part2
     /// </summary>
     public class AssetPackTests
     {
+        const string INDEX = "{\"DlcIndex\":[{\"Package\":{\"name\":\"slot7\",\"assetPacks\":[{\"assetPack\":{\"crc\":0,\"length\":100,\"src\":\"packs/slot7-all-r3.pak\",\"tier\":\"all\",\"lang\":\"\",\"version\":\"3\"}}]}}]}";
+
         static string tempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "part2-packs-" + Path.GetRandomFileName());
@@ -69,9 +71,8 @@ namespace Game.Tests.Part2
             {
                 cdn.reply(200, Encoding.UTF8.GetBytes("not a zip archive"));
                 cdn.reply(200, zip("slot7.xml", "<library name='slot7'/>"));
-                string index = "{\"DlcIndex\":[{\"Package\":{\"name\":\"slot7\",\"assetPacks\":[{\"assetPack\":{\"crc\":0,\"length\":100,\"src\":\"packs/slot7-all-r3.pak\",\"tier\":\"all\",\"lang\":\"\",\"version\":\"3\"}}]}}]}";
                 string dlcDir = tempDir();
-                AssetManager assets = new AssetManager(tempDir(), dlcDir, DlcIndex.fromJSON(index), cdn.url);
+                AssetManager assets = new AssetManager(tempDir(), dlcDir, DlcIndex.fromJSON(INDEX), cdn.url);
 
                 IAssetPack pack = assets.getAssetPack("slot7");
                 Assert.Equal(AssetPackStatus.REMOTE, pack.getStatus());
@@ -88,6 +89,19 @@ namespace Game.Tests.Part2
                 Assert.True(load(pack));
                 Assert.Equal("library", ((IXMLAsset)assets.getAsset("slot7", "slot7")).getXml().LastChild.Name);
             }
+        }
+
+        [Fact]
+        public void DlcIndexCachedAsFlatBuffersReadsBackItsPacks()
+        {
+            string path = Path.Combine(tempDir(), "dlcIndex.fb");
+            DlcIndex.cacheDlcIndexToFile(DlcIndex.fromJSON(INDEX), path);
+
+            AssetPackIndex pack = Assert.Single(DlcIndex.readCachedDlcIndex(path).getAssetPackGroup("slot7").assetPacks);
+            Assert.Equal("packs/slot7-all-r3.pak", pack.src);
+            Assert.Equal("all", pack.tier);
+            Assert.Equal("3", pack.version);
+            Assert.Equal(100u, pack.length);
         }
     }
 }
