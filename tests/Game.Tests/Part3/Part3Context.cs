@@ -1,6 +1,4 @@
 // Rules the jobs rest on (spin evaluation, level-ups, save changes, bonuses, store rewards), run on the program's own classes.
-// Built with the start's tests (HOST_START defined), once Slingshot/Game is in the normal build.
-#if HOST_START
 using System.Collections.Generic;
 using System.IO;
 using calvetra.cascade.save.change;
@@ -95,4 +93,3 @@ namespace Game.Tests.Part3
 		}
 	}
 }
-#endif
