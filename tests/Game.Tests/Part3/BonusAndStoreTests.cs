@@ -13,7 +13,6 @@ using Reward = calvetra.velvet.store.Reward;
 
 namespace Game.Tests.Part3
 {
-	[Collection(Part3Context.COLLECTION)]
 	public class BonusAndStoreTests
 	{
 		[Fact]

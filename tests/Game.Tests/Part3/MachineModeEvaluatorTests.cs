@@ -7,7 +7,6 @@ using Xunit;
 
 namespace Game.Tests.Part3
 {
-	[Collection(Part3Context.COLLECTION)]
 	public class MachineModeEvaluatorTests
 	{
 		/// <summary>

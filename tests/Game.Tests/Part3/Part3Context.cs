@@ -15,12 +15,6 @@ using strange.extensions.injector.impl;
 
 namespace Game.Tests.Part3
 {
-	/// <summary>The engine's data folder and the game's singletons are process-wide: these tests run alone.</summary>
-	[Xunit.CollectionDefinition(Part3Context.COLLECTION, DisableParallelization = true)]
-	public class Part3Collection
-	{
-	}
-
 	/// <summary>
 	/// The part of BootstrapContext the spin, level-up and save rules run in: the same singletons
 	/// and command keys, on the StrangeIoC stand-in, with a data folder of its own. Change lists
@@ -28,8 +22,6 @@ namespace Game.Tests.Part3
 	/// </summary>
 	public class Part3Context
 	{
-		public const string COLLECTION = "part3 engine state";
-
 		public readonly InjectionBinder injectionBinder = new InjectionBinder();
 		public readonly EventDispatcher dispatcher = new EventDispatcher();
 		public readonly EventCommandBinder commandBinder;

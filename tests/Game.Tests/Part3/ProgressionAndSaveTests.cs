@@ -8,7 +8,6 @@ using Xunit;
 
 namespace Game.Tests.Part3
 {
-	[Collection(Part3Context.COLLECTION)]
 	public class ProgressionAndSaveTests
 	{
 		/// <summary>Levels 1..4 cost 100, 120, 150 xp; reaching level 2, 3, 4 awards 1000, 2000, 3000 coins.</summary>
