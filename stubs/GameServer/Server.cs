@@ -18,7 +18,7 @@ using calvetra.velvet.save.change;
 
 namespace GameServer
 {
-    public class PlayerState
+    public partial class PlayerState
     {
         public string tntId, anonymousSecret, code, sessionToken;
         public long coins, diamonds;
@@ -27,7 +27,7 @@ namespace GameServer
         public int saveRevision;
     }
 
-    public class Server
+    public partial class Server
     {
         public const int DEFAULT_PORT = 8642;
         const string PROTO = "application/x-protobuf";
@@ -143,6 +143,8 @@ namespace GameServer
                 else Send(ctx, 200, BINARY, pack);
                 return;
             }
+            if (AccountRoute(ctx, path))
+                return;
             switch (path.Replace("//", "/"))
             {
                 case "/rest/synergy/identity":
@@ -168,21 +170,10 @@ namespace GameServer
                     return;
                 case "/rest/analytics/log":
                 case "/rest/logs":
-                case "/rest/push-notification/push":
                     Text(ctx, 200, "OK");
                     return;
-                case "/rest/version":
-                    Text(ctx, 201, "OK");
-                    return;
-                case "/rest/promotions/get":
-                    Proto(ctx, new PromotionsConfig());
-                    return;
-                case "/rest/boosters/get":
-                    Proto(ctx, new BoostersConfig());
-                    return;
-                case "/rest/catalog/v2":
-                    Json(ctx, _content.ServerDataText("catalog_v2"));
-                    return;
+                case "/rest/push-notification/push": Push(ctx); return;
+                case "/rest/version": Version(ctx); return;
                 case "/rest/lobby/v2/config":
                     Proto(ctx, _content.ServerData("lobby_v2_config", typeof(Config)));
                     return;
@@ -190,15 +181,17 @@ namespace GameServer
                 case "/rest/jackpots/id":
                     Proto(ctx, new Jackpots());
                     return;
+                case "/rest/ipn/config": IpnConfig(ctx); return;
+                case "/rest/promotions/get":
+                case "/rest/boosters/get":
+                case "/rest/catalog/v2":
                 case "/rest/tournaments/all":
                 case "/rest/tournaments/user":
-                    Proto(ctx, new Tournaments());
-                    return;
-                case "/rest/ipn/config":
-                    Proto(ctx, new IncentivisedPNConfig());
-                    return;
                 case "/rest/playerstats/msafe":
-                    Proto(ctx, new MSafe());
+                case "/rest/receipt":
+                case "/rest/boosters/purchase":
+                case "/rest/boosters/unpack":
+                    Economy(ctx, path);
                     return;
             }
             if (path != "/rest/playerstats/get" && path != "/rest/save" && path != "/rest/session")
@@ -282,6 +275,7 @@ namespace GameServer
                 stats.wallet = new Wallet();
                 stats.wallet.currencies.Add(new Currency { currencyType = "COINS", balance = player.coins });
                 stats.wallet.currencies.Add(new Currency { currencyType = "DIAMONDS", balance = player.diamonds });
+                EconomyStats(player, stats);
             }
             return stats;
         }
@@ -307,7 +301,10 @@ namespace GameServer
                 }
                 Changes changes = list.changes == null ? new Changes() : (Changes)new MSlotsProtoSerializer().Deserialize(new MemoryStream(list.changes), null, typeof(Changes));
                 foreach (Change change in changes.changes)
+                {
                     Apply(player, change);
+                    ApplyEconomy(player, change);
+                }
                 player.saveRevision++;
             }
             Proto(ctx, new Jackpots());
