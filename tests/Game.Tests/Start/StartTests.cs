@@ -1,6 +1,4 @@
 // Runs the real start in-process: the game-server stand-in on loopback, scenes 0 and 1 and the player loop, up to the lobby.
-// Built when Game.Tests references Host (HOST_START defined), which needs the start's classes in Game.
-#if HOST_START
 using System;
 using System.IO;
 using System.Linq;
@@ -88,4 +86,3 @@ namespace Game.Tests.Start
         }
     }
 }
-#endif
