@@ -159,6 +159,11 @@ namespace UafServer
                         // not keep the connection alive.
                         startTime = DateTime.Now;
                     }
+                    else if (tcpClient.Client.Poll(0, SelectMode.SelectRead) && tcpClient.Client.Available == 0)
+                    {
+                        // Readable with nothing to read: the client has closed the connection.
+                        break;
+                    }
                     // Runs on every pass, even when nothing was read, so replies from the main
                     // thread go out within about 10 ms.
                     SendOutgoingMessages(networkStream);

@@ -62,7 +62,7 @@ namespace Game.Tests.Part1
 		}
 
 		[Fact]
-		public void Hierarchy_request_is_answered_and_malformed_or_unknown_ones_get_errors()
+		public void Hierarchy_request_is_answered_malformed_or_unknown_ones_get_errors_and_the_next_client_is_served()
 		{
 			GameObject root = new GameObject("Part1AutomationRoot");
 			new GameObject("Part1AutomationChild").transform.SetParent(root.transform, false);
@@ -88,6 +88,13 @@ namespace Game.Tests.Part1
 
 				Send(stream, "{\"Dance\":{}}");
 				Assert.Equal("Unknown Request Type dance", (string)Receive(stream)["ResponseMessage"]["TextResponseMessage"]);
+			}
+
+			// The first client has gone: the server takes the next one.
+			using (TcpClient client = Connect(port))
+			{
+				Send(client.GetStream(), "{\"GetCurrentAppUptime\":{\"Type\":\"GetCurrentAppUptime\"}}");
+				Assert.Equal("GetCurrentAppUptime", (string)Receive(client.GetStream())["ResponseMessage"]["ResquestType"]);
 			}
 			UnityEngine.Object.Destroy(root);
 		}
