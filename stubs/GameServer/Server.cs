@@ -80,8 +80,6 @@ namespace GameServer
                     if (token != null && p.sessionToken == token)
                         return p;
             }
-            if (AccountRoute(ctx, path))
-                return;
             return null;
         }
 
@@ -145,6 +143,8 @@ namespace GameServer
                 else Send(ctx, 200, BINARY, pack);
                 return;
             }
+            if (AccountRoute(ctx, path))
+                return;
             switch (path.Replace("//", "/"))
             {
                 case "/rest/synergy/identity":
