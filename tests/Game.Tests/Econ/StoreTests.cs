@@ -1,0 +1,123 @@
+// Jobs 21 and 22 on the started program: buying coins through the platform billing (paid only when the test says so),
+// the receipt the game server checks and what it credits, a refused receipt, and a receipt kept over a restart.
+#if HOST_START
+using System.Collections.Generic;
+using System.IO;
+using calvetra.velvet.store;
+using Slingshot.Game;
+using strange.extensions.dispatcher.eventdispatcher.api;
+using Xunit;
+
+namespace Game.Tests.Econ
+{
+	/// <summary>One start of the program for all the store and economy tests, run one at a time.</summary>
+	[CollectionDefinition(NAME, DisableParallelization = true)]
+	public class EconCollection : ICollectionFixture<EconProgram>
+	{
+		public const string NAME = "econ program";
+	}
+
+	[Collection(EconCollection.NAME)]
+	public class StoreTests
+	{
+		const string COINS_SKU = "com.example.slots.coins1";
+		readonly EconProgram _program;
+		readonly MTXService _mtx;
+
+		public StoreTests(EconProgram program)
+		{
+			_program = program;
+			NimbleBridge_MTX.StoreItems.Clear();
+			NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem(COINS_SKU, 1.99f, "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
+			NimbleBridge_MTX.PurchasesPaid = false;
+			_mtx = program.Get<MTXService>();
+		}
+
+		/// <summary>What the store does when the player taps a product; the reward list is what the purchase ends with.</summary>
+		List<RewardList> Buy(string itemId)
+		{
+			List<RewardList> ended = new List<RewardList>();
+			StoreProductImpl product = _mtx.getProductCatalog().Find(p => p.id == itemId);
+			_mtx.onPurchaseStart(product);
+			_mtx.purchaseEnded.AddOnce((success, rewards) => ended.Add(success ? rewards : null));
+			_mtx.requestPurchaseItem(_program.Get<AuthService>().sessionToken, product.id, product.cost.priceCurrency);
+			return ended;
+		}
+
+		/// <summary>The player closes the purchase's confirmation dialog.</summary>
+		void CloseConfirmation()
+		{
+			_program.dispatcher.Dispatch(MTXService.PUCHASE_END_DIALOG_CLOSED);
+		}
+
+		[Fact]
+		public void The_catalog_has_the_sale_and_the_mini_store_and_msafe_items()
+		{
+			StoreProductImpl onSale = _mtx.getProductCatalog().Find(p => p.id == "coins_pack1");
+			Assert.Equal(COINS_SKU, onSale.platformProductId);
+			Assert.True(onSale.onSale);
+			Assert.Equal(150000, onSale.cost.rewardAmount);   // shown in whole coins, kept in hundredths
+			Assert.Equal(2, _mtx.getMiniStoreProductCatalog().Count);
+			Assert.Equal("msafe_pack", _mtx.getMSafeProduct().id);
+			Assert.True(_mtx.isSaleOn((ulong)Slingshot.Rest.ServerTime.Instance.getTime()).CoinsSale);
+		}
+
+		[Fact]
+		public void A_paid_purchase_is_verified_and_credited_once()
+		{
+			long coins = _program.player.coins;
+			int receipts = _program.server.Requests("/rest/receipt");
+			NimbleBridge_MTX.PurchasesPaid = true;
+
+			List<RewardList> ended = Buy("coins_pack1");
+			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/receipt") > receipts && !_mtx.pendingPurchasesReceiptsExists(), 20));
+			CloseConfirmation();
+
+			RewardList rewards = Assert.Single(ended);
+			Assert.Equal("coins_pack1", rewards.itemId);
+			Assert.Equal("COINS", rewards.rewards[0].walletReward.currencyType);
+			Assert.Equal(15000000UL, rewards.rewards[0].walletReward.amount);
+			Assert.Equal(coins + 15000000, _program.player.coins);
+			Assert.False(_mtx.hasPendingReceipts(false));
+		}
+
+		[Fact]
+		public void An_unpaid_purchase_is_cancelled_and_credits_nothing()
+		{
+			long coins = _program.player.coins;
+			int receipts = _program.server.Requests("/rest/receipt");
+			bool cancelledShown = false;
+			_program.dispatcher.AddListener("StoreEvents_showConfirmation", (IEvent e) =>
+				cancelledShown |= (bool)EconProgram.Data(e)["cancelled"]);
+
+			List<RewardList> ended = Buy("coins_pack1");
+			Assert.True(_program.RunUntil(() => cancelledShown, 10));
+			CloseConfirmation();
+
+			Assert.Null(Assert.Single(ended));
+			Assert.Equal(receipts, _program.server.Requests("/rest/receipt"));
+			Assert.Equal(coins, _program.player.coins);
+			Assert.False(_mtx.pendingPurchasesReceiptsExists());
+		}
+
+		[Fact]
+		public void A_receipt_the_server_refuses_stays_pending_and_credits_nothing()
+		{
+			long coins = _program.player.coins;
+			int receipts = _program.server.Requests("/rest/receipt");
+			PendingReceiptsModel pending = _program.Get<PendingReceiptsModel>();
+			pending.SaveReceiptToFile("forged1", "receipt={\"receipt\":\"e30=\",\"receiptSignature\":\"forged\"}&platform=ANDROID_GOOGLE&product_id=" + COINS_SKU + "&invoice_id=forged1&item_id=coins_pack1&orderId=GPA.forged");
+
+			_mtx.processUnconsumedPurchase();   // as the lobby does with receipts left on disk
+			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/receipt") > receipts, 10));
+			_program.RunUntil(() => false, 2);
+
+			Assert.Equal(coins, _program.player.coins);
+			Assert.True(pending.hasInvoiceId("forged1"));
+			pending.DeleteReceiptFromFile("forged1");
+			_mtx.onPurchaseCancelledFromInProgressDialog(null);   // the player gives up waiting
+			CloseConfirmation();
+		}
+	}
+}
+#endif
