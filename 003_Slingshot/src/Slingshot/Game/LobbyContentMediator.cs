@@ -166,7 +166,7 @@ namespace Slingshot.Game
 
             if (view.viewConfig.deeplink != null && view.viewConfig.deeplink != string.Empty)
             {
-            	_deepLinkService.processLink("slotsapp://slots.example/" + view.viewConfig.deeplink);
+            	_deepLinkService.processLink("dalvatiaslots://slots.example/" + view.viewConfig.deeplink);
             	
             	if(view.viewConfig.deeplink.Contains("reward-player"))
 				{
