@@ -85,6 +85,13 @@ namespace DG.Tweening
         void OnDestroy() { DOTween.Clear(this); }
     }
 
+    /// <summary>As in DOTween, control methods are extensions, so calling one on a null tween does nothing.</summary>
+    public static class TweenExtensions
+    {
+        /// <summary>Stops the tween for good; with complete, it first jumps to its end and calls OnComplete.</summary>
+        public static void Kill(this Tween t, bool complete = false) { if (t != null) t.KillTween(complete); }
+    }
+
     public static class TweenSettingsExtensions
     {
         public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.easeType = ease; return t; }

@@ -73,7 +73,7 @@ namespace DG.Tweening
         }
 
         /// <summary>Stops the tween for good; with complete, it first jumps to its end and calls OnComplete.</summary>
-        public void Kill(bool complete = false)
+        internal void KillTween(bool complete)
         {
             if (killed) return;
             if (complete && !completed) Goto(delay + Duration);
@@ -83,7 +83,7 @@ namespace DG.Tweening
         /// <summary>Kills the tween and forgets its callbacks and target.</summary>
         public virtual void Reset()
         {
-            Kill();
+            KillTween(false);
             onComplete = null;
             target = null;
         }

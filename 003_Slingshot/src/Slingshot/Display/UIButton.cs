@@ -243,9 +243,10 @@ namespace Slingshot.Display
                 if(!String.IsNullOrEmpty(_clickEventType))
                 {
                     // The data is copied when it has entries, so listeners get their own
-                    // dictionary; empty or missing data is sent as null. The event is raised later
+                    // dictionary, kept after dispatch for listeners that read it a frame later;
+                    // empty or missing data is sent as null. The event is raised later
                     // on the main thread, not during this call.
-                    Loom.QueueOnMainThread(()=>triggerEvent(_clickEventType,(_clickEventData!=null && _clickEventData.Count > 0) ? new Dictionary<string,object>(_clickEventData) : null));
+                    Loom.QueueOnMainThread(()=>triggerEvent(_clickEventType,(_clickEventData!=null && _clickEventData.Count > 0) ? new Dictionary<string,object>(_clickEventData) : null, false, false));
 
                 }
 				if(_disableOnClick)

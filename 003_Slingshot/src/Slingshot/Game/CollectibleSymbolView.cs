@@ -16,7 +16,7 @@ namespace Slingshot.Game
         private bool collectiblesInvTransCalculated = false;
 
         [Asset(reference = "elementDisplayReference")]
-        override public DisplayElement element { get; set; }
+        override public DisplayElement element { get { return _element; } set { _element = value; } }
 
         [Asset(parent = "element", name = "componentChancePack", optional = "true")]
         public IDisplayElement componentChancePack { get; set; }

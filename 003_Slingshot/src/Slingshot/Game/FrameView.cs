@@ -20,7 +20,7 @@ namespace Slingshot.Game
         public IAssetReference elementDisplayReference;
 
         [Asset(reference = "elementDisplayReference")]
-        override public DisplayElement element { get; set; }
+        override public DisplayElement element { get { return _element; } set { _element = value; } }
 
         public void setupFrame(string gameLibrary)
         {

@@ -8,7 +8,7 @@ namespace Slingshot.Game
     public class HighlightView : View
     {
         [Asset(manual = "true")]
-        override public DisplayElement element { get; set; }
+        override public DisplayElement element { get { return _element; } set { _element = value; } }
 
         protected override void onInitialize()
         {

@@ -79,7 +79,7 @@ namespace Slingshot.Game
         private const string TWEEN_EXIT = "exit";
         private const string TWEEN_SPIN = "spin";
         [Asset(manual = "true")]
-        public override DisplayElement element { get; set; }
+        public override DisplayElement element { get { return _element; } set { _element = value; } }
 
         [Asset(parent = "element", name = "symbolHolder")]
         public SymbolHolderView symbolHolder { get; set; }
@@ -176,7 +176,7 @@ namespace Slingshot.Game
 
             // The timer drives the delay before a spin, the running time and the anticipation
             // delay; Update ticks it once per frame.
-            _tickingTimer = new TickingTimer(1000);
+            _tickingTimer = new TickingTimer(1000, 1);
         }
 
         public override void setup(string name=null, bool isInteractive=false)

@@ -11,7 +11,7 @@ namespace Slingshot.Game
     public class ReelXpMultiplierView : View
     {
         [Asset(reference = "assetReference")]
-        override public DisplayElement element { get; set; }
+        override public DisplayElement element { get { return _element; } set { _element = value; } }
 
         public IAssetReference assetReference;
 

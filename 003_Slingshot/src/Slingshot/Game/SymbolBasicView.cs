@@ -14,7 +14,7 @@ namespace Slingshot.Game
     {
 
         [Asset(reference = "elementDisplayReference")]
-        override public DisplayElement element { get; set; }
+        override public DisplayElement element { get { return _element; } set { _element = value; } }
 
         static private string SYMBOL_NAME_PREFIX = "reel_";
         public IAssetReference elementDisplayReference;

@@ -22,7 +22,7 @@ namespace Slingshot.Game
 		public static string CLICKED = "WinSymbolHolderView_CLICKED";
 
 		[Asset(manual = "true")]
-		override public DisplayElement element { get; set; }
+		override public DisplayElement element { get { return _element; } set { _element = value; } }
 
 		override public void setup(string name=null, bool isInteractive=false)
 		{
