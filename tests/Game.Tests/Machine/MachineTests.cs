@@ -1,0 +1,65 @@
+// Machine jobs on the started program (one start shared by the class): enter slot1 from the lobby and spin,
+// tapping through the game's own automation tap handler.
+#if HOST_START
+using System.Linq;
+using Game.Tests.Econ;
+using Slingshot.Game;
+using UafServer;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Machine
+{
+	public class MachineTests : IClassFixture<EconProgram>
+	{
+		readonly EconProgram _program;
+
+		public MachineTests(EconProgram program)
+		{
+			_program = program;
+		}
+
+		static string Tap(string path)
+		{
+			AutomationTapRequest tap = new AutomationTapRequest { Name = path, ShouldConvertFromWorldCoordinates = "false", MaxNumberOfRetries = "1", TimeBetweenRetriesInMilliseconds = "0", Type = AutomationRequestType.Tap };
+			return new AutomationTapRequestHandler().HandleRequest(tap).ResponseMessage.TextResponseMessage;
+		}
+
+		static bool Shown(string name)
+		{
+			return Resources.FindObjectsOfTypeAll<Transform>().Any(t => t.name == name && t.gameObject.activeInHierarchy);
+		}
+
+		void EnterSlot1()
+		{
+			if (Shown("btn_spin"))
+				return;
+			Assert.Equal("Pass", Tap("slot1/_Buttons_BtnSlotGame"));
+			Assert.True(_program.RunUntil(() => Shown("btn_spin"), 60));
+			_program.RunUntil(() => false, 3);   // the machine's intro
+		}
+
+		[Fact]
+		public void SpinDebitsBetCreditsComputedWinAndSavesTheSpin()
+		{
+			EnterSlot1();
+			BasePlayerModel player = _program.Get<BasePlayerModel>();
+			MachineModeModel machine = _program.Get<MachineModeModel>();
+			double before = player.coins;
+			int saves = _program.server.Requests("/rest/save");
+
+			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
+			Assert.True(_program.RunUntil(() => Shown("btn_stop"), 5));
+			Assert.True(_program.RunUntil(() => Shown("btn_spin"), 30));
+			ActualAward won = machine.getAwardSummary().getAwardSum("coins");
+			double expected = before - machine.bet + (won == null ? 0 : won.delta);
+			Assert.True(_program.RunUntil(() => player.coins == expected, 10), "coins " + player.coins + " expected " + expected);
+
+			// Pausing flushes the save batch: the server applies the SpinChange's bet and win.
+			EngineHost.Pause(true);
+			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/save") > saves && _program.player.coins == (long)player.coins, 15), "server coins " + _program.player.coins);
+			EngineHost.Pause(false);
+		}
+	}
+}
+#endif
