@@ -40,7 +40,7 @@ namespace Game.Tests.Machine
 		}
 
 		[Fact]
-		public void SpinDebitsBetCreditsComputedWinAndSavesTheSpin()
+		public void SpinDebitsBetCreditsComputedWinAndSavesTheSpin_NoCoinsRefused()
 		{
 			EnterSlot1();
 			BasePlayerModel player = _program.Get<BasePlayerModel>();
@@ -59,6 +59,12 @@ namespace Game.Tests.Machine
 			EngineHost.Pause(true);
 			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/save") > saves && _program.player.coins == (long)player.coins, 15), "server coins " + _program.player.coins);
 			EngineHost.Pause(false);
+
+			// Without coins for the lowest bet the spin is refused and nothing is charged (the store path follows).
+			player.coins = 0;
+			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
+			Assert.False(_program.RunUntil(() => Shown("btn_stop"), 3));
+			Assert.Equal(0, player.coins);
 		}
 	}
 }
