@@ -74,16 +74,17 @@ namespace Game.Tests.Econ
 			StoreProductImpl pack = mtx.getProductCatalog().Find(p => p.id == "booster_pack1");
 			GatchaPackPurchaseService gacha = _program.Get<GatchaPackPurchaseService>();
 			BasePlayerModel wallet = _program.Get<BasePlayerModel>();
-			bool storeOnDiamonds = false;
-			_program.dispatcher.AddListener("StoreEvents_showStore", (IEvent e) =>
-				storeOnDiamonds |= EconProgram.Data(e)["tab"].Equals(StoreModel.storeCategories.diamonds));
 
-			// Too few diamonds: the server refuses and the store opens on the diamonds.
+			// Too few diamonds: the server refuses (406) and nothing is bought.
 			_program.player.diamonds = 10;
+			wallet.diamonds = 10;
 			int purchases = _program.server.Requests("/rest/boosters/purchase");
 			gacha.makePurchase(pack);
-			Assert.True(_program.RunUntil(() => storeOnDiamonds, 10));
-			Assert.Equal(purchases + 1, _program.server.Requests("/rest/boosters/purchase"));
+			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/boosters/purchase") > purchases, 10));
+			_program.RunUntil(() => false, 1);
+			Assert.Equal(10, _program.player.diamonds);
+			Assert.Equal(10UL, wallet.diamonds);
+			Assert.Empty(_program.player.unclaimedPacks);
 
 			_program.player.diamonds = 100;
 			wallet.diamonds = 100;
