@@ -118,6 +118,31 @@ namespace Game.Tests.Econ
 			_mtx.onPurchaseCancelledFromInProgressDialog(null);   // the player gives up waiting
 			CloseConfirmation();
 		}
+
+		[Fact]
+		public void A_receipt_the_server_never_got_is_sent_again_after_a_restart()
+		{
+			NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem("com.example.slots.coins2", 9.99f, "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
+			NimbleBridge_MTX.PurchasesPaid = true;
+			long coins = _program.player.coins;
+			_program.server.Stop();   // the store takes the money but the game server cannot be reached
+
+			Buy("coins_pack2");
+			Assert.True(_program.RunUntil(() => _mtx.pendingPurchasesReceiptsExists(), 10));
+			_program.RunUntil(() => false, 2);
+			Assert.True(_mtx.pendingPurchasesReceiptsExists());
+			Assert.Equal(coins, _program.player.coins);
+
+			_program.Stop();
+			_program.server.Start();
+			_program.Start();
+			MTXService mtx = _program.Get<MTXService>();
+			// The lobby sends what is left on disk once the player is past the age gate.
+			if (!_program.RunUntil(() => !mtx.pendingPurchasesReceiptsExists(), 5))
+				_program.dispatcher.Dispatch("AgeGateEvents_AgeGatePass");
+			Assert.True(_program.RunUntil(() => !mtx.pendingPurchasesReceiptsExists(), 20));
+			Assert.Equal(coins + 60000000, _program.player.coins);
+		}
 	}
 }
 #endif
