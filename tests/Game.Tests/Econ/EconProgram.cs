@@ -39,9 +39,11 @@ namespace Game.Tests.Econ
 			RunUntil(() => Find("container_slot") != null && Find("txt_Currency_Primary") != null && Get<MTXService>().isCatalogReady, 120);
 		}
 
+		/// <summary>Quits the program; a start after it is a new process, so the requests it had in flight are gone.</summary>
 		public void Stop()
 		{
 			EngineHost.Reset();
+			RestServiceCommand._currentCommands.Clear();
 		}
 
 		public bool RunUntil(Func<bool> until, int seconds)
