@@ -95,7 +95,8 @@ namespace UafServer
             tcpListener.BeginAcceptTcpClient((IAsyncResult ar) =>
             {
                 TcpListener listener = (TcpListener)ar.AsyncState;
-                tcpClient = listener.EndAcceptTcpClient(ar);
+                try { tcpClient = listener.EndAcceptTcpClient(ar); }
+                catch (ObjectDisposedException) { } // the listener was stopped before a client came
             }, tcpListener);
 
             //Wait for 1 client to connect
@@ -158,6 +159,11 @@ namespace UafServer
                         // Only incoming data resets the idle timer. Replies sent to the client do
                         // not keep the connection alive.
                         startTime = DateTime.Now;
+                    }
+                    else if (tcpClient.Client.Poll(0, SelectMode.SelectRead) && tcpClient.Client.Available == 0)
+                    {
+                        // Readable with nothing to read: the client has closed the connection.
+                        break;
                     }
                     // Runs on every pass, even when nothing was read, so replies from the main
                     // thread go out within about 10 ms.

@@ -1,6 +1,4 @@
 // Rules the jobs rest on (spin evaluation, level-ups, save changes, bonuses, store rewards), run on the program's own classes.
-// Built with the start's tests (HOST_START defined), once Slingshot/Game is in the normal build.
-#if HOST_START
 using System.Collections.Generic;
 using calvetra.cascade.config.award;
 using calvetra.cascade.proto;
@@ -9,7 +7,6 @@ using Xunit;
 
 namespace Game.Tests.Part3
 {
-	[Collection(Part3Context.COLLECTION)]
 	public class MachineModeEvaluatorTests
 	{
 		/// <summary>
@@ -147,6 +144,33 @@ namespace Game.Tests.Part3
 			Assert.False(evaluator.hadCoinAward());
 		}
 
+		/// <summary>The slot mediator with its spin charge callable, as the spin button reaches it.</summary>
+		class SlotMediator : BasicSlotModeMediator
+		{
+			public bool chargeSpin()
+			{
+				return applySpinCost(null);
+			}
+		}
+
+		[Fact]
+		public void A_spin_the_player_cannot_cover_is_refused_and_nothing_is_charged()
+		{
+			var context = new Part3Context();
+			context.injectionBinder.Bind<MachineModeModel>().ToSingleton();
+			var model = context.Get<MachineModeModel>();
+			model.description = Machine();
+			var player = context.Get<BasePlayerModel>();
+			player.coins = 99;                                            // the bet is 100
+			var mediator = new SlotMediator();
+			mediator._model = model;
+			mediator._playerModel = player;
+			mediator.killswitchService = new KillSwitchService();
+
+			Assert.False(mediator.chargeSpin());
+			Assert.Equal(99, player.coins);
+		}
+
 		[Fact]
 		public void A_config_without_bet_multipliers_does_not_spin()
 		{
@@ -159,4 +183,3 @@ namespace Game.Tests.Part3
 		}
 	}
 }
-#endif

@@ -1,6 +1,4 @@
 // Rules the jobs rest on (spin evaluation, level-ups, save changes, bonuses, store rewards), run on the program's own classes.
-// Built with the start's tests (HOST_START defined), once Slingshot/Game is in the normal build.
-#if HOST_START
 using System.Collections.Generic;
 using calvetra.cascade.proto;
 using calvetra.cascade.save.change;
@@ -10,7 +8,6 @@ using Xunit;
 
 namespace Game.Tests.Part3
 {
-	[Collection(Part3Context.COLLECTION)]
 	public class ProgressionAndSaveTests
 	{
 		/// <summary>Levels 1..4 cost 100, 120, 150 xp; reaching level 2, 3, 4 awards 1000, 2000, 3000 coins.</summary>
@@ -132,4 +129,3 @@ namespace Game.Tests.Part3
 		}
 	}
 }
-#endif
