@@ -182,6 +182,7 @@ namespace GameServer
                     Proto(ctx, new Jackpots());
                     return;
                 case "/rest/ipn/config": IpnConfig(ctx); return;
+                case "/rest/jackpots/cheat/iwin": JackpotIWin(ctx); return;
                 case "/rest/promotions/get":
                 case "/rest/boosters/get":
                 case "/rest/catalog/v2":
