@@ -262,6 +262,11 @@ namespace strange.extensions.injector.impl
 			}
 			if (_binder.GetBinding(type, name) == null)
 			{
+				// A view is bound only while its own mediator is made: another view asked for stays null (StoreMediator checks).
+				if (typeof(UnityEngine.Component).IsAssignableFrom(type))
+				{
+					return null;
+				}
 				throw new InjectionException("No binding for " + type + (name == null ? "" : " named " + name) + ", wanted by " + wantedBy);
 			}
 			return _binder.GetInstance(type, name);
