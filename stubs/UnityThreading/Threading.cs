@@ -52,7 +52,8 @@ namespace UnityThreading
 
         protected ThreadBase()
         {
-            _thread = new Thread(() => { _current = this; Do(); }) { IsBackground = true };
+            // As in the engine, an exception on a worker thread is logged and ends that thread only.
+            _thread = new Thread(() => { _current = this; try { Do(); } catch (Exception e) { UnityEngine.Debug.LogException(e); } }) { IsBackground = true };
         }
 
         public bool ShouldStop { get { return _shouldStop; } }
