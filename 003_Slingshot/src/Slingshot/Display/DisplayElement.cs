@@ -589,8 +589,8 @@ namespace Slingshot.Display
 			get { return isDisposed ? false : gameObject.activeSelf; }
 			set {
 				// The active change is queued to the main thread, so visible may read the old
-				// value until it runs.
-				if(!isDisposed && visible != value)
+				// value until it runs; every change is queued, so the last one set wins.
+				if(!isDisposed)
 				{
                     Lanmefen.Util.Loom.QueueOnMainThread(() =>
                     {
