@@ -66,12 +66,16 @@ namespace Game.Tests.Econ
 		public void A_paid_purchase_is_verified_and_credited_once()
 		{
 			long coins = _program.player.coins;
+			BasePlayerModel wallet = _program.Get<BasePlayerModel>();
+			double shown = wallet.coins;
 			int receipts = _program.server.Requests("/rest/receipt");
 			NimbleBridge_MTX.PurchasesPaid = true;
 
 			List<RewardList> ended = Buy("coins_pack1");
 			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/receipt") > receipts && !_mtx.pendingPurchasesReceiptsExists(), 20));
 			CloseConfirmation();
+			_program.RunUntil(() => wallet.coins > shown, 10);   // the coins fly to the HUD
+			Assert.Equal(shown + 15000000, wallet.coins);
 
 			RewardList rewards = Assert.Single(ended);
 			Assert.Equal("coins_pack1", rewards.itemId);
