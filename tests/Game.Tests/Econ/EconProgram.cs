@@ -19,13 +19,13 @@ namespace Game.Tests.Econ
 	{
 		public readonly string data = Path.Combine(Path.GetTempPath(), "econ-test-" + Guid.NewGuid().ToString("N"));
 		public GameServer.Server server;
+		readonly string[] _localUrls;
 
 		public EconProgram()
 		{
 			int port = FreePort();
 			// The build-config's "local" environment names the stand-in's default port; these tests take another.
-			foreach (string field in new[] { "_serverUrl", "_tntAuthUrl" })
-				typeof(ServerEnvironment).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ServerEnvironment.LOCAL, "http://127.0.0.1:" + port + "/");
+			_localUrls = LocalUrls("http://127.0.0.1:" + port + "/", "http://127.0.0.1:" + port + "/");
 			server = GameHost.CreateServer(port, GameHost.FindRoot());
 			server.Start();
 			Start();
@@ -34,16 +34,17 @@ namespace Game.Tests.Econ
 		/// <summary>Starts the program on the data folder (again after Stop: a restart) and runs it to the lobby.</summary>
 		public void Start()
 		{
+			// A start is a new process: the program's static state of an earlier start in this test run is gone.
+			RestServiceCommand._currentCommands.Clear();
+			typeof(MTXService).Assembly.GetType("Slingshot.Game.CreateStoreCommand").GetField("_storeView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			GameHost.LoadScenes(data);
 			EngineHost.IsDebugBuild = false;   // no automation server on its fixed port
 			RunUntil(() => Find("container_slot") != null && Find("txt_Currency_Primary") != null && Get<MTXService>().isCatalogReady, 120);
 		}
 
-		/// <summary>Quits the program; a start after it is a new process, so the requests it had in flight are gone.</summary>
 		public void Stop()
 		{
 			EngineHost.Reset();
-			RestServiceCommand._currentCommands.Clear();
 		}
 
 		public bool RunUntil(Func<bool> until, int seconds)
@@ -80,6 +81,15 @@ namespace Game.Tests.Econ
 			return (System.Collections.Generic.Dictionary<string, object>)data;
 		}
 
+		/// <summary>Points the "local" environment at these server and auth URLs; gives back the ones it had.</summary>
+		static string[] LocalUrls(string serverUrl, string authUrl)
+		{
+			string[] was = { ServerEnvironment.LOCAL.serverUrl, ServerEnvironment.LOCAL.tntAuthUrl };
+			typeof(ServerEnvironment).GetField("_serverUrl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ServerEnvironment.LOCAL, serverUrl);
+			typeof(ServerEnvironment).GetField("_tntAuthUrl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ServerEnvironment.LOCAL, authUrl);
+			return was;
+		}
+
 		static int FreePort()
 		{
 			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
@@ -95,6 +105,7 @@ namespace Game.Tests.Econ
 			NimbleBridge_MTX.StoreItems.Clear();
 			server.Stop();
 			EngineHost.Reset();
+			LocalUrls(_localUrls[0], _localUrls[1]);
 		}
 	}
 }

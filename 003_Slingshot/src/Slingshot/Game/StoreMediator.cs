@@ -32,7 +32,7 @@ namespace Slingshot.Game {
 		[Inject]
 		public StoreView _storeView {get;set;}
 
-		[Inject]
+		// Not injected: nothing binds the mini store's view here; MiniStoreMediator flags its own purchases.
 		public MiniStoreView _miniStoreView {get;set;}
 
 		[Inject]
