@@ -32,7 +32,7 @@ namespace Slingshot.Game {
 		[Inject]
 		public StoreView _storeView {get;set;}
 
-		// Not injected: nothing binds the mini store's view here; MiniStoreMediator flags its own purchases.
+		[Inject]
 		public MiniStoreView _miniStoreView {get;set;}
 
 		[Inject]
