@@ -104,20 +104,32 @@ namespace Game.Tests.Account
 				dispatcher.AddListener(key, (IEvent e) => dispatched.Add(key));
 		}
 
-		/// <summary>InitRestServiceCommand's table, every endpoint moved onto a loopback listener answering from replies.</summary>
-		public void StartServer()
+		public static int FreePort()
+		{
+			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+
+		/// <summary>InitRestServiceCommand's table with every endpoint moved onto url.</summary>
+		public void UseServer(string url)
 		{
 			commandBinder.Bind("InitRestServiceCommand").To<InitRestServiceCommand>();
 			dispatcher.Dispatch("InitRestServiceCommand");
-			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-			probe.Stop();
 			foreach (RESTEndpointDescription endpoint in Get<RESTServiceManager>().serviceModel.restEndpointMap.Values)
 			{
 				endpoint.url = endpoint.url.Replace(ServerEnvironment.currentEnvironment.serverUrl, url).Replace(ServerEnvironment.currentEnvironment.tntAuthUrl, url);
 				endpoint.baseUrl = endpoint.url;
 			}
+		}
+
+		/// <summary>The endpoints moved onto a loopback listener answering from replies.</summary>
+		public void StartServer()
+		{
+			string url = "http://127.0.0.1:" + FreePort() + "/";
+			UseServer(url);
 			_listener = new HttpListener();
 			_listener.Prefixes.Add(url);
 			_listener.Start();

@@ -51,6 +51,7 @@ namespace Game.Tests.Account
 		{
 			using (var context = LinkContext("fb-7"))
 			{
+				context.StartServer();
 				context.replies["/rest/link/v2/get"] = request => AccountContext.Proto(Links(("fb-7", "2002")));
 				StartFacebookLogin(context);
 				Assert.Equal(new[] { LoginEvent.SHOW_REPLACE_DATA_DIALOG }, context.dispatched);
@@ -65,6 +66,7 @@ namespace Game.Tests.Account
 		{
 			using (var context = LinkContext("fb-8"))
 			{
+				context.StartServer();
 				string externalId = null;
 				context.replies["/rest/link/v2/get"] = request => AccountContext.Proto(Links(("fb-8", null)));
 				context.replies["/rest/link/v2/facebook/1001"] = request =>
@@ -83,6 +85,7 @@ namespace Game.Tests.Account
 		{
 			using (var context = LinkContext("fb-9"))
 			{
+				context.StartServer();
 				context.replies["/rest/link/v2/get"] = request => AccountContext.Proto(Links(("fb-9", "1001")));
 				StartFacebookLogin(context);
 				Assert.Equal(new[] { LoginEvent.LOGIN_SUCCEEDED }, context.dispatched);
@@ -91,10 +94,42 @@ namespace Game.Tests.Account
 		}
 
 		[Fact]
+		public void Game_server_links_a_new_facebook_account_and_offers_its_data_to_the_next_player()
+		{
+			var server = GameHost.CreateServer(AccountContext.FreePort(), GameHost.FindRoot());
+			server.Start();
+			try
+			{
+				foreach (string tntId in new[] { "1001", "1002" })
+					server.Players[tntId] = new GameServer.PlayerState { tntId = tntId, sessionToken = "token-" + tntId };
+				using (var context = LinkContext("fb-5"))
+				{
+					context.UseServer(server.BaseUrl);
+					StartFacebookLogin(context);
+					Assert.Equal(new[] { LoginEvent.LOGIN_SUCCEEDED }, context.dispatched);
+					Assert.Equal("1001", server.Links["facebook:fb-5"]);
+				}
+				using (var context = LinkContext("fb-5"))
+				{
+					context.UseServer(server.BaseUrl);
+					context.Get<TntId>().value = "1002";
+					context.Get<SessionTokenPersistence>().value = "token-1002";
+					StartFacebookLogin(context);
+					Assert.Equal(new[] { LoginEvent.SHOW_REPLACE_DATA_DIALOG }, context.dispatched);
+				}
+			}
+			finally
+			{
+				server.Stop();
+			}
+		}
+
+		[Fact]
 		public void Player_not_signed_in_to_facebook_fails_without_asking_the_server()
 		{
 			using (var context = LinkContext(null))
 			{
+				context.StartServer();
 				StartFacebookLogin(context);
 				Assert.Equal(new[] { LoginEvent.LOGIN_FAILED }, context.dispatched);
 				Assert.DoesNotContain("/rest/link/v2/get", context.requested);
