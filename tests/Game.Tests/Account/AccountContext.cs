@@ -83,6 +83,8 @@ namespace Game.Tests.Account
 			injectionBinder.Bind<DevicePlatformService>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.ErrorReportingService>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.SynergyIdentity>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.GameServerCommandQueue>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.AndroidAdvertisingId>().ToSingleton();
 			injectionBinder.Bind<LoginModel>().ToSingleton();
 			injectionBinder.Bind<AuthService>().ToSingleton();
 			injectionBinder.Bind<DeepLinkService>().ToSingleton();
@@ -95,6 +97,9 @@ namespace Game.Tests.Account
 			Slingshot.Display.FontsManager.current.getIndirectionDictionary("default").font = new Font("default");
 			commandBinder.Bind("FacebookSetupCommand").To<FacebookSetupCommand>();
 			dispatcher.Dispatch("FacebookSetupCommand");
+			// No Graph API calls (graph.facebook.com) from the tests.
+			foreach (string graph in new[] { "FacebookEvents_FacebookGetNodeDataRequest", "FacebookEvents_GetPlayerDataRequest", "FacebookEvents_FacebookGetScoresRequest", "FacebookEvents_FacebookSetScoreRequest" })
+				commandBinder.Unbind(graph);
 		}
 
 		/// <summary>Records each event of these keys as it is dispatched.</summary>

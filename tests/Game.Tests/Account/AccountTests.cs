@@ -116,6 +116,17 @@ namespace Game.Tests.Account
 					context.Get<SessionTokenPersistence>().value = "token-1002";
 					StartFacebookLogin(context);
 					Assert.Equal(new[] { LoginEvent.SHOW_REPLACE_DATA_DIALOG }, context.dispatched);
+
+					// "Replace": the dialog enables the Facebook login and signs in again, now as the linked player.
+					context.commandBinder.Bind("AuthEvent_BeginAuth").To<BeginAuthCommand>();
+					context.commandBinder.Bind("TnTFacebookOAuth").To<TntOAuthFacebookCommand>();
+					context.commandBinder.Bind("Authorize").To<AuthorizeCommand>();
+					context.Record("AuthEvent_AUTHENTICATED");
+					context.Get<AuthPersistentExternalLoginFlags>().setEndpointEnabled(LoginEndpointType.FACEBOOK, true);
+					context.dispatcher.Dispatch("AuthEvent_BeginAuth", new AuthEvent("AuthEvent_BeginAuth", null));
+					context.RunUntil(() => context.dispatched.Contains("AuthEvent_AUTHENTICATED"));
+					Assert.Equal("1001", context.Get<TntId>().value);
+					Assert.Equal(server.Players["1001"].sessionToken, context.Get<SessionTokenPersistence>().value);
 				}
 			}
 			finally
