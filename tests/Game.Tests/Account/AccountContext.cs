@@ -75,7 +75,7 @@ namespace Game.Tests.Account
 			injectionBinder.Bind<KillSwitchService>().ToSingleton();
 			injectionBinder.Bind<DeviceIdService>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.PushNotification.PushService>().ToSingleton();
-			injectionBinder.Bind<AnalyticsService>().ToValue(new AnalyticsService());
+			injectionBinder.Bind<AnalyticsService>().ToSingleton();
 			injectionBinder.Bind<ErrorHandlingService>().ToSingleton();
 			injectionBinder.Bind<NetworkCheckManager>().ToSingleton();
 			injectionBinder.Bind<LoadingWatchdog>().ToSingleton();
@@ -85,6 +85,11 @@ namespace Game.Tests.Account
 			injectionBinder.Bind<Slingshot.Game.SynergyIdentity>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.GameServerCommandQueue>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.AndroidAdvertisingId>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Display.MainViewManager>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.MTXService>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.ActionsQueueManager>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.GatchaPackUnpackManager>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.PendingReceiptsModel>().ToSingleton();
 			injectionBinder.Bind<LoginModel>().ToSingleton();
 			injectionBinder.Bind<AuthService>().ToSingleton();
 			injectionBinder.Bind<DeepLinkService>().ToSingleton();

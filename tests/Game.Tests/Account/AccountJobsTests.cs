@@ -91,6 +91,37 @@ namespace Game.Tests.Account
 		}
 
 		[Fact]
+		public void New_facebook_connection_shows_the_reward_dialog_and_collecting_credits_the_configured_coins()
+		{
+			using (var context = new AccountContext())
+			{
+				string json = File.ReadAllText(Path.Combine(GameHost.FindRoot(), "003_Slingshot", "Configs", "incentivized_connect_config.json"));
+				var config = Newtonsoft.Json.JsonConvert.DeserializeObject<calvetra.cascade.proto.IncentivizedConnectConfig>(json);
+				var endpoint = context.Get<LoginModel>().getEndpointModelByType(LoginEndpointType.FACEBOOK);
+				endpoint.initialize(config);
+				endpoint.isIncentivized = true;
+				context.commandBinder.Bind(LoginEvent.LOGIN_SUCCEEDED).To<LoginSucceededCommand>();
+				context.commandBinder.Bind(LoginEvent.APPLY_INCENTIVIZED_REWARD).To<ApplyIncentivizedLoginRewardCommand>();
+				context.Record(LoginEvent.SHOW_SUCCESS_REWARD_DIALOG);
+				var player = context.Get<BasePlayerModel>();
+				double before = player.coins;
+
+				var changes = Saved(context, () =>
+				{
+					context.dispatcher.Dispatch(LoginEvent.LOGIN_SUCCEEDED, new LoginEvent(LoginEvent.LOGIN_SUCCEEDED, LoginEndpointType.FACEBOOK, new Dictionary<string, object> { { "newUser", true } }));
+					Assert.Equal(new[] { LoginEvent.SHOW_SUCCESS_REWARD_DIALOG }, context.dispatched);
+					context.dispatcher.Dispatch(LoginEvent.APPLY_INCENTIVIZED_REWARD, new LoginEvent(LoginEvent.APPLY_INCENTIVIZED_REWARD, LoginEndpointType.FACEBOOK));
+				});
+
+				Assert.Equal(before + config.award.delta, player.coins);
+				var award = changes.Single().award_user_change;
+				Assert.Equal(AwardContextType.INCENTIVIZED_FB_CONNECT, award.award_context_type);
+				Assert.Equal(new[] { "COINS:" + config.award.delta }, award.awards.Select(a => a.name + ":" + a.value));
+				Assert.True(context.Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK));
+			}
+		}
+
+		[Fact]
 		public void Tutorial_seen_is_saved_once()
 		{
 			using (var context = new AccountContext())
