@@ -90,6 +90,7 @@ namespace Game.Tests.Account
 			injectionBinder.Bind<Slingshot.Game.ActionsQueueManager>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.GatchaPackUnpackManager>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.PendingReceiptsModel>().ToSingleton();
+			injectionBinder.Bind<ConfigService>().To<ProtobufConfigService>().ToSingleton();
 			injectionBinder.Bind<LoginModel>().ToSingleton();
 			injectionBinder.Bind<AuthService>().ToSingleton();
 			injectionBinder.Bind<DeepLinkService>().ToSingleton();

@@ -122,6 +122,27 @@ namespace Game.Tests.Account
 		}
 
 		[Fact]
+		public void Settings_saved_on_close_are_loaded_at_the_next_start()
+		{
+			using (var context = new AccountContext())
+			{
+				context.commandBinder.Bind("InitGameAudioCommand_configLoaded").To(typeof(OptionsModel).Assembly.GetType("Slingshot.Game.LoadOptionsConfigCommand"));
+				var options = context.Get<OptionsModel>();
+				options.initWithConfig(new calvetra.cascade.proto.OptionsConfig { volume = 1, shareUsage = false, pushNotes = false });
+				options.volume = 0.25f;
+				options.shareUsage = true;
+				options.pushNotes = true;
+				options.saveConfig();
+
+				options.initWithConfig(new calvetra.cascade.proto.OptionsConfig { volume = 1 });
+				context.dispatcher.Dispatch("InitGameAudioCommand_configLoaded");
+
+				Assert.Equal((0.25f, true, true), (options.volume, options.shareUsage, options.pushNotes));
+				Assert.Equal(0.25f, Singleton<Slingshot.Audio.GameAudioManager>.Instance.globalVolume);
+			}
+		}
+
+		[Fact]
 		public void Tutorial_seen_is_saved_once()
 		{
 			using (var context = new AccountContext())
