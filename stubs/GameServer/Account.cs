@@ -131,17 +131,10 @@ namespace GameServer
                 Send(ctx, 410, JSON, System.Text.Encoding.UTF8.GetBytes("{\"force-upgrade\":\"" + (UpdateRequired.Value ? "true" : "false") + "\"}"));
         }
 
-        /// <summary>Data/ipn_config.json, each notification scheduled now and surfacing minutesAfter later.</summary>
+        /// <summary>Data/ipn_config.json: the client schedules each notification itself.</summary>
         void IpnConfig(HttpListenerContext ctx)
         {
-            IncentivisedPNConfig config = (IncentivisedPNConfig)_content.ServerData("ipn_config", typeof(IncentivisedPNConfig));
-            ulong now = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-            foreach (IncentivisedPn pn in config.incentivisedPns)
-            {
-                pn.timeOfScheduling = now;
-                pn.timeOfSurfacing = now + pn.minutesAfter * 60000UL;
-            }
-            Proto(ctx, config);
+            Proto(ctx, _content.ServerData("ipn_config", typeof(IncentivisedPNConfig)));
         }
 
         void Push(HttpListenerContext ctx)

@@ -91,6 +91,9 @@ namespace Game.Tests.Account
 			injectionBinder.Bind<Slingshot.Game.GatchaPackUnpackManager>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.PendingReceiptsModel>().ToSingleton();
 			injectionBinder.Bind<ConfigService>().To<ProtobufConfigService>().ToSingleton();
+			injectionBinder.Bind<LocalNotificationModel>().ToSingleton();
+			injectionBinder.Bind<LocalNotificationManager>().ToSingleton();
+			injectionBinder.Bind<ILocalNotification>().To<LocalNotificationAndroid>().ToSingleton();
 			injectionBinder.Bind<LoginModel>().ToSingleton();
 			injectionBinder.Bind<AuthService>().ToSingleton();
 			injectionBinder.Bind<DeepLinkService>().ToSingleton();

@@ -6,6 +6,7 @@ using calvetra.cascade.save.change;
 using calvetra.velvet.save.change;
 using Slingshot.Core;
 using Slingshot.Game;
+using Slingshot.Rest;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Xunit;
 
@@ -139,6 +140,40 @@ namespace Game.Tests.Account
 
 				Assert.Equal((0.25f, true, true), (options.volume, options.shareUsage, options.pushNotes));
 				Assert.Equal(0.25f, Singleton<Slingshot.Audio.GameAudioManager>.Instance.globalVolume);
+			}
+		}
+
+		[Fact]
+		public void Incentivised_push_config_from_the_server_is_kept_and_a_surfaced_one_rewards_the_returning_player()
+		{
+			var server = GameHost.CreateServer(AccountContext.FreePort(), GameHost.FindRoot());
+			server.Start();
+			using (var context = new AccountContext())
+			{
+				server.Players["1001"] = new GameServer.PlayerState { tntId = "1001", sessionToken = "token-1001" };
+				context.Get<SessionTokenPersistence>().value = "token-1001";
+				context.UseServer(server.BaseUrl);
+				context.commandBinder.Bind("NotificationEvents_Init").To<InitLocalNotifications>();
+				context.commandBinder.Bind("RestServiceCommandEvent_GetIPNConfig").To<RequestIPNConfigCommand>();
+				context.commandBinder.Bind("beginLapsedPlayerFlow").To(typeof(OptionsModel).Assembly.GetType("Slingshot.Game.LapsedPlayerCommand"));
+				string file = Path.Combine(context.Get<CascadeFilePaths>().appDataDirectory, LocalNotificationModel.LOCAL_NOTIFICATIONS_FILENAME);
+
+				context.dispatcher.Dispatch("NotificationEvents_Init");
+				context.dispatcher.Dispatch("RestServiceCommandEvent_GetIPNConfig", new RestServiceCommandEvent("RestServiceCommandEvent_GetIPNConfig"));
+				context.RunUntil(() => File.Exists(file));
+				server.Stop();
+
+				// The next start reads them back; a day later the first one has surfaced.
+				var kept = new LocalNotificationModel(context.Get<CascadeFilePaths>())._cachedIncentivisedPNConfig;
+				Assert.Equal(new ulong[] { 1440, 4320 }, kept.incentivisedPns.Select(pn => (pn.timeOfSurfacing - pn.timeOfScheduling) / 60000));
+				kept.incentivisedPns[0].timeOfSurfacing = (ulong)Singleton<ServerTime>.Instance.GetServerEpochTime() - 1;
+				context.Get<LocalNotificationModel>()._cachedIncentivisedPNConfig = kept;
+				Dictionary<string, string> rewarded = null;
+				context.dispatcher.AddListener("beginRewardPlayer", (IEvent e) => rewarded = e.data as Dictionary<string, string>);
+				var changes = Saved(context, () => context.dispatcher.Dispatch("beginLapsedPlayerFlow"));
+
+				Assert.Equal("500000", rewarded["coins"]);
+				Assert.Equal("incentivised", changes.Single().lobby_view_reward_change.reason);
 			}
 		}
 

@@ -14,7 +14,7 @@ namespace Slingshot.Game
 		/// <summary>
 		/// Returns null on any deserialize failure and logs the error.
 		/// </summary>
-		public static object readFromByteArray(byte[] byteArray)
+		public static object readFromByteArray(byte[] byteArray, Type messageClass)
 		{
 			try
 			{
@@ -22,7 +22,7 @@ namespace Slingshot.Game
 				MemoryStream ms = new MemoryStream(byteArray);
 				ms.Position = 0;
 
-				return protobufSerializer.Deserialize(ms, null, typeof(object));
+				return protobufSerializer.Deserialize(ms, null, messageClass);
 			}
 			catch( Exception )
 			{
@@ -40,7 +40,7 @@ namespace Slingshot.Game
 				return null;
 			}
 			
-			object msg = readFromByteArray(fileData);
+			object msg = readFromByteArray(fileData, messageClass);
 			fileData = null;
 			
 			return msg;
