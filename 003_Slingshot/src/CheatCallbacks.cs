@@ -756,12 +756,12 @@ public class CheatCallbacks {
 	
 	public void OnToasterIntervalIncrease()
 	{
-		dispatchToasterTimeChanges( "Toaster Interval Time", 30000f );
+		dispatchToasterTimeChanges( "Toasters Interval Time", 30000f );
 	}
 	
 	public void OnToasterIntervalDecrease()
 	{
-		dispatchToasterTimeChanges( "Toaster Interval Time", (-30000f) );
+		dispatchToasterTimeChanges( "Toasters Interval Time", (-30000f) );
 	}
 
 	/// <summary>

@@ -626,7 +626,7 @@ public class CheatData
 		this.cheatTupleData.SetTupleData("MSafeMenu_Toaster_View_Time", CheatWidget.DOUBLE_BUTTON, this.buttonDataList);
 		this.AddToList(this.cheatTupleData);
 
-		this.cheatTupleData.SetTupleData("MSafeMenu_Toaster Interval Time", CheatWidget.TEXT, null);
+		this.cheatTupleData.SetTupleData("MSafeMenu_Toasters Interval Time", CheatWidget.TEXT, null);
 		this.AddToList(this.cheatTupleData);
 
 		this.cheatTupleData.SetTupleData("MSafeMenu_Toaster View Time", CheatWidget.TEXT, null);

@@ -438,7 +438,7 @@ public class CheatManager : MonoBehaviour
 			return GetVideoRewardCredits();
 		case "MSafe Fill Rate":
 			return GetMSafeFillRate();
-		case "Toaster Interval Time":
+		case "Toasters Interval Time":
 			return getToasterIntervalTime();
 		case "Toaster View Time":
 			return getToasterViewTime();

@@ -23,6 +23,13 @@ namespace Game.Tests.Tester
             return new { Name = name, X = x, Y = y, ShouldConvertFromWorldCoordinates = "false", MaxNumberOfRetries = "1", TimeBetweenRetriesInMilliseconds = "0" };
         }
 
+        /// <summary>What the cheat menu's (IMGUI) Debug button does: opens the menu, here on its main page.</summary>
+        void OpenMenu()
+        {
+            CheatManager.Instance.CurrentPage = "MainMenu";
+            Assert.Equal("Pass", (string)Invoke("CheatManager, Game", "Instance", "ShowMenu")["TextResponseMessage"]);
+        }
+
         JObject Invoke(string typeName, string instanceProperty, string method)
         {
             return _game.Request("InvokeFunction", new { TypeName = typeName, InstancePropertyName = instanceProperty, MethodName = method, MethodParameters = new object[0] });
@@ -40,12 +47,20 @@ namespace Game.Tests.Tester
             Assert.Equal("Pass", (string)tap["TextResponseMessage"]);
         }
 
+        /// <summary>The seconds the MSafe page's "Toasters Interval Time" row shows.</summary>
+        float ToasterIntervalShown()
+        {
+            JObject hierarchy = _game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "Cheats/Cheats Grid/Cheat Row/Info" });
+            JToken row = hierarchy.Descendants().OfType<JObject>().Single(o => (string)o["Name"] == "Cheat Row"
+                && o["ChildrenGameObjects"].Any(c => (string)c["Text"] == "Toasters Interval Time"));
+            return float.Parse((string)row["ChildrenGameObjects"].Single(c => (string)c["Name"] == "Info")["Text"], System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         [Fact]
         public void Cheat_menu_add_coins_credits_the_player_and_reaches_the_server()
         {
             long coins = _game.Player.coins;
-            JObject opened = Invoke("CheatManager, Game", "Instance", "ShowMenu");
-            Assert.Equal("Pass", (string)opened["TextResponseMessage"]);
+            OpenMenu();
 
             TapCheat("Settings", "Button0");
             TapCheat("Coins", "Button1");   // "+"
@@ -53,6 +68,31 @@ namespace Game.Tests.Tester
 
             Assert.Equal(coins + 10000000, _game.Player.coins);
             Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+        }
+
+        [Fact]
+        public void Cheat_pages_declare_me_jackpot_winner_force_the_picker_mode_show_the_log_and_step_the_msafe_toaster()
+        {
+            OpenMenu();
+            TapCheat("Jackpot", "Button0");
+            TapCheat("End jackpot and declare me winner", "Button0");
+            TapCheat("Previous", "Button0");
+            TapCheat("Pickers", "Button0");
+            TapCheat("Strike Mode", "Button0");
+            TapCheat("Previous", "Button0");
+            TapCheat("LoggerWindow", "Button0");
+            TapCheat("Dalvatia Safe", "Button0");
+            TapCheat("Toaster_Interval_Time", "Button1");   // "+ 30sec"
+            float interval = ToasterIntervalShown();
+            TapCheat("Toaster_Interval_Time", "Button1");
+            GameHost.RunFrames(() => _game.Server.JackpotWinners.Count > 0, TimeSpan.FromSeconds(30));
+
+            Assert.Equal(_game.Player.tntId, _game.Server.JackpotWinners.Values.Single());
+            Assert.Equal(CheatManager.PickerMode.STRIKE, CheatManager.PICKER_GAME_MODE);
+            Assert.True(UnityEngine.Object.FindObjectOfType<LoggerWindow>().show);
+            Assert.Equal(interval + 30, ToasterIntervalShown());
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+            CheatManager.PICKER_GAME_MODE = CheatManager.PickerMode.DEFAULT;
         }
 
         [Fact]
