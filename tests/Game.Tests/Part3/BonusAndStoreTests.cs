@@ -1,6 +1,4 @@
 // Rules the jobs rest on (spin evaluation, level-ups, save changes, bonuses, store rewards), run on the program's own classes.
-// Built with the start's tests (HOST_START defined), once Slingshot/Game is in the normal build.
-#if HOST_START
 using System.Collections.Generic;
 using calvetra.cascade.config.award;
 using calvetra.cascade.proto;
@@ -15,7 +13,6 @@ using Reward = calvetra.velvet.store.Reward;
 
 namespace Game.Tests.Part3
 {
-	[Collection(Part3Context.COLLECTION)]
 	public class BonusAndStoreTests
 	{
 		[Fact]
@@ -186,4 +183,3 @@ namespace Game.Tests.Part3
 		}
 	}
 }
-#endif

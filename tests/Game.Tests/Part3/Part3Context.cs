@@ -1,6 +1,4 @@
 // Rules the jobs rest on (spin evaluation, level-ups, save changes, bonuses, store rewards), run on the program's own classes.
-// Built with the start's tests (HOST_START defined), once Slingshot/Game is in the normal build.
-#if HOST_START
 using System.Collections.Generic;
 using System.IO;
 using calvetra.cascade.save.change;
@@ -17,12 +15,6 @@ using strange.extensions.injector.impl;
 
 namespace Game.Tests.Part3
 {
-	/// <summary>The engine's data folder and the game's singletons are process-wide: these tests run alone.</summary>
-	[Xunit.CollectionDefinition(Part3Context.COLLECTION, DisableParallelization = true)]
-	public class Part3Collection
-	{
-	}
-
 	/// <summary>
 	/// The part of BootstrapContext the spin, level-up and save rules run in: the same singletons
 	/// and command keys, on the StrangeIoC stand-in, with a data folder of its own. Change lists
@@ -30,8 +22,6 @@ namespace Game.Tests.Part3
 	/// </summary>
 	public class Part3Context
 	{
-		public const string COLLECTION = "part3 engine state";
-
 		public readonly InjectionBinder injectionBinder = new InjectionBinder();
 		public readonly EventDispatcher dispatcher = new EventDispatcher();
 		public readonly EventCommandBinder commandBinder;
@@ -95,4 +85,3 @@ namespace Game.Tests.Part3
 		}
 	}
 }
-#endif
