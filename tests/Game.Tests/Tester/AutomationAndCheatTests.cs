@@ -1,6 +1,5 @@
 // The tester jobs on the real start, driven through the game's own automation server: the cheat menu's pages and
 // buttons (D1, D3), the automation requests (D5) and the performance figures (D6).
-#if HOST_START
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
@@ -116,6 +115,24 @@ namespace Game.Tests.Tester
         }
 
         [Fact]
+        public void Metrics_count_the_player_loop_frames_once_the_display_is_on_and_a_profile_dump_starts_the_profiler()
+        {
+            JObject enabled = _game.Request("InvokeFunction", new { TypeName = "GameMetricsManager, Game", InstancePropertyName = "Instance", MethodName = "EnableGameMetricsDisplay", MethodParameters = new[] { new[] { "bool", "true" } } });
+            Assert.Equal("Pass", (string)enabled["TextResponseMessage"]);
+            long over = (long)_game.Request("GetAccumNumFramesOverMaxMsThreshold", new { })["GameMetricValue"];
+            UnityEngine.EngineHost.Frame(0.1f);
+            UnityEngine.EngineHost.Frame(0.1f);
+            GameHost.RunFrames(() => false, TimeSpan.FromSeconds(1));
+
+            Assert.Equal(over + 2, (long)_game.Request("GetAccumNumFramesOverMaxMsThreshold", new { })["GameMetricValue"]);
+            Assert.Equal(33, (long)_game.Request("GetCurrentAvgMs", new { })["GameMetricValue"]);   // frames of 1/30 s
+            Assert.Equal("Pass", (string)_game.Request("UnityProfileDumpToFile", new { FilenamePrefix = "tester_" })["TextResponseMessage"]);
+            Assert.True(UnityEngine.Profiler.enabled);
+            Assert.StartsWith(UnityEngine.Application.persistentDataPath + "/unity_profile_dump/tester_unity_profile_", UnityEngine.Profiler.logFile);
+            GameMetricsManager.Instance.EnableGameMetricsDisplay(false);
+        }
+
+        [Fact]
         public void Hierarchy_lists_the_lobby_and_metrics_come_from_the_player_loop()
         {
             JObject hierarchy = _game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "_Buttons_BtnSlotGame" });
@@ -130,4 +147,3 @@ namespace Game.Tests.Tester
         }
     }
 }
-#endif

@@ -1,12 +1,10 @@
 // D2: the cheat menu's gaffs queue forced reel stops in DebugMachineModeEvaluator, which the next spins use in order.
-#if HOST_START
 using Game.Tests.Part3;
 using Slingshot.Game;
 using Xunit;
 
 namespace Game.Tests.Tester
 {
-    [Collection(Part3Context.COLLECTION)]
     public class GaffTests
     {
         [Fact]
@@ -32,4 +30,3 @@ namespace Game.Tests.Tester
         }
     }
 }
-#endif

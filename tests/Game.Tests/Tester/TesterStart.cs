@@ -1,6 +1,5 @@
 // One real start (game-server stand-in on its DEFAULT_PORT, scenes 0 and 1, the player loop) up to the lobby, shared by
 // the tester jobs' tests, and a client of the game's own automation server on 127.0.0.1:1337.
-#if HOST_START
 using System;
 using System.IO;
 using System.Linq;
@@ -97,4 +96,3 @@ namespace Game.Tests.Tester
         public const string COLLECTION = "tester start";
     }
 }
-#endif
