@@ -70,7 +70,7 @@ namespace Game.Tests.Tester
         }
 
         [Fact]
-        public void Cheat_pages_declare_me_jackpot_winner_force_the_picker_mode_show_the_log_and_step_the_msafe_toaster()
+        public void Cheat_pages_declare_me_jackpot_winner_force_the_picker_mode_show_the_log_switch_server_and_step_the_msafe_toaster()
         {
             OpenMenu();
             TapCheat("Jackpot", "Button0");
@@ -80,6 +80,11 @@ namespace Game.Tests.Tester
             TapCheat("Strike Mode", "Button0");
             TapCheat("Previous", "Button0");
             TapCheat("LoggerWindow", "Button0");
+            TapCheat("Server", "Button0");
+            TapCheat("Change to Dev server (Restart app)", "Button0");
+            string switched = UnityEngine.PlayerPrefs.GetString(Slingshot.Core.ServerEnvironment.CHEAT_ENVIRONMENT_KEY);
+            TapCheat("Change to Default server from BuildConfig.properties(Restart app)", "Button0");
+            TapCheat("Previous", "Button0");
             TapCheat("Dalvatia Safe", "Button0");
             TapCheat("Toaster_Interval_Time", "Button1");   // "+ 30sec"
             float interval = ToasterIntervalShown();
@@ -87,6 +92,8 @@ namespace Game.Tests.Tester
             GameHost.RunFrames(() => _game.Server.JackpotWinners.Count > 0, TimeSpan.FromSeconds(30));
 
             Assert.Equal(_game.Player.tntId, _game.Server.JackpotWinners.Values.Single());
+            Assert.Equal(Slingshot.Core.ServerEnvironment.DEV.name, switched);
+            Assert.Equal("", UnityEngine.PlayerPrefs.GetString(Slingshot.Core.ServerEnvironment.CHEAT_ENVIRONMENT_KEY));
             Assert.Equal(CheatManager.PickerMode.STRIKE, CheatManager.PICKER_GAME_MODE);
             Assert.True(UnityEngine.Object.FindObjectOfType<LoggerWindow>().show);
             Assert.Equal(interval + 30, ToasterIntervalShown());
