@@ -34,14 +34,19 @@ namespace Game.Tests.Tester
             return _game.Request("InvokeFunction", new { TypeName = typeName, InstancePropertyName = instanceProperty, MethodName = method, MethodParameters = new object[0] });
         }
 
-        /// <summary>Reads the cheat menu's rows from the hierarchy and taps the given button of the row with that name.</summary>
-        void TapCheat(string row, string button)
+        /// <summary>The cheat menu's row with that name, read from the hierarchy.</summary>
+        JToken Row(string row)
         {
             JObject hierarchy = _game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "Cheats/Cheats Grid/Cheat Row" });
             Assert.Equal("Pass", (string)hierarchy["TextResponseMessage"]);
-            JToken cheatRow = hierarchy.Descendants().OfType<JObject>().Single(o => (string)o["Name"] == "Cheat Row"
+            return hierarchy.Descendants().OfType<JObject>().Single(o => (string)o["Name"] == "Cheat Row"
                 && o["ChildrenGameObjects"].Any(c => (string)c["Name"] == "Name" && (string)c["Text"] == row));
-            JToken target = cheatRow["ChildrenGameObjects"].Single(c => (string)c["Name"] == button);
+        }
+
+        /// <summary>Taps the given button of the cheat menu's row with that name, where the hierarchy places it.</summary>
+        void TapCheat(string row, string button)
+        {
+            JToken target = Row(row)["ChildrenGameObjects"].Single(c => (string)c["Name"] == button);
             JObject tap = _game.Request("Tap", NoRetry(button, (float)target["PositionX"], (float)target["PositionY"]));
             Assert.Equal("Pass", (string)tap["TextResponseMessage"]);
         }
@@ -56,16 +61,39 @@ namespace Game.Tests.Tester
         }
 
         [Fact]
-        public void Cheat_menu_add_coins_credits_the_player_and_reaches_the_server()
+        public void Cheat_menu_add_coins_and_diamonds_credits_the_player_and_reaches_the_server()
         {
-            long coins = _game.Player.coins;
+            long coins = _game.Player.coins, diamonds = _game.Player.diamonds;
             OpenMenu();
 
             TapCheat("Settings", "Button0");
             TapCheat("Coins", "Button1");   // "+"
-            GameHost.RunFrames(() => _game.Player.coins != coins, TimeSpan.FromSeconds(30));
+            TapCheat("Diamonds", "Button1");
+            GameHost.RunFrames(() => _game.Player.coins != coins && _game.Player.diamonds != diamonds, TimeSpan.FromSeconds(30));
 
             Assert.Equal(coins + 10000000, _game.Player.coins);
+            Assert.Equal(diamonds + 10, _game.Player.diamonds);
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+        }
+
+        [Fact]
+        public void Level_slider_swiped_then_unlock_level_force_saves_that_level_to_the_server()
+        {
+            OpenMenu();
+            TapCheat("Settings", "Button0");
+            JToken slider = Row("Select Level")["ChildrenGameObjects"].Single(c => (string)c["Name"] == "Slider");
+            float x = (float)slider["PositionX"], y = (float)slider["PositionY"];
+            JObject swipe = _game.Request("Swipe", new { Name = "Slider", X = x, Y = y, StartX = x, StartY = y, EndX = x - 124, EndY = y, NumInterpolatedPointsToUse = 3, TimeDelayBetweenInterpolatedPointsInSeconds = 0.02, ShouldConvertFromWorldCoordinates = "false", MaxNumberOfRetries = "1", TimeBetweenRetriesInMilliseconds = "0" });
+            Assert.Equal("Pass", (string)swipe["TextResponseMessage"]);
+            const string UNLOCK = "Unlock Level (WILL FORCE SAVE. PLEASE RESTART AFTER SETTING)";
+            uint level = uint.Parse((string)((JObject)Row(UNLOCK)).Descendants().OfType<JObject>().Single(o => (string)o["Name"] == "Button Label")["Text"]);
+            Assert.True(level > 1);
+
+            TapCheat(UNLOCK, "Button0");
+            GameHost.RunFrames(() => _game.Player.level == level, TimeSpan.FromSeconds(30));
+
+            Assert.Equal(level, _game.Player.level);
+            TapCheat("Previous", "Button0");
             Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
         }
 
