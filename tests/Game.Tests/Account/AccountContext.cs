@@ -75,7 +75,7 @@ namespace Game.Tests.Account
 			injectionBinder.Bind<KillSwitchService>().ToSingleton();
 			injectionBinder.Bind<DeviceIdService>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.PushNotification.PushService>().ToSingleton();
-			injectionBinder.Bind<AnalyticsService>().ToValue(new AnalyticsService());
+			injectionBinder.Bind<AnalyticsService>().ToSingleton();
 			injectionBinder.Bind<ErrorHandlingService>().ToSingleton();
 			injectionBinder.Bind<NetworkCheckManager>().ToSingleton();
 			injectionBinder.Bind<LoadingWatchdog>().ToSingleton();
@@ -83,6 +83,17 @@ namespace Game.Tests.Account
 			injectionBinder.Bind<DevicePlatformService>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.ErrorReportingService>().ToSingleton();
 			injectionBinder.Bind<Slingshot.Game.SynergyIdentity>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.GameServerCommandQueue>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.AndroidAdvertisingId>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Display.MainViewManager>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.MTXService>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.ActionsQueueManager>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.GatchaPackUnpackManager>().ToSingleton();
+			injectionBinder.Bind<Slingshot.Game.PendingReceiptsModel>().ToSingleton();
+			injectionBinder.Bind<ConfigService>().To<ProtobufConfigService>().ToSingleton();
+			injectionBinder.Bind<LocalNotificationModel>().ToSingleton();
+			injectionBinder.Bind<LocalNotificationManager>().ToSingleton();
+			injectionBinder.Bind<ILocalNotification>().To<LocalNotificationAndroid>().ToSingleton();
 			injectionBinder.Bind<LoginModel>().ToSingleton();
 			injectionBinder.Bind<AuthService>().ToSingleton();
 			injectionBinder.Bind<DeepLinkService>().ToSingleton();
@@ -95,6 +106,9 @@ namespace Game.Tests.Account
 			Slingshot.Display.FontsManager.current.getIndirectionDictionary("default").font = new Font("default");
 			commandBinder.Bind("FacebookSetupCommand").To<FacebookSetupCommand>();
 			dispatcher.Dispatch("FacebookSetupCommand");
+			// No Graph API calls (graph.facebook.com) from the tests.
+			foreach (string graph in new[] { "FacebookEvents_FacebookGetNodeDataRequest", "FacebookEvents_GetPlayerDataRequest", "FacebookEvents_FacebookGetScoresRequest", "FacebookEvents_FacebookSetScoreRequest" })
+				commandBinder.Unbind(graph);
 		}
 
 		/// <summary>Records each event of these keys as it is dispatched.</summary>
@@ -104,20 +118,32 @@ namespace Game.Tests.Account
 				dispatcher.AddListener(key, (IEvent e) => dispatched.Add(key));
 		}
 
-		/// <summary>InitRestServiceCommand's table, every endpoint moved onto a loopback listener answering from replies.</summary>
-		public void StartServer()
+		public static int FreePort()
+		{
+			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+
+		/// <summary>InitRestServiceCommand's table with every endpoint moved onto url.</summary>
+		public void UseServer(string url)
 		{
 			commandBinder.Bind("InitRestServiceCommand").To<InitRestServiceCommand>();
 			dispatcher.Dispatch("InitRestServiceCommand");
-			System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-			probe.Stop();
 			foreach (RESTEndpointDescription endpoint in Get<RESTServiceManager>().serviceModel.restEndpointMap.Values)
 			{
 				endpoint.url = endpoint.url.Replace(ServerEnvironment.currentEnvironment.serverUrl, url).Replace(ServerEnvironment.currentEnvironment.tntAuthUrl, url);
 				endpoint.baseUrl = endpoint.url;
 			}
+		}
+
+		/// <summary>The endpoints moved onto a loopback listener answering from replies.</summary>
+		public void StartServer()
+		{
+			string url = "http://127.0.0.1:" + FreePort() + "/";
+			UseServer(url);
 			_listener = new HttpListener();
 			_listener.Prefixes.Add(url);
 			_listener.Start();

@@ -66,12 +66,16 @@ namespace Game.Tests.Econ
 		public void A_paid_purchase_is_verified_and_credited_once()
 		{
 			long coins = _program.player.coins;
+			BasePlayerModel wallet = _program.Get<BasePlayerModel>();
+			double shown = wallet.coins;
 			int receipts = _program.server.Requests("/rest/receipt");
 			NimbleBridge_MTX.PurchasesPaid = true;
 
 			List<RewardList> ended = Buy("coins_pack1");
 			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/receipt") > receipts && !_mtx.pendingPurchasesReceiptsExists(), 20));
 			CloseConfirmation();
+			_program.RunUntil(() => wallet.coins > shown, 10);   // the coins fly to the HUD
+			Assert.Equal(shown + 15000000, wallet.coins);
 
 			RewardList rewards = Assert.Single(ended);
 			Assert.Equal("coins_pack1", rewards.itemId);
@@ -117,6 +121,31 @@ namespace Game.Tests.Econ
 			pending.DeleteReceiptFromFile("forged1");
 			_mtx.onPurchaseCancelledFromInProgressDialog(null);   // the player gives up waiting
 			CloseConfirmation();
+		}
+
+		[Fact]
+		public void A_receipt_the_server_never_got_is_sent_again_after_a_restart()
+		{
+			NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem("com.example.slots.coins2", 9.99f, "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
+			NimbleBridge_MTX.PurchasesPaid = true;
+			long coins = _program.player.coins;
+			_program.server.Stop();   // the store takes the money but the game server cannot be reached
+
+			Buy("coins_pack2");
+			Assert.True(_program.RunUntil(() => _mtx.pendingPurchasesReceiptsExists(), 10));
+			_program.RunUntil(() => false, 2);
+			Assert.True(_mtx.pendingPurchasesReceiptsExists());
+			Assert.Equal(coins, _program.player.coins);
+
+			_program.Stop();
+			_program.server.Start();
+			_program.Start();
+			MTXService mtx = _program.Get<MTXService>();
+			// The lobby sends what is left on disk once the player is past the age gate.
+			if (!_program.RunUntil(() => !mtx.pendingPurchasesReceiptsExists(), 5))
+				_program.dispatcher.Dispatch("AgeGateEvents_AgeGatePass");
+			Assert.True(_program.RunUntil(() => !mtx.pendingPurchasesReceiptsExists(), 20));
+			Assert.Equal(coins + 60000000, _program.player.coins);
 		}
 	}
 }
