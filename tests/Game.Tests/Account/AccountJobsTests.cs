@@ -178,6 +178,39 @@ namespace Game.Tests.Account
 		}
 
 		[Fact]
+		public void Registered_push_service_asks_the_game_server_to_send_a_timed_notification()
+		{
+			var server = GameHost.CreateServer(AccountContext.FreePort(), GameHost.FindRoot());
+			server.Start();
+			using (var context = new AccountContext())
+			{
+				server.Players["1001"] = new GameServer.PlayerState { tntId = "1001", sessionToken = "token-1001" };
+				context.Get<SessionTokenPersistence>().value = "token-1001";
+				context.UseServer(server.BaseUrl);
+				context.commandBinder.Bind("Send_PushNotification").To<Slingshot.Game.PushNotification.SendPushNotificationCommand>();
+				var properties = AccountContext.BuildProperties();
+				properties["gcm.sender.id"] = "1234567890";
+				context.Get<BuildConfigModel>().init(properties);
+				// What the scenes hold when the game makes its subsystems (SlotsBootstrap.Awake).
+				new UnityEngine.GameObject("__Bootstrap");
+				var handler = new UnityEngine.GameObject("AppActivityHandler");
+				handler.tag = "AppEventHandler";
+				handler.AddComponent<ActivityHandler>();
+				((Slingshot.Game.Game)context.Get<IGame>()).createSubSystems();
+				var push = context.Get<Slingshot.Game.PushNotification.PushService>();
+
+				push.register("1001");
+				push.pushMessage("collectCollectible", 60000);
+				context.RunUntil(() => server.Pushes.Count > 0);
+				server.Stop();
+
+				Assert.True(UAirship.IsPushEnabled());
+				Assert.True(context.Get<OptionsModel>().pushNotes);
+				Assert.StartsWith("template=collectCollectible&parameters=&delay=60000&", server.Pushes.Single());
+			}
+		}
+
+		[Fact]
 		public void Tutorial_seen_is_saved_once()
 		{
 			using (var context = new AccountContext())
