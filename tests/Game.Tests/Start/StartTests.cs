@@ -12,6 +12,13 @@ namespace Game.Tests.Start
         readonly string _data = Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid().ToString("N"));
         GameServer.Server _server;
 
+        public StartTests()
+        {
+            // A start is a new process: the program's static state of an earlier start in this test run is gone.
+            Slingshot.Game.RestServiceCommand._currentCommands.Clear();
+            typeof(Slingshot.Game.MTXService).Assembly.GetType("Slingshot.Game.CreateStoreCommand").GetField("_storeView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+        }
+
         static Transform Find(string name)
         {
             return Resources.FindObjectsOfTypeAll<Transform>().FirstOrDefault(t => t.name == name);
