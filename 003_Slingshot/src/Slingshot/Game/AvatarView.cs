@@ -5,6 +5,7 @@ using strange.extensions.signal.impl;
 
 using Slingshot.Assets;
 using Slingshot.Display;
+using Slingshot.Util;
 
 namespace Slingshot.Game
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using strange.extensions.signal.impl;
+using Slingshot.Core.Utils;
 
 namespace Slingshot.Game
 {

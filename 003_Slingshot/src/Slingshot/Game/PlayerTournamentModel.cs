@@ -2,6 +2,7 @@ using calvetra.cascade.award;
 using calvetra.cascade.tournaments.entity;
 using strange.extensions.sequencer;
 using Slingshot.Core;
+using Slingshot.Tools;
 using Slingshot.Rest;
 using System;
 using System.Collections.Generic;
