@@ -28,7 +28,9 @@ namespace Game.Tests.Tester
             WaitForFreePort(GameServer.Server.DEFAULT_PORT);
             Server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
             Server.Start();
-            // A new process starts with no automation server; an earlier start in this one stopped its own.
+            // A start is a new process: no automation server, commands in flight or store view of an earlier start.
+            Slingshot.Game.RestServiceCommand._currentCommands.Clear();
+            typeof(Slingshot.Game.MTXService).Assembly.GetType("Slingshot.Game.CreateStoreCommand").GetField("_storeView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(TestAutomationManager).GetField("mIsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             GameHost.LoadScenes(Path.Combine(Path.GetTempPath(), "tester-" + Guid.NewGuid().ToString("N")));
             // The scene's performance overlay object, which the metric requests read.
