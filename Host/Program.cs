@@ -72,6 +72,8 @@ public static class Program
         Console.WriteLine("Game server stand-in on " + server.BaseUrl + ", data in " + dataPath);
 
         GameHost.LoadScenes(dataPath);
+        // The scene's performance overlay, which the automation server's metric requests read; no code creates it.
+        new GameObject("GameMetrics").AddComponent<GameMetricsManager>();
         GameHost.RunFrames(() => false, TimeSpan.MaxValue);
         server.Stop();
         return 0;
