@@ -60,7 +60,7 @@ namespace Game.Tests.Tester
             return Resources.FindObjectsOfTypeAll<Transform>().FirstOrDefault(t => t.name == name);
         }
 
-        public GameServer.PlayerState Player { get { return Server.Players.Values.Single(); } }
+        public GameServer.PlayerState Player { get { return Server.Players[PlayerPrefs.GetString("TNTD_ID")]; } }   // the client's own player
 
         /// <summary>Sends one request (4-byte native-order length + UTF-8 JSON) and runs frames until its reply has come.</summary>
         public JObject Request(string type, object fields)
