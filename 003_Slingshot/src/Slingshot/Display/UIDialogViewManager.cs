@@ -247,7 +247,7 @@ namespace Slingshot.Display
 				// We're removing the currently visible dialog; setup the next dialog
 				// in the chain
 				_frontMostDialog = null;
-                dialog.removeFromParentView();
+                dialog.removeFromParentView(true);
 			
 				UIDialogView nextDialog = findNextDialog();
 				if(nextDialog != null)
@@ -264,7 +264,7 @@ namespace Slingshot.Display
 			}
 			else 
 			{
-                dialog.removeFromParentView();
+                dialog.removeFromParentView(true);
 			}
 		}
 
