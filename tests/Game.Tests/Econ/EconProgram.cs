@@ -35,8 +35,7 @@ namespace Game.Tests.Econ
 		public void Start()
 		{
 			// A start is a new process: the program's static state of an earlier start in this test run is gone.
-			RestServiceCommand._currentCommands.Clear();
-			typeof(MTXService).Assembly.GetType("Slingshot.Game.CreateStoreCommand").GetField("_storeView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			Game.Tests.Start.NewProcess.Begin();
 			GameHost.LoadScenes(data);
 			EngineHost.IsDebugBuild = false;   // no automation server on its fixed port
 			RunUntil(() => Find("container_slot") != null && Find("txt_Currency_Primary") != null && Get<MTXService>().isCatalogReady, 120);

@@ -14,9 +14,7 @@ namespace Game.Tests.Start
 
         public StartTests()
         {
-            // A start is a new process: the program's static state of an earlier start in this test run is gone.
-            Slingshot.Game.RestServiceCommand._currentCommands.Clear();
-            typeof(Slingshot.Game.MTXService).Assembly.GetType("Slingshot.Game.CreateStoreCommand").GetField("_storeView", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            NewProcess.Begin();
         }
 
         static Transform Find(string name)

@@ -29,8 +29,7 @@ namespace Game.Tests.Tester
             Server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
             Server.Start();
             // A start is a new process: no automation server, commands in flight or store view of an earlier start.
-            Slingshot.Game.RestServiceCommand._currentCommands.Clear();
-            typeof(Slingshot.Game.MTXService).Assembly.GetType("Slingshot.Game.CreateStoreCommand").GetField("_storeView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Game.Tests.Start.NewProcess.Begin();
             typeof(TestAutomationManager).GetField("mIsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             GameHost.LoadScenes(Path.Combine(Path.GetTempPath(), "tester-" + Guid.NewGuid().ToString("N")));
             // The scene's performance overlay object, which the metric requests read.
