@@ -187,9 +187,12 @@ namespace Slingshot.Game
 			}
 			
 			// COMPLETE fires only after both the navigation config and the top HUD are ready, in
-			// either order.
+			// either order. A forced restart keeps the top HUD it has (Execute waits for none).
 			_barrier.addPendingTask("onLoadingNavigationConfigInitialized");
-			_barrier.addPendingTask("onTopHudViewCreated");
+			if (!BootstrapComponent.forcedRestart)
+			{
+				_barrier.addPendingTask("onTopHudViewCreated");
+			}
 			_barrier.onComplete = onBarrierComplete;
 			
 			dispatcher.Dispatch("toggleGlobalHudRequest", new DataEvent("toggleGlobalHudRequest", false, true));

@@ -80,10 +80,10 @@ namespace Slingshot.Game {
         #endregion
 
         protected virtual ulong determineXpValue() {
-            ulong value;
-            ulong.TryParse(dict.ContainsKey("value") ? dict["value"].ToString() : "0", out value);
+            long value;
+            long.TryParse(dict.ContainsKey("value") ? dict["value"].ToString() : "0", out value);
 
-            return value;
+            return (ulong)value;
         }
 
         protected virtual void adjustXp(ulong value) {
