@@ -77,6 +77,28 @@ namespace Game.Tests.Tester
         }
 
         [Fact]
+        public void Xp_minus_takes_the_xp_back_and_the_restart_cheat_runs_the_start_again_to_the_lobby()
+        {
+            OpenMenu();
+            TapCheat("Settings", "Button0");
+            ulong before = _game.Player.xpPoints;
+            TapCheat("XP", "Button1");   // "+"
+            GameHost.RunFrames(() => _game.Player.xpPoints != before, TimeSpan.FromSeconds(30));
+            ulong xp = _game.Player.xpPoints;
+            TapCheat("XP", "Button2");   // "-"
+            GameHost.RunFrames(() => _game.Player.xpPoints != xp, TimeSpan.FromSeconds(30));
+            Assert.Equal(xp - 50, _game.Player.xpPoints);
+
+            TapCheat("Fake dynamic config deploy to download new assets", "Button0");   // "Restart Game"
+            Assert.True(BootstrapComponent.forcedRestart);
+            GameHost.RunFrames(() => !BootstrapComponent.forcedRestart && TesterStart.Find("_Buttons_BtnSlotGame") != null, TimeSpan.FromSeconds(60));
+
+            Assert.False(BootstrapComponent.forcedRestart);   // the lobby came home again
+            Assert.NotNull(TesterStart.Find("_Buttons_BtnSlotGame"));
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+        }
+
+        [Fact]
         public void Level_slider_swiped_then_unlock_level_force_saves_that_level_to_the_server()
         {
             OpenMenu();
