@@ -123,6 +123,8 @@ public class CheatData
 			}
 		}
 
+		cheatData = cheatDataListWithoutUpsightModuleData;
+
 		cheatData = new BetterList<CheatTupleData>();
 
 		foreach (CheatTupleData data in cheatDataListWithoutUpsightModuleData)
@@ -725,11 +727,21 @@ public class CheatData
 	}
 
 	/// <summary>
-	/// Unlike the other page builders, this one removes nothing first. Each call appends a complete
-	/// set of "RewardMenu" rows.
+	/// Like the other page builders, this drops the "RewardMenu" rows of an earlier visit first, so
+	/// repeated calls leave one copy.
 	/// </summary>
 	public void AddRewardSelectionData()
 	{
+		BetterList<CheatTupleData> cheatDataListWithoutRewardData = new BetterList<CheatTupleData>();
+		foreach (CheatTupleData data in this.cheatData)
+		{
+			if (!data.CheatType.Contains("RewardMenu"))
+			{
+				cheatDataListWithoutRewardData.Add(data);
+			}
+		}
+		this.cheatData = cheatDataListWithoutRewardData;
+
 		this.buttonDataList.Add(new CheatButtonData("<", this.Cheat.OnBackButtonInRewardsClicked));
 		this.cheatTupleData.SetTupleData("RewardMenu_Previous_TopOfPage", CheatWidget.SINGLE_BUTTON, this.buttonDataList);
 		this.AddToList(this.cheatTupleData);
