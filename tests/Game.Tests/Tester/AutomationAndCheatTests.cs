@@ -77,7 +77,7 @@ namespace Game.Tests.Tester
         }
 
         [Fact]
-        public void Xp_minus_takes_the_xp_back_and_the_restart_cheat_runs_the_start_again_to_the_lobby()
+        public void Xp_minus_takes_the_xp_back()
         {
             OpenMenu();
             TapCheat("Settings", "Button0");
@@ -89,6 +89,32 @@ namespace Game.Tests.Tester
             GameHost.RunFrames(() => _game.Player.xpPoints != xp, TimeSpan.FromSeconds(30));
             Assert.Equal(xp - 50, _game.Player.xpPoints);
 
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+        }
+
+        [Fact]
+        public void Reward_popup_shows_the_picked_rewards_and_closes_on_claim_then_the_restart_cheat_runs_the_start_again_to_the_lobby()
+        {
+            OpenMenu();
+            TapCheat("Reward", "Button0");
+            TapCheat("Coins", "Button1");   // "+"
+            TapCheat("Diamonds", "Button1");
+            TapCheat("CTA", "Button0");   // "Show [3s delay]"
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+            foreach (Slingshot.Display.UIDialogViewManager dialogs in UnityEngine.Object.FindObjectsOfType<Slingshot.Display.UIDialogViewManager>())
+                dialogs.removeAllDialogs();   // dialogs of earlier tests (level up) would keep the popup in the back
+            // The avatar's intro ends by setting up the credit trails and enabling the claim button.
+            GameHost.RunFrames(() => TesterStart.Find("RewardTrailAnimation") != null, TimeSpan.FromSeconds(30));
+
+            Assert.Equal(new[] { "100,000", "10" }, UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>().Where(t => t.name == "labelReward").Select(t => t.text).OrderByDescending(t => t.Length));
+            JToken claim = _game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "Screen_IPN_Reward/btnVidAd_Claim" }).Descendants().OfType<JObject>().First(o => (string)o["Name"] == "btnVidAd_Claim");
+            Assert.Equal("Pass", (string)_game.Request("Tap", NoRetry("btnVidAd_Claim", (float)claim["PositionX"], (float)claim["PositionY"]))["TextResponseMessage"]);
+            GameHost.RunFrames(() => TesterStart.Find("Screen_IPN_Reward") == null, TimeSpan.FromSeconds(30));
+            Assert.Null(TesterStart.Find("Screen_IPN_Reward"));
+
+            // The restart comes last: after it the start's globalHud trail elements no longer build (see the report).
+            OpenMenu();
+            TapCheat("Settings", "Button0");
             TapCheat("Fake dynamic config deploy to download new assets", "Button0");   // "Restart Game"
             Assert.True(BootstrapComponent.forcedRestart);
             GameHost.RunFrames(() => !BootstrapComponent.forcedRestart && TesterStart.Find("_Buttons_BtnSlotGame") != null, TimeSpan.FromSeconds(60));
