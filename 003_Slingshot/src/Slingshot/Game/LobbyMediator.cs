@@ -115,8 +115,11 @@ namespace Slingshot.Game
 
 		private void fetchConfigsAndSetTimeoutForRefetch ()
 		{
-			// Replaces the previous timer without stopping it; OnRemove stops only the latest.
-			_timePlus = null;
+			// The previous timer is stopped, so one refetch cycle runs and OnRemove ends it.
+			if (_timePlus != null)
+			{
+				_timePlus.stop();
+			}
 			// Refetch fires once, 45 seconds later; each successful lobby fetch starts a new
 			// timer, giving a repeating cycle.
 			_timePlus = new TimerPlus (45 * 1000, 1, fetchConfig);

@@ -29,6 +29,7 @@ namespace strange.extensions.mediation.impl
 	public class EventView : MonoBehaviour, IView
 	{
 		private IEventDispatcher _dispatcher = new EventDispatcher();
+		private IContext _context;
 
 		public IEventDispatcher dispatcher
 		{
@@ -71,12 +72,12 @@ namespace strange.extensions.mediation.impl
 		}
 
 		/// <summary>
-		/// Adds the view to (or removes it from) the context of the nearest ContextView above it;
-		/// a view with none above it uses the first context that started.
+		/// Adds the view to the context of the nearest ContextView above it (a view with none above
+		/// it uses the first context that started), or removes it from the context it was added to.
 		/// </summary>
 		protected virtual void bubbleToContext(MonoBehaviour view, bool toAdd, bool finalTry)
 		{
-			IContext context = MVCSContext.FindContext(view);
+			IContext context = toAdd ? MVCSContext.FindContext(view) : _context;
 			if (context == null)
 			{
 				if (toAdd && finalTry && requiresContext)
@@ -87,6 +88,7 @@ namespace strange.extensions.mediation.impl
 			}
 			if (toAdd)
 			{
+				_context = context;
 				context.AddView(view);
 			}
 			else if (registeredWithContext)
