@@ -66,6 +66,8 @@ public static class Program
         for (int i = 0; i + 1 < args.Length; i++)
             if (args[i] == "--data")
                 dataPath = Path.GetFullPath(args[i + 1]);
+            else if (args[i] == "--deeplink")
+                EngineHost.LaunchUri = args[i + 1];   // as Android hands the app the URI it was opened with
 
         GameServer.Server server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
         server.Start();

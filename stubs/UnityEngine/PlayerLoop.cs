@@ -22,6 +22,8 @@ namespace UnityEngine
         public static bool IsDebugBuild { get; set; }
         public static Action<int> LevelRequested { get; set; }
         public static bool QuitRequested { get; internal set; }
+        /// <summary>The URI the app was opened with (the launching Android intent's data, which the app's activity hands out).</summary>
+        public static string LaunchUri { get; set; }
 
         static string FindResources()
         {
@@ -44,6 +46,7 @@ namespace UnityEngine
             PlayerLoop.Clear();
             Time.Reset();
             QuitRequested = false;
+            LaunchUri = null;
             PlayerPrefs.Unload();
             Application.Reset();
             EventSystems.EventSystem.current = null;

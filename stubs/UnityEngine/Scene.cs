@@ -224,6 +224,8 @@ namespace UnityEngine
                 case "android.os.Environment.getDataDirectory": return new AndroidJavaObject("java.io.File", EngineHost.DataPath);
                 case "java.io.File.getAbsolutePath": return _args[0];
                 case "android.os.Build$VERSION.SDK_INT": return 23;
+                case "calvetra.game.dalvatiaslots.MSMainActivity.instance": return new AndroidJavaObject("calvetra.game.dalvatiaslots.MSMainActivity");
+                case "calvetra.game.dalvatiaslots.MSMainActivity.getURI": return EngineHost.LaunchUri;
                 case "android.os.StatFs.getBlockSize": case "android.os.StatFs.getBlockSizeLong": return BlockSize;
                 case "android.os.StatFs.getAvailableBlocks": case "android.os.StatFs.getAvailableBlocksLong":
                     return new System.IO.DriveInfo(System.IO.Path.GetFullPath((string)_args[0])).AvailableFreeSpace / BlockSize;
