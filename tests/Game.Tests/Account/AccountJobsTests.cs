@@ -8,6 +8,7 @@ using Slingshot.Core;
 using Slingshot.Game;
 using Slingshot.Rest;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.Account
@@ -72,6 +73,23 @@ namespace Game.Tests.Account
 				deepLinks.enabled = true;
 
 				Assert.Equal(new[] { screenEvent }, context.dispatched);
+			}
+		}
+
+		[Fact]
+		public void Link_the_app_was_opened_with_is_read_at_launch_and_opens_its_screen_in_the_lobby()
+		{
+			using (var context = new AccountContext())
+			{
+				EngineHost.LaunchUri = "dalvatiaslots://slots.example/dfs";
+				context.commandBinder.Bind("DeepLinkEvents_LaunchDeepLink").To(typeof(DeepLinkService).Assembly.GetType("Slingshot.Game.DeepLinkLaunchCommand"));
+				context.Record("DFSViewEvents_OPEN");
+
+				context.dispatcher.Dispatch("DeepLinkEvents_LaunchDeepLink");
+				Assert.Empty(context.dispatched);
+				context.Get<DeepLinkService>().enabled = true;
+
+				Assert.Equal(new[] { "DFSViewEvents_OPEN" }, context.dispatched);
 			}
 		}
 
