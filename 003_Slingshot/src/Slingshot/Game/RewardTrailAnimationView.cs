@@ -70,11 +70,11 @@ namespace Slingshot.Game
 
             if (type == RewardTrailAnimType.COINS)
             {
-                contentRef = new AssetReference("globalHud", COIN_TRAIL);
+                contentRef = new AssetReference("globalHud", COIN_TRAIL, "globalHud");
             }
             else
             {
-                contentRef = new AssetReference("globalHud", DIAMOND_TRAIL);
+                contentRef = new AssetReference("globalHud", DIAMOND_TRAIL, "globalHud");
             }
 
             setup("RewardTrailAnimation");
