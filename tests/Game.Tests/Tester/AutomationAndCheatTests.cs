@@ -92,8 +92,8 @@ namespace Game.Tests.Tester
             Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
         }
 
-        [Fact]
-        public void Reward_popup_shows_the_picked_rewards_and_closes_on_claim_then_the_restart_cheat_runs_the_start_again_to_the_lobby()
+        /// <summary>The Reward page's popup of 100,000 coins and 10 diamonds, claimed: it closes.</summary>
+        void ShowRewardPopupAndClaim()
         {
             OpenMenu();
             TapCheat("Reward", "Button0");
@@ -111,8 +111,14 @@ namespace Game.Tests.Tester
             Assert.Equal("Pass", (string)_game.Request("Tap", NoRetry("btnVidAd_Claim", (float)claim["PositionX"], (float)claim["PositionY"]))["TextResponseMessage"]);
             GameHost.RunFrames(() => TesterStart.Find("Screen_IPN_Reward") == null, TimeSpan.FromSeconds(30));
             Assert.Null(TesterStart.Find("Screen_IPN_Reward"));
+        }
 
-            // The restart comes last: after it the start's globalHud trail elements no longer build (see the report).
+        [Fact]
+        public void Reward_popup_shows_the_picked_rewards_and_closes_on_claim_then_the_restart_cheat_runs_the_start_again_to_the_lobby_where_the_claim_works_again()
+        {
+            ShowRewardPopupAndClaim();
+
+            // The restart comes last, as it leaves the shared start changed (a new asset manager).
             OpenMenu();
             TapCheat("Settings", "Button0");
             TapCheat("Fake dynamic config deploy to download new assets", "Button0");   // "Restart Game"
@@ -122,6 +128,7 @@ namespace Game.Tests.Tester
             Assert.False(BootstrapComponent.forcedRestart);   // the lobby came home again
             Assert.NotNull(TesterStart.Find("_Buttons_BtnSlotGame"));
             Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+            ShowRewardPopupAndClaim();   // the coin and diamond trails build from the new asset manager too
         }
 
         [Fact]
