@@ -323,7 +323,8 @@ namespace Slingshot.Display
                 playSFX("press");
                 if(!String.IsNullOrEmpty(_pressEventType))
 				{
-					triggerEvent(_pressEventType,_pressEventData);
+					// Bubbles up like the click, to the views whose mediators listen for it (the store row's buy button).
+					triggerEvent(_pressEventType,_pressEventData, true);
 				}
             }
         }
@@ -337,7 +338,7 @@ namespace Slingshot.Display
 
                 if(!String.IsNullOrEmpty(_releaseEventType))
                 {
-                    triggerEvent(_releaseEventType, _releaseEventData);
+                    triggerEvent(_releaseEventType, _releaseEventData, true);
                 }
             }
         }
