@@ -3,9 +3,13 @@
 #if HOST_START
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using calvetra.velvet.store;
 using Slingshot.Game;
 using strange.extensions.dispatcher.eventdispatcher.api;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests.Econ
@@ -146,6 +150,33 @@ namespace Game.Tests.Econ
 				_program.dispatcher.Dispatch("AgeGateEvents_AgeGatePass");
 			Assert.True(_program.RunUntil(() => !mtx.pendingPurchasesReceiptsExists(), 20));
 			Assert.Equal(coins + 60000000, _program.player.coins);
+		}
+
+		[Fact]
+		public void A_product_tapped_in_the_store_opened_from_the_HUD_ends_cancelled_when_unpaid()
+		{
+			long coins = _program.player.coins;
+			bool cancelledShown = false;
+			_program.dispatcher.AddListener("StoreEvents_showConfirmation", (IEvent e) =>
+				cancelledShown |= (bool)EconProgram.Data(e)["cancelled"]);
+			Tap(EconProgram.Find("btn_add"));
+			// The sale row of coins_pack1: 150,000 coins.
+			Transform row = null;
+			Assert.True(_program.RunUntil(() => (row = Resources.FindObjectsOfTypeAll<Text>().Where(t => t.text == "150,000" && t.gameObject.activeInHierarchy)
+				.Select(t => t.transform.parent).FirstOrDefault()) != null, 10));
+
+			Tap(row.Find("btnGet"));
+			Assert.True(_program.RunUntil(() => cancelledShown, 10));
+			CloseConfirmation();
+			Assert.Equal(coins, _program.player.coins);
+		}
+
+		static void Tap(Transform button)
+		{
+			PointerEventData pointer = new PointerEventData(EventSystem.current);
+			ExecuteEvents.Execute(button.gameObject, pointer, ExecuteEvents.pointerDownHandler);
+			ExecuteEvents.Execute(button.gameObject, pointer, ExecuteEvents.pointerUpHandler);
+			ExecuteEvents.Execute(button.gameObject, pointer, ExecuteEvents.pointerClickHandler);
 		}
 	}
 }
