@@ -11,7 +11,8 @@ namespace GameServer
 {
     public partial class Server
     {
-        /// <summary>What rest/version answers: null = current (201), true = forced update, false = optional (410 with {"force-upgrade"}).</summary>
+        /// <summary>What rest/version answers: null = current (201), true = forced update, false = optional (410 with {"force-upgrade"});
+        /// unset here, Data/version.json's "force-upgrade" (read at each request) decides.</summary>
         public bool? UpdateRequired;
         /// <summary>The external account ("facebook:&lt;id&gt;", "googleplus:&lt;id&gt;") each access token signs in as.</summary>
         public readonly Dictionary<string, string> ExternalTokens = new Dictionary<string, string>();
@@ -125,10 +126,11 @@ namespace GameServer
 
         void Version(HttpListenerContext ctx)
         {
-            if (UpdateRequired == null)
+            bool? update = UpdateRequired ?? (bool?)Newtonsoft.Json.Linq.JObject.Parse(_content.ServerDataText("version"))["force-upgrade"];
+            if (update == null)
                 Text(ctx, 201, "OK");
             else
-                Send(ctx, 410, JSON, System.Text.Encoding.UTF8.GetBytes("{\"force-upgrade\":\"" + (UpdateRequired.Value ? "true" : "false") + "\"}"));
+                Send(ctx, 410, JSON, System.Text.Encoding.UTF8.GetBytes("{\"force-upgrade\":\"" + (update.Value ? "true" : "false") + "\"}"));
         }
 
         /// <summary>Data/ipn_config.json: the client schedules each notification itself.</summary>

@@ -40,6 +40,7 @@ public class UniWebView : MonoBehaviour
     public void Load()
     {
         LoadedUrl = url;
+        Debug.Log("UniWebView.Load: " + url);
         _loading = true;
         if (OnLoadBegin != null) OnLoadBegin(this, url);
     }
