@@ -245,8 +245,9 @@ namespace Slingshot.Display
                     // The data is copied when it has entries, so listeners get their own
                     // dictionary, kept after dispatch for listeners that read it a frame later;
                     // empty or missing data is sent as null. The event is raised later
-                    // on the main thread, not during this call.
-                    Loom.QueueOnMainThread(()=>triggerEvent(_clickEventType,(_clickEventData!=null && _clickEventData.Count > 0) ? new Dictionary<string,object>(_clickEventData) : null, false, false));
+                    // on the main thread, not during this call, and bubbles up to the views holding
+                    // the button (their mediators listen there for the click types they set).
+                    Loom.QueueOnMainThread(()=>triggerEvent(_clickEventType,(_clickEventData!=null && _clickEventData.Count > 0) ? new Dictionary<string,object>(_clickEventData) : null, true, false));
 
                 }
 				if(_disableOnClick)

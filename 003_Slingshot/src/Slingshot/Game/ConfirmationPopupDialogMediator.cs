@@ -17,12 +17,8 @@ namespace Slingshot.Game
 		{
 			base.OnRegister();
 			
-			// A button's click event stays on the button (it does not bubble to the view), so the
-			// listeners go on the buttons once the view has built them.
-			_confirmationPopupDialogView.callWhenInitialized(delegate {
-				_confirmationPopupDialogView._okButton.addListener(ConfirmationPopupDialogView.OK_BUTTON_CLICKED, onOKButtonClicked);
-				_confirmationPopupDialogView._cancelButton.addListener(ConfirmationPopupDialogView.CANCEL_BUTTON_CLICKED, onCancelButtonClicked);
-			});
+			_confirmationPopupDialogView.addListener(ConfirmationPopupDialogView.OK_BUTTON_CLICKED, onOKButtonClicked);
+			_confirmationPopupDialogView.addListener(ConfirmationPopupDialogView.CANCEL_BUTTON_CLICKED, onCancelButtonClicked);
 		}
 		
 		private void onOKButtonClicked(IEvent event_)

@@ -24,8 +24,7 @@ namespace Slingshot.Game
 
 		private void addListeners()
 		{
-			// The button's click event stays on the button (it does not bubble to the view).
-			_dialogView.callWhenInitialized(delegate { _dialogView.okButton.addListener(InGameAlertDialogView.BUTTON_CLICKED, onErrorButtonClicked); });
+			_dialogView.addListener(InGameAlertDialogView.BUTTON_CLICKED, onErrorButtonClicked);
 			_dialogView.addListener("Dialog_Closed", onDialogClosed);
 		}
 
