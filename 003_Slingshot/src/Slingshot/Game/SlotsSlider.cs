@@ -93,9 +93,9 @@ namespace Slingshot.Game
 
         int findValue()
         {
-            // Maps the thumb x into 0..100 over the limit span and then clamps it. The offset adds
-            // _rightLimit, so the result depends on where the thumb started.
-            float valueDivisor = 100/(_rightLimit - _leftLimit) * (sliderBtn.element.x + _rightLimit);
+            // Maps the thumb x into 0..100 over the limit span (its offset from the left limit), as
+            // OptionsDialogMediator.setSlidersToVolume places it, and then clamps it.
+            float valueDivisor = 100/(_rightLimit - _leftLimit) * (sliderBtn.element.x - _leftLimit);
 			int value = (int)(valueDivisor); 
 			
 			if (value < MIN_VALUE)
