@@ -16,7 +16,7 @@ namespace Game.Tests.Account
 	public class AccountJobsTests
 	{
 		/// <summary>The changes the save service sends ("SaveChangelist") once flushed.</summary>
-		static List<Change> Saved(AccountContext context, Action act)
+		internal static List<Change> Saved(AccountContext context, Action act)
 		{
 			var sent = new List<ChangeList>();
 			context.dispatcher.AddListener("SaveChangelist", (IEvent e) => sent.Add((ChangeList)e.data));
