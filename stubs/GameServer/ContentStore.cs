@@ -13,7 +13,9 @@ namespace GameServer
     public class ContentStore
     {
         public const string CONFIG_INDEX_FILE = "configuration-index.json";
-        public uint DlcVersion = 1;
+        /// <summary>The content (DLC) index: Data/version.json's "dlc-index", read at each request (so a running stand-in
+        /// can move on to new content), else 1.</summary>
+        public uint DlcVersion { get { JToken index = JObject.Parse(ServerDataText("version"))["dlc-index"]; return index == null ? 1u : (uint)index; } }
 
         readonly string _configsDirectory;
         readonly string _packsDirectory;
