@@ -68,6 +68,10 @@ public static class Program
                 dataPath = Path.GetFullPath(args[i + 1]);
             else if (args[i] == "--deeplink")
                 EngineHost.LaunchUri = args[i + 1];   // as Android hands the app the URI it was opened with
+            else if (args[i] == "--network")
+                NimbleBridge_Network.Wifi = args[i + 1] != "carrier";   // the device on Wi-Fi or on carrier data
+            else if (args[i] == "--free-space-mb")
+                EngineHost.FreeSpaceMegabytes = int.Parse(args[i + 1]);   // the device's free storage
 
         GameServer.Server server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
         server.Start();

@@ -1,7 +1,7 @@
 // Stands in for EA Nimble's Unity bridge components for tracking, network, application and Synergy environment
 // (NimbleBridge_Tracking, NimbleBridge_Network, NimbleBridge_ApplicationEnvironment, NimbleBridge_SynergyEnvironment,
-// NimbleBridge_SynergyIdManager). Tracking calls are accepted and kept; the network is up; device ids are generated
-// once and kept in PlayerPrefs.
+// NimbleBridge_SynergyIdManager). Tracking calls are accepted and kept; the network is up (on Wi-Fi unless the host sets
+// NimbleBridge_Network.Wifi false); device ids are generated once and kept in PlayerPrefs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -40,8 +40,10 @@ public class NimbleBridge_Network
 
     public NimbleBridge_Network_Status GetNetworkStatus() { return NimbleBridge_Network_Status.STATUS_OK; }
 
-    /// <summary>A desktop host has no metered mobile data.</summary>
-    public bool IsNetworkWifi() { return true; }
+    /// <summary>A desktop host has no metered mobile data unless the host sets the device on carrier data.</summary>
+    public static bool Wifi { get; set; } = true;
+
+    public bool IsNetworkWifi() { return Wifi; }
 }
 
 public class NimbleBridge_ApplicationEnvironment

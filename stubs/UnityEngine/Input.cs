@@ -1,4 +1,5 @@
-// Stands in for the Unity engine: Input (no device: no touches, keys or buttons unless the host sets them), KeyCode, Touch.
+// Stands in for the Unity engine: Input (no device: no touches or buttons; keys only as the host presses them with
+// EngineHost.PressKey), KeyCode, Touch.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -26,9 +27,13 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return false; }
         public static bool GetMouseButtonDown(int button) { return false; }
         public static bool GetMouseButtonUp(int button) { return false; }
-        public static bool GetKey(KeyCode key) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
-        public static bool GetKeyUp(KeyCode key) { return false; }
+        // A key the host presses goes down at the next frame's start and up at the start of the frame after, as a tap
+        static HashSet<KeyCode> _pressed = new HashSet<KeyCode>(), _down = new HashSet<KeyCode>(), _up = new HashSet<KeyCode>();
+        internal static void Press(KeyCode key) { lock (_pressed) _pressed.Add(key); }
+        internal static void NextFrame() { lock (_pressed) { _up = _down; _down = _pressed; _pressed = new HashSet<KeyCode>(); } }
+        public static bool GetKey(KeyCode key) { return _down.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return _down.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return _up.Contains(key); }
         public static bool anyKey { get { return false; } }
         public static bool anyKeyDown { get { return false; } }
         public static string inputString { get { return ""; } }

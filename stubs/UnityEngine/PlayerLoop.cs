@@ -24,6 +24,8 @@ namespace UnityEngine
         public static bool QuitRequested { get; internal set; }
         /// <summary>The URI the app was opened with (the launching Android intent's data, which the app's activity hands out).</summary>
         public static string LaunchUri { get; set; }
+        /// <summary>The device's free storage in megabytes as StatFs reports it; negative (the default): the data folder's disk.</summary>
+        public static int FreeSpaceMegabytes { get; set; } = -1;
 
         static string FindResources()
         {
@@ -37,6 +39,8 @@ namespace UnityEngine
         }
 
         public static void Frame(float deltaTime) { PlayerLoop.Frame(deltaTime); }
+        /// <summary>Presses and releases a key as a device does: Input.GetKeyDown in the next frame, GetKeyUp in the one after.</summary>
+        public static void PressKey(KeyCode key) { Input.Press(key); }
         public static void Pause(bool paused) { PlayerLoop.SendAll("OnApplicationPause", paused); }
         public static void Focus(bool focused) { PlayerLoop.SendAll("OnApplicationFocus", focused); }
         public static void Reset()
@@ -47,6 +51,7 @@ namespace UnityEngine
             Time.Reset();
             QuitRequested = false;
             LaunchUri = null;
+            FreeSpaceMegabytes = -1;
             PlayerPrefs.Unload();
             Application.Reset();
             EventSystems.EventSystem.current = null;
@@ -72,6 +77,7 @@ namespace UnityEngine
         internal static void Frame(float dt)
         {
             Time.Advance(dt);
+            Input.NextFrame();
             Application.LoadPendingLevels();
             // Start before a behaviour's first Update (a Start may add more behaviours: they start this frame too)
             for (bool more = true; more;)

@@ -228,7 +228,8 @@ namespace UnityEngine
                 case "calvetra.game.dalvatiaslots.MSMainActivity.getURI": return EngineHost.LaunchUri;
                 case "android.os.StatFs.getBlockSize": case "android.os.StatFs.getBlockSizeLong": return BlockSize;
                 case "android.os.StatFs.getAvailableBlocks": case "android.os.StatFs.getAvailableBlocksLong":
-                    return new System.IO.DriveInfo(System.IO.Path.GetFullPath((string)_args[0])).AvailableFreeSpace / BlockSize;
+                    return EngineHost.FreeSpaceMegabytes >= 0 ? EngineHost.FreeSpaceMegabytes * (1024L * 1024L / BlockSize)
+                        : new System.IO.DriveInfo(System.IO.Path.GetFullPath((string)_args[0])).AvailableFreeSpace / BlockSize;
             }
             if (t == typeof(string)) return "";
             if (typeof(AndroidJavaObject).IsAssignableFrom(t)) return new AndroidJavaObject(member);
