@@ -1,5 +1,6 @@
 // Stand-in for the native dialog plugin's DialogManager (a phone's OS alert box), written from Logger.cs's calls.
-// No device here: the dialog is state only (its labels, title and text), and no one answers it.
+// No device here: the dialog is state only (its labels, title and text) until the host answers it as the player
+// would (Answer: true the first button, false the other).
 using System;
 
 public class DialogManager
@@ -9,6 +10,7 @@ public class DialogManager
 	public string[] Labels { get; private set; }
 	public string Title { get; private set; }
 	public string Message { get; private set; }
+	Action<bool> _callback;
 
 	public void SetLabel(string decide, string cancel, string close)
 	{
@@ -19,5 +21,14 @@ public class DialogManager
 	{
 		Title = title;
 		Message = message;
+		_callback = callback;
+	}
+
+	public void Answer(bool decide)
+	{
+		Action<bool> callback = _callback;
+		_callback = null;
+		Title = Message = null;
+		callback(decide);
 	}
 }

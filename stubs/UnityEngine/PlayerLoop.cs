@@ -41,7 +41,9 @@ namespace UnityEngine
         public static void Frame(float deltaTime) { PlayerLoop.Frame(deltaTime); }
         /// <summary>Presses and releases a key as a device does: Input.GetKeyDown in the next frame, GetKeyUp in the one after.</summary>
         public static void PressKey(KeyCode key) { Input.Press(key); }
-        public static void Pause(bool paused) { PlayerLoop.SendAll("OnApplicationPause", paused); }
+        /// <summary>True while the app is in the background (paused by the host or by the app's own moveTaskToBack).</summary>
+        public static bool Paused { get; private set; }
+        public static void Pause(bool paused) { Paused = paused; PlayerLoop.SendAll("OnApplicationPause", paused); }
         public static void Focus(bool focused) { PlayerLoop.SendAll("OnApplicationFocus", focused); }
         public static void Reset()
         {
@@ -52,6 +54,7 @@ namespace UnityEngine
             QuitRequested = false;
             LaunchUri = null;
             FreeSpaceMegabytes = -1;
+            Paused = false;
             PlayerPrefs.Unload();
             Application.Reset();
             EventSystems.EventSystem.current = null;

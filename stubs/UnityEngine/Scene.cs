@@ -210,7 +210,7 @@ namespace UnityEngine
 
     // no Java here: a call gives the default answer (objects answer in turn, strings are empty), except the device's
     // storage, answered from the host: Environment.getDataDirectory() is the data folder, StatFs its free space, and
-    // Build$VERSION.SDK_INT the API level SystemInfo reports
+    // Build$VERSION.SDK_INT the API level SystemInfo reports; the activity's moveTaskToBack pauses the app as Android does
     public class AndroidJavaObject : IDisposable
     {
         const long BlockSize = 4096;
@@ -226,6 +226,7 @@ namespace UnityEngine
                 case "android.os.Build$VERSION.SDK_INT": return 23;
                 case "calvetra.game.dalvatiaslots.MSMainActivity.instance": return new AndroidJavaObject("calvetra.game.dalvatiaslots.MSMainActivity");
                 case "calvetra.game.dalvatiaslots.MSMainActivity.getURI": return EngineHost.LaunchUri;
+                case "currentActivity.moveTaskToBack": EngineHost.Pause(true); return true;   // the app goes to the background
                 case "android.os.StatFs.getBlockSize": case "android.os.StatFs.getBlockSizeLong": return BlockSize;
                 case "android.os.StatFs.getAvailableBlocks": case "android.os.StatFs.getAvailableBlocksLong":
                     return EngineHost.FreeSpaceMegabytes >= 0 ? EngineHost.FreeSpaceMegabytes * (1024L * 1024L / BlockSize)
