@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests.Account
 {
-	/// <summary>Rate-app answer (40) and the new-content restart warning (46) on the program's own commands.</summary>
+	/// <summary>Rate-app answer (40), the Android back key (44) and the new-content restart warning (46) on the program's own classes.</summary>
 	public class DialogsTests
 	{
 		[Theory]
@@ -24,6 +24,25 @@ namespace Game.Tests.Account
 				string version = context.Get<BuildConfigModel>().clientVersion;
 				Assert.Equal((liked, true, false, version), (rating.is_liked, rating.is_likedSpecified, rating.is_rated, rating.app_version));
 				Assert.Equal(liked, context.Get<PlayerStatsModel>().userRating.is_liked);
+			}
+		}
+
+		[Fact]
+		public void Android_back_key_reaches_the_game_once_per_press_and_not_again_within_half_a_second()
+		{
+			using (var context = new AccountContext())
+			{
+				int pressed = 0;
+				new UnityEngine.GameObject("AppActivityHandler").AddComponent<ActivityHandler>().OnBackKeyPressed += () => pressed++;
+				UnityEngine.EngineHost.PressKey(UnityEngine.KeyCode.Escape);
+				for (int i = 0; i < 3; i++) UnityEngine.EngineHost.Frame(0.05f);
+				UnityEngine.EngineHost.PressKey(UnityEngine.KeyCode.Escape);
+				for (int i = 0; i < 3; i++) UnityEngine.EngineHost.Frame(0.05f);
+				Assert.Equal(1, pressed);
+				UnityEngine.EngineHost.Frame(0.5f);
+				UnityEngine.EngineHost.PressKey(UnityEngine.KeyCode.Escape);
+				for (int i = 0; i < 3; i++) UnityEngine.EngineHost.Frame(0.05f);
+				Assert.Equal(2, pressed);
 			}
 		}
 
