@@ -319,6 +319,8 @@ namespace GameServer
                 ApplyAwards(player, change.collect_bonus_change.award);
             if (change.award_user_change != null)
                 ApplyAwards(player, change.award_user_change.awards);
+            if (change.lobby_view_reward_change != null)
+                ApplyAwards(player, change.lobby_view_reward_change.awards);
             if (change.level_up_change != null)
             {
                 if (change.level_up_change.xp != null)

@@ -94,13 +94,19 @@ namespace Game.Tests.Account
 		}
 
 		[Fact]
-		public void Reward_player_deep_link_credits_coins_and_saves_the_reward()
+		public void Reward_player_deep_link_credits_coins_and_saves_the_reward_once_the_service_is_enabled()
 		{
 			using (var context = new AccountContext())
 			{
 				var player = context.Get<BasePlayerModel>();
 				double before = player.coins;
-				var changes = Saved(context, () => context.Get<DeepLinkService>().processLink("dalvatiaslots://slots.example/reward-player?coins=5000&reason=comeback"));
+				var deepLinks = context.Get<DeepLinkService>();
+				var changes = Saved(context, () =>
+				{
+					deepLinks.processLink("dalvatiaslots://slots.example/reward-player?coins=5000&reason=comeback");
+					Assert.Equal(before, player.coins);
+					deepLinks.enabled = true;
+				});
 
 				Assert.Equal(before + 5000, player.coins);
 				var reward = changes.Single().lobby_view_reward_change;

@@ -18,6 +18,7 @@ public class DeepLinkService {
 
 	private bool _enabled;
 	private Slingshot.Core.DataEvent _event;
+	private List<string> _rewardArgs;
 
 	[Inject(ContextKeys.CONTEXT_DISPATCHER)]
 	public IEventDispatcher dispatcher { get; set; }
@@ -143,7 +144,8 @@ public class DeepLinkService {
 			initiateDirectPurchase(argArray);
 		}
 		else if ("reward-player".Equals(command)) {
-			initiateReward(argArray);
+			// Credited once enabled: a launch link arrives before the save commands and the player's stats exist.
+			_rewardArgs = argArray;
 		}
 		else if ("video-ad".Equals(command)) {
 			openVideoAdConfirmationPopup(argArray);
@@ -409,6 +411,10 @@ public class DeepLinkService {
 		if (_event != null) {
 			dispatcher.Dispatch(_event.type, _event);
 			_event = null;
+		}
+		if (_rewardArgs != null) {
+			initiateReward(_rewardArgs);
+			_rewardArgs = null;
 		}
 	}
 

@@ -408,6 +408,7 @@ namespace Slingshot.Game
 			}
 
 			btnAchievements.setClickEvent (EVENT_GOOGLE_ACHIEVEMENTS_CLICK);
+			btnAchievements.show ();
 
 			if (questsEnabled) 
 			{
