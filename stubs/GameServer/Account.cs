@@ -141,6 +141,12 @@ namespace GameServer
 
         void Push(HttpListenerContext ctx)
         {
+            if (ctx.Request.HttpMethod == "GET")   // what was asked to be sent, one request a line
+            {
+                lock (_lock)
+                    Text(ctx, 200, string.Join("\n", Pushes));
+                return;
+            }
             using (System.IO.StreamReader reader = new System.IO.StreamReader(ctx.Request.InputStream))
                 lock (_lock)
                     Pushes.Add(reader.ReadToEnd());

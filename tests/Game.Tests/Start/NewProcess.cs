@@ -6,11 +6,12 @@ namespace Game.Tests.Start
 {
     public static class NewProcess
     {
-        /// <summary>No commands in flight and no store view kept from an earlier start.</summary>
+        /// <summary>No commands in flight, no store view and no Google games platform kept from an earlier start.</summary>
         public static void Begin()
         {
             RestServiceCommand._currentCommands.Clear();
             typeof(MTXService).Assembly.GetType("Slingshot.Game.CreateStoreCommand").GetField("_storeView", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			typeof(Slingshot.GoogleServices.VelvetGoogleGames).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         }
     }
 }
