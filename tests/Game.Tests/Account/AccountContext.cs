@@ -51,7 +51,9 @@ namespace Game.Tests.Account
 		protected override void mapBindings()
 		{
 			BuildConfigModel buildConfig = new BuildConfigModel();
-			buildConfig.init(BuildProperties());
+			Dictionary<string, string> properties = BuildProperties();
+			properties["gcm.sender.id"] = "0";   // no push registration (no scene objects here) unless a test sets its own
+			buildConfig.init(properties);
 			// As BootstrapContext.injectSingletons binds them.
 			injectionBinder.Bind<BuildConfigModel>().ToValue(buildConfig);
 			Slingshot.Game.Game game = new Slingshot.Game.Game(new Point(512f, 384f), new Point(0.5f, 0.5f));
