@@ -270,7 +270,9 @@ namespace GameServer
                 {
                     SuiteProgress progress = new SuiteProgress { id = suite.Key };
                     foreach (string slot in suite.Value)
-                        progress.slots.Add(new SlotMachine { slotId = slot });
+                        if (SlotUnlocked(player, slot))
+                            progress.slots.Add(new SlotMachine { slotId = slot });
+                    MachineStats(player, progress, stats);
                     stats.suiteProgress.Add(progress);
                 }
                 stats.wallet = new Wallet();
@@ -305,6 +307,7 @@ namespace GameServer
                 {
                     Apply(player, change);
                     ApplyEconomy(player, change);
+                    ApplyMachine(player, change);
                 }
                 player.saveRevision++;
             }

@@ -342,9 +342,9 @@ namespace Slingshot.Game
 			promoRectTransform.anchoredPosition = promoStartPt + new Vector2((promoRectTransform.GetComponent<Text>().preferredWidth/2),0);	
 			promotionalTextElement.gameObject.GetComponent<Text>().color = ColorUtils.HexToColor(promoScrollableMessage[promoCounter].hexColor);
 			
-			// A single sequence is reused, and each message's tween is appended to it. OnComplete
-			// then chains to the next message.
-			if(_tweenSequence == null)
+			// A started sequence takes no more tweens, so each message's tween gets a sequence of
+			// its own (the one Dispose kills). OnComplete then chains to the next message.
+			if(_tweenSequence == null || _tweenSequence.sequencedTweens.Count > 0)
 				_tweenSequence = DOTween.Sequence();
 			
 			float scrollAnimEndAnchor = -promoTextParent.width - promoRectTransform.GetComponent<Text>().preferredWidth/2;
