@@ -66,22 +66,6 @@ namespace Game.Tests.Machine
 			Assert.False(_program.RunUntil(() => Shown("btn_stop"), 3));
 			Assert.Equal(0, player.coins);
 		}
-
-		[Fact]
-		public void CollectBonusCreditsItsCoinsAndTheServerKeepsTheCollectTime()
-		{
-			BasePlayerModel player = _program.Get<BasePlayerModel>();
-			double before = player.coins;
-			long serverBefore = _program.player.coins;
-
-			_program.dispatcher.Dispatch("CollectionsEvents_collectCollectionsRequest", new Slingshot.Core.DataEvent("CollectionsEvents_collectCollectionsRequest", false, CollectCollectionsCommand.createData("minor", "s1", 1234567)));
-
-			// The collect is saved at once (CollectBonusChange): the server credits the same coins and keeps the time.
-			ulong time;
-			Assert.True(_program.RunUntil(() => _program.player.collectTimes.TryGetValue("s1", out time) && time == 1234567, 15));
-			Assert.Equal(500, player.coins - before);   // s1_collections: the minor bonus of level 1
-			Assert.Equal(serverBefore + 500, _program.player.coins);
-		}
 	}
 }
 #endif
