@@ -305,6 +305,7 @@ namespace GameServer
                 {
                     Apply(player, change);
                     ApplyEconomy(player, change);
+                    ApplyBonus(player, change);
                 }
                 player.saveRevision++;
             }
