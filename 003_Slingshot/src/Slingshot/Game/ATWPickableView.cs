@@ -280,6 +280,9 @@ namespace Slingshot.Game
                 { "index", index },
                 { "pickableView", this }
             });
+            // A button's click stays on the button: the pickable sends it up to the picker view, where its mediator listens.
+            buttonIdle.addListener("ATWPickerViewEvents_PickableClicked", (e) => triggerEvent(e.type as string, e.data, true, false));
+            buttonAnticipation.addListener("ATWPickerViewEvents_PickableClicked", (e) => triggerEvent(e.type as string, e.data, true, false));
         }
 
         /// <summary>
