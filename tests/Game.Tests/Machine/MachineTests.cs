@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests.Machine
 {
-	public class MachineTests : IClassFixture<EconProgram>
+	public partial class MachineTests : IClassFixture<EconProgram>
 	{
 		readonly EconProgram _program;
 

@@ -1,0 +1,123 @@
+// Bonus jobs on the started program (the machine tests' shared start): a gaff queued in the debug evaluator decides the
+// spin, as the cheat menu's symbol-combination page does; the bonus screens are then tapped through.
+#if HOST_START
+using System.Linq;
+using Slingshot.Game;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.Machine
+{
+	public partial class MachineTests
+	{
+		static string TextOf(string parent, string name)
+		{
+			Transform found = Resources.FindObjectsOfTypeAll<Transform>().FirstOrDefault(t => t.name == name && t.parent != null && t.parent.name == parent && t.gameObject.activeInHierarchy);
+			UnityEngine.UI.Text text = found == null ? null : found.GetComponent<UnityEngine.UI.Text>();
+			return text == null ? null : text.text;
+		}
+
+		/// <summary>Spins with the reels stopped where the gaff says (slot1_math: 1,2,3 free spins; 3,4,5 picker; 0,3,1 three s01).</summary>
+		void GaffSpin(params uint[] stops)
+		{
+			EnterSlot1();
+			_program.Get<BasePlayerModel>().coins = _program.player.coins;   // the balance the server keeps (a test may have emptied the shown one)
+			var gaff = new BetterList<uint>();
+			foreach (uint stop in stops)
+				gaff.Add(stop);
+			((DebugMachineModeEvaluator)_program.Get<MachineModeModel>().evaluator).injectResults(gaff);
+			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
+		}
+
+		/// <summary>A bonus screen that has no quick way back leaves the program restarted, in the lobby, for the next test.</summary>
+		void Restart()
+		{
+			_program.Stop();
+			_program.Start();
+		}
+
+		void Flush()
+		{
+			EngineHost.Pause(true);
+			EngineHost.Pause(false);
+		}
+
+		[Fact]
+		public void Gamble_a_won_chest_doubles_the_last_win_and_collect_credits_it_on_the_server()
+		{
+			GaffSpin(0, 3, 1);
+			Assert.True(_program.RunUntil(() => Shown("componentGamble") && Shown("btn_spin"), 30));
+			BasePlayerModel player = _program.Get<BasePlayerModel>();
+			Assert.Equal("Pass", Tap("panel_bet_controls/componentGamble"));
+			Assert.True(_program.RunUntil(() => Shown("ComponentGambleLowRisk01"), 20));
+			GambleModel gamble = _program.Get<GambleModel>();
+			double win = gamble.visualCoinsWin, coins = player.coins;
+			gamble.selectedBucket.rounds[0].pick2 = 100;   // this round's low-risk chest wins
+
+			_program.RunUntil(() => false, 2);             // the chests' intros
+			Assert.Equal("Pass", Tap("gambleview/ComponentGambleLowRisk01"));
+			Assert.True(_program.RunUntil(() => gamble.visualCoinsWin == 2 * win, 10));
+			_program.RunUntil(() => false, 4);             // the chest's reveal
+			Assert.Equal("Pass", Tap("gambleview/btnCollect"));
+			Assert.True(_program.RunUntil(() => player.coins == coins + win, 10), "coins " + player.coins);
+			Flush();
+			Assert.True(_program.RunUntil(() => _program.player.coins == (long)player.coins, 15), "server coins " + _program.player.coins);
+		}
+
+		[Fact]
+		public void Free_spins_trigger_rolls_two_dice_for_the_count_and_a_reroll_costs_two_diamonds_on_the_server()
+		{
+			try
+			{
+				BasePlayerModel player = _program.Get<BasePlayerModel>();
+				long diamonds = _program.player.diamonds;
+				ulong shown = player.diamonds;
+				GaffSpin(1, 2, 3);
+				Assert.True(_program.RunUntil(() => Shown("btn_shoot"), 30));
+				_program.RunUntil(() => false, 1);
+
+				Assert.Equal("Pass", Tap("panelIntro/btn_shoot"));
+				Assert.True(_program.RunUntil(() => Shown("btn_reroll"), 10));
+				int spins = int.Parse(TextOf("panelReroll", "labelSpinsWon"));
+				Assert.InRange(spins, 2, 12);
+				Assert.Equal("Pass", Tap("panelReroll/btn_reroll"));
+				Assert.True(_program.RunUntil(() => Shown("btn_shoot"), 10));
+				Assert.Equal(shown - 2, player.diamonds);
+				_program.RunUntil(() => false, 1);
+				Assert.Equal("Pass", Tap("panelIntro/btn_shoot"));
+				_program.RunUntil(() => false, 2);
+				Assert.Equal("Pass", Tap("panelReroll/btn_go"));
+				Assert.True(_program.RunUntil(() => Shown("labelFreespinsLeftAmt"), 20));
+				Flush();
+				Assert.True(_program.RunUntil(() => _program.player.diamonds == diamonds - 2, 15), "server diamonds " + _program.player.diamonds);
+			}
+			finally
+			{
+				Restart();
+			}
+		}
+
+		[Fact]
+		public void Standard_picker_counts_a_pick_down_and_sends_it()
+		{
+			try
+			{
+				CheatManager.PICKER_GAME_MODE = CheatManager.PickerMode.STANDARD;
+				GaffSpin(3, 4, 5);
+				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == "3", 60));
+				_program.RunUntil(() => false, 3);
+				int saves = _program.server.Requests("/rest/save");
+
+				Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
+				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == "2", 10));
+				Flush();
+				Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/save") > saves, 15));
+			}
+			finally
+			{
+				Restart();
+			}
+		}
+	}
+}
+#endif
