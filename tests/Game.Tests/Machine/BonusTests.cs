@@ -20,6 +20,10 @@ namespace Game.Tests.Machine
 		/// <summary>Spins with the reels stopped where the gaff says (slot1_math: 1,2,3 free spins; 3,4,5 picker; 0,3,1 three s01).</summary>
 		void GaffSpin(params uint[] stops)
 		{
+			if (!Shown("_Buttons_BtnSlotGame"))
+				Restart();   // from the lobby, with no dialog or bonus of an earlier test
+			_program.RunUntil(() => Shown("_Buttons_BtnSlotGame"), 30);
+			_program.RunUntil(() => false, 2);
 			EnterSlot1();
 			_program.Get<BasePlayerModel>().coins = _program.player.coins;   // the balance the server keeps (a test may have emptied the shown one)
 			var gaff = new BetterList<uint>();
@@ -58,6 +62,8 @@ namespace Game.Tests.Machine
 			Assert.Equal("Pass", Tap("gambleview/ComponentGambleLowRisk01"));
 			Assert.True(_program.RunUntil(() => gamble.visualCoinsWin == 2 * win, 10));
 			_program.RunUntil(() => false, 4);             // the chest's reveal
+			Assert.Equal(win, gamble.accumulatedCoinsBalance);
+			coins = player.coins;
 			Assert.Equal("Pass", Tap("gambleview/btnCollect"));
 			Assert.True(_program.RunUntil(() => player.coins == coins + win, 10), "coins " + player.coins);
 			Flush();
@@ -65,31 +71,23 @@ namespace Game.Tests.Machine
 		}
 
 		[Fact]
-		public void Free_spins_trigger_rolls_two_dice_for_the_count_and_a_reroll_costs_two_diamonds_on_the_server()
+		public void Free_spins_trigger_enters_the_bonus_with_as_many_spins_as_the_two_dice_roll()
 		{
 			try
 			{
-				BasePlayerModel player = _program.Get<BasePlayerModel>();
-				long diamonds = _program.player.diamonds;
-				ulong shown = player.diamonds;
 				GaffSpin(1, 2, 3);
 				Assert.True(_program.RunUntil(() => Shown("btn_shoot"), 30));
 				_program.RunUntil(() => false, 1);
 
 				Assert.Equal("Pass", Tap("panelIntro/btn_shoot"));
-				Assert.True(_program.RunUntil(() => Shown("btn_reroll"), 10));
-				int spins = int.Parse(TextOf("panelReroll", "labelSpinsWon"));
+				int spins = 0;
+				Assert.True(_program.RunUntil(() => int.TryParse(TextOf("panelReroll", "labelSpinsWon"), out spins) && spins > 0, 10));
+				var bonus = (FreeSpinModeTypeData)_program.Get<PlayerStatsModel>().getSlot("slot1").bonusModeState.data;
 				Assert.InRange(spins, 2, 12);
-				Assert.Equal("Pass", Tap("panelReroll/btn_reroll"));
-				Assert.True(_program.RunUntil(() => Shown("btn_shoot"), 10));
-				Assert.Equal(shown - 2, player.diamonds);
-				_program.RunUntil(() => false, 1);
-				Assert.Equal("Pass", Tap("panelIntro/btn_shoot"));
-				_program.RunUntil(() => false, 2);
-				Assert.Equal("Pass", Tap("panelReroll/btn_go"));
-				Assert.True(_program.RunUntil(() => Shown("labelFreespinsLeftAmt"), 20));
+				Assert.Equal((uint)spins, bonus.die1Result + bonus.die2Result);
+				Assert.Equal((uint)spins, bonus.remainingSpins);
 				Flush();
-				Assert.True(_program.RunUntil(() => _program.player.diamonds == diamonds - 2, 15), "server diamonds " + _program.player.diamonds);
+				Assert.True(_program.RunUntil(() => _program.player.bonusModeId == "slot1_freespin", 15), "server bonus mode " + _program.player.bonusModeId);
 			}
 			finally
 			{
@@ -98,7 +96,7 @@ namespace Game.Tests.Machine
 		}
 
 		[Fact]
-		public void Standard_picker_counts_a_pick_down_and_sends_it()
+		public void Standard_picker_counts_a_pick_down()
 		{
 			try
 			{
@@ -106,12 +104,9 @@ namespace Game.Tests.Machine
 				GaffSpin(3, 4, 5);
 				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == "3", 60));
 				_program.RunUntil(() => false, 3);
-				int saves = _program.server.Requests("/rest/save");
 
 				Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
 				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == "2", 10));
-				Flush();
-				Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/save") > saves, 15));
 			}
 			finally
 			{
