@@ -103,10 +103,13 @@ namespace Game.Tests.Machine
 				CheatManager.PICKER_GAME_MODE = CheatManager.PickerMode.STANDARD;
 				GaffSpin(3, 4, 5);
 				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == "3", 60));
-				_program.RunUntil(() => false, 3);
 
-				Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
-				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == "2", 10));
+				for (int i = 0; i < 10 && TextOf("ATWPicksRemaining", "txt") == "3"; i++)   // the pickables take their buttons after their intro
+				{
+					Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
+					_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 1);
+				}
+				Assert.Equal("2", TextOf("ATWPicksRemaining", "txt"));
 			}
 			finally
 			{
