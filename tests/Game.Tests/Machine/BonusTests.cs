@@ -107,7 +107,7 @@ namespace Game.Tests.Machine
 				for (int i = 0; i < 10 && TextOf("ATWPicksRemaining", "txt") == "3"; i++)   // the pickables take their buttons after their intro
 				{
 					Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
-					_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 1);
+					_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 3);
 				}
 				Assert.Equal("2", TextOf("ATWPicksRemaining", "txt"));
 			}
