@@ -24,8 +24,7 @@ namespace GameServer
             if (change.gamble_bonus_change != null && change.gamble_bonus_change.result != null && change.gamble_bonus_change.result.award != null)
                 ApplyAwards(player, new System.Collections.Generic.List<Award> { change.gamble_bonus_change.result.award });
             if (change.picker_conus_retry_change != null && change.picker_conus_retry_change.retry_accepted)
-                foreach (Award cost in change.picker_conus_retry_change.cost)
-                    ApplyAwards(player, new System.Collections.Generic.List<Award> { new Award { name = cost.name, value = "-" + cost.value } });
+                ApplyAwards(player, change.picker_conus_retry_change.cost);   // the price, sent as a negative delta
             if (change.exit_bonus_mode_change != null)
             {
                 // A picker's or raining money's picks are paid on exit; free spins were paid spin by spin.
