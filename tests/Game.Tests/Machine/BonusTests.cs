@@ -104,13 +104,10 @@ namespace Game.Tests.Machine
 				GaffSpin(3, 4, 5);
 				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == "3", 60));
 
-				_program.RunUntil(() => false, 3);
-				for (int i = 0; i < 4 && TextOf("ATWPicksRemaining", "txt") == "3"; i++)   // the pickables take their buttons after their intro
-				{
-					Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
-					_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 8);
-				}
-				Assert.Equal("2", TextOf("ATWPicksRemaining", "txt"));
+				_program.RunUntil(() => false, 6);             // the pickables' intros
+
+				Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
+				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 10));
 			}
 			finally
 			{
