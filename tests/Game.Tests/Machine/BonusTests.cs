@@ -36,6 +36,7 @@ namespace Game.Tests.Machine
 		/// <summary>A bonus screen that has no quick way back leaves the program restarted, in the lobby, for the next test.</summary>
 		void Restart()
 		{
+			_program.RunUntil(() => false, 5);   // the screen's pending timers (reveals, results) run out before its objects go
 			_program.Stop();
 			_program.Start();
 		}
