@@ -308,6 +308,7 @@ namespace GameServer
                     Apply(player, change);
                     ApplyEconomy(player, change);
                     ApplyMachine(player, change);
+                    ApplyBonus(player, change);
                 }
                 player.saveRevision++;
             }
