@@ -300,9 +300,10 @@ namespace strange.extensions.injector.impl
 			{
 				foreach (PropertyInfo property in t.GetProperties(DECLARED))
 				{
-					InjectAttribute attribute = Attribute.GetCustomAttribute(property, typeof(InjectAttribute), true) as InjectAttribute;
-					// An overriding property is set once, from the most derived declaration.
-					if (attribute != null && seen.Add(property.Name))
+					InjectAttribute attribute = Attribute.GetCustomAttribute(property, typeof(InjectAttribute), false) as InjectAttribute;
+					// An overriding property stands for its base declaration and is injected only if it carries
+					// [Inject] itself (as in StrangeIoC, whose reflection does not inherit a property's attributes).
+					if (seen.Add(property.Name) && attribute != null)
 					{
 						setters.Add(new Setter { property = property, name = attribute.name });
 					}
