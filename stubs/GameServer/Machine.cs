@@ -1,6 +1,6 @@
 // Stands in for the game server's part in the machine jobs: which slots a player has unlocked (those open at
 // level 1, then each SlotUnlockChange), the collect-bonus time of each suite (CollectBonusChange) and the daily
-// free spins left (DailyFreeSpinChange); all kept in the player's state and sent back in the player's stats.
+// free spins left with their wins (DailyFreeSpinChange); all kept in the player's state and sent back in the player's stats.
 using System.Collections.Generic;
 using System.IO;
 using calvetra.cascade.proto;
@@ -45,7 +45,7 @@ namespace GameServer
             stats.lastDailyFreeSpinClaimEpoch = player.lastDailyFreeSpinClaimEpoch;
         }
 
-        /// <summary>Applies a saved slot unlock, collect bonus time and daily free spin count.</summary>
+        /// <summary>Applies a saved slot unlock, collect bonus time and daily free spin count and wins.</summary>
         void ApplyMachine(PlayerState player, Change change)
         {
             if (change.slot_unlock_change != null && SlotUnlocked(player, change.slot_unlock_change.machine_id) == false)
@@ -56,6 +56,7 @@ namespace GameServer
             {
                 player.dailyFreeSpinsRemaining = change.daily_free_spin_change.numRemainingDailyFreeSpins;
                 player.lastDailyFreeSpinClaimEpoch = change.daily_free_spin_change.dailyFreeSpinClaimTimeEpoch;
+                ApplyAwards(player, change.daily_free_spin_change.dailyFreeSpinAwards);
             }
         }
     }
