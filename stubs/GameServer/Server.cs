@@ -270,7 +270,9 @@ namespace GameServer
                 {
                     SuiteProgress progress = new SuiteProgress { id = suite.Key };
                     foreach (string slot in suite.Value)
-                        progress.slots.Add(new SlotMachine { slotId = slot });
+                        if (SlotUnlocked(player, slot))
+                            progress.slots.Add(new SlotMachine { slotId = slot });
+                    MachineStats(player, progress, stats);
                     stats.suiteProgress.Add(progress);
                 }
                 stats.wallet = new Wallet();
@@ -305,6 +307,7 @@ namespace GameServer
                 {
                     Apply(player, change);
                     ApplyEconomy(player, change);
+                    ApplyMachine(player, change);
                 }
                 player.saveRevision++;
             }
@@ -319,6 +322,8 @@ namespace GameServer
                 ApplyAwards(player, change.collect_bonus_change.award);
             if (change.award_user_change != null)
                 ApplyAwards(player, change.award_user_change.awards);
+            if (change.lobby_view_reward_change != null)
+                ApplyAwards(player, change.lobby_view_reward_change.awards);
             if (change.level_up_change != null)
             {
                 if (change.level_up_change.xp != null)
