@@ -179,7 +179,7 @@ namespace GameServer
                     return;
                 case "/rest/jackpots/all":
                 case "/rest/jackpots/id":
-                    Proto(ctx, new Jackpots());
+                    JackpotsEndpoint(ctx, path);
                     return;
                 case "/rest/ipn/config": IpnConfig(ctx); return;
                 case "/rest/jackpots/cheat/iwin": JackpotIWin(ctx); return;
@@ -294,7 +294,7 @@ namespace GameServer
             {
                 if (list.revision == player.saveRevision - 1)
                 {
-                    Proto(ctx, new Jackpots());
+                    Proto(ctx, JackpotList(null));
                     return;
                 }
                 if (list.revision != player.saveRevision)
@@ -308,10 +308,11 @@ namespace GameServer
                     Apply(player, change);
                     ApplyEconomy(player, change);
                     ApplyMachine(player, change);
+                    ApplyJackpot(player, change);
                 }
                 player.saveRevision++;
             }
-            Proto(ctx, new Jackpots());
+            Proto(ctx, JackpotList(null));
         }
 
         static void Apply(PlayerState player, Change change)
