@@ -97,6 +97,7 @@ namespace UafServer
                 TcpListener listener = (TcpListener)ar.AsyncState;
                 try { tcpClient = listener.EndAcceptTcpClient(ar); }
                 catch (ObjectDisposedException) { } // the listener was stopped before a client came
+                catch (SocketException) { }         // (on Linux the pending accept ends cancelled instead)
             }, tcpListener);
 
             //Wait for 1 client to connect

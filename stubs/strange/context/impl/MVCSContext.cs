@@ -3,6 +3,7 @@ using UnityEngine;
 using strange.extensions.command.api;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
+using strange.extensions.dispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;
 using strange.extensions.injector.api;
@@ -81,8 +82,10 @@ namespace strange.extensions.context.impl
 			mediationBinder.Trigger(MediationEvent.DESTROYED, view as IView);
 		}
 
+		/// <summary>Ends the context: its dispatcher runs no more commands (timers of its objects may still dispatch).</summary>
 		public virtual void OnRemove()
 		{
+			((ITriggerProvider)dispatcher).RemoveTriggerable((ITriggerable)commandBinder);
 			if (firstContext == this)
 			{
 				firstContext = null;
