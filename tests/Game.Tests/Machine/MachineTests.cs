@@ -37,6 +37,12 @@ namespace Game.Tests.Machine
 			Assert.Equal("Pass", Tap("slot1/_Buttons_BtnSlotGame"));
 			Assert.True(_program.RunUntil(() => Shown("btn_spin"), 60));
 			_program.RunUntil(() => false, 3);   // the machine's intro
+			if (_program.RunUntil(() => Shown("JackpotIntroPopupView"), 3))   // slot1's jackpot introduces itself
+			{
+				_program.RunUntil(() => false, 3);
+				Assert.Equal("Pass", Tap("JackpotIntroPopupView/btnClose"));
+				Assert.True(_program.RunUntil(() => !Shown("JackpotIntroPopupView"), 10));
+			}
 		}
 
 		[Fact]
