@@ -60,6 +60,11 @@ namespace Game.Tests.Machine
 			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/save") > saves && _program.player.coins == (long)player.coins, 15), "server coins " + _program.player.coins);
 			EngineHost.Pause(false);
 
+			// A later tap spins again (the spin button came back after the first spin).
+			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
+			Assert.True(_program.RunUntil(() => Shown("btn_stop") && player.coins != expected, 5));
+			Assert.True(_program.RunUntil(() => Shown("btn_spin"), 30));
+
 			// Without coins for the lowest bet the spin is refused and nothing is charged (the store path follows).
 			player.coins = 0;
 			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
