@@ -461,17 +461,12 @@ namespace Slingshot.Game
 				
 				_view.setupTournamentsView(_modeName);
 				_view._tournamentsHUDView.addListener(TournamentsHUDViewEventTypes.MAX_VIEW_SHOWN, onHandleReelShifting);
-				System.Action onTournamentsHUDViewInit = () =>
+				_view._tournamentsHUDView.tournamentHUDViewInit.AddListener(() =>
 				{
 					_view.anchorTournaments.setView(_view._tournamentsHUDView,true);
 					_view._tournamentsHUDView.maxView.onHandleTournamantInActive.AddListener(onTournamentInActive);
 					_view._tournamentsHUDView.slotId = _modeName;
-				};
-				_view._tournamentsHUDView.tournamentHUDViewInit.AddListener(onTournamentsHUDViewInit);
-				// With its packs already loaded the HUD is built and initialised inside setupTournamentsView,
-				// before the listener above exists.
-				if (_view._tournamentsHUDView.isReady)
-					onTournamentsHUDViewInit();
+				});
 
 				dispatcher.RemoveListener("TournamentsContextEvent_UPDATE_RECEIVED", onTournamentsSetUpAndDataUpdate);
 			}
