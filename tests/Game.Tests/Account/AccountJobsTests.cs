@@ -167,16 +167,23 @@ namespace Game.Tests.Account
 			}
 		}
 
-		[Fact]
-		public void Incentivised_push_config_from_the_server_is_kept_and_a_surfaced_one_rewards_the_returning_player()
+		/// <summary>A started server stand-in holding player 1001, and the context using it with that player's session.</summary>
+		static GameServer.Server ServerWithSignedInPlayer(AccountContext context)
 		{
 			var server = GameHost.CreateServer(AccountContext.FreePort(), GameHost.FindRoot());
 			server.Start();
+			server.Players["1001"] = new GameServer.PlayerState { tntId = "1001", sessionToken = "token-1001" };
+			context.Get<SessionTokenPersistence>().value = "token-1001";
+			context.UseServer(server.BaseUrl);
+			return server;
+		}
+
+		[Fact]
+		public void Incentivised_push_config_from_the_server_is_kept_and_a_surfaced_one_rewards_the_returning_player()
+		{
 			using (var context = new AccountContext())
 			{
-				server.Players["1001"] = new GameServer.PlayerState { tntId = "1001", sessionToken = "token-1001" };
-				context.Get<SessionTokenPersistence>().value = "token-1001";
-				context.UseServer(server.BaseUrl);
+				var server = ServerWithSignedInPlayer(context);
 				context.commandBinder.Bind("NotificationEvents_Init").To<InitLocalNotifications>();
 				context.commandBinder.Bind("RestServiceCommandEvent_GetIPNConfig").To<RequestIPNConfigCommand>();
 				context.commandBinder.Bind("beginLapsedPlayerFlow").To(typeof(OptionsModel).Assembly.GetType("Slingshot.Game.LapsedPlayerCommand"));
@@ -204,13 +211,9 @@ namespace Game.Tests.Account
 		[Fact]
 		public void Registered_push_service_asks_the_game_server_to_send_a_timed_notification()
 		{
-			var server = GameHost.CreateServer(AccountContext.FreePort(), GameHost.FindRoot());
-			server.Start();
 			using (var context = new AccountContext())
 			{
-				server.Players["1001"] = new GameServer.PlayerState { tntId = "1001", sessionToken = "token-1001" };
-				context.Get<SessionTokenPersistence>().value = "token-1001";
-				context.UseServer(server.BaseUrl);
+				var server = ServerWithSignedInPlayer(context);
 				context.commandBinder.Bind("Send_PushNotification").To<Slingshot.Game.PushNotification.SendPushNotificationCommand>();
 				var properties = AccountContext.BuildProperties();
 				properties["gcm.sender.id"] = "1234567890";

@@ -4,9 +4,9 @@
 using System.Linq;
 using Game.Tests.Econ;
 using Slingshot.Game;
-using UafServer;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Machine.MachineTests;
 
 namespace Game.Tests.Machine
 {
@@ -17,17 +17,6 @@ namespace Game.Tests.Machine
 		public AutoSpinAndCollectTests(EconProgram program)
 		{
 			_program = program;
-		}
-
-		static string Tap(string path)
-		{
-			AutomationTapRequest tap = new AutomationTapRequest { Name = path, ShouldConvertFromWorldCoordinates = "false", MaxNumberOfRetries = "1", TimeBetweenRetriesInMilliseconds = "0", Type = AutomationRequestType.Tap };
-			return new AutomationTapRequestHandler().HandleRequest(tap).ResponseMessage.TextResponseMessage;
-		}
-
-		static bool Shown(string name)
-		{
-			return Resources.FindObjectsOfTypeAll<Transform>().Any(t => t.name == name && t.gameObject.activeInHierarchy);
 		}
 
 		[Fact]

@@ -2,14 +2,13 @@
 // forces the jackpot combination on the next spin, pays the pool and acknowledges; the server then ends the jackpot.
 #if HOST_START
 using System.Collections.Generic;
-using System.Linq;
 using System.Net.Http;
 using calvetra.cascade.jackpot;
 using Game.Tests.Econ;
 using Slingshot.Game;
-using UafServer;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Machine.MachineTests;
 
 namespace Game.Tests.Machine
 {
@@ -20,17 +19,6 @@ namespace Game.Tests.Machine
 		public JackpotTests(EconProgram program)
 		{
 			_program = program;
-		}
-
-		static string Tap(string path)
-		{
-			AutomationTapRequest tap = new AutomationTapRequest { Name = path, ShouldConvertFromWorldCoordinates = "false", MaxNumberOfRetries = "1", TimeBetweenRetriesInMilliseconds = "0", Type = AutomationRequestType.Tap };
-			return new AutomationTapRequestHandler().HandleRequest(tap).ResponseMessage.TextResponseMessage;
-		}
-
-		static bool Shown(string name)
-		{
-			return Resources.FindObjectsOfTypeAll<Transform>().Any(t => t.name == name && t.gameObject.activeInHierarchy);
 		}
 
 		int ServedJackpots()

@@ -19,13 +19,13 @@ namespace Game.Tests.Machine
 			_program = program;
 		}
 
-		static string Tap(string path)
+		internal static string Tap(string path)
 		{
 			AutomationTapRequest tap = new AutomationTapRequest { Name = path, ShouldConvertFromWorldCoordinates = "false", MaxNumberOfRetries = "1", TimeBetweenRetriesInMilliseconds = "0", Type = AutomationRequestType.Tap };
 			return new AutomationTapRequestHandler().HandleRequest(tap).ResponseMessage.TextResponseMessage;
 		}
 
-		static bool Shown(string name)
+		internal static bool Shown(string name)
 		{
 			return Resources.FindObjectsOfTypeAll<Transform>().Any(t => t.name == name && t.gameObject.activeInHierarchy);
 		}
