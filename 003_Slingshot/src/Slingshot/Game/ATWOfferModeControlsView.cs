@@ -62,9 +62,6 @@ namespace Slingshot.Game
 
             acceptButton.setClickEvent("ATWPickerViewEvents_AcceptWinningsClicked", null);
             acceptButton.disableOnClick = true;
-            // The buttons' clicks stay on the buttons: the controls send them up to the picker view, where its mediator listens.
-            retryButton.addListener("ATWPickerViewEvents_RejectWinningsClicked", (e) => triggerEvent(e.type as string, null, true));
-            acceptButton.addListener("ATWPickerViewEvents_AcceptWinningsClicked", (e) => triggerEvent(e.type as string, null, true));
 
             // Controls start hidden and appear only when show or enable is called.
             hide();

@@ -78,9 +78,6 @@ namespace Slingshot.Game
         protected override void onInitialize()
         {
             base.onInitialize();
-            // A button's click stays on the button: the pickable sends it up to the picker view, where its mediator listens.
-            buttonIdle.addListener("ATWPickerViewEvents_PickableClicked", (e) => triggerEvent(e.type as string, e.data, true, false));
-            buttonAnticipation.addListener("ATWPickerViewEvents_PickableClicked", (e) => triggerEvent(e.type as string, e.data, true, false));
 
             // The intro waits for the per-tile delay so tiles can come in one after another.
             TimerPlus.startAlarm(_introDelay, playIntro);

@@ -114,8 +114,6 @@ namespace Slingshot.Game
 			setupButtons();
 			btnCollect.setClickEvent(GO_BACK_TO_GAME);
 			btnCollect.disableOnClick = true;
-			// The button's click stays on the button: the view raises it where its mediator listens.
-			btnCollect.addListener(GO_BACK_TO_GAME, (e) => triggerEvent(GO_BACK_TO_GAME));
 			
 			addChests();
 			enableChests(false);

@@ -74,8 +74,6 @@ namespace Slingshot.Game
 		{
 			base.onInitialize();
 			button.addListener(RainingMoneyCloudView.CLOUD_CLICKED, new EventCallback(onTouch));
-			// The button's click stays on the button: the cloud sends it up to the bonus view, where its mediator listens.
-			button.addListener(RainingMoneyCloudView.CLOUD_CLICKED, (e) => triggerEvent(e.type as string, e.data, true, false));
 			reset();
 		}
 		

@@ -85,10 +85,6 @@ namespace Slingshot.Game
             rerollButton.labelText = TextLocalizer.current.getTextWithNamedParameters("btn_Reroll", new Dictionary<string, string>() { { "cost", VariableFreeSpinIntroMediator.DIAMOND_COST_TO_REROLL.ToString() } });
             goButton.setClickEvent(GO_BUTTON_HIT, null);
             goButton.enabled = false;
-            // A button's click event stays on the button: the popup raises it where its mediator listens.
-            rollButton.addListener(ROLL_BUTTON_HIT, (e) => triggerEvent(ROLL_BUTTON_HIT));
-            rerollButton.addListener(REROLL_BUTTON_HIT, (e) => triggerEvent(REROLL_BUTTON_HIT));
-            goButton.addListener(GO_BUTTON_HIT, (e) => triggerEvent(GO_BUTTON_HIT));
 
             element.setUpDisplayState("intro");
             element.setUpDisplayState("outro");
