@@ -66,10 +66,17 @@ namespace Game.Tests.Machine
 			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/save") > saves && _program.player.coins == (long)player.coins, 15), "server coins " + _program.player.coins);
 			EngineHost.Pause(false);
 
-			// A later tap spins again (the spin button came back after the first spin).
+			// A later tap spins again (the spin button came back after the first spin); the gaff (three s01) keeps it
+			// out of the bonuses, and its win is credited as the first one's.
+			var gaff = new BetterList<uint>();
+			gaff.Add(0); gaff.Add(3); gaff.Add(1);
+			((DebugMachineModeEvaluator)machine.evaluator).injectResults(gaff);
 			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
-			Assert.True(_program.RunUntil(() => Shown("btn_stop") && player.coins != expected, 5));
+			Assert.True(_program.RunUntil(() => Shown("btn_stop"), 5));
 			Assert.True(_program.RunUntil(() => Shown("btn_spin"), 30));
+			won = machine.getAwardSummary().getAwardSum("coins");
+			expected = expected - machine.bet + (won == null ? 0 : won.delta);
+			Assert.True(_program.RunUntil(() => player.coins == expected, 10), "coins " + player.coins + " expected " + expected);
 
 			// Without coins for the lowest bet the spin is refused and nothing is charged (the store path follows).
 			player.coins = 0;
