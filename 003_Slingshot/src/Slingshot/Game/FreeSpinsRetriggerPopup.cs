@@ -39,7 +39,7 @@ namespace Slingshot.Game
                 return;
             }
 
-            TextMeterView textMeter = ((DisplayElement) textAmount).view.findChildView<TextMeterView>(true);
+            TextMeterView textMeter = ((DisplayElement) textAmount).view as TextMeterView;
 
             if (textMeter == null)
             {
