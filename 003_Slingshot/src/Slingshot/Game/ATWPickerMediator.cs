@@ -252,10 +252,10 @@ namespace Slingshot.Game
 			if(_model.isPickerOver)
 			{
 				// Delays stagger the sequence: reveal at 1s, then either the retry offer at 1.5s
-				// or the summary at 3s when no retries remain.
+				// (only reject mode's HUD has the offer controls) or the summary at 3s.
 				TimerPlus.startAlarm(1000, performReveal);
 
-				if (_model.retriesAllowed > _model.retriesUsed)
+				if (_model.modeType == ATWPickerTransitionCommand.PICKER_REJECT && _model.retriesAllowed > _model.retriesUsed)
 				{
 					TimerPlus.startAlarm(1500, contentView.showOfferModeControls);
 				} 
