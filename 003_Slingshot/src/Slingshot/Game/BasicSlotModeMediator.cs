@@ -461,12 +461,17 @@ namespace Slingshot.Game
 				
 				_view.setupTournamentsView(_modeName);
 				_view._tournamentsHUDView.addListener(TournamentsHUDViewEventTypes.MAX_VIEW_SHOWN, onHandleReelShifting);
-				_view._tournamentsHUDView.tournamentHUDViewInit.AddListener(() =>
+				System.Action onTournamentsHUDViewInit = () =>
 				{
 					_view.anchorTournaments.setView(_view._tournamentsHUDView,true);
 					_view._tournamentsHUDView.maxView.onHandleTournamantInActive.AddListener(onTournamentInActive);
 					_view._tournamentsHUDView.slotId = _modeName;
-				});
+				};
+				_view._tournamentsHUDView.tournamentHUDViewInit.AddListener(onTournamentsHUDViewInit);
+				// With its packs already loaded the HUD is built and initialised inside setupTournamentsView,
+				// before the listener above exists.
+				if (_view._tournamentsHUDView.isReady)
+					onTournamentsHUDViewInit();
 
 				dispatcher.RemoveListener("TournamentsContextEvent_UPDATE_RECEIVED", onTournamentsSetUpAndDataUpdate);
 			}
