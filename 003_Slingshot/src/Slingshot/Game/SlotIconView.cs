@@ -371,7 +371,7 @@ namespace Slingshot.Game
 
 			foreach(string pack in required)
 			{
-				if(AssetManager.current.getAssetPack(pack).getStatus() == AssetPackStatus.NEED_TO_DOWNLOAD)
+				if(AssetManager.current.getAssetPack(pack).getStatus() == AssetPackStatus.REMOTE)
 				{
 					needsDownloading = true;
 				}
