@@ -26,6 +26,7 @@ namespace GameServer
         /// <summary>Order ids of the receipts already credited.</summary>
         public readonly HashSet<string> creditedOrders = new HashSet<string>();
         public string deployedBooster;
+        public bool ftuePackOpened;
         public double safeCoins;
         /// <summary>Coins won per spin on each slot, by time, for the tournament standings.</summary>
         public readonly List<KeyValuePair<DateTime, KeyValuePair<string, long>>> wins = new List<KeyValuePair<DateTime, KeyValuePair<string, long>>>();
@@ -185,12 +186,16 @@ namespace GameServer
             lock (_lock)
             {
                 UnclaimedBoosterPack unclaimed = player.unclaimedPacks.Find(p => p.itemId == itemId && p.invoiceId == invoiceId);
-                if (unclaimed == null || pack == null)
+                // The first-time pack of the booster seed config is given to every player once; the client opens it under invoice 1234.
+                bool seed = unclaimed == null && !player.ftuePackOpened && invoiceId == "1234"
+                    && itemId == ((BootStrapConfig)_content.ServerData("bootstrap", typeof(BootStrapConfig))).boosterSeedConfig.ftuePackName;
+                if (unclaimed == null && !seed || pack == null)
                 {
                     Text(ctx, 400, "no such pack to open");
                     return;
                 }
                 player.unclaimedPacks.Remove(unclaimed);
+                player.ftuePackOpened |= seed;
                 Dictionary<string, long> drawn = new Dictionary<string, long>();
                 foreach (ContentPart part in pack.content.guaranteed)
                     Draw(part, part.quantity, drawn);

@@ -25,6 +25,7 @@ namespace GameServer
         public uint level = 1;
         public ulong xpPoints;
         public int saveRevision;
+        public readonly HashSet<uint> seenFlags = new HashSet<uint>();
     }
 
     public partial class Server
@@ -275,6 +276,8 @@ namespace GameServer
                     MachineStats(player, progress, stats);
                     stats.suiteProgress.Add(progress);
                 }
+                foreach (uint flag in player.seenFlags)
+                    stats.firstTimeFlags.Add(new FirstTimeFlag { ft_enum = flag, has_seen = true });
                 stats.wallet = new Wallet();
                 stats.wallet.currencies.Add(new Currency { currencyType = "COINS", balance = player.coins });
                 stats.wallet.currencies.Add(new Currency { currencyType = "DIAMONDS", balance = player.diamonds });
@@ -284,7 +287,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Applies a change list's coin, diamond and xp deltas when its revision is the player's; a resend of the
+        /// Applies a change list's coin, diamond and xp deltas and first-time flags when its revision is the player's; a resend of the
         /// last applied revision is answered without applying it again; any other revision is a conflict (409).
         /// </summary>
         void Save(HttpListenerContext ctx, PlayerState player)
@@ -336,6 +339,8 @@ namespace GameServer
                 player.coins += change.level_up_change.coinsToAward;
                 player.diamonds += change.level_up_change.diamondsToAward;
             }
+            if (change.firsttime_seen_change != null)
+                player.seenFlags.UnionWith(change.firsttime_seen_change.newly_seen);
             if (change.debug_give_coins_change != null)
                 player.coins += change.debug_give_coins_change.amount;
             if (change.debug_give_xp_change != null)
