@@ -105,6 +105,27 @@ namespace Game.Tests.Econ
 		}
 
 		[Fact]
+		public void The_first_time_booster_pack_is_opened_once()
+		{
+			BasePlayerModel wallet = _program.Get<BasePlayerModel>();
+			_program.Get<PlayerStatsModel>().firstTimeFlagModel.setSeenFlag(_program.Get<FirstTimeConfigModel>().getConfigMapping("boosters_seeded"), false);
+			_program.player.ftuePackOpened = false;   // a new player: the store has not seeded yet
+			long owned;
+			_program.player.boosters.TryGetValue("coins2x", out owned);
+			uint shown = wallet.getBoosterCount("coins2x");
+			int unpacks = _program.server.Requests("/rest/boosters/unpack");
+			for (int i = 1; i <= 2; i++)   // the seed's fixed invoice, sent again: the server gave that pack once
+			{
+				_program.dispatcher.Dispatch("RequestBoostersPackResultCommand", new RestServiceCommandEvent("RequestBoostersPackResultCommand",
+					new Dictionary<string, object> { { "itemId", "booster_ftue" }, { "invoiceId", "1234" } }));
+				Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/boosters/unpack") >= unpacks + i, 10));
+				_program.RunUntil(() => false, 1);
+			}
+			Assert.Equal(owned + 1, _program.player.boosters["coins2x"]);
+			Assert.Equal(shown + 1, wallet.getBoosterCount("coins2x"));
+		}
+
+		[Fact]
 		public void A_chance_pack_holds_one_card_per_card_type_and_its_change_moves_the_wallet()
 		{
 			CollectiblesConfigModel config = _program.Get<CollectiblesConfigModel>();

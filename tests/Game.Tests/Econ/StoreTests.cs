@@ -159,6 +159,8 @@ namespace Game.Tests.Econ
 			bool cancelledShown = false;
 			_program.dispatcher.AddListener("StoreEvents_showConfirmation", (IEvent e) =>
 				cancelledShown |= (bool)EconProgram.Data(e)["cancelled"]);
+			// Seeded: the first-time booster pack would otherwise open over the store.
+			_program.Get<PlayerStatsModel>().firstTimeFlagModel.setSeenFlag(_program.Get<FirstTimeConfigModel>().getConfigMapping("boosters_seeded"), true);
 			Tap(EconProgram.Find("btn_add"));
 			// The sale row of coins_pack1: 150,000 coins.
 			Transform row = null;
