@@ -26,6 +26,12 @@ namespace UnityEngine
         public static string LaunchUri { get; set; }
         /// <summary>The device's free storage in megabytes as StatFs reports it; negative (the default): the data folder's disk.</summary>
         public static int FreeSpaceMegabytes { get; set; } = -1;
+        /// <summary>Local notifications the app scheduled with the device and has not cancelled ("&lt;delay&gt; s: &lt;message&gt;"), and how many it cancelled.</summary>
+        public static string[] ScheduledNotifications { get { return Notifications.ToArray(); } }
+        public static int CancelledNotifications { get; internal set; }
+        internal static readonly List<string> Notifications = new List<string>();
+        /// <summary>The URLs the app opened with Application.OpenURL, oldest first.</summary>
+        public static string[] OpenedUrls { get { lock (Application.OpenedUrls) return Application.OpenedUrls.ToArray(); } }
 
         static string FindResources()
         {
@@ -54,6 +60,8 @@ namespace UnityEngine
             QuitRequested = false;
             LaunchUri = null;
             FreeSpaceMegabytes = -1;
+            Notifications.Clear();
+            CancelledNotifications = 0;
             Paused = false;
             PlayerPrefs.Unload();
             Application.Reset();

@@ -239,7 +239,12 @@ namespace UnityEngine
         T Default<T>(string member) { var v = Answer(member, typeof(T)); return v is T t ? t : v == null ? default(T) : (T)Convert.ChangeType(v, typeof(T)); }
         public void Call(string methodName, params object[] args) { }
         public T Call<T>(string methodName, params object[] args) { return Default<T>(methodName); }
-        public void CallStatic(string methodName, params object[] args) { }
+        public void CallStatic(string methodName, params object[] args)
+        {
+            if (ClassName != "calvetra.mslots.androidlocalnotification.LocalNotification") return;
+            if (methodName == "createNotification") EngineHost.Notifications.Add(args[1] + " s: " + args[0]);   // message, delay in seconds
+            else if (methodName == "cancelNotifications") { EngineHost.CancelledNotifications += EngineHost.Notifications.Count; EngineHost.Notifications.Clear(); }
+        }
         public T CallStatic<T>(string methodName, params object[] args) { return Default<T>(methodName); }
         public T GetStatic<T>(string fieldName) { return Default<T>(fieldName); }
         public IntPtr GetRawObject() { return IntPtr.Zero; }
