@@ -97,7 +97,8 @@ namespace Slingshot.Game
 
         /// <summary>
         /// Returns true when the player has already passed a gate: a saved age at or above the
-        /// minimum, or a stored terms acceptance while the simple gate is enabled.
+        /// minimum, or a stored terms acceptance while the simple gate is enabled; with both gates
+        /// switched off there is none to pass.
         /// </summary>
         public bool isAgeGateShown()
         {
@@ -105,7 +106,8 @@ namespace Slingshot.Game
             // The && binds tighter than ||, so the null check guards only the age test and the
             // terms test stands on its own.
             if(_playerStatsModel.ageCheck != null && _playerStatsModel.ageCheck.age >= _cascadeConfigModel.bootstrapConfig.ageCheckConfig.minimumAge || 
-                (!_cascadeConfigModel.bootstrapConfig.ageCheckConfig.simpleGateDisabled && !string.IsNullOrEmpty(tosAcceptance.value)))
+                (!_cascadeConfigModel.bootstrapConfig.ageCheckConfig.simpleGateDisabled && !string.IsNullOrEmpty(tosAcceptance.value)) ||
+                (_cascadeConfigModel.bootstrapConfig.ageCheckConfig.ageGateDisabled && _cascadeConfigModel.bootstrapConfig.ageCheckConfig.simpleGateDisabled))
             {
                 return true;
             }
