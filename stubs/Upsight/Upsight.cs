@@ -61,8 +61,13 @@ namespace Upsight
 
         public static void sendContentRequest(string placement, bool showsOverlayImmediately, bool shouldAnimate) { ContentRequest(placement); }
 
+        static readonly List<string> _contentRequests = new List<string>();
+        /// <summary>The placements the app asked content for, oldest first.</summary>
+        public static string[] ContentRequests { get { lock (_contentRequests) return _contentRequests.ToArray(); } }
+
         static void ContentRequest(string placement)
         {
+            lock (_contentRequests) _contentRequests.Add(placement);
             UpsightManager.ContentRequestFailed(placement, _optedOut ? "The user opted out" : "No content available for placement " + placement);
         }
 
