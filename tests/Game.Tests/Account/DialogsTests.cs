@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests.Account
 {
-	/// <summary>Rate-app answer (40), the Android back key (44) and the new-content restart warning (46) on the program's own classes.</summary>
+	/// <summary>Rate-app answer (40), the Android back key (44), the new-content restart warning (46) and the switched-off age gate (42) on the program's own classes.</summary>
 	public class DialogsTests
 	{
 		[Theory]
@@ -71,6 +71,19 @@ namespace Game.Tests.Account
 					BootstrapComponent.dlcVersion = 0;
 				}
 			}
+		}
+
+		[Fact]
+		public void With_both_age_gates_switched_off_the_lobby_counts_the_gate_as_passed()
+		{
+			var config = new CascadeConfigModel();
+			var gates = new calvetra.cascade.proto.AgeCheckConfig { ageGateDisabled = true, simpleGateDisabled = true };
+			config.bootstrapConfig = new calvetra.cascade.proto.BootStrapConfig { ageCheckConfig = gates };
+			var model = new AgeGateModel { _cascadeConfigModel = config, _playerStatsModel = new PlayerStatsModel(config) };
+
+			Assert.True(model.isAgeGateShown());
+			gates.ageGateDisabled = false;
+			Assert.False(model.isAgeGateShown());
 		}
 	}
 }
