@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Game.Tests.Account
 {
-	/// <summary>Blacklisted device (46), deep links (36) and tutorials seen (43) on the program's own commands and services.</summary>
+	/// <summary>Blacklisted device (46), deep links (36), tutorials seen (43) and Upsight placements (31) on the program's own commands and services.</summary>
 	public class AccountJobsTests
 	{
 		/// <summary>The changes the save service sends ("SaveChangelist") once flushed.</summary>
@@ -251,6 +251,31 @@ namespace Game.Tests.Account
 
 				Assert.True(context.Get<PlayerStatsModel>().firstTimeFlagModel.hasSeen(3));
 				Assert.Equal(new uint[] { 3 }, changes.Single().firsttime_seen_change.newly_seen);
+			}
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void Upsight_content_is_asked_for_a_placement_only_when_the_player_shares_usage(bool shareUsage)
+		{
+			using (var context = new AccountContext())
+			{
+				Func<string, Type> type = name => typeof(OptionsModel).Assembly.GetType("Slingshot.Game." + name);
+				context.injectionBinder.Bind<PlayhavenModel>().ToSingleton();
+				context.injectionBinder.Bind(type("PlayHavenQueueService")).ToSingleton();
+				context.injectionBinder.Bind(type("PlayHavenDisplayContentManager")).ToSingleton();
+				context.commandBinder.Bind("event_playhaven_init").To(type("PlayHavenInitCommand"));
+				context.commandBinder.Bind("event_playhaven_show_placement").To(type("PlayHavenDisplayContentCommand"));
+				context.Get<KillSwitchService>().playHavenEnabled = true;
+				context.Get<OptionsModel>().shareUsage = shareUsage;
+				int before = Upsight.Upsight.ContentRequests.Length;
+
+				context.dispatcher.Dispatch("event_playhaven_init");
+				context.dispatcher.Dispatch("event_playhaven_show_placement", Activator.CreateInstance(type("PlacementPayload"), 0, true));   // level up, preload
+
+				Assert.Equal(!shareUsage, context.Get<PlayhavenModel>().optedOut);
+				Assert.Equal(shareUsage ? 1 : 0, Upsight.Upsight.ContentRequests.Skip(before).Count(p => p.StartsWith("level_up_")));
 			}
 		}
 	}
