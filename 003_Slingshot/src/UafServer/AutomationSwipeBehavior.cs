@@ -39,6 +39,9 @@ namespace UafServer
 				intermediateDragPoints.Add(stepVector);
 			}
 
+            // A finger swipe presses before it drags and lifts before the drag ends, as Unity's input
+            // module sends it; the project's slider knobs only follow a drag while pressed.
+            ExecuteEvents.Execute(parentSwipeRect, pointerEventStartDrag, ExecuteEvents.pointerDownHandler);
             ExecuteEvents.Execute(parentSwipeRect, pointerEventStartDrag, ExecuteEvents.beginDragHandler);
 			// Each wait covers one or more frames, so the drag handlers see the events spread over
 			// time.
@@ -48,6 +51,7 @@ namespace UafServer
             {
                 var intermediatePointerEventDrag = new PointerEventData(EventSystem.current);
                 intermediatePointerEventDrag.position = intermediateDragPoint;
+                intermediatePointerEventDrag.delta = stepDiff;
                 // pointerId -1 and the left button describe a left mouse pointer to the event
                 // handlers.
                 intermediatePointerEventDrag.pointerId = -1;
@@ -58,6 +62,7 @@ namespace UafServer
                 yield return new WaitForSeconds (numberOfSecondsBetweenDragEvents);
             }
 
+            ExecuteEvents.Execute(parentSwipeRect, pointerEventEndDrag, ExecuteEvents.pointerUpHandler);
             ExecuteEvents.Execute(parentSwipeRect, pointerEventEndDrag, ExecuteEvents.endDragHandler);
 
             controller.HandleRequest (request);
