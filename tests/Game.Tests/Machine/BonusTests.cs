@@ -97,7 +97,7 @@ namespace Game.Tests.Machine
 		}
 
 		[Fact]
-		public void Standard_picker_counts_a_pick_down()
+		public void Standard_picker_counts_the_picks_down_and_ends_with_its_results()
 		{
 			try
 			{
@@ -109,6 +109,45 @@ namespace Game.Tests.Machine
 
 				Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
 				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 10));
+				var tiles = Resources.FindObjectsOfTypeAll<Transform>().Where(t => t.name == "button_idle" && t.parent.name == "ATWPickableView" && t.gameObject.activeInHierarchy).ToList();
+				for (int i = 0; i < tiles.Count && TextOf("ATWPicksRemaining", "txt") != "0"; i++)   // a picked tile's button stays; tapping it again does nothing
+				{
+					new UafServer.AutomationTapRequestHandler().UnityNativeGuiTapInputHandler(tiles[i].gameObject, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+					_program.RunUntil(() => false, 3);
+				}
+				Assert.Equal("0", TextOf("ATWPicksRemaining", "txt"));
+				Assert.True(_program.RunUntil(() => Shown("btn_spin"), 30));   // the results came, closed themselves and the bonus was left
+			}
+			finally
+			{
+				Restart();
+			}
+		}
+
+		[Fact]
+		public void Raining_money_opens_the_next_round_or_sells_a_retry_for_diamonds_after_a_whammy()
+		{
+			try
+			{
+				GaffSpin(5, 6, 7);
+				Assert.True(_program.RunUntil(() => GameObject.Find("CloudEffects_1/button") != null, 60));
+				_program.RunUntil(() => false, 6);             // the clouds' intros
+				Assert.Equal("Pass", Tap("CloudEffects_1/button"));
+				Assert.True(_program.RunUntil(() => GameObject.Find("CloudEffects_1/button") == null, 10));
+				Assert.True(_program.RunUntil(() => Shown("BonusUpsellViewDialogObject") || GameObject.Find("CloudEffects_1/button") != null, 30));
+				if (Shown("BonusUpsellViewDialogObject"))
+				{
+					BasePlayerModel player = _program.Get<BasePlayerModel>();
+					Flush();
+					_program.RunUntil(() => false, 2);
+					ulong shown = player.diamonds;
+					long diamonds = _program.player.diamonds;
+					Assert.Equal("Pass", Tap("BonusUpsellViewDialogObject/btnAccept"));
+					Assert.Equal(shown - 5, player.diamonds);   // slot1_rm_picker's retry cost
+					Flush();
+					Assert.True(_program.RunUntil(() => _program.player.diamonds == diamonds - 5, 15), "server diamonds " + _program.player.diamonds + " of " + diamonds);
+				}
+				Assert.True(_program.RunUntil(() => GameObject.Find("CloudEffects_1/button") != null, 30));   // the clouds can be picked again
 			}
 			finally
 			{
