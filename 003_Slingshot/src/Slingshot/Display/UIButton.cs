@@ -397,10 +397,13 @@ namespace Slingshot.Display
             foreach (Transform child in element.gameObject.transform)
             {
                 DisplayElement e = child.gameObject.GetComponent<DisplayElement>();
-                var v = e.view as UIButton;
-                if(v!=null)
+                if(e!=null)
                 {
-                    v.setPressEvent(type, data);
+                    var v = e.view as UIButton;
+                    if(v!=null)
+                    {
+                        v.setPressEvent(type, data);
+                    }
                 }
             }
         }
