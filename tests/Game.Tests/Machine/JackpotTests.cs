@@ -30,8 +30,8 @@ namespace Game.Tests.Machine
 		[Fact]
 		public void DeclaredWinnerGetsTheForcedJackpotAndTheAcknowledgementEndsIt()
 		{
-			// The lobby's jackpot banner runs the tickers: pj1's climbs to its pool.
-			Assert.True(_program.RunUntil(() => _program.Get<JackpotManager>().GetJackpotTickerByJackpotId("pj1")?.CurrentPrizePoolValue >= 1000000, 10));
+			// The lobby shows pj1's jackpot banner with its ticker, climbed to the pool.
+			Assert.True(_program.RunUntil(() => Shown("jackpotBannerTicker") && _program.Get<JackpotManager>().GetJackpotTickerByJackpotId("pj1")?.CurrentPrizePoolValue >= 1000000, 10));
 			Assert.Equal("Pass", Tap("slot1/_Buttons_BtnSlotGame"));
 			Assert.True(_program.RunUntil(() => Shown("JackpotIntroPopupView"), 60));
 			Assert.Equal("pj1", JackpotManager.LastBetSelectionScreenJackpotId);
