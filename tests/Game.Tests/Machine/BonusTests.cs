@@ -110,12 +110,13 @@ namespace Game.Tests.Machine
 				Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
 				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 10));
 				var tiles = Resources.FindObjectsOfTypeAll<Transform>().Where(t => t.name == "button_idle" && t.parent.name == "ATWPickableView" && t.gameObject.activeInHierarchy).ToList();
-				for (int i = 0; i < tiles.Count && TextOf("ATWPicksRemaining", "txt") != "0"; i++)   // a picked tile's button stays; tapping it again does nothing
+				string left = "3";   // the last count read: the picker may close soon after its last pick
+				for (int i = 0; i < tiles.Count && left != "0"; i++)   // a picked tile's button stays; tapping it again does nothing
 				{
 					new UafServer.AutomationTapRequestHandler().UnityNativeGuiTapInputHandler(tiles[i].gameObject, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
-					_program.RunUntil(() => false, 3);
+					_program.RunUntil(() => (left = TextOf("ATWPicksRemaining", "txt") ?? left) == "0", 3);
 				}
-				Assert.Equal("0", TextOf("ATWPicksRemaining", "txt"));
+				Assert.Equal("0", left);
 				Assert.True(_program.RunUntil(() => Shown("btn_spin"), 30));   // the results came, closed themselves and the bonus was left
 			}
 			finally
@@ -143,7 +144,7 @@ namespace Game.Tests.Machine
 					ulong shown = player.diamonds;
 					long diamonds = _program.player.diamonds;
 					Assert.Equal("Pass", Tap("BonusUpsellViewDialogObject/btnAccept"));
-					Assert.Equal(shown - 5, player.diamonds);   // slot1_rm_picker's retry cost
+					Assert.True(_program.RunUntil(() => player.diamonds == shown - 5, 5), "diamonds " + player.diamonds + " of " + shown);   // slot1_rm_picker's retry cost
 					Flush();
 					Assert.True(_program.RunUntil(() => _program.player.diamonds == diamonds - 5, 15), "server diamonds " + _program.player.diamonds + " of " + diamonds);
 				}
