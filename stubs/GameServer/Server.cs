@@ -26,6 +26,7 @@ namespace GameServer
         public ulong xpPoints;
         public int saveRevision;
         public readonly HashSet<uint> seenFlags = new HashSet<uint>();
+        public AgeCheck ageCheck;
     }
 
     public partial class Server
@@ -267,6 +268,7 @@ namespace GameServer
                 stats.id = player.tntId;
                 stats.xp = new XP { level = player.level, points = player.xpPoints };
                 stats.saveRevision = player.saveRevision;
+                stats.ageCheck = player.ageCheck;
                 foreach (KeyValuePair<string, List<string>> suite in _content.Suites())
                 {
                     SuiteProgress progress = new SuiteProgress { id = suite.Key };
@@ -287,7 +289,7 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Applies a change list's coin, diamond and xp deltas and first-time flags when its revision is the player's; a resend of the
+        /// Applies a change list's coin, diamond and xp deltas, first-time flags and age check when its revision is the player's; a resend of the
         /// last applied revision is answered without applying it again; any other revision is a conflict (409).
         /// </summary>
         void Save(HttpListenerContext ctx, PlayerState player)
@@ -339,6 +341,8 @@ namespace GameServer
                 player.coins += change.level_up_change.coinsToAward;
                 player.diamonds += change.level_up_change.diamondsToAward;
             }
+            if (change.age_check_change != null)
+                player.ageCheck = new AgeCheck { age = change.age_check_change.age, timestamp = change.age_check_change.timestamp };
             if (change.firsttime_seen_change != null)
                 player.seenFlags.UnionWith(change.firsttime_seen_change.newly_seen);
             if (change.debug_give_coins_change != null)

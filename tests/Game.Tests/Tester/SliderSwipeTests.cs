@@ -69,6 +69,8 @@ namespace Game.Tests.Tester
             Assert.Equal("Pass", Request("Tap", "AgeGatePopup/btnAccept"));
             GameHost.RunFrames(() => Shown("AgeGatePopup") == null, TimeSpan.FromSeconds(10));
             Assert.Equal(uint.Parse(shown), Get<PlayerStatsModel>().ageCheck.age);
+            GameHost.RunFrames(() => _game.Player.ageCheck != null, TimeSpan.FromSeconds(10));
+            Assert.Equal(uint.Parse(shown), _game.Player.ageCheck.age);
         }
     }
 }
