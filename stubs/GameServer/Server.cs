@@ -271,6 +271,8 @@ namespace GameServer
                 stats.ageCheck = player.ageCheck;
                 foreach (KeyValuePair<string, List<string>> suite in _content.Suites())
                 {
+                    if (!SuiteUnlocked(player, suite.Key))
+                        continue;
                     SuiteProgress progress = new SuiteProgress { id = suite.Key };
                     foreach (string slot in suite.Value)
                         if (SlotUnlocked(player, slot))
