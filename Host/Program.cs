@@ -63,6 +63,7 @@ public static class Program
     public static int Main(string[] args)
     {
         string dataPath = Path.Combine(Path.GetTempPath(), "slots-game");
+        int tournamentMinutes = 0;
         for (int i = 0; i + 1 < args.Length; i++)
             if (args[i] == "--data")
                 dataPath = Path.GetFullPath(args[i + 1]);
@@ -72,8 +73,12 @@ public static class Program
                 NimbleBridge_Network.Wifi = args[i + 1] != "carrier";   // the device on Wi-Fi or on carrier data
             else if (args[i] == "--free-space-mb")
                 EngineHost.FreeSpaceMegabytes = int.Parse(args[i + 1]);   // the device's free storage
+            else if (args[i] == "--tournament-minutes")
+                tournamentMinutes = int.Parse(args[i + 1]);   // the server stand-in's tournament length
 
         GameServer.Server server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
+        if (tournamentMinutes > 0)
+            server.TournamentLength = TimeSpan.FromMinutes(tournamentMinutes);
         server.Start();
         Console.WriteLine("Game server stand-in on " + server.BaseUrl + ", data in " + dataPath);
 
