@@ -28,6 +28,7 @@ namespace Game.Tests.Econ
 			_localUrls = LocalUrls("http://127.0.0.1:" + port + "/", "http://127.0.0.1:" + port + "/");
 			server = GameHost.CreateServer(port, GameHost.FindRoot());
 			server.Start();
+			Game.Tests.Start.NewProcess.ReturningPlayer(server, data);
 			Start();
 		}
 

@@ -59,6 +59,29 @@ namespace Game.Tests.Start
             Assert.Equal(_server.Players.Values.Single().coins, HudCoins());
         }
 
+        /// <summary>Job 43: a new player's lobby opens on the lobby tutorial; tapping its slot enters the slot and saves the tutorial as seen.</summary>
+        [Fact]
+        public void NewPlayerGetsTheLobbyTutorialAndTappingItsSlotSavesItSeen()
+        {
+            _server = Server(null);
+            _server.Start();
+            GameHost.LoadScenes(_data);
+            Func<bool> tutorialShown = () => Resources.FindObjectsOfTypeAll<UnityEngine.UI.Text>().Any(t => t.text == "lobby_ftue_header_step_1" && t.gameObject.activeInHierarchy);
+            GameHost.RunFrames(tutorialShown, TimeSpan.FromSeconds(120));
+            Assert.True(tutorialShown());
+
+            var context = (strange.extensions.context.impl.MVCSContext)UnityEngine.Object.FindObjectOfType<Slingshot.Game.SlotsBootstrap>().context;
+            uint id = context.injectionBinder.GetInstance<Slingshot.Game.FirstTimeConfigModel>().getConfigMapping("lobby_ftue");
+            GameHost.RunFrames(() => false, TimeSpan.FromSeconds(3));   // the tutorial's intro
+            Assert.Equal("Pass", Game.Tests.Machine.MachineTests.Tap("FTUE_SlotIcon/slot1/_Buttons_BtnSlotGame"));
+            GameHost.RunFrames(() => _server.Players.Values.Single().seenFlags.Contains(id) && Find("btn_spin") != null, TimeSpan.FromSeconds(60));
+
+            Assert.Contains(id, _server.Players.Values.Single().seenFlags);
+            Assert.True(context.injectionBinder.GetInstance<Slingshot.Game.PlayerStatsModel>().firstTimeFlagModel.hasSeen(id));
+            Assert.NotNull(Find("btn_spin"));
+            Assert.False(tutorialShown());
+        }
+
         [Fact]
         public void StartWaitsForServerAndForMissingConfig()
         {

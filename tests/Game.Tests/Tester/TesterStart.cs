@@ -31,7 +31,9 @@ namespace Game.Tests.Tester
             // A start is a new process: no automation server, commands in flight or store view of an earlier start.
             Game.Tests.Start.NewProcess.Begin();
             typeof(TestAutomationManager).GetField("mIsInitialized", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-            GameHost.LoadScenes(Path.Combine(Path.GetTempPath(), "tester-" + Guid.NewGuid().ToString("N")));
+            string data = Path.Combine(Path.GetTempPath(), "tester-" + Guid.NewGuid().ToString("N"));
+            Game.Tests.Start.NewProcess.ReturningPlayer(Server, data);
+            GameHost.LoadScenes(data);
             // The scene's performance overlay object, which the metric requests read.
             new GameObject("GameMetrics").AddComponent<GameMetricsManager>();
             GameHost.RunFrames(() => Find("container_slot") != null && Find("_Buttons_BtnSlotGame") != null && Server.Players.Count == 1, TimeSpan.FromSeconds(120));
