@@ -72,6 +72,9 @@ public static class Program
                 NimbleBridge_Network.Wifi = args[i + 1] != "carrier";   // the device on Wi-Fi or on carrier data
             else if (args[i] == "--free-space-mb")
                 EngineHost.FreeSpaceMegabytes = int.Parse(args[i + 1]);   // the device's free storage
+            else if (args[i] == "--store-item")   // <sku>=<price>: what the device's app store sells (in USD)
+                NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem(args[i + 1].Split('=')[0],
+                    float.Parse(args[i + 1].Split('=')[1], System.Globalization.CultureInfo.InvariantCulture), "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
 
         GameServer.Server server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
         server.Start();

@@ -101,7 +101,7 @@ namespace Slingshot.Game
             //swap neighbouring boosters that share a multiplier
             int i = 0;
             int j = 1;
-            foreach (string id in boosterIDs)
+            foreach (string id in boosterIDs.ToArray())
             {
                 if (j >= boosterIDs.Count) break;
 
