@@ -26,6 +26,8 @@ namespace GameServer
         /// <summary>Order ids of the receipts already credited.</summary>
         public readonly HashSet<string> creditedOrders = new HashSet<string>();
         public string deployedBooster;
+        /// <summary>Unopened chance packs per slot and the collectible cards held, as the client's collectibles changes leave them.</summary>
+        public readonly CollectiblesProgress collectibles = new CollectiblesProgress();
         public bool ftuePackOpened;
         public double safeCoins;
         /// <summary>Coins won per spin on each slot, by time, for the tournament standings.</summary>
@@ -320,12 +322,13 @@ namespace GameServer
                 if (player.deployedBooster != null)
                     stats.boosterState = new BoosterState { id = player.deployedBooster };
                 stats.finishedTournaments.AddRange(player.finishedTournaments.Values);
+                stats.collectiblesProgress = player.collectibles;
             }
         }
 
         /// <summary>
         /// What a saved change does to the economy: a spin fills the safe and counts for the tournament, a booster
-        /// deploy uses one booster, a claimed tournament prize is paid once, collectibles move the wallet.
+        /// deploy uses one booster, a claimed tournament prize is paid once, collectibles move the wallet, the chance packs, the cards and the sets traded in.
         /// </summary>
         void ApplyEconomy(PlayerState player, Change change)
         {
@@ -360,7 +363,31 @@ namespace GameServer
                 else if (finished.award.name == "diamonds") player.diamonds += long.Parse(finished.award.value);
             }
             if (change.collectibles_change != null)
+            {
                 ApplyAwards(player, change.collectibles_change.walletDeltas);
+                foreach (Award pack in change.collectibles_change.chancePackDeltas)
+                {
+                    CollectiblesSlotStatus slot = player.collectibles.slotStatus.Find(st => st.slotId == pack.name);
+                    if (slot == null)
+                        player.collectibles.slotStatus.Add(slot = new CollectiblesSlotStatus { slotId = pack.name });
+                    slot.unopenedPacks = (uint)Math.Max(0L, slot.unopenedPacks + long.Parse(pack.value));
+                }
+                string traded = change.collectibles_change.collectedSlotId;
+                if (traded != null)
+                {
+                    CollectiblesSlotStatus slot = player.collectibles.slotStatus.Find(st => st.slotId == traded);
+                    if (slot == null)
+                        player.collectibles.slotStatus.Add(slot = new CollectiblesSlotStatus { slotId = traded });
+                    slot.timesCollected++;
+                }
+                foreach (Award card in change.collectibles_change.collectibleItemAwardDeltas)
+                {
+                    CollectiblesItem item = player.collectibles.items.Find(i => i.itemId == card.name);
+                    if (item == null)
+                        player.collectibles.items.Add(item = new CollectiblesItem { itemId = card.name });
+                    item.count = (uint)Math.Max(0L, item.count + long.Parse(card.value));
+                }
+            }
         }
     }
 }

@@ -137,12 +137,19 @@ namespace Game.Tests.Econ
 				Assert.Contains(cards.Last().cardType, new[] { CollectiblesCardType.SILVER, CollectiblesCardType.GOLD });
 			}
 
+			// Two packs won on slot1 reach the server; opening one takes it away and pays into the wallet.
+			_program.dispatcher.Dispatch("CollectiblesEvents_SendCollectibleChange", CollectiblesEvents.generateSpunCollectibleData("slot1", 2));
+			Save();
+			Func<uint> packs = () => _program.player.collectibles.slotStatus.Single(st => st.slotId == "slot1").unopenedPacks;
+			uint won = packs();
+			Assert.True(won >= 2);
 			long coins = _program.player.coins;
 			_program.dispatcher.Dispatch("CollectiblesEvents_SendCollectibleChange", new Dictionary<string, object> {
 				{ "chancePackDeltas", new List<Award> { new Award { name = "slot1", value = "-1" } } },
 				{ "walletDeltas", new List<Award> { new Award { name = "coins", value = "100000" } } } });
 			Save();
 			Assert.Equal(coins + 100000, _program.player.coins);
+			Assert.Equal(won - 1, packs());
 		}
 
 		[Fact]
