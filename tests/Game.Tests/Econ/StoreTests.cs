@@ -1,6 +1,7 @@
 // Jobs 21 and 22 on the started program: buying coins through the platform billing (paid only when the test says so),
 // the receipt the game server checks and what it credits, a refused receipt, and a receipt kept over a restart.
 #if HOST_START
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -171,6 +172,25 @@ namespace Game.Tests.Econ
 			Assert.True(_program.RunUntil(() => cancelledShown, 10));
 			CloseConfirmation();
 			Assert.Equal(coins, _program.player.coins);
+		}
+
+		[Fact]
+		public void The_store_inventory_lists_the_boosters_held_even_two_of_one_multiplier()
+		{
+			BasePlayerModel wallet = _program.Get<BasePlayerModel>();
+			foreach (string id in new[] { "coins2x", "xp2x" })
+			{
+				_program.player.boosters[id] = _program.player.boosters.GetValueOrDefault(id) + 1;
+				wallet.creditBoosters(id, 1);
+			}
+			_program.Get<PlayerStatsModel>().firstTimeFlagModel.setSeenFlag(_program.Get<FirstTimeConfigModel>().getConfigMapping("boosters_seeded"), true);
+			Tap(EconProgram.Find("btn_add"));
+			Assert.True(_program.RunUntil(() => EconProgram.Find("StoreView")?.Find("btnInventory")?.gameObject.activeInHierarchy == true, 10));
+			Tap(EconProgram.Find("StoreView").Find("btnInventory"));
+			Func<string, bool> row = label => Resources.FindObjectsOfTypeAll<Text>().Any(t => t.text == label && t.gameObject.activeInHierarchy);
+			Assert.True(_program.RunUntil(() => row("2X COINS") && row("2X XP"), 10));
+			Tap(EconProgram.Find("StoreView").Find("btnClose"));
+			Assert.True(_program.RunUntil(() => EconProgram.Find("StoreView")?.gameObject.activeInHierarchy != true, 10));
 		}
 
 		static void Tap(Transform button)
