@@ -75,6 +75,9 @@ public static class Program
                 EngineHost.FreeSpaceMegabytes = int.Parse(args[i + 1]);   // the device's free storage
             else if (args[i] == "--tournament-minutes")
                 tournamentMinutes = int.Parse(args[i + 1]);   // the server stand-in's tournament length
+            else if (args[i] == "--store-item")   // <sku>=<price>: what the device's app store sells (in USD)
+                NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem(args[i + 1].Split('=')[0],
+                    float.Parse(args[i + 1].Split('=')[1], System.Globalization.CultureInfo.InvariantCulture), "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
 
         GameServer.Server server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
         if (tournamentMinutes > 0)
