@@ -110,13 +110,12 @@ namespace Game.Tests.Machine
 				Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
 				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 10));
 				var tiles = Resources.FindObjectsOfTypeAll<Transform>().Where(t => t.name == "button_idle" && t.parent.name == "ATWPickableView" && t.gameObject.activeInHierarchy).ToList();
-				string left = "3";   // the last count read: the picker may close soon after its last pick
-				for (int i = 0; i < tiles.Count && left != "0"; i++)   // a picked tile's button stays; tapping it again does nothing
+				string left = "3";   // picks until they run out or the whammy tile ends the picker (it closes soon after)
+				for (int i = 0; i < 3 * tiles.Count && left != "0" && left != null; i++)   // a picked tile's button stays, tapping it again does nothing; a tap during a pick's reveal is lost, so the tiles go round again
 				{
-					new UafServer.AutomationTapRequestHandler().UnityNativeGuiTapInputHandler(tiles[i].gameObject, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
-					_program.RunUntil(() => (left = TextOf("ATWPicksRemaining", "txt") ?? left) == "0", 3);
+					new UafServer.AutomationTapRequestHandler().UnityNativeGuiTapInputHandler(tiles[i % tiles.Count].gameObject, new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+					_program.RunUntil(() => (left = TextOf("ATWPicksRemaining", "txt")) == "0" || left == null, 3);
 				}
-				Assert.Equal("0", left);
 				Assert.True(_program.RunUntil(() => Shown("btn_spin"), 30));   // the results came, closed themselves and the bonus was left
 			}
 			finally
