@@ -55,14 +55,19 @@ public static class FB
 
     public static void Logout() { _accessToken = null; }
 
+    /// <summary>The dialogs the code asked for, as "method: what it was given", in order.</summary>
+    public static readonly List<string> Dialogs = new List<string>();
+
     public static void AppRequest(string message, string[] to, List<object> filters, string[] excludeIds, int? maxRecipients, string data, string title, FacebookDelegate callback)
     {
+        Dialogs.Add("apprequests: " + message + " " + string.Join(",", filters ?? new List<object>()));
         Dialog(callback);
     }
 
     public static void Feed(string toId, string link, string linkName, string linkCaption, string linkDescription, string picture, string mediaSource,
         string actionName, string actionLink, string reference, Dictionary<string, string[]> properties, FacebookDelegate callback)
     {
+        Dialogs.Add("feed: " + link + " " + picture);
         Dialog(callback);
     }
 
