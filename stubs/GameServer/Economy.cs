@@ -373,7 +373,7 @@ namespace GameServer
                     slot.unopenedPacks = (uint)Math.Max(0L, slot.unopenedPacks + long.Parse(pack.value));
                 }
                 string traded = change.collectibles_change.collectedSlotId;
-                if (traded != null)
+                if (!string.IsNullOrEmpty(traded))
                 {
                     CollectiblesSlotStatus slot = player.collectibles.slotStatus.Find(st => st.slotId == traded);
                     if (slot == null)
