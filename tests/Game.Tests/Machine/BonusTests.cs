@@ -1,6 +1,7 @@
 // Bonus jobs on the started program (the machine tests' shared start): a gaff queued in the debug evaluator decides the
 // spin, as the cheat menu's symbol-combination page does; the bonus screens are then tapped through.
 #if HOST_START
+using System;
 using System.Linq;
 using Slingshot.Game;
 using UnityEngine;
@@ -17,7 +18,7 @@ namespace Game.Tests.Machine
 			return text == null ? null : text.text;
 		}
 
-		/// <summary>Spins with the reels stopped where the gaff says (slot1_math: 1,2,3 free spins; 3,4,5 picker; 0,3,1 three s01).</summary>
+		/// <summary>Spins with the reels stopped where the gaff says (slot1_math: 1,2,3 free spins; 3,4,5 picker; 0,3,1 three s01; 8,8,8 chance pack).</summary>
 		void GaffSpin(params uint[] stops)
 		{
 			if (!Shown("_Buttons_BtnSlotGame"))
@@ -69,6 +70,24 @@ namespace Game.Tests.Machine
 			Assert.True(_program.RunUntil(() => player.coins == coins + win, 10), "coins " + player.coins);
 			Flush();
 			Assert.True(_program.RunUntil(() => _program.player.coins == (long)player.coins, 15), "server coins " + _program.player.coins);
+		}
+
+		[Fact]
+		public void Three_collectible_symbols_win_a_chance_pack_that_reaches_the_server()
+		{
+			try
+			{
+				Func<uint> server = () => _program.player.collectibles.slotStatus.Where(st => st.slotId == "slot1").Select(st => st.unopenedPacks).FirstOrDefault();
+				uint packs = server();
+				GaffSpin(8, 8, 8);
+				Assert.True(_program.RunUntil(() => _program.Get<PlayerStatsModel>().collectiblesProgress.getCollectibleSlotProgress("slot1").unopenedPacks == packs + 1, 20));
+				Flush();
+				Assert.True(_program.RunUntil(() => server() == packs + 1, 15), "server packs " + server());
+			}
+			finally
+			{
+				Restart();
+			}
 		}
 
 		[Fact]
