@@ -326,6 +326,15 @@ namespace GameServer
             }
         }
 
+        /// <summary>The player's collectibles status of a slot, made at its first change.</summary>
+        static CollectiblesSlotStatus CollectiblesSlot(PlayerState player, string slotId)
+        {
+            CollectiblesSlotStatus slot = player.collectibles.slotStatus.Find(st => st.slotId == slotId);
+            if (slot == null)
+                player.collectibles.slotStatus.Add(slot = new CollectiblesSlotStatus { slotId = slotId });
+            return slot;
+        }
+
         /// <summary>
         /// What a saved change does to the economy: a spin fills the safe and counts for the tournament, a booster
         /// deploy uses one booster, a claimed tournament prize is paid once, collectibles move the wallet, the chance packs, the cards and the sets traded in.
@@ -367,19 +376,12 @@ namespace GameServer
                 ApplyAwards(player, change.collectibles_change.walletDeltas);
                 foreach (Award pack in change.collectibles_change.chancePackDeltas)
                 {
-                    CollectiblesSlotStatus slot = player.collectibles.slotStatus.Find(st => st.slotId == pack.name);
-                    if (slot == null)
-                        player.collectibles.slotStatus.Add(slot = new CollectiblesSlotStatus { slotId = pack.name });
+                    CollectiblesSlotStatus slot = CollectiblesSlot(player, pack.name);
                     slot.unopenedPacks = (uint)Math.Max(0L, slot.unopenedPacks + long.Parse(pack.value));
                 }
                 string traded = change.collectibles_change.collectedSlotId;
                 if (!string.IsNullOrEmpty(traded))
-                {
-                    CollectiblesSlotStatus slot = player.collectibles.slotStatus.Find(st => st.slotId == traded);
-                    if (slot == null)
-                        player.collectibles.slotStatus.Add(slot = new CollectiblesSlotStatus { slotId = traded });
-                    slot.timesCollected++;
-                }
+                    CollectiblesSlot(player, traded).timesCollected++;
                 foreach (Award card in change.collectibles_change.collectibleItemAwardDeltas)
                 {
                     CollectiblesItem item = player.collectibles.items.Find(i => i.itemId == card.name);

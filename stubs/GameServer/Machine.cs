@@ -25,6 +25,20 @@ namespace GameServer
         /// <summary>Whether the player has this slot; a new player has the slots that open at level 1.</summary>
         bool SlotUnlocked(PlayerState player, string slotId)
         {
+            StartingUnlocks(player);
+            return player.unlockedSlots.Contains(slotId);
+        }
+
+        /// <summary>Whether the player has this suite; a new player has the suites of the slots that open at level 1.</summary>
+        bool SuiteUnlocked(PlayerState player, string suiteId)
+        {
+            StartingUnlocks(player);
+            return player.unlockedSuites.Contains(suiteId);
+        }
+
+        /// <summary>Makes a new player's sets of unlocked slots and suites: those that open at level 1.</summary>
+        void StartingUnlocks(PlayerState player)
+        {
             if (player.unlockedSlots == null)
             {
                 player.unlockedSlots = new HashSet<string>();
@@ -38,7 +52,6 @@ namespace GameServer
                             player.unlockedSuites.Add(suite.id);
                         }
             }
-            return player.unlockedSlots.Contains(slotId);
         }
 
         /// <summary>What the machine jobs add to a suite's progress and to the stats.</summary>
@@ -49,13 +62,6 @@ namespace GameServer
                 progress.minorlHarvestTimeStamp = time;
             stats.numDailyFreeSpinsRemaining = player.dailyFreeSpinsRemaining;
             stats.lastDailyFreeSpinClaimEpoch = player.lastDailyFreeSpinClaimEpoch;
-        }
-
-        /// <summary>Whether the player has this suite.</summary>
-        bool SuiteUnlocked(PlayerState player, string suiteId)
-        {
-            SlotUnlocked(player, suiteId);   // makes a new player's sets
-            return player.unlockedSuites.Contains(suiteId);
         }
 
         /// <summary>Applies a saved slot unlock, suite unlock, collect bonus time and daily free spin count and wins.</summary>
