@@ -27,6 +27,7 @@ namespace GameServer
         public int saveRevision;
         public readonly HashSet<uint> seenFlags = new HashSet<uint>();
         public AgeCheck ageCheck;
+        public UserRating userRating;
     }
 
     public partial class Server
@@ -269,6 +270,7 @@ namespace GameServer
                 stats.xp = new XP { level = player.level, points = player.xpPoints };
                 stats.saveRevision = player.saveRevision;
                 stats.ageCheck = player.ageCheck;
+                stats.userRating = player.userRating;
                 foreach (KeyValuePair<string, List<string>> suite in _content.Suites())
                 {
                     if (!SuiteUnlocked(player, suite.Key))
@@ -345,6 +347,13 @@ namespace GameServer
             }
             if (change.age_check_change != null)
                 player.ageCheck = new AgeCheck { age = change.age_check_change.age, timestamp = change.age_check_change.timestamp };
+            if (change.user_rating_change != null)
+            {
+                UserRatingChange r = change.user_rating_change;
+                player.userRating = new UserRating { is_rated = r.is_rated, app_version = r.app_version, timestamp = r.timestamp };
+                if (r.is_likedSpecified)
+                    player.userRating.is_liked = r.is_liked;
+            }
             if (change.firsttime_seen_change != null)
                 player.seenFlags.UnionWith(change.firsttime_seen_change.newly_seen);
             if (change.debug_give_coins_change != null)
