@@ -254,6 +254,26 @@ namespace Game.Tests.Account
 			}
 		}
 
+		[Fact]
+		public void Save_interval_still_sends_a_queued_change_after_the_game_is_paused_and_resumed()
+		{
+			using (var context = new AccountContext())
+			{
+				var sent = new List<object>();
+				context.dispatcher.AddListener("SaveChangelist", (IEvent e) => sent.Add(e.data));
+				context.Get<TntId>().value = "1001";
+				var save = context.Get<Slingshot.Save.SaveService>();
+				save.saveIntervalSeconds = 1;
+				save.setupTimer();
+				context.dispatcher.Dispatch("GameEvents_PAUSED");
+				context.dispatcher.Dispatch("GameEvents_RESUMED");
+				context.commandBinder.Bind("TutorialPopupEvents_MarkTutorialSeen").To<MarkTutorialSeenCommand>();
+				context.dispatcher.Dispatch("TutorialPopupEvents_MarkTutorialSeen", new DataEvent("TutorialPopupEvents_MarkTutorialSeen", false, MarkTutorialSeenCommand.makeData(3)));
+
+				Assert.True(context.RunUntil(() => sent.Count > 0));
+			}
+		}
+
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]

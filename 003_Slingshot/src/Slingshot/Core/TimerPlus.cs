@@ -83,6 +83,9 @@ namespace Slingshot.Core
 
 		public void start()
 		{
+			// stop() unhooked the handler; hook it again (once) so a restarted timer still calls back.
+			timer.Elapsed -= new ElapsedEventHandler(timerHandler);
+			timer.Elapsed += new ElapsedEventHandler(timerHandler);
 			timer.Start();
 		}
 		
