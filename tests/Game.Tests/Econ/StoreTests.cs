@@ -193,6 +193,20 @@ namespace Game.Tests.Econ
 			Assert.True(_program.RunUntil(() => EconProgram.Find("StoreView")?.gameObject.activeInHierarchy != true, 10));
 		}
 
+		[Fact]
+		public void A_store_link_the_app_was_opened_with_opens_the_store_on_its_tab_once_the_store_is_set_up()
+		{
+			_program.Stop();
+			EngineHost.LaunchUri = "dalvatiaslots://slots.example/store?tab=3";
+			_program.Start();
+			StoreModel store = _program.Get<StoreModel>();
+			Assert.True(_program.RunUntil(() => store.storeOpen, 30));
+			// The inventory tab, or the boosters tab when the inventory is empty.
+			Assert.True(store.isInventoryTabSelected || store.isBoosterTabSelected);
+			Tap(Resources.FindObjectsOfTypeAll<Transform>().First(t => t.name == "StoreView" && t.gameObject.activeInHierarchy).Find("btnClose"));
+			Assert.True(_program.RunUntil(() => !store.storeOpen, 10));
+		}
+
 		static void Tap(Transform button)
 		{
 			PointerEventData pointer = new PointerEventData(EventSystem.current);

@@ -100,7 +100,6 @@ namespace Slingshot.Game
       _backgroundDownloadQueuedPackNames = new List<string>();
 
       _timeAtWhichUserEnteredLobby = ServerTime.Instance.getTime();
-      _deeplinkService.enabled = true;
 
 
 
@@ -138,6 +137,7 @@ namespace Slingshot.Game
 			dispatcher.Dispatch("OptionsEvents_EnableReturnToLobbyButton", new EnableReturnToLobbyData(false, null));
 			dispatcher.Dispatch("globalHudControlsUponEnteringLobby");
 			dispatcher.Dispatch("StoreEvents_createStore");
+			_deeplinkService.enabled = true;
 
       // fetch tournaments for lobby ui
 			dispatcher.Dispatch("RestServiceCommandEvent_Tournaments_all", new RestServiceCommandEvent("RestServiceCommandEvent_Tournaments_all"));

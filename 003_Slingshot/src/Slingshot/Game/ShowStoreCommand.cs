@@ -35,7 +35,13 @@ namespace Slingshot.Game
             object tab;
             // A missing "tab" leaves tab null, and the int unboxing then throws.
             reward.TryGetValue("tab", out tab);
-			_model.selectedTab = (StoreModel.storeCategories) (int) tab;
+            // The store may still be loading (a deep link right after start): its inventory view exists once it is initialized.
+            _storeView.callWhenInitialized(selectTabAndOpenStore, tab);
+        }
+
+        private void selectTabAndOpenStore(params object[] args)
+        {
+			_model.selectedTab = (StoreModel.storeCategories) (int) args[0];
 
             // An empty inventory tab falls back to boosters so the store never opens on an empty
             // page.
