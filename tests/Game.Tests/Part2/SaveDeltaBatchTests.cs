@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using calvetra.cascade.proto.lobbyv2;
 using calvetra.cascade.save.change;
 using calvetra.velvet.save.change;
 using Slingshot.Save;
@@ -15,6 +17,21 @@ namespace Game.Tests.Part2
             builder.spinAward("coins", coins).spinAward("coins", bonus);
             builder.timestamp = 1700000000;
             return builder.build();
+        }
+
+        [Fact]
+        public void A_shorter_message_written_over_a_longer_file_reads_back_whole()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "part2-pn-" + Path.GetRandomFileName());
+            IncentivisedPNConfig config = new IncentivisedPNConfig();
+            config.incentivisedPns.Add(new IncentivisedPn { minutesAfter = 1440, message = "bonus" });
+            Slingshot.Game.ProtobufMessageUtils.writeToFile("pn.pb", dir, config);
+            config.incentivisedPns[0].minutesAfter = 1;
+            Slingshot.Game.ProtobufMessageUtils.writeToFile("pn.pb", dir, config);
+            var read = (IncentivisedPNConfig)Slingshot.Game.ProtobufMessageUtils.readFromFile("pn.pb", dir, typeof(IncentivisedPNConfig));
+            Directory.Delete(dir, true);
+
+            Assert.Equal(1ul, read.incentivisedPns.Single().minutesAfter);
         }
 
         [Fact]

@@ -74,9 +74,7 @@ public class FileUtils
 		
 		try
 		{
-			// FileMode.Open does not truncate, so a shorter payload leaves old trailing bytes in
-			// the file.
-			fileStream = File.Open(fullPath, FileMode.Open, FileAccess.Write);
+			fileStream = File.Open(fullPath, FileMode.Truncate, FileAccess.Write);
 		}
 		catch( FileNotFoundException )
 		{
