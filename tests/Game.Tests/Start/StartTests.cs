@@ -82,6 +82,20 @@ namespace Game.Tests.Start
             Assert.False(tutorialShown());
         }
 
+        /// <summary>Job 36: a launch link whose dialog opens on the current screen is acted on once the lobby is that screen.</summary>
+        [Fact]
+        public void LaunchLinkToTheCollectiblesOpensThemOnTheLobby()
+        {
+            _server = Server(null);
+            _server.Start();
+            EngineHost.LaunchUri = "dalvatiaslots://slots/collectibles";
+            GameHost.LoadScenes(_data);
+            Func<bool> shown = () => LobbyShown() && Find("collectiblesDialog")?.parent?.name == "frontDialogLayer";
+            GameHost.RunFrames(shown, TimeSpan.FromSeconds(120));
+
+            Assert.True(shown());
+        }
+
         [Fact]
         public void StartWaitsForServerAndForMissingConfig()
         {

@@ -100,7 +100,6 @@ namespace Slingshot.Game
       _backgroundDownloadQueuedPackNames = new List<string>();
 
       _timeAtWhichUserEnteredLobby = ServerTime.Instance.getTime();
-      _deeplinkService.enabled = true;
 
 
 
@@ -282,6 +281,7 @@ namespace Slingshot.Game
     private void onCurrentScreenViewAdded()
     {
 			_loadingWatchDog.setLoadSuccess();
+			_deeplinkService.enabled = true;
 
 			// Age gate already shown: go straight to purchases; otherwise show it when config
 			// asks, and resolve after it passes.
