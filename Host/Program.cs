@@ -82,6 +82,7 @@ public static class Program
         GameServer.Server server = GameHost.CreateServer(GameServer.Server.DEFAULT_PORT, GameHost.FindRoot());
         if (tournamentMinutes > 0)
             server.TournamentLength = TimeSpan.FromMinutes(tournamentMinutes);
+        server.StateFile = Path.Combine(dataPath, "server-players.json");   // the server keeps its players across restarts
         server.Start();
         Console.WriteLine("Game server stand-in on " + server.BaseUrl + ", data in " + dataPath);
 

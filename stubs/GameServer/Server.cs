@@ -47,6 +47,17 @@ namespace GameServer
         readonly object _lock = new object();
         HttpListener _listener;
         int _nextId = 1000;
+        /// <summary>The file the players, their links and tokens, the jackpot winners and the last id are kept in: read at Start, written
+        /// after each REST request; null keeps them in memory only.</summary>
+        public string StateFile;
+
+        class KeptState
+        {
+            public Dictionary<string, PlayerState> Players;
+            public Dictionary<string, string> Links, ExternalTokens, JackpotWinners;
+            public int NextId;
+            public bool JackpotEnded;
+        }
 
         public Server(int port, string configsDirectory, string packsDirectory)
         {
@@ -59,6 +70,13 @@ namespace GameServer
 
         public void Start()
         {
+            if (StateFile != null && File.Exists(StateFile))
+            {
+                KeptState kept = new KeptState { Players = Players, Links = Links, ExternalTokens = ExternalTokens, JackpotWinners = JackpotWinners };
+                Newtonsoft.Json.JsonConvert.PopulateObject(File.ReadAllText(StateFile), kept);
+                _nextId = kept.NextId;
+                _jackpotEnded = kept.JackpotEnded;
+            }
             _listener = new HttpListener();
             _listener.Prefixes.Add(BaseUrl);
             _listener.Start();
@@ -120,6 +138,13 @@ namespace GameServer
             {
                 ctx.Response.Headers["x-velvet-date"] = DateTime.UtcNow.ToString("R");
                 Route(ctx, ctx.Request.Url.AbsolutePath.TrimEnd('/'));
+                if (StateFile != null && ctx.Request.Url.AbsolutePath.StartsWith("/rest/"))
+                    lock (_lock)
+                    {
+                        File.WriteAllText(StateFile + ".new", Newtonsoft.Json.JsonConvert.SerializeObject(new KeptState { Players = Players, Links = Links,
+                            ExternalTokens = ExternalTokens, JackpotWinners = JackpotWinners, NextId = _nextId, JackpotEnded = _jackpotEnded }));
+                        File.Move(StateFile + ".new", StateFile, true);
+                    }
             }
             catch (Exception e)
             {
