@@ -59,6 +59,31 @@ namespace Game.Tests.Start
             Assert.Equal(_server.Players.Values.Single().coins, HudCoins());
         }
 
+        /// <summary>A restart on the same data folder signs in as the same player: the server's kept state file keeps it with its coins.</summary>
+        [Fact]
+        public void RestartKeepsThePlayer()
+        {
+            _server = Server(null);
+            _server.StateFile = Path.Combine(_data, "server-players.json");
+            _server.StartingCoins = 123456;
+            _server.Start();
+            GameHost.LoadScenes(_data);
+            GameHost.RunFrames(LobbyShowsServerCoins, TimeSpan.FromSeconds(120));
+            string tntId = _server.Players.Keys.Single();
+            _server.Stop();
+            EngineHost.Reset();
+            NewProcess.Begin();
+
+            _server = Server(null);
+            _server.StateFile = Path.Combine(_data, "server-players.json");
+            _server.Start();
+            GameHost.LoadScenes(_data);
+            GameHost.RunFrames(LobbyShowsServerCoins, TimeSpan.FromSeconds(120));
+
+            Assert.Equal(tntId, _server.Players.Keys.Single());
+            Assert.Equal(123456, HudCoins());
+        }
+
         /// <summary>Job 43: a new player's lobby opens on the lobby tutorial; tapping its slot enters the slot and saves the tutorial as seen.</summary>
         [Fact]
         public void NewPlayerGetsTheLobbyTutorialAndTappingItsSlotSavesItSeen()
