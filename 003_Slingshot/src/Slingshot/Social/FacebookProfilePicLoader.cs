@@ -129,7 +129,7 @@ namespace Slingshot.Social
 			System.Net.WebClient client = new System.Net.WebClient();
 			System.Uri uri = new System.Uri(url);
 			client.DownloadDataCompleted += (object sender, System.Net.DownloadDataCompletedEventArgs e) => {
-				data = e.Result;
+				data = e.Error == null ? e.Result : null;
 			};
 			client.DownloadDataAsync(uri);
 		    
