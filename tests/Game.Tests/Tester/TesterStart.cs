@@ -36,7 +36,8 @@ namespace Game.Tests.Tester
             GameHost.LoadScenes(data);
             // The scene's performance overlay object, which the metric requests read.
             new GameObject("GameMetrics").AddComponent<GameMetricsManager>();
-            GameHost.RunFrames(() => Find("container_slot") != null && Find("_Buttons_BtnSlotGame") != null && Server.Players.Count == 1, TimeSpan.FromSeconds(120));
+            GameHost.RunFrames(() => Find("container_slot") != null && Find("_Buttons_BtnSlotGame") != null && Server.Players.Count == 1
+                && Resources.FindObjectsOfTypeAll<Transform>().Any(t => t.name == "global_HUD" && t.gameObject.activeInHierarchy), TimeSpan.FromSeconds(120));
             _client = new TcpClient("127.0.0.1", AUTOMATION_PORT);
             _stream = _client.GetStream();
         }
