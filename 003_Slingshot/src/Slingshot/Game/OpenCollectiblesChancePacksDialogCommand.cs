@@ -20,20 +20,6 @@ namespace Slingshot.Game
 		
 		public override void Execute()
 		{
-			// A launch link (dalvatiaslots://.../chancepack) is handed on as the lobby registers, before its
-			// screen view is assigned; the dialog then opens on that assignment, once.
-			if (_mainViewManager.currentScreenView == null)
-			{
-				_mainViewManager.currentViewAssigned.AddOnce(openDialog);
-			}
-			else
-			{
-				openDialog();
-			}
-		}
-
-		private void openDialog()
-		{
 			CollectiblesChancePacksDialogView dialogView = DisplayElementUtils.createView<CollectiblesChancePacksDialogView>("CollectiblesChancePacksDialogView");
 			dialogView.setupCollectiblesChancePacksDialogView();
 			// The indicator is hidden only once the dialog reports it is initialized.
