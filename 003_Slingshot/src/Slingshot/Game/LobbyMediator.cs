@@ -282,6 +282,7 @@ namespace Slingshot.Game
     private void onCurrentScreenViewAdded()
     {
 			_loadingWatchDog.setLoadSuccess();
+			_deeplinkService.enabled = true;
 
 			// Age gate already shown: go straight to purchases; otherwise show it when config
 			// asks, and resolve after it passes.
