@@ -137,7 +137,6 @@ namespace Slingshot.Game
 			dispatcher.Dispatch("OptionsEvents_EnableReturnToLobbyButton", new EnableReturnToLobbyData(false, null));
 			dispatcher.Dispatch("globalHudControlsUponEnteringLobby");
 			dispatcher.Dispatch("StoreEvents_createStore");
-			_deeplinkService.enabled = true;
 
       // fetch tournaments for lobby ui
 			dispatcher.Dispatch("RestServiceCommandEvent_Tournaments_all", new RestServiceCommandEvent("RestServiceCommandEvent_Tournaments_all"));
