@@ -19,11 +19,6 @@ namespace Game.Tests.Tester
             _game = game;
         }
 
-        static T Get<T>()
-        {
-            return ((MVCSContext)UnityEngine.Object.FindObjectOfType<SlotsBootstrap>().context).injectionBinder.GetInstance<T>();
-        }
-
         string Request(string type, string name, float dx = 0)
         {
             var fields = new { Name = name, X = 0, Y = 0, StartX = 0, StartY = 0, EndX = dx, EndY = 0, NumInterpolatedPointsToUse = 3, TimeDelayBetweenInterpolatedPointsInSeconds = 0.02,
@@ -31,17 +26,11 @@ namespace Game.Tests.Tester
             return (string)_game.Request(type, fields)["TextResponseMessage"];
         }
 
-        /// <summary>The active object of that name (the age gate's view also stands inactive under main_ui).</summary>
-        static Transform Shown(string name)
-        {
-            return Array.Find(Resources.FindObjectsOfTypeAll<Transform>(), t => t.name == name && t.gameObject.activeInHierarchy);
-        }
-
         [Fact]
         public void Swiping_the_options_music_slider_left_lowers_the_volume_and_closing_saves_it()
         {
             Assert.Equal("Pass", Request("Tap", "global_HUD/btn_close"));
-            GameHost.RunFrames(() => Shown("musicSlider") != null, TimeSpan.FromSeconds(20));
+            GameHost.RunFrames(() => TesterStart.Shown("musicSlider") != null, TimeSpan.FromSeconds(20));
             GameHost.RunFrames(() => false, TimeSpan.FromSeconds(1));
             float before = GameAudioManager.Instance.globalVolume;
 
@@ -49,26 +38,26 @@ namespace Game.Tests.Tester
             float after = GameAudioManager.Instance.globalVolume;
             Assert.True(after < before, before + " -> " + after);
             Assert.Equal("Pass", Request("Tap", "OptionsDialogView/btnClose"));
-            Assert.Equal(after, Get<OptionsModel>().volume);
+            Assert.Equal(after, TesterStart.Get<OptionsModel>().volume);
         }
 
         [Fact]
         public void Swiping_the_age_gate_slider_then_accepting_stores_the_age_shown()
         {
-            Get<CascadeConfigModel>().bootstrapConfig.ageCheckConfig.ageGateDisabled = false;
-            Get<PlayerStatsModel>().ageCheck = null;
+            TesterStart.Get<CascadeConfigModel>().bootstrapConfig.ageCheckConfig.ageGateDisabled = false;
+            TesterStart.Get<PlayerStatsModel>().ageCheck = null;
             ((strange.extensions.dispatcher.eventdispatcher.api.IEventDispatcher)((MVCSContext)UnityEngine.Object.FindObjectOfType<SlotsBootstrap>().context).dispatcher)
                 .Dispatch("AgeGateEvents_ShowAgeGate", new Slingshot.Core.DataEvent("AgeGateEvents_ShowAgeGate", false));
-            GameHost.RunFrames(() => Shown("AgeGatePopup") != null, TimeSpan.FromSeconds(20));
+            GameHost.RunFrames(() => TesterStart.Shown("AgeGatePopup") != null, TimeSpan.FromSeconds(20));
             GameHost.RunFrames(() => false, TimeSpan.FromSeconds(1));
-            Get<CascadeConfigModel>().bootstrapConfig.ageCheckConfig.ageGateDisabled = true;
+            TesterStart.Get<CascadeConfigModel>().bootstrapConfig.ageCheckConfig.ageGateDisabled = true;
 
             Assert.Equal("Pass", Request("Swipe", "AgeGatePopup/btnSlider", 150));
-            string shown = Shown("ageLabel").GetComponent<UnityEngine.UI.Text>().text;
+            string shown = TesterStart.Shown("ageLabel").GetComponent<UnityEngine.UI.Text>().text;
             Assert.NotEqual("0", shown);
             Assert.Equal("Pass", Request("Tap", "AgeGatePopup/btnAccept"));
-            GameHost.RunFrames(() => Shown("AgeGatePopup") == null, TimeSpan.FromSeconds(10));
-            Assert.Equal(uint.Parse(shown), Get<PlayerStatsModel>().ageCheck.age);
+            GameHost.RunFrames(() => TesterStart.Shown("AgeGatePopup") == null, TimeSpan.FromSeconds(10));
+            Assert.Equal(uint.Parse(shown), TesterStart.Get<PlayerStatsModel>().ageCheck.age);
             GameHost.RunFrames(() => _game.Player.ageCheck != null, TimeSpan.FromSeconds(10));
             Assert.Equal(uint.Parse(shown), _game.Player.ageCheck.age);
         }

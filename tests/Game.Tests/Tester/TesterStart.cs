@@ -9,6 +9,8 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
+using Slingshot.Game;
+using strange.extensions.context.impl;
 using UnityEngine;
 using Xunit;
 
@@ -37,7 +39,7 @@ namespace Game.Tests.Tester
             // The scene's performance overlay object, which the metric requests read.
             new GameObject("GameMetrics").AddComponent<GameMetricsManager>();
             GameHost.RunFrames(() => Find("container_slot") != null && Find("_Buttons_BtnSlotGame") != null && Server.Players.Count == 1
-                && Resources.FindObjectsOfTypeAll<Transform>().Any(t => t.name == "global_HUD" && t.gameObject.activeInHierarchy), TimeSpan.FromSeconds(120));
+                && Shown("global_HUD") != null, TimeSpan.FromSeconds(120));
             _client = new TcpClient("127.0.0.1", AUTOMATION_PORT);
             _stream = _client.GetStream();
         }
@@ -60,6 +62,18 @@ namespace Game.Tests.Tester
         public static Transform Find(string name)
         {
             return Resources.FindObjectsOfTypeAll<Transform>().FirstOrDefault(t => t.name == name);
+        }
+
+        /// <summary>The active object of that name (some views also stand inactive elsewhere, e.g. under main_ui).</summary>
+        public static Transform Shown(string name)
+        {
+            return Resources.FindObjectsOfTypeAll<Transform>().FirstOrDefault(t => t.name == name && t.gameObject.activeInHierarchy);
+        }
+
+        /// <summary>What the start's context binds for that type.</summary>
+        public static T Get<T>()
+        {
+            return ((MVCSContext)UnityEngine.Object.FindObjectOfType<SlotsBootstrap>().context).injectionBinder.GetInstance<T>();
         }
 
         public GameServer.PlayerState Player { get { return Server.Players[PlayerPrefs.GetString("TNTD_ID")]; } }   // the client's own player

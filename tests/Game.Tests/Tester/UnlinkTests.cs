@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using Slingshot.Game;
-using strange.extensions.context.impl;
 using Xunit;
 
 namespace Game.Tests.Tester
@@ -19,28 +18,18 @@ namespace Game.Tests.Tester
             _game = game;
         }
 
-        static T Get<T>()
-        {
-            return ((MVCSContext)UnityEngine.Object.FindObjectOfType<SlotsBootstrap>().context).injectionBinder.GetInstance<T>();
-        }
-
         string Tap(string name, float x = 0, float y = 0)
         {
             var fields = new { Name = name, X = x, Y = y, ShouldConvertFromWorldCoordinates = "false", MaxNumberOfRetries = "20", TimeBetweenRetriesInMilliseconds = "100" };
             return (string)_game.Request("Tap", fields)["TextResponseMessage"];
         }
 
-        static bool Shown(string name)
-        {
-            return UnityEngine.Resources.FindObjectsOfTypeAll<UnityEngine.Transform>().Any(t => t.name == name && t.gameObject.activeInHierarchy);
-        }
-
         /// <summary>Options, Settings, then the settings dialog's login button whose label reads this.</summary>
         void TapSettingsLoginButton(string label)
         {
-            GameHost.RunFrames(() => Shown("global_HUD"), TimeSpan.FromSeconds(60));
+            GameHost.RunFrames(() => TesterStart.Shown("global_HUD") != null, TimeSpan.FromSeconds(60));
             Assert.Equal("Pass", Tap("global_HUD/btn_close"));
-            GameHost.RunFrames(() => Shown("OptionsDialogView"), TimeSpan.FromSeconds(20));
+            GameHost.RunFrames(() => TesterStart.Shown("OptionsDialogView") != null, TimeSpan.FromSeconds(20));
             Assert.Equal("Pass", Tap("OptionsDialogView/btnSettings"));
             JToken button = null;
             GameHost.RunFrames(() => (button = _game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "SettingsDialogView/GoogleGamesLoginButtonView/button" })
@@ -59,21 +48,21 @@ namespace Game.Tests.Tester
             try
             {
                 TapSettingsLoginButton("facebook_button_connect");
-                GameHost.RunFrames(() => _game.Server.Links.ContainsKey("facebook:fb-unlink") && Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK), TimeSpan.FromSeconds(30));
+                GameHost.RunFrames(() => _game.Server.Links.ContainsKey("facebook:fb-unlink") && TesterStart.Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK), TimeSpan.FromSeconds(30));
                 Assert.Equal(tntId, _game.Server.Links["facebook:fb-unlink"]);
-                GameHost.RunFrames(() => Shown("LoginSuccessDialogView"), TimeSpan.FromSeconds(20));
+                GameHost.RunFrames(() => TesterStart.Shown("LoginSuccessDialogView") != null, TimeSpan.FromSeconds(20));
                 Assert.Equal("Pass", Tap("LoginSuccessDialogView/btnContinue"));
                 int guestSignIns = _game.Server.Requests("/rest/oauth/anonymous/cascade");
                 string linkedSession = _game.Player.sessionToken;
 
                 TapSettingsLoginButton("facebook_button_disconnect");
-                GameHost.RunFrames(() => _game.Player.sessionToken != linkedSession && Get<SessionTokenPersistence>().value == _game.Player.sessionToken, TimeSpan.FromSeconds(30));
+                GameHost.RunFrames(() => _game.Player.sessionToken != linkedSession && TesterStart.Get<SessionTokenPersistence>().value == _game.Player.sessionToken, TimeSpan.FromSeconds(30));
 
                 Assert.False(FB.IsLoggedIn);
-                Assert.False(Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK));
+                Assert.False(TesterStart.Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK));
                 Assert.Equal(guestSignIns + 1, _game.Server.Requests("/rest/oauth/anonymous/cascade"));
                 Assert.Equal(tntId, _game.Player.tntId);
-                Assert.Equal(0u, Get<Slingshot.Display.MainViewManager>().dialogManager.numDialogs);
+                Assert.Equal(0u, TesterStart.Get<Slingshot.Display.MainViewManager>().dialogManager.numDialogs);
             }
             finally
             {
