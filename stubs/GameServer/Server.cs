@@ -60,6 +60,12 @@ namespace GameServer
             public bool JackpotEnded;
         }
 
+        /// <summary>The kept state over the server's own collections (filled in place when read back).</summary>
+        KeptState Kept()
+        {
+            return new KeptState { Players = Players, Links = Links, ExternalTokens = ExternalTokens, JackpotWinners = JackpotWinners, NextId = _nextId, JackpotEnded = _jackpotEnded };
+        }
+
         public Server(int port, string configsDirectory, string packsDirectory)
         {
             _port = port;
@@ -73,7 +79,7 @@ namespace GameServer
         {
             if (StateFile != null && File.Exists(StateFile))
             {
-                KeptState kept = new KeptState { Players = Players, Links = Links, ExternalTokens = ExternalTokens, JackpotWinners = JackpotWinners };
+                KeptState kept = Kept();
                 Newtonsoft.Json.JsonConvert.PopulateObject(File.ReadAllText(StateFile), kept);
                 _nextId = kept.NextId;
                 _jackpotEnded = kept.JackpotEnded;
@@ -142,8 +148,7 @@ namespace GameServer
                 if (StateFile != null && ctx.Request.Url.AbsolutePath.StartsWith("/rest/"))
                     lock (_lock)
                     {
-                        File.WriteAllText(StateFile + ".new", Newtonsoft.Json.JsonConvert.SerializeObject(new KeptState { Players = Players, Links = Links,
-                            ExternalTokens = ExternalTokens, JackpotWinners = JackpotWinners, NextId = _nextId, JackpotEnded = _jackpotEnded }));
+                        File.WriteAllText(StateFile + ".new", Newtonsoft.Json.JsonConvert.SerializeObject(Kept()));
                         File.Move(StateFile + ".new", StateFile, true);
                     }
             }
