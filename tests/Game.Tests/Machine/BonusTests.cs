@@ -126,12 +126,15 @@ namespace Game.Tests.Machine
 
 				_program.RunUntil(() => false, 6);             // the pickables' intros
 
-				for (int i = 0; i < 4 && TextOf("ATWPicksRemaining", "txt") == "3"; i++)   // a tap before the intros end (a slow, loaded run) is lost: tap again
+				PickerModel picker = _program.Get<PickerModel>();
+				for (int i = 0; i < 4 && picker.picksMade == 0; i++)   // a tap before the intros end (a slow, loaded run) is lost: tap again
 				{
 					Assert.Equal("Pass", Tap("layout/ATWPickableView/button_idle"));
-					_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") != "3", 10);
+					_program.RunUntil(() => picker.picksMade > 0, 10);
 				}
-				Assert.NotEqual("3", TextOf("ATWPicksRemaining", "txt"));
+				Assert.Equal(1, picker.picksMade);
+				// 2 left, or still 3 when that tile was the extra pick
+				Assert.True(_program.RunUntil(() => TextOf("ATWPicksRemaining", "txt") == (picker.picksAvailable - 1).ToString(), 5), TextOf("ATWPicksRemaining", "txt"));
 				var tiles = Resources.FindObjectsOfTypeAll<Transform>().Where(t => t.name == "button_idle" && t.parent.name == "ATWPickableView" && t.gameObject.activeInHierarchy).ToList();
 				string left = "3";   // picks until they run out or the whammy tile ends the picker (it closes soon after)
 				for (int i = 0; i < 3 * tiles.Count && left != "0" && left != null; i++)   // a picked tile's button stays, tapping it again does nothing; a tap during a pick's reveal is lost, so the tiles go round again

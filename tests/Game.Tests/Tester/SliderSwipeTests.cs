@@ -48,7 +48,7 @@ namespace Game.Tests.Tester
             TesterStart.Get<PlayerStatsModel>().ageCheck = null;
             ((strange.extensions.dispatcher.eventdispatcher.api.IEventDispatcher)((MVCSContext)UnityEngine.Object.FindObjectOfType<SlotsBootstrap>().context).dispatcher)
                 .Dispatch("AgeGateEvents_ShowAgeGate", new Slingshot.Core.DataEvent("AgeGateEvents_ShowAgeGate", false));
-            GameHost.RunFrames(() => TesterStart.Shown("AgeGatePopup") != null, TimeSpan.FromSeconds(20));
+            GameHost.RunFrames(() => TesterStart.Shown("ageLabel") != null, TimeSpan.FromSeconds(20));   // the popup's panel loads after its view
             GameHost.RunFrames(() => false, TimeSpan.FromSeconds(1));
             TesterStart.Get<CascadeConfigModel>().bootstrapConfig.ageCheckConfig.ageGateDisabled = true;
 

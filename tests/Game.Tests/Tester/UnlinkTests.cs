@@ -29,7 +29,7 @@ namespace Game.Tests.Tester
         {
             GameHost.RunFrames(() => TesterStart.Shown("global_HUD") != null, TimeSpan.FromSeconds(60));
             Assert.Equal("Pass", Tap("global_HUD/btn_close"));
-            GameHost.RunFrames(() => TesterStart.Shown("OptionsDialogView") != null, TimeSpan.FromSeconds(20));
+            GameHost.RunFrames(() => TesterStart.Shown("btnSettings") != null, TimeSpan.FromSeconds(20));   // the dialog's panel loads after its view
             Assert.Equal("Pass", Tap("OptionsDialogView/btnSettings"));
             JToken button = null;
             GameHost.RunFrames(() => (button = _game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "SettingsDialogView/GoogleGamesLoginButtonView/button" })
@@ -50,7 +50,7 @@ namespace Game.Tests.Tester
                 TapSettingsLoginButton("facebook_button_connect");
                 GameHost.RunFrames(() => _game.Server.Links.ContainsKey("facebook:fb-unlink") && TesterStart.Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK), TimeSpan.FromSeconds(30));
                 Assert.Equal(tntId, _game.Server.Links["facebook:fb-unlink"]);
-                GameHost.RunFrames(() => TesterStart.Shown("LoginSuccessDialogView") != null, TimeSpan.FromSeconds(20));
+                GameHost.RunFrames(() => TesterStart.Shown("btnContinue") != null, TimeSpan.FromSeconds(20));
                 Assert.Equal("Pass", Tap("LoginSuccessDialogView/btnContinue"));
                 int guestSignIns = _game.Server.Requests("/rest/oauth/anonymous/cascade");
                 string linkedSession = _game.Player.sessionToken;
