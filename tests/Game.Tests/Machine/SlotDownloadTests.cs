@@ -30,7 +30,7 @@ namespace Game.Tests.Machine
 		{
 			Assert.True(IconShows("State_lock"));
 			Assert.Equal("Pass", Tap("slot2/_Buttons_BtnSlotGame"));
-			Assert.True(_program.RunUntil(() => Shown("SlotLockedDialogView"), 10));
+			Assert.True(_program.RunUntil(() => GameObject.Find("SlotLockedDialogView/btnClose") != null, 10));   // the dialog's panel loads after its view
 			Assert.Equal("Pass", Tap("SlotLockedDialogView/btnClose"));
 			Assert.True(_program.RunUntil(() => !Shown("SlotLockedDialogView"), 10));
 
