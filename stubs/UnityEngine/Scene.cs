@@ -210,7 +210,8 @@ namespace UnityEngine
 
     // no Java here: a call gives the default answer (objects answer in turn, strings are empty), except the device's
     // storage, answered from the host: Environment.getDataDirectory() is the data folder, StatFs its free space, and
-    // Build$VERSION.SDK_INT the API level SystemInfo reports; the activity's moveTaskToBack pauses the app as Android does
+    // Build$VERSION.SDK_INT the API level SystemInfo reports; the activity's moveTaskToBack pauses the app as Android does;
+    // the system locale (java.util.Locale.getDefault()) is en_US, and auto-rotation is off (Settings$System.getInt is 0)
     public class AndroidJavaObject : IDisposable
     {
         const long BlockSize = 4096;
@@ -223,6 +224,8 @@ namespace UnityEngine
             {
                 case "android.os.Environment.getDataDirectory": return new AndroidJavaObject("java.io.File", EngineHost.DataPath);
                 case "java.io.File.getAbsolutePath": return _args[0];
+                case "java.util.Locale.getDefault": return new AndroidJavaObject("java.util.Locale", "en_US");
+                case "java.util.Locale.toString": return _args[0];
                 case "android.os.Build$VERSION.SDK_INT": return 23;
                 case "calvetra.game.dalvatiaslots.MSMainActivity.instance": return new AndroidJavaObject("calvetra.game.dalvatiaslots.MSMainActivity");
                 case "calvetra.game.dalvatiaslots.MSMainActivity.getURI": return EngineHost.LaunchUri;

@@ -1,6 +1,7 @@
 // Stands in for the Upsight (PlayHaven) Unity plugin: Upsight.Upsight calls, UpsightManager events, UpsightReward and
-// UpsightPurchase. The marketing service has no campaign for this game: the app-open request succeeds, every content
-// request fails with no content, and purchase tracking is accepted. Events come on the next main-thread frame.
+// UpsightPurchase. The marketing service has no campaign for this game: once init has a token, the app-open request
+// succeeds, every content request fails with no content, and purchase tracking is accepted (before it, each fails as
+// not initialized). Events come on the next main-thread frame.
 using System;
 using System.Collections.Generic;
 
@@ -42,10 +43,15 @@ namespace Upsight
     public static class Upsight
     {
         static string _token;
+        static string _secret;
         static bool _optedOut;
         static UpsightLogLevel _logLevel;
 
-        public static void init(string token, string secret, string gcmSenderId) { _token = token; }
+        public static void init(string token, string secret, string gcmSenderId) { _token = token; _secret = secret; }
+
+        /// <summary>The token and secret init was given (null before it).</summary>
+        public static string Token { get { return _token; } }
+        public static string Secret { get { return _secret; } }
 
         public static void setLogLevel(UpsightLogLevel level) { _logLevel = level; }
 
@@ -68,7 +74,8 @@ namespace Upsight
         static void ContentRequest(string placement)
         {
             lock (_contentRequests) _contentRequests.Add(placement);
-            UpsightManager.ContentRequestFailed(placement, _optedOut ? "The user opted out" : "No content available for placement " + placement);
+            UpsightManager.ContentRequestFailed(placement, string.IsNullOrEmpty(_token) ? "Upsight is not initialized"
+                : _optedOut ? "The user opted out" : "No content available for placement " + placement);
         }
 
         public static void trackInAppPurchase(string sku, int quantity, UpsightAndroidPurchaseResolution resolution, double price, string orderId, string store)

@@ -290,12 +290,20 @@ namespace Game.Tests.Account
 				context.Get<KillSwitchService>().playHavenEnabled = true;
 				context.Get<OptionsModel>().shareUsage = shareUsage;
 				int before = Upsight.Upsight.ContentRequests.Length;
+				string answer = null;
+				Action<string, string> answered = (placement, error) => answer = error;
+				Upsight.UpsightManager.contentRequestFailedEvent += answered;
 
 				context.dispatcher.Dispatch("event_playhaven_init");
 				context.dispatcher.Dispatch("event_playhaven_show_placement", Activator.CreateInstance(type("PlacementPayload"), 0, true));   // level up, preload
 
+				BuildConfigModel buildConfig = context.Get<BuildConfigModel>();
+				Assert.Equal((buildConfig.playHavenToken, buildConfig.playHavenSecret), (Upsight.Upsight.Token, Upsight.Upsight.Secret));   // the Android build's init
 				Assert.Equal(!shareUsage, context.Get<PlayhavenModel>().optedOut);
 				Assert.Equal(shareUsage ? 1 : 0, Upsight.Upsight.ContentRequests.Skip(before).Count(p => p.StartsWith("level_up_")));
+				if (shareUsage)
+					Assert.True(context.RunUntil(() => answer != null) && answer.StartsWith("No content available"), answer);
+				Upsight.UpsightManager.contentRequestFailedEvent -= answered;
 			}
 		}
 	}
