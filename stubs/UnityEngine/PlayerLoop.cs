@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: the player loop (Start, Update, coroutines, LateUpdate, end of frame, destroys)
+// Stands in for the Unity engine: the player loop (Start, Update, coroutines, LateUpdate, OnGUI, end of frame, destroys)
 // and EngineHost, the one non-Unity class, through which the host drives the engine.
 using System;
 using System.Collections;
@@ -51,6 +51,11 @@ namespace UnityEngine
         public static bool Paused { get; private set; }
         public static void Pause(bool paused) { Paused = paused; PlayerLoop.SendAll("OnApplicationPause", paused); }
         public static void Focus(bool focused) { PlayerLoop.SendAll("OnApplicationFocus", focused); }
+        /// <summary>Touches the screen at x,y pixels from its top left: the next frame's OnGUI pass presses the button there, once.</summary>
+        public static void Touch(float x, float y) { IMGUI.Touch(x, y); }
+        /// <summary>What the last frame's OnGUI pass drew: each label, box and button with its text and rect (pixels from the top left).</summary>
+        public static DrawnControl[] Drawn { get { return IMGUI.Drawn; } }
+        public sealed class DrawnControl { public string Control, Text; public float X, Y, Width, Height; }
         public static void Reset()
         {
             foreach (var go in GameObject.All.ToArray()) if (go.transform.parent == null) Object.DestroyImmediate(go);
@@ -66,6 +71,7 @@ namespace UnityEngine
             PlayerPrefs.Unload();
             Application.Reset();
             EventSystems.EventSystem.current = null;
+            IMGUI.Clear();
         }
     }
 
@@ -101,7 +107,9 @@ namespace UnityEngine
             RunCoroutines(false);
             foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled) Magic.Call(mb, "LateUpdate");
             UI.LayoutGroup.LayoutAll();
-            foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled && Magic.Has(mb, "OnGUI")) { Event.current = new Event { type = EventType.Repaint }; Magic.Call(mb, "OnGUI"); }
+            IMGUI.BeginPass();
+            foreach (var mb in Behaviours.ToArray()) if (mb._started && mb.isActiveAndEnabled && Magic.Has(mb, "OnGUI")) { Event.current = new Event { type = EventType.Repaint }; IMGUI.BeginOnGUI(); Magic.Call(mb, "OnGUI"); }
+            IMGUI.EndPass();
             RunCoroutines(true);
             foreach (var d in Doomed.ToArray())
                 if (d.Value <= Time.time) { Doomed.Remove(d); if (d.Key) d.Key.DestroyNow(); }

@@ -60,6 +60,29 @@ namespace Game.Tests.Tester
             return float.Parse((string)row["ChildrenGameObjects"].Single(c => (string)c["Name"] == "Info")["Text"], System.Globalization.CultureInfo.InvariantCulture);
         }
 
+        /// <summary>Touches the screen at x,y pixels from its top left, as the device does.</summary>
+        void Touch(float x, float y)
+        {
+            JObject touch = _game.Request("InvokeFunction", new { TypeName = "UnityEngine.EngineHost", MethodName = "Touch",
+                MethodParameters = new[] { new[] { "float", ((int)x).ToString() }, new[] { "float", ((int)y).ToString() } } });
+            Assert.Equal("Pass", (string)touch["TextResponseMessage"]);
+        }
+
+        [Fact]
+        public void A_touch_on_the_debug_buttons_corner_opens_the_cheat_menu_and_a_second_closes_it()
+        {
+            JToken drawn = _game.Request("InvokeFunction", new { TypeName = "UnityEngine.EngineHost", PropertyName = "Drawn" })["FunctionReturnValue"];
+            JToken debug = drawn.Single(c => (string)c["Control"] == "Button" && (string)c["Text"] == "Debug");
+
+            Touch((float)debug["X"] + 1, (float)debug["Y"] + 1);
+            GameHost.RunFrames(() => TesterStart.Shown("Cheat Row") != null, TimeSpan.FromSeconds(10));
+            Assert.NotEmpty(_game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "Cheats/Cheats Grid/Cheat Row" })["JsonGameObjectList"]);
+
+            Touch((float)debug["X"] + 1, (float)debug["Y"] + 1);
+            GameHost.RunFrames(() => TesterStart.Shown("Cheat Row") == null, TimeSpan.FromSeconds(10));
+            Assert.Null(TesterStart.Shown("Cheat Row"));
+        }
+
         [Fact]
         public void Cheat_menu_add_coins_and_diamonds_credits_the_player_and_reaches_the_server()
         {
