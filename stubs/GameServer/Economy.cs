@@ -177,8 +177,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Opens an unclaimed pack: each guaranteed part draws its quantity of boosters by weight, each variable part
-        /// up to its quantity; the boosters are credited and the pack is gone.
+        /// Opens an unclaimed pack (or the named one for a cheat invoice): each guaranteed part draws its quantity of
+        /// boosters by weight, each variable part up to its quantity; the boosters are credited and the pack is gone.
         /// </summary>
         void Unpack(HttpListenerContext ctx, PlayerState player, string itemId, string invoiceId)
         {
@@ -191,7 +191,9 @@ namespace GameServer
                 // The first-time pack of the booster seed config is given to every player once; the client opens it under invoice 1234.
                 bool seed = unclaimed == null && !player.ftuePackOpened && invoiceId == "1234"
                     && itemId == ((BootStrapConfig)_content.ServerData("bootstrap", typeof(BootStrapConfig))).boosterSeedConfig.ftuePackName;
-                if (unclaimed == null && !seed || pack == null)
+                // As a development server, it opens the named pack for the cheat menu's invoices (Cheat_<n>) as one bought.
+                bool cheat = unclaimed == null && invoiceId != null && invoiceId.StartsWith("Cheat_") && config.packs.Exists(p => p.id == itemId);
+                if (unclaimed == null && !seed && !cheat || pack == null)
                 {
                     Text(ctx, 400, "no such pack to open");
                     return;

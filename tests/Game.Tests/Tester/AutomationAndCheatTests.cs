@@ -84,6 +84,27 @@ namespace Game.Tests.Tester
         }
 
         [Fact]
+        public void Boosters_page_opens_the_named_pack_and_credits_its_boosters_on_the_server_and_the_client()
+        {
+            Slingshot.Game.BasePlayerModel wallet = TesterStart.Get<Slingshot.Game.BasePlayerModel>();
+            long held = _game.Player.boosters.Values.Sum();
+            long shown = wallet.getBoosterCount("coins2x") + wallet.getBoosterCount("xp2x");
+            // Seeded: the store would otherwise open the first-time booster pack too.
+            TesterStart.Get<Slingshot.Game.PlayerStatsModel>().firstTimeFlagModel.setSeenFlag(TesterStart.Get<Slingshot.Game.FirstTimeConfigModel>().getConfigMapping("boosters_seeded"), true);
+            OpenMenu();
+            TapCheat("Boosters", "Button0");
+            TapCheat("booster_pack1", "Button0");   // ">"
+            GameHost.RunFrames(() => TesterStart.Shown("StoreView") != null, TimeSpan.FromSeconds(30));
+
+            Assert.NotNull(TesterStart.Shown("StoreView"));   // as for a bought pack opened without its animation
+            Assert.InRange(_game.Player.boosters.Values.Sum() - held, 2, 3);   // its guaranteed two and up to one more
+            Assert.Equal(_game.Player.boosters.Values.Sum() - held, wallet.getBoosterCount("coins2x") + wallet.getBoosterCount("xp2x") - shown);
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+            foreach (Slingshot.Display.UIDialogViewManager dialogs in UnityEngine.Object.FindObjectsOfType<Slingshot.Display.UIDialogViewManager>())
+                dialogs.removeAllDialogs();
+        }
+
+        [Fact]
         public void Cheat_menu_add_coins_and_diamonds_credits_the_player_and_reaches_the_server()
         {
             long coins = _game.Player.coins, diamonds = _game.Player.diamonds;
