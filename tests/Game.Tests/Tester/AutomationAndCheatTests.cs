@@ -60,6 +60,50 @@ namespace Game.Tests.Tester
             return float.Parse((string)row["ChildrenGameObjects"].Single(c => (string)c["Name"] == "Info")["Text"], System.Globalization.CultureInfo.InvariantCulture);
         }
 
+        /// <summary>Touches the screen at x,y pixels from its top left, as the device does.</summary>
+        void Touch(float x, float y)
+        {
+            JObject touch = _game.Request("InvokeFunction", new { TypeName = "UnityEngine.EngineHost", MethodName = "Touch",
+                MethodParameters = new[] { new[] { "float", ((int)x).ToString() }, new[] { "float", ((int)y).ToString() } } });
+            Assert.Equal("Pass", (string)touch["TextResponseMessage"]);
+        }
+
+        [Fact]
+        public void A_touch_on_the_debug_buttons_corner_opens_the_cheat_menu_and_a_second_closes_it()
+        {
+            JToken drawn = _game.Request("InvokeFunction", new { TypeName = "UnityEngine.EngineHost", PropertyName = "Drawn" })["FunctionReturnValue"];
+            JToken debug = drawn.Single(c => (string)c["Control"] == "Button" && (string)c["Text"] == "Debug");
+
+            Touch((float)debug["X"] + 1, (float)debug["Y"] + 1);
+            GameHost.RunFrames(() => TesterStart.Shown("Cheat Row") != null, TimeSpan.FromSeconds(10));
+            Assert.NotEmpty(_game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "Cheats/Cheats Grid/Cheat Row" })["JsonGameObjectList"]);
+
+            Touch((float)debug["X"] + 1, (float)debug["Y"] + 1);
+            GameHost.RunFrames(() => TesterStart.Shown("Cheat Row") == null, TimeSpan.FromSeconds(10));
+            Assert.Null(TesterStart.Shown("Cheat Row"));
+        }
+
+        [Fact]
+        public void Boosters_page_opens_the_named_pack_and_credits_its_boosters_on_the_server_and_the_client()
+        {
+            Slingshot.Game.BasePlayerModel wallet = TesterStart.Get<Slingshot.Game.BasePlayerModel>();
+            long held = _game.Player.boosters.Values.Sum();
+            long shown = wallet.getBoosterCount("coins2x") + wallet.getBoosterCount("xp2x");
+            // Seeded: the store would otherwise open the first-time booster pack too.
+            TesterStart.Get<Slingshot.Game.PlayerStatsModel>().firstTimeFlagModel.setSeenFlag(TesterStart.Get<Slingshot.Game.FirstTimeConfigModel>().getConfigMapping("boosters_seeded"), true);
+            OpenMenu();
+            TapCheat("Boosters", "Button0");
+            TapCheat("booster_pack1", "Button0");   // ">"
+            GameHost.RunFrames(() => TesterStart.Shown("StoreView") != null, TimeSpan.FromSeconds(30));
+
+            Assert.NotNull(TesterStart.Shown("StoreView"));   // as for a bought pack opened without its animation
+            Assert.InRange(_game.Player.boosters.Values.Sum() - held, 2, 3);   // its guaranteed two and up to one more
+            Assert.Equal(_game.Player.boosters.Values.Sum() - held, wallet.getBoosterCount("coins2x") + wallet.getBoosterCount("xp2x") - shown);
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+            foreach (Slingshot.Display.UIDialogViewManager dialogs in UnityEngine.Object.FindObjectsOfType<Slingshot.Display.UIDialogViewManager>())
+                dialogs.removeAllDialogs();
+        }
+
         [Fact]
         public void Cheat_menu_add_coins_and_diamonds_credits_the_player_and_reaches_the_server()
         {
