@@ -25,7 +25,7 @@ namespace Slingshot.Game
 
 		private void onConfigSuccess(IEvent event_)
 		{
-			IncentivizedConnectConfig config = event_.data as IncentivizedConnectConfig;
+			IncentivizedConnectConfig config = (event_.data as ConfigRequestState).returnData as IncentivizedConnectConfig;
 			// No failure callback is passed, so on failure the model stays uninitialized.
 			loginEndpointModel.initialize(config);
 		}
