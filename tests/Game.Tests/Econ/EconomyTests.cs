@@ -187,6 +187,25 @@ namespace Game.Tests.Econ
 		}
 
 		[Fact]
+		public void A_prize_not_claimed_before_a_restart_is_offered_at_the_next_start_and_kept_in_the_history()
+		{
+			// The player won on slot1 in a tournament that ended while the game was closed: fourth, 2,000,000 coins.
+			_program.player.wins.Add(new KeyValuePair<DateTime, KeyValuePair<string, long>>(DateTime.UtcNow.AddHours(-3), new KeyValuePair<string, long>("slot1", 400)));
+			_program.Stop();
+			_program.Start();
+			double shown = _program.Get<BasePlayerModel>().coins;
+			long coins = _program.player.coins;
+			Assert.Equal("Pass", Machine.MachineTests.Tap("slot1/_Buttons_BtnSlotGame"));   // a slot offers the unclaimed prizes; the offer claims
+			Assert.True(_program.RunUntil(() => Machine.MachineTests.Shown("panelTournamentsAward") && _program.player.coins == coins + 2000000, 60));
+			Assert.Equal(shown + 2000000, _program.Get<BasePlayerModel>().coins);
+
+			_program.Stop();
+			_program.Start();
+			PlayerTournamentHistoryModel history = _program.Get<PlayerTournamentHistoryModel>();
+			Assert.True(_program.RunUntil(() => history.finishedTournaments.Any(t => t.isClaimed && t.awardAmount == 2000000), 10));
+		}
+
+		[Fact]
 		public void Promotions_double_the_xp_on_their_slot_while_they_run()
 		{
 			PromotionsModel promotions = _program.Get<PromotionsModel>();   // read after the first sign-in

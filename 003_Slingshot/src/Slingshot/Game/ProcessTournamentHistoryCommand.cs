@@ -25,10 +25,10 @@ namespace Slingshot.Game
         /// </summary>
         public override void Execute()
         {
-            // Expects a TournamentsContextEvent carrying a List of FinishedTournament; any other
-            // data type arrives as null, which readFromServerHistory ignores.
+            // Expects a TournamentsContextEvent carrying the List of FinishedTournament under
+            // "tournamentHistory" (TournamentsContextEvent.updateTournamentHistory).
             TournamentsContextEvent evt = this.evt as TournamentsContextEvent;
-            _serverHistory = evt.data as List<FinishedTournament>;
+            _serverHistory = (evt.data as Dictionary<string, object>)["tournamentHistory"] as List<FinishedTournament>;
             _historyModel.readFromServerHistory(_serverHistory);
         }
     }

@@ -43,7 +43,7 @@ namespace Slingshot.Game
 				}
 			}
 			dispatcher.Dispatch("TournamentsContextEvent_ProcessTournamentsHistory",
-			                    new TournamentsContextEvent("TournamentsContextEvent_ProcessTournamentsHistory", finishedTournaments));
+			                    TournamentsContextEvent.updateTournamentHistory(finishedTournaments));
 		}
 	}
 }
