@@ -148,9 +148,9 @@ namespace Game.Tests.Account
 		}
 
 		[Theory]
-		[InlineData("true", "DialogEvent_versionCheckAlert")]
-		[InlineData("false", "DialogEvent_confirmation")]
-		public void Server_answering_gone_prompts_a_forced_or_optional_update(string forced, string dialog)
+		[InlineData("true", "DialogEvent_versionCheckAlert", false)]
+		[InlineData("false", "DialogEvent_confirmation", true)]
+		public void Server_answering_gone_prompts_a_forced_update_that_cannot_be_closed_or_an_optional_one(string forced, string dialog, bool closable)
 		{
 			using (var context = new AccountContext())
 			{
@@ -158,10 +158,13 @@ namespace Game.Tests.Account
 				context.commandBinder.Bind("VersionCheckCommand_VersionCheck").To<VersionCheckServerCommand>();
 				context.commandBinder.Bind("VersionEvents_VersionCheck").To<Slingshot.Version.VersionCheckCommand>();
 				context.Record("DialogEvent_versionCheckAlert", "DialogEvent_confirmation");
+				DialogEvent prompt = null;
+				context.dispatcher.AddListener(dialog, (IEvent e) => prompt = (DialogEvent)e);
 				context.replies["/rest/version"] = request => AccountContext.Text(410, "application/json", "{\"force-upgrade\":\"" + forced + "\"}");
 				context.dispatcher.Dispatch("VersionCheckCommand_VersionCheck", new RestServiceCommandEvent("VersionCheckCommand_VersionCheck"));
 				context.RunUntil(() => context.dispatched.Count > 0);
 				Assert.Equal(new[] { dialog }, context.dispatched);
+				Assert.Equal(closable, prompt.closable);   // the forced alert stays after Update and the back key
 			}
 		}
 	}

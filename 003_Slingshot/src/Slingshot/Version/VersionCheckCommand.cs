@@ -23,7 +23,7 @@ namespace Slingshot.Version
 			}
 			else
 			{
-				dispatcher.Dispatch( "DialogEvent_versionCheckAlert", new DialogEvent( "DialogEvent_versionCheckAlert", "versionCheck_errorTitle", "versionCheck_errorMessage", "versionCheck_updateBtn", null, updateApp ) );
+				dispatcher.Dispatch( "DialogEvent_versionCheckAlert", new DialogEvent( "DialogEvent_versionCheckAlert", "versionCheck_errorTitle", "versionCheck_errorMessage", "versionCheck_updateBtn", null, updateApp, null, false ) );
 			}
 		}
 		
