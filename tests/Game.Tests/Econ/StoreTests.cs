@@ -207,6 +207,28 @@ namespace Game.Tests.Econ
 			Assert.True(_program.RunUntil(() => !store.storeOpen, 10));
 		}
 
+		[Fact]
+		public void A_direct_purchase_link_shows_the_product_with_its_price_and_its_buy_ends_cancelled_when_unpaid()
+		{
+			_program.Stop();
+			EngineHost.LaunchUri = "dalvatiaslots://slots.example/direct-purchase?productId=coins_pack1";
+			_program.Start();
+			long coins = _program.player.coins;
+			bool cancelledShown = false;
+			_program.dispatcher.AddListener("StoreEvents_showConfirmation", (IEvent e) =>
+				cancelledShown |= (bool)EconProgram.Data(e)["cancelled"]);
+			Transform buy = null;
+			Assert.True(_program.RunUntil(() => (buy = EconProgram.Find("btnBuy_DP")) != null && buy.gameObject.activeInHierarchy, 30));
+			Assert.Equal("USD 1.99", buy.parent.Find("labelPriceOnly").GetComponent<Text>().text);
+			Assert.Equal("150,000", buy.parent.Find("anchor_DPLayout/DPLayout_01/itemsGetList_01/labelPrice").GetComponent<Text>().text);   // the sale's amount
+
+			Tap(buy);
+			Assert.True(_program.RunUntil(() => cancelledShown, 10));
+			CloseConfirmation();
+			Assert.True(_program.RunUntil(() => !buy.gameObject.activeInHierarchy, 10));   // the popup closes with the purchase
+			Assert.Equal(coins, _program.player.coins);
+		}
+
 		static void Tap(Transform button)
 		{
 			PointerEventData pointer = new PointerEventData(EventSystem.current);
