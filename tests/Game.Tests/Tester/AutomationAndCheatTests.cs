@@ -153,6 +153,21 @@ namespace Game.Tests.Tester
         }
 
         [Fact]
+        public void Video_ad_reward_popup_row_shows_the_popup_with_its_reward_and_its_button_closes_it()
+        {
+            OpenMenu();
+            TapCheat("VideoAds", "Button0");
+            TapCheat("ShowVideoAdRewardPopup", "Button0");
+            Invoke("CheatManager, Game", "Instance", "CloseCheatMenu");
+            GameHost.RunFrames(() => TesterStart.Shown("btnVidAd_Claim") != null, TimeSpan.FromSeconds(30));
+
+            Assert.Equal("0", TesterStart.Shown("labelRewardAmt").GetComponent<UnityEngine.UI.Text>().text);   // the row's reward
+            Assert.Equal("Pass", (string)_game.Request("Tap", NoRetry("VideoAdRewardPopup/btnVidAd_Claim", 0, 0))["TextResponseMessage"]);
+            GameHost.RunFrames(() => TesterStart.Shown("VideoAdRewardPopup") == null, TimeSpan.FromSeconds(30));
+            Assert.Null(TesterStart.Shown("VideoAdRewardPopup"));
+        }
+
+        [Fact]
         public void Cheat_pages_declare_me_jackpot_winner_force_the_picker_mode_show_the_log_switch_server_and_step_the_msafe_toaster()
         {
             OpenMenu();
