@@ -78,11 +78,24 @@ namespace Game.Tests.Machine
 			expected = expected - machine.bet + (won == null ? 0 : won.delta);
 			Assert.True(_program.RunUntil(() => player.coins == expected, 10), "coins " + player.coins + " expected " + expected);
 
-			// Without coins for the lowest bet the spin is refused and nothing is charged (the store path follows).
+			// Without coins for the lowest bet the spin is refused and nothing is charged: a level-1 player is offered the
+			// mini store, with its products and prices; one at the safe's unlock level the safe.
+			NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem("com.example.slots.mini1", 2.99f, "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
 			player.coins = 0;
 			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
 			Assert.False(_program.RunUntil(() => Shown("btn_stop"), 3));
 			Assert.Equal(0, player.coins);
+			Transform miniStore = Resources.FindObjectsOfTypeAll<Transform>().First(t => t.name == "MiniStoreView" && t.gameObject.activeInHierarchy);
+			Assert.Equal(2, miniStore.gameObject.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text).Intersect(new[] { "150,000", "USD 2.99" }).Count());   // mini_coins1
+			Assert.Equal("Pass", Tap("MiniStoreView/btnClose"));
+			Assert.True(_program.RunUntil(() => !Shown("MiniStoreView"), 10));
+			PlayerStatsModel stats = _program.Get<PlayerStatsModel>();
+			stats.xp.level = _program.Get<MSafeModel>().unlockAtLevel;
+			_program.RunUntil(() => false, 2);   // the store's debounce after a refused spin
+			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
+			Assert.True(_program.RunUntil(() => Shown("MSafeView"), 10));
+			Assert.Equal("Pass", Tap("MSafeView/btnClose"));
+			stats.xp.level = 1;
 		}
 	}
 }
