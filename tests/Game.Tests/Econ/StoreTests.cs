@@ -229,6 +229,23 @@ namespace Game.Tests.Econ
 			Assert.Equal(coins, _program.player.coins);
 		}
 
+		[Fact]
+		public void A_store_link_at_start_opens_the_store_on_its_tab_with_its_products_and_prices()
+		{
+			_program.Stop();
+			EngineHost.LaunchUri = "dalvatiaslots://slots.example/store?tab=1";
+			NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem("com.example.slots.diamonds1", 1.99f, "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
+			_program.Start();
+			StoreModel model = _program.Get<StoreModel>();
+			Assert.True(_program.RunUntil(() => model.storeOpen, 30));
+			Transform store = EconProgram.Find("StoreView");
+			// The diamonds tab, on diamonds_pack1's row: 50 diamonds for USD 1.99.
+			Assert.True(model.isDiamondTabSelected);
+			Assert.Equal(2, store.gameObject.GetComponentsInChildren<Text>().Select(t => t.text).Intersect(new[] { "50", "USD 1.99" }).Count());
+			Tap(store.Find("btnClose"));
+			Assert.True(_program.RunUntil(() => !model.storeOpen, 10));
+		}
+
 		static void Tap(Transform button)
 		{
 			PointerEventData pointer = new PointerEventData(EventSystem.current);

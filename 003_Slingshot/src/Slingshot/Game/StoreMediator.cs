@@ -253,6 +253,10 @@ namespace Slingshot.Game {
             }
             _catalogReady = true;
 			updateStoreView();
+			// A store a launch link opened at start had its general init before the catalog was ready here: its tabs are built now, as onGeneralInit would have.
+			if(_model.isStoreTabSelected && _storeView.currentStoreView == StoreModel.storeCategories.none) {
+				initUI();
+			}
 		}
 
 		private void updateStoreView() {
