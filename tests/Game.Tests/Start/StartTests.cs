@@ -91,7 +91,7 @@ namespace Game.Tests.Start
             _server = Server(null);
             _server.Start();
             GameHost.LoadScenes(_data);
-            Func<bool> tutorialShown = () => Resources.FindObjectsOfTypeAll<UnityEngine.UI.Text>().Any(t => t.text == "lobby_ftue_header_step_1" && t.gameObject.activeInHierarchy);
+            Func<bool> tutorialShown = () => Resources.FindObjectsOfTypeAll<UnityEngine.UI.Text>().Any(t => t.text == Slingshot.Core.TextLocalizer.current?.getText("lobby_ftue_header_step_1") && t.gameObject.activeInHierarchy);
             GameHost.RunFrames(tutorialShown, TimeSpan.FromSeconds(120));
             Assert.True(tutorialShown());
 

@@ -47,7 +47,7 @@ namespace Game.Tests.Tester
             FB.Logout();   // the player has an account; the connect button signs in with it
             try
             {
-                TapSettingsLoginButton("facebook_button_connect");
+                TapSettingsLoginButton(TesterStart.Get<Slingshot.Core.ITextLocalizer>().getText("facebook_button_connect"));
                 GameHost.RunFrames(() => _game.Server.Links.ContainsKey("facebook:fb-unlink") && TesterStart.Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK), TimeSpan.FromSeconds(30));
                 Assert.Equal(tntId, _game.Server.Links["facebook:fb-unlink"]);
                 GameHost.RunFrames(() => TesterStart.Shown("btnContinue") != null, TimeSpan.FromSeconds(20));
@@ -55,7 +55,7 @@ namespace Game.Tests.Tester
                 int guestSignIns = _game.Server.Requests("/rest/oauth/anonymous/cascade");
                 string linkedSession = _game.Player.sessionToken;
 
-                TapSettingsLoginButton("facebook_button_disconnect");
+                TapSettingsLoginButton(TesterStart.Get<Slingshot.Core.ITextLocalizer>().getText("facebook_button_disconnect"));
                 GameHost.RunFrames(() => _game.Player.sessionToken != linkedSession && TesterStart.Get<SessionTokenPersistence>().value == _game.Player.sessionToken, TimeSpan.FromSeconds(30));
 
                 Assert.False(FB.IsLoggedIn);
