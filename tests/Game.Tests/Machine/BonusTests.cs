@@ -73,6 +73,16 @@ namespace Game.Tests.Machine
 		}
 
 		[Fact]
+		public void A_big_win_shows_the_celebration_popup_with_the_win_then_it_closes_and_the_spin_ends()
+		{
+			GaffSpin(0, 3, 1);   // three s01: four times the bet, big_win
+			Assert.True(_program.RunUntil(() => Shown("ShowCelebrationPopUpAction"), 30));
+			string won = new CoinNumberConverterFormatter(false).format(_program.Get<MachineModeModel>().getAwardSummary().getAwardSum("coins").delta);
+			Assert.True(_program.RunUntil(() => TextOf("ShowCelebrationPopUpAction", "WinCyclerCoinTextMeterView") == won, 5));   // the popup's txtWinAmount
+			Assert.True(_program.RunUntil(() => !Shown("ShowCelebrationPopUpAction") && Shown("btn_spin"), 10));   // it closes and the machine spins again
+		}
+
+		[Fact]
 		public void Three_collectible_symbols_win_a_chance_pack_that_reaches_the_server()
 		{
 			try
