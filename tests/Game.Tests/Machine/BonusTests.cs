@@ -83,7 +83,7 @@ namespace Game.Tests.Machine
 		}
 
 		[Fact]
-		public void Three_collectible_symbols_win_a_chance_pack_that_reaches_the_server()
+		public void Three_collectible_symbols_win_a_chance_pack_that_reaches_the_server_and_a_new_player_opens_it_from_the_hud()
 		{
 			try
 			{
@@ -93,6 +93,22 @@ namespace Game.Tests.Machine
 				Assert.True(_program.RunUntil(() => _program.Get<PlayerStatsModel>().collectiblesProgress.getCollectibleSlotProgress("slot1").unopenedPacks == packs + 1, 20));
 				Flush();
 				Assert.True(_program.RunUntil(() => server() == packs + 1, 15), "server packs " + server());
+
+				// The first pack brings the collectibles tutorial, which shows the HUD's button (its attract over it) that opens the pack.
+				Assert.True(_program.RunUntil(() => Shown("ScreenCollectibles") && Shown("collectiblesButton") && Shown("collectiblesAttract"), 20));
+				Assert.Equal("Pass", Tap("global_HUD/collectiblesAttract"));
+				Assert.True(_program.RunUntil(() => Shown("chance_pack_foil_slot1"), 30));
+				Func<long> held = () => _program.player.coins + _program.player.diamonds + _program.player.collectibles.items.Sum(item => item.count);   // a card awards one of these
+				long before = held();
+				for (int i = 0; i < 5 && !Shown("card_front_bronze"); i++)   // a tap during the dialog's intro is lost: tap again
+				{
+					Tap("anchor1/chance_pack_foil_slot1");
+					_program.RunUntil(() => Shown("card_front_bronze"), 3);
+				}
+				Assert.True(Shown("card_front_bronze"));
+				Assert.True(_program.RunUntil(() => Shown("collectiblesDialog"), 20));   // all cards revealed, the album follows
+				Flush();
+				Assert.True(_program.RunUntil(() => server() == packs && held() > before, 15), "server packs " + server());
 			}
 			finally
 			{
