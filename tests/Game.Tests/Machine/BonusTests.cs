@@ -73,7 +73,17 @@ namespace Game.Tests.Machine
 		}
 
 		[Fact]
-		public void Three_collectible_symbols_win_a_chance_pack_that_reaches_the_server()
+		public void A_big_win_shows_the_celebration_popup_with_the_win_then_it_closes_and_the_spin_ends()
+		{
+			GaffSpin(0, 3, 1);   // three s01: four times the bet, big_win
+			Assert.True(_program.RunUntil(() => Shown("ShowCelebrationPopUpAction"), 30));
+			string won = new CoinNumberConverterFormatter(false).format(_program.Get<MachineModeModel>().getAwardSummary().getAwardSum("coins").delta);
+			Assert.True(_program.RunUntil(() => TextOf("ShowCelebrationPopUpAction", "WinCyclerCoinTextMeterView") == won, 5));   // the popup's txtWinAmount
+			Assert.True(_program.RunUntil(() => !Shown("ShowCelebrationPopUpAction") && Shown("btn_spin"), 10));   // it closes and the machine spins again
+		}
+
+		[Fact]
+		public void Three_collectible_symbols_win_a_chance_pack_that_reaches_the_server_and_a_new_player_opens_it_from_the_hud()
 		{
 			try
 			{
@@ -83,6 +93,22 @@ namespace Game.Tests.Machine
 				Assert.True(_program.RunUntil(() => _program.Get<PlayerStatsModel>().collectiblesProgress.getCollectibleSlotProgress("slot1").unopenedPacks == packs + 1, 20));
 				Flush();
 				Assert.True(_program.RunUntil(() => server() == packs + 1, 15), "server packs " + server());
+
+				// The first pack brings the collectibles tutorial, which shows the HUD's button (its attract over it) that opens the pack.
+				Assert.True(_program.RunUntil(() => Shown("ScreenCollectibles") && Shown("collectiblesButton") && Shown("collectiblesAttract"), 20));
+				Assert.Equal("Pass", Tap("global_HUD/collectiblesAttract"));
+				Assert.True(_program.RunUntil(() => Shown("chance_pack_foil_slot1"), 30));
+				Func<long> held = () => _program.player.coins + _program.player.diamonds + _program.player.collectibles.items.Sum(item => item.count);   // a card awards one of these
+				long before = held();
+				for (int i = 0; i < 5 && !Shown("card_front_bronze"); i++)   // a tap during the dialog's intro is lost: tap again
+				{
+					Tap("anchor1/chance_pack_foil_slot1");
+					_program.RunUntil(() => Shown("card_front_bronze"), 3);
+				}
+				Assert.True(Shown("card_front_bronze"));
+				Assert.True(_program.RunUntil(() => Shown("collectiblesDialog"), 20));   // all cards revealed, the album follows
+				Flush();
+				Assert.True(_program.RunUntil(() => server() == packs && held() > before, 15), "server packs " + server());
 			}
 			finally
 			{
