@@ -34,9 +34,13 @@ namespace Game.Tests.Tester
             return _game.Request("InvokeFunction", new { TypeName = typeName, InstancePropertyName = instanceProperty, MethodName = method, MethodParameters = new object[0] });
         }
 
-        /// <summary>The cheat menu's row with that name, read from the hierarchy.</summary>
+        /// <summary>The cheat menu's row with that name, read from the hierarchy once it stays put (a new page's rows are
+        /// laid out below the old page's until the frame after those are destroyed).</summary>
         JToken Row(string row)
         {
+            float? y = null;
+            GameHost.RunFrames(() => { float? was = y; y = UnityEngine.Object.FindObjectsOfType<CheatTuple>().Where(c => c.cheatName.text == row)
+                .Select(c => (float?)c.transform.position.y).FirstOrDefault(); return was != null && was == y; }, TimeSpan.FromSeconds(10));
             JObject hierarchy = _game.Request("GetGameHierarchy", new { GameHierarchyPatternToMatch = "Cheats/Cheats Grid/Cheat Row" });
             Assert.Equal("Pass", (string)hierarchy["TextResponseMessage"]);
             return hierarchy.Descendants().OfType<JObject>().Single(o => (string)o["Name"] == "Cheat Row"
