@@ -82,6 +82,9 @@ namespace Game.Tests.Machine
 			// mini store, with its products and prices; one at the safe's unlock level the safe.
 			NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem("com.example.slots.mini1", 2.99f, "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
 			player.coins = 0;
+			var freeSpins = new BetterList<uint>();
+			freeSpins.Add(1); freeSpins.Add(2); freeSpins.Add(3);
+			((DebugMachineModeEvaluator)machine.evaluator).injectResults(freeSpins);   // the refused spin's stops would win free spins
 			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
 			Assert.False(_program.RunUntil(() => Shown("btn_stop"), 3));
 			Assert.Equal(0, player.coins);

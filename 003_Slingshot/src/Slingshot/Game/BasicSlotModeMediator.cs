@@ -876,7 +876,7 @@ namespace Slingshot.Game
 			}
 
 			// The result is computed before the cost is charged; if the charge fails, that
-			// computed result is never shown or paid.
+			// computed result is never shown or paid, and is dropped.
 			if (_model != null && _model.evaluator != null && _model.evaluator.compute(false))
 			{
 				_awardSummary = _model.getAwardSummary();
@@ -889,6 +889,7 @@ namespace Slingshot.Game
 
 					// Covers both a coin shortfall and running out of free spins, since
 					// applySpinCost returns false for both.
+					_model.evaluator.reset();
 					doInsufficientBalanceActions();
 
 					//re-enable spin button
