@@ -53,6 +53,10 @@ namespace Game.Tests.Machine
 			MachineModeModel machine = _program.Get<MachineModeModel>();
 			double before = player.coins;
 			int saves = _program.server.Requests("/rest/save");
+			// Each spin is gaffed (three s01): a random stop may win a bonus, whose screens take the spin button away.
+			var gaff = new BetterList<uint>();
+			gaff.Add(0); gaff.Add(3); gaff.Add(1);
+			((DebugMachineModeEvaluator)machine.evaluator).injectResults(gaff);
 
 			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
 			Assert.True(_program.RunUntil(() => Shown("btn_stop"), 5));
@@ -66,10 +70,7 @@ namespace Game.Tests.Machine
 			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/save") > saves && _program.player.coins == (long)player.coins, 15), "server coins " + _program.player.coins);
 			EngineHost.Pause(false);
 
-			// A later tap spins again (the spin button came back after the first spin); the gaff (three s01) keeps it
-			// out of the bonuses, and its win is credited as the first one's.
-			var gaff = new BetterList<uint>();
-			gaff.Add(0); gaff.Add(3); gaff.Add(1);
+			// A later tap spins again (the spin button came back after the first spin), and its win is credited as the first one's.
 			((DebugMachineModeEvaluator)machine.evaluator).injectResults(gaff);
 			Assert.Equal("Pass", Tap("panel_bet_controls/btn_spin"));
 			Assert.True(_program.RunUntil(() => Shown("btn_stop"), 5));
