@@ -42,12 +42,13 @@ public static class GameHost
         new GameObject("__Bootstrap").AddComponent<BootstrapComponent>();
     }
 
-    /// <summary>Runs frames about 30 times a second until the game quits or until returns true.</summary>
+    /// <summary>Runs frames about 30 times a second until the game quits, until returns true or the frames have run timeout of
+    /// the game's time (more than that of the clock on a machine too slow for 30 frames a second).</summary>
     public static void RunFrames(Func<bool> until, TimeSpan timeout)
     {
         Stopwatch clock = Stopwatch.StartNew();
         TimeSpan next = TimeSpan.Zero;
-        while (!EngineHost.QuitRequested && !until() && clock.Elapsed < timeout)
+        while (!EngineHost.QuitRequested && !until() && next < timeout)
         {
             EngineHost.Frame(FRAME_SECONDS);
             next += TimeSpan.FromSeconds(FRAME_SECONDS);

@@ -187,6 +187,22 @@ namespace Game.Tests.Econ
 		}
 
 		[Fact]
+		public void A_pending_save_the_server_refuses_as_a_conflict_is_dropped_and_the_start_goes_on_to_the_lobby()
+		{
+			// A batch left on the device by a save that never came back, while the account saved on elsewhere.
+			_program.Stop();
+			SaveDeltaBatch stale = new SaveDeltaBatch { saveVersion = (int)_program.player.saveRevision + 2, tntId = "900" };
+			stale.addChange(new calvetra.cascade.save.change.Change());
+			string pending = System.IO.Path.Combine(_program.data, "cache", "app-data", "serverSaveDeltaBatch900");
+			SaveDeltaBatch.writeToFile(stale, pending);
+			int saves = _program.server.Requests("/rest/save");
+			_program.Start();
+			Assert.NotNull(EconProgram.Find("txt_Currency_Primary"));   // the start waited for that save, then went on
+			Assert.False(System.IO.File.Exists(pending));
+			Assert.InRange(_program.server.Requests("/rest/save") - saves, 1, 2);   // refused once (409), not sent again and again
+		}
+
+		[Fact]
 		public void A_prize_not_claimed_before_a_restart_is_offered_at_the_next_start_and_kept_in_the_history()
 		{
 			// The player won on slot1 in a tournament that ended while the game was closed: fourth, 2,000,000 coins.

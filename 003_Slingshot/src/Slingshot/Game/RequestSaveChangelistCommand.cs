@@ -72,6 +72,7 @@ namespace Slingshot.Game
 		{
 			RequestData rd = result.data as RequestData;
 			IWebResponse wr = rd.response;
+			_httpResponseCode = wr.StatusCode;   // the status the SaveResponseEvents carry (409: a conflict drops the batch)
 
 			// Any status not listed, including -1 and 0, goes to processNetworkError.
 			switch (wr.StatusCodeValue)

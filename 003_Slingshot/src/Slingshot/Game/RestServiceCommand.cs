@@ -42,7 +42,7 @@ namespace Slingshot.Game
 		protected EventCallback _onFailure;
 		protected RequestVariableDataSource<string, object> _dataSources;
 
-		private StatusCodes _httpResponseCode;
+		protected StatusCodes _httpResponseCode;
 		
 		private TimerPlus _retryTimer;
 		private int _retryCount;

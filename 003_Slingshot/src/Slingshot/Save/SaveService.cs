@@ -242,6 +242,7 @@ namespace Slingshot.Save
 				_localSaveDeltaBatch = new SaveDeltaBatch();
 				File.Delete(localSaveDeltaPath);
 				File.Delete(serverSaveDeltaPath);
+				_isSaveToServerInProgress = false;   // the refused batch is dropped: later flushes send again
 				saveDone.Dispatch();
 			}
 			else
