@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using Slingshot.Core;
 using Slingshot.Game;
+using Slingshot.Save;
 using strange.extensions.context.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
@@ -44,6 +45,9 @@ namespace Game.Tests.Econ
 
 		public void Stop()
 		{
+			// The next start is not a new process here: the save timer (a System.Timers timer) would outlive this start's
+			// objects and write its batch into the data folder the next start reads. It ends with the start, as with its process.
+			((TimerPlus)typeof(SaveService).GetField("_saveIntervalTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Get<SaveService>()))?.stop();
 			EngineHost.Reset();
 		}
 
