@@ -38,8 +38,7 @@ namespace Game.Tests.Machine
 		void Restart()
 		{
 			_program.RunUntil(() => false, 5);   // the screen's pending timers (reveals, results) run out before its objects go
-			// As a device before its process ends: paused, the last batch saved and the save timer stopped (an earlier start's
-			// timers outlive its objects in this test run, and its saves would reach the server again after the restart).
+			// As a device before its process ends: paused, and its last batch saved before the restart (Stop ends the save timer).
 			EngineHost.Pause(true);
 			_program.RunUntil(() => !_program.Get<Slingshot.Save.SaveService>().isSaveInProgress, 15);
 			_program.Stop();
