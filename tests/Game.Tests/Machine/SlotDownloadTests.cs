@@ -43,6 +43,7 @@ namespace Game.Tests.Machine
 
 			Assert.Equal("Pass", Tap("slot2/_Buttons_BtnSlotGame"));
 			Assert.True(_program.RunUntil(() => Shown("btnDownload"), 10));
+			Assert.NotNull(GameObject.Find("anchorSlotIcon/_SlotsIcons_slot2"));
 			Assert.Equal("Pass", Tap("btnDownload"));
 			Assert.True(_program.RunUntil(() => layout.getStatus() == AssetPackStatus.AVAILABLE && !IconShows("State_download"), 30));
 

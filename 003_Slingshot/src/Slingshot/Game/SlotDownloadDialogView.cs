@@ -53,12 +53,6 @@ namespace Slingshot.Game
 			set;
 		}
 
-		[Asset(reference = "iconRef")]
-		public View _slotIcon {
-			get;
-			set;
-		}
-
 		[Asset(parent = "element", name = "anchorSlotIcon")]
 		public AnchorView anchorSlotIcon;
 
@@ -70,6 +64,12 @@ namespace Slingshot.Game
 			set {
 				this._element = value;
 			}
+		}
+
+		[Asset(reference = "iconRef")]
+		public View _slotIcon {
+			get;
+			set;
 		}
 
 		[Asset(parent = "element", name = "rays")]
