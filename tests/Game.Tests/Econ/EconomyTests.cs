@@ -231,6 +231,31 @@ namespace Game.Tests.Econ
 			Assert.Null(promotions.getXPSlotsPromotions("slot2"));
 			Assert.Equal("slot1", Assert.Single(promotions.LimitedSuites).SlotId);
 		}
+
+		[Fact]
+		public void After_the_safe_tutorial_the_HUD_safe_button_opens_the_safe_again()
+		{
+			// At the safe's unlock level with its tutorial not seen: the next start shows the tutorial.
+			uint level = _program.player.level;
+			_program.player.level = _program.Get<MSafeModel>().unlockAtLevel;
+			_program.player.seenFlags.Remove(_program.Get<FirstTimeConfigModel>().getConfigMapping("msafe_ftue"));
+			_program.Stop();
+			_program.Start();
+			Assert.True(_program.RunUntil(() => EconProgram.Find("SafeButton").parent.name == "MSafe_FTUE_1", 30));   // step one, over the icon
+			Assert.Equal("Pass", Machine.MachineTests.Tap("MSafe_FTUE_1/SafeButton"));
+			Assert.True(_program.RunUntil(() => Machine.MachineTests.Shown("MSafe_FTUE_2") && Machine.MachineTests.Shown("MSafeView"), 10));
+			_program.RunUntil(() => false, 3);   // the safe's intro, which a close tapped during it does not end
+			Assert.Equal("Pass", Machine.MachineTests.Tap("MSafe_FTUE_2/NextButton/btnFTUE"));
+			Assert.True(_program.RunUntil(() => !Machine.MachineTests.Shown("MSafe_FTUE_2"), 10));
+			Assert.Equal("Pass", Machine.MachineTests.Tap("MSafeView/btnClose"));
+			Assert.True(_program.RunUntil(() => !Machine.MachineTests.Shown("MSafeView"), 10));
+
+			Assert.Equal("Pass", Machine.MachineTests.Tap("global_HUD/SafeButton"));
+			Assert.True(_program.RunUntil(() => Machine.MachineTests.Shown("MSafeView"), 10));
+			Assert.Equal("Pass", Machine.MachineTests.Tap("MSafeView/btnClose"));
+			_program.player.level = level;
+			_program.Get<PlayerStatsModel>().xp.level = level;
+		}
 	}
 }
 #endif

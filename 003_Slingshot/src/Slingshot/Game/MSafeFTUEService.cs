@@ -46,17 +46,17 @@ namespace Slingshot.Game
 		
 		public void showFTUE()
 		{
-			// The safe popup is requested first and receives this instance, which it is expected
-			// to hand back through assignViewRefs for step two.
+			setupFirstStepOfFTUE();
+			// Not shown immediately; the dialog manager's flow opens it later.
+			setupFTUE(_ftueElements, false);
+			// The safe popup is requested after step one is set up and receives this instance,
+			// which it hands back through assignViewRefs (at once if its view is ready) for step two.
 			_dispatcher.Dispatch("MSafeEvents_ShowSafePopup", new DataEvent("MSafeEvents_ShowSafePopup", false, new System.Collections.Generic.Dictionary<string, object>{
 				{ "shouldShowVideoAdOnDismiss", false },
 				{ "triggeredFrom", "lobby" },
 				{ "autoSurface", false },
 				{ "ftueInstance", this }
 			}));
-			setupFirstStepOfFTUE();
-			// Not shown immediately; the dialog manager's flow opens it later.
-			setupFTUE(_ftueElements, false);
 		}
 		
 		private void setupFirstStepOfFTUE()
