@@ -39,10 +39,10 @@ namespace Game.Tests.Econ
 		}
 
 		/// <summary>What the store does when the player taps a product; the reward list is what the purchase ends with.</summary>
-		List<RewardList> Buy(string itemId)
+		List<RewardList> Buy(string itemId, List<StoreProductImpl> store = null)
 		{
 			List<RewardList> ended = new List<RewardList>();
-			StoreProductImpl product = _mtx.getProductCatalog().Find(p => p.id == itemId);
+			StoreProductImpl product = (store ?? _mtx.getProductCatalog()).Find(p => p.id == itemId);
 			_mtx.onPurchaseStart(product);
 			_mtx.purchaseEnded.AddOnce((success, rewards) => ended.Add(success ? rewards : null));
 			_mtx.requestPurchaseItem(_program.Get<AuthService>().sessionToken, product.id, product.cost.priceCurrency);
@@ -244,6 +244,21 @@ namespace Game.Tests.Econ
 			Assert.Equal(2, store.gameObject.GetComponentsInChildren<Text>().Select(t => t.text).Intersect(new[] { "50", "USD 1.99" }).Count());
 			Tap(store.Find("btnClose"));
 			Assert.True(_program.RunUntil(() => !model.storeOpen, 10));
+		}
+
+		[Fact]
+		public void A_paid_purchase_from_the_mini_store_is_verified_and_credited_once()
+		{
+			NimbleBridge_MTX.StoreItems.Add(new NimbleBridge_MTXCatalogItem("com.example.slots.mini1", 2.99f, "USD", NimbleBridge_MTXCatalogItem.Type.CONSUMABLE));
+			NimbleBridge_MTX.PurchasesPaid = true;
+			long coins = _program.player.coins;
+			int receipts = _program.server.Requests("/rest/receipt");
+
+			List<RewardList> ended = Buy("mini_coins1", _mtx.getMiniStoreProductCatalog());
+			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/receipt") > receipts && !_mtx.pendingPurchasesReceiptsExists(), 20));
+			CloseConfirmation();
+			Assert.Equal("mini_coins1", Assert.Single(ended).itemId);
+			Assert.Equal(coins + 15000000, _program.player.coins);
 		}
 
 		static void Tap(Transform button)
