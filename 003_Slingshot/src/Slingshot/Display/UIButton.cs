@@ -324,7 +324,7 @@ namespace Slingshot.Display
                 if(!String.IsNullOrEmpty(_pressEventType))
 				{
 					// Bubbles up like the click, to the views whose mediators listen for it (the store row's buy button).
-					triggerEvent(_pressEventType,_pressEventData, true);
+					triggerEvent(_pressEventType,(_pressEventData!=null && _pressEventData.Count > 0) ? new Dictionary<string,object>(_pressEventData) : null, true, false);
 				}
             }
         }
@@ -338,7 +338,7 @@ namespace Slingshot.Display
 
                 if(!String.IsNullOrEmpty(_releaseEventType))
                 {
-                    triggerEvent(_releaseEventType, _releaseEventData, true);
+                    triggerEvent(_releaseEventType,(_releaseEventData!=null && _releaseEventData.Count > 0) ? new Dictionary<string,object>(_releaseEventData) : null, true, false);
                 }
             }
         }
