@@ -1,7 +1,8 @@
 // Stands in for the game server's progressive jackpot (rest/jackpots/all, rest/jackpots/id and the list every
-// rest/save answers with): one jackpot on slot1. The player the cheat names its winner (Debug.cs, JackpotWinners)
-// is sent in jackpotWinner; that player's JackpotAcknowledgementChange ends the jackpot. The win itself arrives as
-// the coins of the same save's spin change (the client's evaluator pays the pool as the jackpot combination's award).
+// rest/save answers with): one jackpot on slot1, qualifying from slot1's bet of 1 coin (100 hundredths). The player
+// the cheat names its winner (Debug.cs, JackpotWinners) is sent in jackpotWinner; that player's
+// JackpotAcknowledgementChange ends the jackpot. The win itself arrives as the coins of the same save's spin change
+// (the client's evaluator pays the pool as the jackpot combination's award).
 using System;
 using System.Net;
 using calvetra.cascade.jackpot;
@@ -24,7 +25,7 @@ namespace GameServer
             {
                 if (_jackpotEnded || (onlyId != null && onlyId != JackpotId))
                     return list;
-                Jackpots.Jackpot jackpot = new Jackpots.Jackpot { id = JackpotId, name = "jackpot", minQualifyingBet = 10, betContribution = 0.01,
+                Jackpots.Jackpot jackpot = new Jackpots.Jackpot { id = JackpotId, name = "jackpot", minQualifyingBet = 100, betContribution = 0.01,
                     minTickerIncrementRate = 1, startTime = _jackpotStart, poolSize = JackpotPool, totalPlayers = (uint)Players.Count, tickerIncrementSize = 1 };
                 jackpot.slots.Add("slot1");
                 string winner;
