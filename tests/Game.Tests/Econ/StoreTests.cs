@@ -271,16 +271,15 @@ namespace Game.Tests.Econ
 			_program.Get<PlayerStatsModel>().firstTimeFlagModel.setSeenFlag(_program.Get<FirstTimeConfigModel>().getConfigMapping("boosters_seeded"), true);
 			int purchases = _program.server.Requests("/rest/boosters/purchase");
 			long held = _program.player.boosters.Values.Sum(), shown = wallet.getBoosterCount("coins2x") + wallet.getBoosterCount("xp2x");
-			Func<string, Transform> shownNamed = name => Resources.FindObjectsOfTypeAll<Transform>().FirstOrDefault(t => t.name == name && t.gameObject.activeInHierarchy);
 			Transform add = null, packView = null;
-			Assert.True(_program.RunUntil(() => (add = shownNamed("btn_add")) != null, 10));
+			Assert.True(_program.RunUntil(() => (add = Tester.TesterStart.Shown("btn_add")) != null, 10));
 			Tap(add);
 			Assert.True(_program.RunUntil(() => model.storeOpen, 10));
 			Action buyPack = () =>   // the power-ups tab's booster_pack1, 20 diamonds
 			{
-				Tap(shownNamed("StoreView").Find("btnPowerUps"));
+				Tap(Tester.TesterStart.Shown("StoreView").Find("btnPowerUps"));
 				Transform pack = null;
-				Assert.True(_program.RunUntil(() => model.isBoosterTabSelected && (pack = shownNamed("_Components_store_booster_pack1")) != null, 10));
+				Assert.True(_program.RunUntil(() => model.isBoosterTabSelected && (pack = Tester.TesterStart.Shown("_Components_store_booster_pack1")) != null, 10));
 				Tap(pack.parent.parent.Find("btnGet"));
 			};
 
@@ -289,15 +288,15 @@ namespace Game.Tests.Econ
 				&& _program.player.boosters.Values.Sum() - held == wallet.getBoosterCount("coins2x") + wallet.getBoosterCount("xp2x") - shown, 10));
 			Assert.Equal(10, _program.player.diamonds);
 			// A pack of more than one kind of booster plays its opening, then the store shows the inventory (at once otherwise).
-			Assert.True(_program.RunUntil(() => model.isInventoryTabSelected || (packView = shownNamed("BoosterPackOpeningView")) != null, 30));
+			Assert.True(_program.RunUntil(() => model.isInventoryTabSelected || (packView = Tester.TesterStart.Shown("BoosterPackOpeningView")) != null, 30));
 			if (packView != null)
 				Tap(packView);
-			Assert.True(_program.RunUntil(() => model.isInventoryTabSelected && shownNamed("StoreView") != null, 30));
+			Assert.True(_program.RunUntil(() => model.isInventoryTabSelected && Tester.TesterStart.Shown("StoreView") != null, 30));
 
 			buyPack();   // too few diamonds: the server refuses (sent again twice) and the store offers diamonds
-			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/boosters/purchase") > purchases + 1 && model.isDiamondTabSelected && _mtx.purchaseInProgressDialog == null && shownNamed("StoreView") != null, 10));
+			Assert.True(_program.RunUntil(() => _program.server.Requests("/rest/boosters/purchase") > purchases + 1 && model.isDiamondTabSelected && _mtx.purchaseInProgressDialog == null && Tester.TesterStart.Shown("StoreView") != null, 10));
 			Assert.Equal(10UL, wallet.diamonds);
-			Tap(shownNamed("StoreView").Find("btnClose"));
+			Tap(Tester.TesterStart.Shown("StoreView").Find("btnClose"));
 			Assert.True(_program.RunUntil(() => !model.storeOpen, 10));
 		}
 

@@ -247,7 +247,7 @@ namespace Slingshot.Display
                     // empty or missing data is sent as null. The event is raised later
                     // on the main thread, not during this call, and bubbles up to the views holding
                     // the button (their mediators listen there for the click types they set).
-                    Loom.QueueOnMainThread(()=>triggerEvent(_clickEventType,(_clickEventData!=null && _clickEventData.Count > 0) ? new Dictionary<string,object>(_clickEventData) : null, true, false));
+                    Loom.QueueOnMainThread(()=>triggerEvent(_clickEventType,copyOf(_clickEventData), true, false));
 
                 }
 				if(_disableOnClick)
@@ -324,7 +324,7 @@ namespace Slingshot.Display
                 if(!String.IsNullOrEmpty(_pressEventType))
 				{
 					// Bubbles up like the click, to the views whose mediators listen for it (the store row's buy button).
-					triggerEvent(_pressEventType,(_pressEventData!=null && _pressEventData.Count > 0) ? new Dictionary<string,object>(_pressEventData) : null, true, false);
+					triggerEvent(_pressEventType,copyOf(_pressEventData), true, false);
 				}
             }
         }
@@ -338,11 +338,17 @@ namespace Slingshot.Display
 
                 if(!String.IsNullOrEmpty(_releaseEventType))
                 {
-                    triggerEvent(_releaseEventType,(_releaseEventData!=null && _releaseEventData.Count > 0) ? new Dictionary<string,object>(_releaseEventData) : null, true, false);
+                    triggerEvent(_releaseEventType,copyOf(_releaseEventData), true, false);
                 }
             }
         }
 
+
+        /// <summary>The listeners' own copy of the data when it has entries (kept after dispatch); null otherwise.</summary>
+        static Dictionary<string, object> copyOf(Dictionary<string, object> data)
+        {
+            return (data != null && data.Count > 0) ? new Dictionary<string, object>(data) : null;
+        }
 
         public void setClickEvent(string type, Dictionary<string, object> data = null)
         {
