@@ -125,8 +125,8 @@ namespace Lanmefen.Command
         }
 
         /// <summary>
-        /// Groups commands by exact Path. A nested group gets attached only if its parent path also
-        /// directly holds a command. For example, "A/B/X" plus "A/Y" creates groups "A/B" and "A",
+        /// Groups commands by exact Path. Missing parent groups are created so every nested group
+        /// gets attached. For example, "A/B/X" plus "A/Y" creates groups "A/B" and "A",
         /// with "A/B" placed under "A".
         /// </summary>
         public static void ProcessCommandsIntoGroups(List<CommandBase> commands, CommandGroup rootCommandGroup, CommandStore commandStore)
@@ -147,6 +147,15 @@ namespace Lanmefen.Command
                         // A new group takes IsStatic from the first command that creates it.
                         commandGroup = new CommandGroup(commandStore, command.Path, command.IsStatic);
                         commandGroups.Add(command.Path, commandGroup);   
+
+                        string strAncestorPath = command.Path;
+                        int iSlash;
+                        while ((iSlash = strAncestorPath.LastIndexOf('/')) > 0)
+                        {
+                            strAncestorPath = strAncestorPath.Substring(0, iSlash);
+                            if (commandGroups.ContainsKey(strAncestorPath) == false)
+                                commandGroups.Add(strAncestorPath, new CommandGroup(commandStore, strAncestorPath, command.IsStatic));
+                        }
                     }
         
                     commandGroup.AddCommand(command);
