@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Lanmefen.Util {
 
@@ -7,7 +8,7 @@ public class EventArgsParser {
 
   /// <summary>
   /// Int is tried before float so "3" stays an int, and float before bool. Only a value that fits
-  /// neither number becomes a bool. float.TryParse follows the current culture's decimal separator.
+  /// neither number becomes a bool. float.TryParse uses the invariant culture's decimal separator.
   /// </summary>
   private static object ConvertArg(string argStr) {
     int i;
@@ -17,7 +18,8 @@ public class EventArgsParser {
     }
 
     float f;
-    if (float.TryParse(argStr, out f)) {
+    if (float.TryParse(argStr, NumberStyles.Float | NumberStyles.AllowThousands,
+        CultureInfo.InvariantCulture, out f)) {
       return f;
     }
 
