@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using UnityEngine;
 namespace Lanmefen.Util
 {
@@ -370,7 +371,7 @@ namespace Lanmefen.Util
 
                     case SupportedParamTypes.Float:
                         float floatValue;
-                        if (float.TryParse(strVal, out floatValue))
+                        if (float.TryParse(strVal, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out floatValue))
                             return floatValue;
                         break;
 
