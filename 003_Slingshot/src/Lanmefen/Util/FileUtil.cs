@@ -122,7 +122,10 @@ namespace Lanmefen.Util
 				relativePath.Append(relativeDirectories[x] + "/");
 			}
 
-			relativePath.Append(relativeDirectories[relativeDirectories.Length - 1]);
+			if (relativeDirectories.Length > length)
+			{
+				relativePath.Append(relativeDirectories[relativeDirectories.Length - 1]);
+			}
 			
 			return relativePath.ToString();
 		}
