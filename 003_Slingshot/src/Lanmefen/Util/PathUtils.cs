@@ -31,6 +31,10 @@ namespace Lanmefen.Util
 			{
 				// remove
 				strPath = strPath.Substring(1);
+				if (strPath.Length == 0)
+				{
+					return strPath;
+				}
 			}
 			// we don't have leading slash, but required
 			else if (bLeadingSlash && strPath[0] != cSlash)
