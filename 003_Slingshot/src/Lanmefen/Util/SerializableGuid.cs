@@ -14,7 +14,7 @@ namespace Lanmefen.Util
 
 		//------------------------------------------------------------------------
 		public SerializableGuid() {
-			Guid	= System.Guid.NewGuid();
+			m_strGuid	= System.Guid.NewGuid().ToString();
 		}
 
 		//------------------------------------------------------------------------
