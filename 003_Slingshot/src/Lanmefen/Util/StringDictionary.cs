@@ -109,11 +109,10 @@ namespace Lanmefen.Util
             /* Method for adding a new GameData. */
             if (!ContainsKey(key))
             {
-                // Adding to both lists keeps the index pairing, and the cache is not touched. A
-                // cache built before this call will not show the new key, so a later ContainsKey
-                // can miss it and add a duplicate.
+                // Adding to both lists keeps the index pairing, and the cache gets the new key too.
                 m_keysList.Add(key);
                 m_valuesList.Add(data);
+                DictionaryInternal[key] = data;
 
             }
             else
@@ -131,8 +130,7 @@ namespace Lanmefen.Util
             /* Method to remove something within the SO GameDataRepo. */
             string valueData;
 
-            // Removal relies on the cache, so a key added after the cache was built is not found
-            // here.
+            // Removal relies on the cache, which Add keeps in step with the lists.
             if (DictionaryInternal.TryGetValue(key, out valueData))
             {
                 // Only the first occurrence in the lists is removed.
