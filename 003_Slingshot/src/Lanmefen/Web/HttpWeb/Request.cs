@@ -68,8 +68,9 @@ namespace Lanmefen.Web.HttpWeb
                     else
                     {
                         // If CreateRequest itself threw on the first attempt, m_httpWebRequest may
-                        // be null, and this call throws.
-                        m_httpWebRequest.Abort();
+                        // be null, so it is only aborted when present.
+                        if (m_httpWebRequest != null)
+                            m_httpWebRequest.Abort();
                         return new Response( this, new RequestException(ex), null );
                     }
                 }
