@@ -72,9 +72,9 @@ namespace Lanmefen.Web.HttpWeb
             _responseStream = CopyStreamAndClose( m_realResponse.GetResponseStream() );
             if (ContentType.StartsWith("text") || ContentType.Contains("xml") || ContentType.Contains("json"))
             {
-                // An empty or unknown charset makes GetEncoding throw; the reader may still switch
-                // to a byte-order mark it detects.
-                Encoding encodingFromCharset = Encoding.GetEncoding( m_realResponse.CharacterSet );
+                // An empty charset falls back to UTF-8 and an unknown one makes GetEncoding throw;
+                // the reader may still switch to a byte-order mark it detects.
+                Encoding encodingFromCharset = string.IsNullOrEmpty( m_realResponse.CharacterSet ) ? Encoding.UTF8 : Encoding.GetEncoding( m_realResponse.CharacterSet );
 
                 using (StreamReader sr = new StreamReader(this.getResponseStream(), encodingFromCharset, true))
                 {
