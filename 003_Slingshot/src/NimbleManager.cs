@@ -95,7 +95,7 @@ public class NimbleManager : MonoBehaviour
 				if (userData.ContainsKey("error")) {
 					Dictionary<string, object> error = userData["error"] as Dictionary<string, object>;
 					int errorCodeId = 100;
-					if (error.ContainsKey("code") && int.TryParse(error["code"].ToString(), out errorCodeId)) {
+					if (error != null && error.ContainsKey("code") && int.TryParse(error["code"].ToString(), out errorCodeId)) {
 						switch (errorCodeId) {
 
 							case (int)NimbleBridge_Error.Code.NB_OK:
