@@ -110,6 +110,7 @@ public class SerializableDictionary<TKey, TValue> : ScriptableObject
         if (!ContainsKey(key)){
             m_keysList.Add(key);
             m_valuesList.Add(data);
+            m_currentDict = null;
                         
         }else{
             SetListValueForKey(key, data);
@@ -247,17 +248,22 @@ public class SerializableDictionary<TKey, TValue> : ScriptableObject
     /// <param name="data">New value.</param>
     public void SetListValueForKey(TKey key, TValue data)
     {
-        int index = 0;
+        int index = -1;
 
-        // The loop keeps the last match; when no key matches, index stays 0 and the first value is
-        // overwritten.
+        // The loop keeps the last match; when no key matches, the pair is appended to the lists.
         for (int i = 0; i < m_keysList.Count; i++)
         {
             if (m_keysList[i].Equals(key) == true)
                 index = i;
         }
 
-        m_valuesList[index] = data;
+        if (index < 0)
+        {
+            m_keysList.Add(key);
+            m_valuesList.Add(data);
+        }
+        else
+            m_valuesList[index] = data;
         // The cache is updated in place so that it keeps matching the lists without a rebuild.
         DictionaryInternal[key] = data;
 
