@@ -140,6 +140,8 @@ public class Asset : RetainableObject, IAsset
 			_loadingTimedOut.RemoveAllListeners();
 			_loadingTimedOut = null;
 		}
+		if (_assetReleased != null)
+			_assetReleased.Dispatch(this);
 		base.release();
 	}
 
