@@ -174,7 +174,15 @@ namespace Slingshot.Assets {
 			string targetName = target.GetType().ToString();
 			if(_metadataByType.ContainsKey(targetName))
 			{
-                return _metadataByType[targetName];
+				BetterList<AssetMetadata> cachedMetadata = _metadataByType[targetName];
+				for (int i = 0; i < cachedMetadata.size; i++)
+				{
+					if (typeof(INestedView).IsAssignableFrom(cachedMetadata[i]._classType))
+					{
+						(target as View).numCustomViewsPending += 1;
+					}
+				}
+                return cachedMetadata;
 			}
 			
 			BetterList<AssetMetadata> metadataListToSort = new BetterList<AssetMetadata>();
@@ -195,8 +203,8 @@ namespace Slingshot.Assets {
 			// Count the nested views still pending
 			for (int i = 0; i < leftOverMetadada.size; i++)
 			{
-				// The nested-view count is added only when a type is parsed for the first time,
-				// because a cached type returns at the top of this method.
+				// The nested-view count is added here when a type is parsed for the first time;
+				// a cached type adds it at the top of this method.
 				if (typeof(INestedView).IsAssignableFrom(leftOverMetadada[i]._classType))
 				{
                     (target as View).numCustomViewsPending += 1;
