@@ -112,6 +112,11 @@ namespace Slingshot.Assets
 					assetPackIndex = assetPackGroup.getAssetPackIndexByTierList(DEFAULT_TIER);
 				}
 
+				if (assetPackIndex == null)
+				{
+					continue;
+				}
+
 				IAssetPack newAssetPack = getAssetPack(assetPackIndex);
 
 				// Only packs that are not already present count towards the remote bytes
