@@ -352,7 +352,7 @@ namespace Slingshot.Assets
 				//This happens and yields a 403 error
 				if (_rawData == null)
 				{
-					retryPackDownload();
+					packDownloadFailure(response);
 					return;
 				}
 
@@ -377,8 +377,12 @@ namespace Slingshot.Assets
 				stream.BeginWrite(_rawData, 0, _rawData.Length, packSavedToFile, new State(stream));
 				_rawData = null;
 			}
-			catch (IOException)
+			catch (IOException e)
 			{
+				_rawData = null;
+				_status = AssetPackStatus.REMOTE;
+				Logger.LogError(LogGroups.Assets, e.Message);
+				getLoadingFailureSignal().Dispatch(this);
 			}
 		}
 
