@@ -184,7 +184,7 @@ namespace Slingshot.Assets
 				try
 				{
 					// GetMember returns an empty array when no member matches, so the [0] throws,
-					// and the empty catch below swallows that together with any assignment error.
+					// and the catch below reports that, together with any assignment error, as a failure.
 					MemberInfo memberInfo = _target.GetType().GetMember(data.name)[0];
 					if(memberInfo != null)
 					{
@@ -198,8 +198,10 @@ namespace Slingshot.Assets
 						}
 					}
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					dispatchFailure("Failed to assign the built instance to member " + data.name + ": " + e.Message);
+					return;
 				}
 			}
 			buildersInstance = null;
