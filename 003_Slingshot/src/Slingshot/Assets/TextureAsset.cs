@@ -338,7 +338,7 @@ namespace Slingshot.Assets
 			// Only the second child node is checked, which assumes an XML declaration is the first
 			// child. Any other layout returns silently with no sprites.
 			var node = _xml.ChildNodes[1];
-			if (node.Name != "TextureAtlas")
+			if (node == null || node.Name != "TextureAtlas")
 				return;
 			_textureAtlasName = getAssetName(node.Attributes["imagePath"].Value);
 			
