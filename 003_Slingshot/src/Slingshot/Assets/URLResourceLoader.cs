@@ -59,11 +59,14 @@ namespace Slingshot.Assets
 
         protected override void startLoading()
         {
-            // A WWW that already exists is treated as complete, even if its download has not
-            // finished.
-            if (_loader != null)
+            // A WWW that already exists is treated as complete once its download has finished.
+            if (_loader != null && _loader.isDone)
             {
                 handleCompletion();
+            }
+            else if (_loader != null)
+            {
+                addLoadListeners();
             }
             else
             {
