@@ -56,6 +56,11 @@ namespace Slingshot.Assets {
             {
                 // Found the file, unzip it
                 ZipEntry entry = zipFile.GetEntry(_entryName);
+                if (entry == null) {
+                    Lanmefen.Logging.Logger.LogError(Lanmefen.Logging.LogGroups.Assets, "Entry " + _entryName + " not found in zip archive");
+                    base.handleFailure();
+                    return;
+                }
                 // The buffer is sized from the entry's uncompressed size, so the whole entry is
                 // held in memory at once.
                 _data = new byte[entry.Size];
@@ -73,9 +78,11 @@ namespace Slingshot.Assets {
                     }
                     catch (System.Exception e)
                     {
-                        // A read error is only logged; completion is still signalled below with
-                        // whatever bytes were read.
+                        // A read error is logged, the partial buffer is dropped and failure is signalled.
                         Lanmefen.Logging.Logger.LogError( Lanmefen.Logging.LogGroups.Assets,"Exception("+e +")while reading bytes from ZipStream" + e.StackTrace );
+                        _data = null;
+                        base.handleFailure();
+                        return;
                     }
                 }
             }
