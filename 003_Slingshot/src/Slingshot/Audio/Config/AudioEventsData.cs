@@ -39,16 +39,23 @@ namespace Slingshot.Audio.Config
 			XmlNodeList children = xml.ChildNodes;
 			switch (xml.Name) {
 				case "event":
-					_sounds = new string[children.Count];
+					List<string> sounds = new List<string>();
 					for (int i = 0; i < children.Count; i++) {
-						// Every child of an event must have a name attribute, comments included.
-						_sounds[i] = children[i].Attributes["name"].Value;
+						if (children[i].NodeType != XmlNodeType.Element) {
+							continue;
+						}
+						// Every element child of an event must have a name attribute.
+						sounds.Add(children[i].Attributes["name"].Value);
 					}
+					_sounds = sounds.ToArray();
 					break;
 				case "nodes":
 				case "node":
 					_children = new Dictionary<string, AudioNode>();
 					for (int i = 0; i < children.Count; i++) {
+						if (children[i].NodeType != XmlNodeType.Element) {
+							continue;
+						}
 						AudioNode node = new AudioNode(children[i]);
 						// Add throws on duplicate child names.
 						_children.Add(node.name, node);
