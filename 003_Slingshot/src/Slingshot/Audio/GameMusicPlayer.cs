@@ -113,7 +113,7 @@ namespace Slingshot.Audio
             if (_shouldDoFade)
             {
                 // Fade time runs on the clip's own timeline: fade-in covers 0 to fadeIn seconds,
-                // fade-out runs from fadeIn to fadeOut seconds.
+                // fade-out runs over the last fadeOut seconds of the clip.
                 _currentFadeTime += Time.deltaTime;
                 if (_currentFadeTime >= _fadeEndTime)
                 {
@@ -234,7 +234,8 @@ namespace Slingshot.Audio
 
         private void doFadeOut(Action onComplete)
         {
-            doFade(_fadeInSeconds, _fadeOutSeconds, onComplete);
+            float clipLength = _musicSource.clip.length;
+            doFade(clipLength - _fadeOutSeconds, clipLength, onComplete);
         }
 
         private void doFade(float startTime, float endTime, Action onComplete)
