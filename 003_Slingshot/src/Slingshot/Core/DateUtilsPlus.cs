@@ -58,7 +58,7 @@ namespace Slingshot.Core {
                 string[] secs = arr.Length > 2 ? arr[2].ToString().Split('.') : null;
                 int sec = secs != null && secs.Length > 0 ? Int32.Parse(secs[0]) : 0;
                 // A fraction of .25 gives 250 milliseconds.
-                int msec = secs != null && secs.Length > 1 ? (int)(1000 * float.Parse("0." + secs[1])) : 0;
+                int msec = secs != null && secs.Length > 1 ? (int)(1000 * float.Parse("0." + secs[1], System.Globalization.CultureInfo.InvariantCulture)) : 0;
 
                 DateTime tmpDT = new DateTime(year, month, day, hr, min, sec, msec, DateTimeKind.Utc);
                 // The offset is removed to reach UTC; +02:00 moves 14:30 back to 12:30.
