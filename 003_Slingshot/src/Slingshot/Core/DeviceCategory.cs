@@ -16,7 +16,7 @@ namespace Slingshot.Core {
 
             // Missing name or scalefactor attributes throw here.
             _name = categoryNode.Attributes["name"].Value;
-            _scaleFactor = System.Convert.ToDouble(categoryNode.Attributes["scalefactor"].Value);
+            _scaleFactor = System.Convert.ToDouble(categoryNode.Attributes["scalefactor"].Value, System.Globalization.CultureInfo.InvariantCulture);
 
             XmlNodeList contentNodes = categoryNode.ChildNodes;
             foreach (XmlNode contentNode in contentNodes)
