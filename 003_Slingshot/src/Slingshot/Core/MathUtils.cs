@@ -56,7 +56,7 @@ namespace Slingshot.Core
 			
 			// The integer cast makes a zero-width range (max == min) throw a divide-by-zero
 			// exception.
-			return min + (int) value % (int) (max - min);
+			return min + (int) (value - min) % (int) (max - min);
 		}
 		
 		public static float radiansToDegrees (float radians)
@@ -159,9 +159,10 @@ namespace Slingshot.Core
 		/// </summary>
 		public static int nextHigherPower (int number, int baseVal)
 		{
-			// Floating-point log can land just below an exact power, so the result for exact
-			// powers may differ.
+			// Floating-point log can land just below an exact power, so the floored exponent
+			// is checked against Pow.
 			double currentPower = Math.Floor(Math.Log(number, baseVal));
+			if (Math.Pow(baseVal, currentPower + 1) <= number) currentPower++;
 			return (int) Math.Pow(baseVal, currentPower + 1);
 		}
 	}
