@@ -45,12 +45,12 @@ namespace Slingshot.Core
 		/// </summary>
 		public Matrix ParseFromXML(System.Xml.XmlDocument xml) {
 			Matrix mat = new Matrix();
-			float.TryParse (xml.DocumentElement.Attributes["a"].Value.ToString(), out mat.a);
-			float.TryParse (xml.DocumentElement.Attributes["b"].Value.ToString(), out mat.b);
-			float.TryParse (xml.DocumentElement.Attributes["c"].Value.ToString(), out mat.c);
-			float.TryParse (xml.DocumentElement.Attributes["d"].Value.ToString(), out mat.d);
-			float.TryParse (xml.DocumentElement.Attributes["tx"].Value.ToString(), out mat.tx);
-			float.TryParse (xml.DocumentElement.Attributes["ty"].Value.ToString(), out mat.ty);
+			float.TryParse (xml.DocumentElement.Attributes["a"].Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mat.a);
+			float.TryParse (xml.DocumentElement.Attributes["b"].Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mat.b);
+			float.TryParse (xml.DocumentElement.Attributes["c"].Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mat.c);
+			float.TryParse (xml.DocumentElement.Attributes["d"].Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mat.d);
+			float.TryParse (xml.DocumentElement.Attributes["tx"].Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mat.tx);
+			float.TryParse (xml.DocumentElement.Attributes["ty"].Value.ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out mat.ty);
 			return mat;
 		}
     }
