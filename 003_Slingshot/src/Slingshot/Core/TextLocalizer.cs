@@ -448,7 +448,7 @@ namespace Slingshot.Core
         {
             string str = getTextRawFromLang(id, count, _currentLanguage);
 
-            if (str == null && _fallbackLanguage != _currentLanguage)
+            if (str == null && _fallbackLanguage != null && _fallbackLanguage != _currentLanguage)
             {
                 str = getTextRawFromLang(id, count, _fallbackLanguage);
             }
