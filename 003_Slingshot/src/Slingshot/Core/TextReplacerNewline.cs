@@ -15,7 +15,7 @@ namespace Slingshot.Core
                 return null;
             }
             // Replace matches this exact literal string and treats no part of it as a pattern.
-            return s.Replace(@"/\n/g", "\n");
+            return s.Replace(@"\n", "\n");
         }
 
         /// <summary>
