@@ -57,7 +57,7 @@ namespace Slingshot.Core
 				
 				if(stringWithParameters.IndexOf(PARAMETER_PREFIX) >= 0)
 				{
-					return replaceStringWithParameters(stringWithParameters, null);
+					return replaceStringWithParameters(stringWithParameters, parameters as Dictionary<string, string>);
 				}
 			}
 			if (hasAttribute(element, attributeName))
@@ -92,11 +92,11 @@ namespace Slingshot.Core
 					resultString += parameters[parameterKey];
 					index = paramaterPostfixCheck + 1;
 					
-					// A placeholder ending the string returns only its value, dropping any text
-					// before it.
+					// A placeholder ending the string returns the result built so far, keeping any
+					// text before it.
 					if(paramaterPostfixCheck == srcString.Length-1)
 					{
-						return parameters[parameterKey];
+						return resultString;
 					}
 				}
 				else
@@ -164,7 +164,7 @@ namespace Slingshot.Core
 			float value = Single.NaN;
 			if (hasAttribute(element, attributeName))
 			{
-				value = float.Parse(getAttribute(element, attributeName));
+				value = float.Parse(getAttribute(element, attributeName), CultureInfo.InvariantCulture);
 			}
 			//If the value is still NaN, assign the default value
 			if (Single.IsNaN(value))
