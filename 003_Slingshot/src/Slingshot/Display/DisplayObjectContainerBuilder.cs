@@ -340,7 +340,7 @@ namespace Slingshot.Display {
 					if (_childDescription.parentHeightAllocation > 0)
 					{
 
-						_childRectTransform.localScale = (Vector2)new Vector2(_childRefDescription.scaleX, 1);
+						_childRectTransform.localScale = (Vector2)new Vector2(_childRectTransform.localScale.x, 1);
 					}
 
 					if (_childDescription as ImageDisplayElementDescription != null && _childDescription.parentWidthAllocation == 0 && _childDescription.parentHeightAllocation == 0)
