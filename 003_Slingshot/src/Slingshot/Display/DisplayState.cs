@@ -34,6 +34,7 @@ namespace Slingshot.Display
 
 		protected bool										_isSetup;
 		protected bool										_complete;
+		protected int										_alarmPass;
 
 
 		public DisplayState( IDisplayElement target, IDisplayStateDescription displayStateDescription )
@@ -167,6 +168,7 @@ namespace Slingshot.Display
 		{
 			_animationsCompleted = 0;
 			_animationsToCompleteSafe = _animationsToComplete;
+			int pass = _alarmPass;
 
             //Prepare the references
             Dictionary<string, float> hashShowChild = new Dictionary<string, float>();
@@ -205,7 +207,7 @@ namespace Slingshot.Display
                                 else
                                     hashShowChild.Add(childTarget.name, startTime);
 
-                                TimerPlus.startAlarm(startTime, showChildTarget, childTarget);
+                                TimerPlus.startAlarm(startTime, target => { if (pass == _alarmPass) showChildTarget(target); }, childTarget);
                             }
                         }
                     }
@@ -224,14 +226,15 @@ namespace Slingshot.Display
 
                 // The delay for each tween comes from the static start time of its target's name,
                 // so an element shown at 0.5 s also starts its tweens at 0.5 s.
-                Sequence tweenSequence = _tweenAnimations[i].playAnimationOnTarget(ref sequenceHasTweens, _playbackSpeed, 1, hashShowChild.ContainsKey(_tweenAnimations[i]._target.name) ? hashShowChild[_tweenAnimations[i]._target.name] : 0).OnComplete (childAnimCompleted);
+                Sequence tweenSequence = _tweenAnimations[i].playAnimationOnTarget(ref sequenceHasTweens, _playbackSpeed, 1, hashShowChild.ContainsKey(_tweenAnimations[i]._target.name) ? hashShowChild[_tweenAnimations[i]._target.name] : 0);
 				if( sequenceHasTweens )
 				{
+					tweenSequence.OnComplete (childAnimCompleted);
 					_tweenSequences.Add( tweenSequence ); //so we can stop them if need to
 				}
 				else
 				{
-					// A sequence with no tweens still gets OnComplete, but it is taken out of the
+					// A sequence with no tweens gets no OnComplete, and it is taken out of the
 					// expected count so the completion count can still be reached.
 					_animationsToCompleteSafe--;
 					if( _animationsToCompleteSafe < 0 ) _animationsToCompleteSafe = 0;
@@ -349,6 +352,7 @@ namespace Slingshot.Display
             }
 
 			if( _repeatCount != -1 ) _complete = true;
+			_alarmPass++;
 
 		}
 
@@ -400,6 +404,7 @@ namespace Slingshot.Display
 			_childTargetsByName.Clear();
 
 			_signalComplete.RemoveAllListeners();
+			_target = null;
 		}
 
 
