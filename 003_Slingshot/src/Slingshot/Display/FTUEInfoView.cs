@@ -401,9 +401,9 @@ namespace Slingshot.Display
 				}
 				else
 				{
-					// The anchor sits at the top of the image band. For example, an image of 100
-					// with 20 + 50 of text gives y = 100 / 170 ≈ 0.59.
-					yProportion = imageHeight / element.height;
+					// The anchor sits at the top of the lower band. For example, an image of 100
+					// below 20 + 50 of text gives y = 100 / 170 ≈ 0.59.
+					yProportion = (_layout == Game.FTUEInfoLayout.TEXT_DOWN_IMAGE_TOP ? headerHeight + textHeight : imageHeight) / element.height;
 				}
 			}
 			if(_header != null)
