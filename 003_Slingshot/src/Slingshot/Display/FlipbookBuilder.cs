@@ -118,11 +118,11 @@ namespace Slingshot.Display
                     textures.Add(metasprite);
                 }
 				
-                // The material comes from the last sprite of the first sequence and is set only
-                // once, so every sequence shares it.
-                if (!initialMaterialSet)
+                // The material comes from the last sprite of the first sequence that has sprites
+                // and is set only once, so every sequence shares it.
+                if (!initialMaterialSet && textures.Count > 0)
                 {
-                    flipbook.setMaterialFromMetasprite(metasprite);
+                    flipbook.setMaterialFromMetasprite(textures[textures.Count - 1]);
                     initialMaterialSet = true;
                 }
 				
