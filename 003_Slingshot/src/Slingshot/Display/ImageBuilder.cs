@@ -32,10 +32,10 @@ namespace Slingshot.Display
 
             MetaSprite metaSprite = _assetManager.getMetaSprite(_imageDescription.textureReference.name, _description.library);
 
-            // A missing sprite logs an error and returns without dispatching success, so the build
-            // never completes.
+            // A missing sprite logs an error and completes the build with an empty image.
             if (metaSprite == null || metaSprite._sprite == null) {
                 Logger.LogError(LogGroups.Display, "No Sprite/texture found. Cannot create image: " + _imageDescription.name + " in library: " + _description.library);
+				dispatchSuccess ();
 				return;
 			}
 
