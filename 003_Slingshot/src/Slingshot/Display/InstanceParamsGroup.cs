@@ -1,4 +1,5 @@
 using System.Xml;
+using System.Globalization;
 using System.Collections.Generic;
 using Slingshot.LayoutData;
 using Slingshot.Core;
@@ -32,9 +33,9 @@ namespace Slingshot.Display
                 switch(type)
                 {
                 case "number":
-                    // The parse calls use the current culture and throw on malformed text. Unknown
-                    // types are stored as raw strings.
-                    _params[key] = float.Parse(value);
+                    // The number parse uses the invariant culture. The parse calls throw on malformed
+                    // text. Unknown types are stored as raw strings.
+                    _params[key] = float.Parse(value, CultureInfo.InvariantCulture);
                     break;
                 case "boolean":
                     // Repeated names overwrite earlier ones, so the last value wins.
