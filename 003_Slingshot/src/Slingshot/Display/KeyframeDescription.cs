@@ -16,8 +16,8 @@ namespace Slingshot.Display
         public void initFromXml(XmlDocument xml)
         {
             // Both attributes are required. int.Parse throws on missing or non-numeric text.
-            _index = int.Parse(xml.Attributes["index"].Value);
-            _label = xml.Attributes["label"].Value;
+            _index = int.Parse(xml.DocumentElement.Attributes["index"].Value);
+            _label = xml.DocumentElement.Attributes["label"].Value;
         }
         
         public int index
