@@ -79,9 +79,11 @@ namespace Slingshot.Display
 		#region Layer management
 
 		private void setupContentAndUILayers() {
-			// Create the two main layers
+			// Create the two main layers; held at one extra count until both are set up
+			_numLayersLeftToInitialize++;
 			setupLayer(_contentLayer);
 			setupLayer(_uiLayer);
+			onLayerInitialized();
 		}
 		private void createDialogManager() {
 			var obj = DisplayElementUtils.createEmptyGameObject("dialogManager");
@@ -332,7 +334,7 @@ namespace Slingshot.Display
 		}
 		private void onDialogClosed(UIDialogView view) {
 			// Visibility follows whichever dialog is now in front, not the one that closed.
-			if (_dialogManager.numDialogs > 0) {
+			if (_dialogManager != null && _dialogManager.numDialogs > 0) {
 				var frontMostDialog = _dialogManager.frontMostDialog;
 				setLayersBehindDialogVisible(frontMostDialog != null ? !frontMostDialog.isFullScreen : true);
 			} else {
@@ -343,7 +345,7 @@ namespace Slingshot.Display
 			// Set from the new dialog first, then overridden by the front-most dialog if any are
 			// open.
 			setLayersBehindDialogVisible(!view.isFullScreen);
-			if (_dialogManager.numDialogs > 0) {
+			if (_dialogManager != null && _dialogManager.numDialogs > 0) {
 				var frontMostDialog = _dialogManager.frontMostDialog;
 				setLayersBehindDialogVisible(frontMostDialog != null ? !frontMostDialog.isFullScreen : true);
 			}
