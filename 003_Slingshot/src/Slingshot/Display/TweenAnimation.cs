@@ -161,6 +161,7 @@ namespace Slingshot.Display
                                         }
                                         pathMovement[numBezierValues + 1] = new Vector3(x, y, 0.0F);
                                     }
+                                    prevPos = pathMovement[3];
 
                                     tweenAnimation = _target.transform.DOLocalPath(pathMovement, animationDuration, PathType.CatmullRom, PathMode.Full3D)
                                                                 .SetDelay((float)delay);
@@ -358,13 +359,13 @@ namespace Slingshot.Display
                         {
                             // Insert time = total keyframe duration minus its own frame length,
                             // which is its start offset. For example 1.5 − 0.5 puts it at 1.0 s.
-                            CustomKeyframeOrder order = new CustomKeyframeOrder ((float)property.keyframes [j].duration - property.keyframes [j].frameDuration, (int)property.keyframes [j].timeValue, tweenAnimation);
+                            CustomKeyframeOrder order = new CustomKeyframeOrder (((float)property.keyframes [j].duration - property.keyframes [j].frameDuration) / speed, (int)property.keyframes [j].timeValue, tweenAnimation);
                             resultTimeValueOrder.Add (order);
                             sequenceHasTweens = true;
                         }
                         else if (sequenceTweenAnimation != null)
                         {
-                            CustomKeyframeOrder order = new CustomKeyframeOrder ((float)property.keyframes [j].duration - property.keyframes [j].frameDuration, (int)property.keyframes [j].timeValue, sequenceTweenAnimation);
+                            CustomKeyframeOrder order = new CustomKeyframeOrder (((float)property.keyframes [j].duration - property.keyframes [j].frameDuration) / speed, (int)property.keyframes [j].timeValue, sequenceTweenAnimation);
                             resultTimeValueOrder.Add (order);
                             sequenceHasTweens = true;
                             sequenceTweenAnimation = null;
