@@ -155,9 +155,8 @@ namespace Slingshot.Display {
 				}
 
 				for (int j = 0; j < bezierSeries.Count; j++) {
-					// float.Parse uses the current culture, so a comma-decimal locale reads these
-					// values differently.
-					float bezierValue = modifier * float.Parse(bezierSeries[j]);
+					// Values are parsed with the invariant culture, independent of the machine locale.
+					float bezierValue = modifier * float.Parse(bezierSeries[j], System.Globalization.CultureInfo.InvariantCulture);
 					bp.Add( bezierValue );
 				}
 			}
