@@ -51,6 +51,8 @@ namespace Slingshot.Display
         {
             setLabelTextDelegate = setLabelText;
             buttonType = ButtonType.REGULAR;
+            // Buttons start enabled unless enabled is set false before setup finishes.
+            _startEnabled = true;
         }
 
         public override void setup(string name = null, bool isInteractive = false)
@@ -139,8 +141,6 @@ namespace Slingshot.Display
             _buttonComponent.clickAction = OnPointerClick;
 			_buttonComponent.pointerUpAction = OnPointerUp;
 			_buttonComponent.pointerDownAction = OnPointerDown;
-            // Buttons start enabled unless enabled is set false before setup finishes.
-            _startEnabled = true;
             nodeName = "button";
         }
 
@@ -303,9 +303,8 @@ namespace Slingshot.Display
             {
                 if(toggleState == UIToggleButtonState.ON || toggleState == UIToggleButtonState.OFF)
                 {
-                    // selected still reads the old toggle state here, so the node name is built
-                    // from the state being left, not the one being entered.
-                    nodeName = ("button toggle %state%").Replace("%state%",selected ? "on" : "off");
+                    // The node name is built from the state being entered.
+                    nodeName = ("button toggle %state%").Replace("%state%",(toggleState == UIToggleButtonState.ON) ? "on" : "off");
 
                     _toggleState = toggleState;
 
@@ -352,11 +351,10 @@ namespace Slingshot.Display
 
         public void setClickEvent(string type, Dictionary<string, object> data = null)
         {
-            // The old dictionary is cleared before it is replaced. A caller that still holds it,
-            // or a child button given the same instance, sees it emptied.
+            // The old dictionary is released, not cleared, so a caller or child button that still
+            // holds it keeps its entries.
             if (_clickEventData != null)
             {
-                _clickEventData.Clear();
                 _clickEventData = null;
             }
             _clickEventType = type;
@@ -653,8 +651,8 @@ namespace Slingshot.Display
 
         public override void Dispose(bool calledFromOnDestroy = false)
         {
-            // Clearing the events also clears their data dictionaries, including ones shared with
-            // child buttons.
+            // Clearing the events also clears the press and release data dictionaries, including
+            // ones shared with child buttons.
             setClickEvent(null);
             setPressEvent(null);
             setReleaseEvent(null);
