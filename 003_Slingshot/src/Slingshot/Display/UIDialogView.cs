@@ -39,7 +39,7 @@ namespace Slingshot.Display
 			if(_openedInFront)
 			{
 				_openedInFront = false;
-				onPlacedInFront();
+				_element.visible = true;
 			}
 			else if(_openedBehind)
 			{
