@@ -47,6 +47,9 @@ namespace Slingshot.Display
 			_maxEntryActualWidthInStack = 0;
 			_maxEntryActualHeightInStack = 0;
 
+			_maxEntryWidthInStack = 0;
+			_maxEntryHeightInStack = 0;
+
 			_stackHeight = 0;
 			_stackWidth = 0;
 		}
@@ -114,8 +117,8 @@ namespace Slingshot.Display
 				// 100-wide entry gives 50.
 				Point top = new Point (internalAlignment.x * entryWidth, internalAlignment.y * entryHeight);
 
-				entryInsertionPoint.x += (top.x + _previousBottomMargin.x) * _description.entrySpacing.x;
-				entryInsertionPoint.y += (top.y + _previousBottomMargin.y) * _description.entrySpacing.y;
+				entryInsertionPoint.x += top.x * _description.entrySpacing.x + _previousBottomMargin.x;
+				entryInsertionPoint.y += top.y * _description.entrySpacing.y + _previousBottomMargin.y;
 
 				entryInsertionPoint.x += _description.entryMargins.x;
 				entryInsertionPoint.y += _description.entryMargins.y;
@@ -190,7 +193,7 @@ namespace Slingshot.Display
 
 			Point internalAlignment = getInternalAlignment (entry);
 			// This is the part of the entry after its pivot. For example, with alignment 0.25 on a
-			// 100-wide entry it is 75, which the next entry adds before entrySpacing is applied.
+			// 100-wide entry it is 75, scaled here by entrySpacing before the next entry adds it.
 			_previousBottomMargin = new Point ((1.0f - internalAlignment.x) * entryWidth, (1.0f - internalAlignment.y) * entryHeight);
 
 			_previousBottomMargin.x *= _description.entrySpacing.x;
