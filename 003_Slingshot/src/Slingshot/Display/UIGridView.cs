@@ -68,9 +68,13 @@ namespace Slingshot.Display
         {
             UILayoutEntry entry = (UILayoutEntry) args[0];
             
-            // This flips the flag rather than setting it. It runs only when the first queued entry
-            // initializes, so entries added before then each queue a resize.
-            _isInitialGridCanvasResizingDone = !_isInitialGridCanvasResizingDone;
+            // Only the first queued entry to initialize sizes the canvas; later queued calls
+            // return early so accumulated row height is kept.
+            if(_isInitialGridCanvasResizingDone)
+            {
+                return;
+            }
+            _isInitialGridCanvasResizingDone = true;
             
             RectTransform rt  = _gridCanvas.displayObject.gameObject.GetComponent<RectTransform>();
             
@@ -193,6 +197,8 @@ namespace Slingshot.Display
                 _gridEntries.RemoveAt(0);
             }
             
+            NUMBER_OF_ELEMENTS_IN_CURRENT_ROW = 0;
+            _isInitialGridCanvasResizingDone = false;
             alignEntries();
         }
 
