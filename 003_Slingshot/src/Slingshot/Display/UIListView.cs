@@ -65,8 +65,7 @@ namespace Slingshot.Display
 		}
 
 		/// <summary>
-		/// The setter can only clear the flag: any change sets it to false, so assigning true while
-		/// it is false does nothing.
+		/// The setter stores the assigned value.
 		/// </summary>
 		public bool centerAlign
 		{
@@ -78,7 +77,7 @@ namespace Slingshot.Display
 			{
 				if (_centerAlign == value) return;
 
-				_centerAlign = false;
+				_centerAlign = value;
 			}
 		}
 		/// <summary>
@@ -175,9 +174,8 @@ namespace Slingshot.Display
 
 				_entries.Remove (entry);
 
-				// The size is rebuilt from the removed entry's size times the remaining count, on
-				// both axes, regardless of direction.
-				_layoutGroupRectTransform.sizeDelta = new Vector2 (entry.layoutWidth * _entries.Count, entry.layoutHeight * _entries.Count);
+				// The size is rebuilt from the remaining entries along the list direction.
+				setDimensions ();
 			}
 		}
 
@@ -188,7 +186,7 @@ namespace Slingshot.Display
 
 			_entries.Remove (entry);
 
-			_layoutGroupRectTransform.sizeDelta = new Vector2 (entry.layoutWidth * _entries.Count, entry.layoutHeight * _entries.Count);
+			setDimensions ();
 		}
 
 		public virtual void removeAllEntries()
