@@ -47,7 +47,7 @@ namespace Slingshot.Display {
 		/// true.
 		/// </summary>
 		static private void deregisterUIView(UIView view) {
-			if(_registeredUIViewsByName.ContainsKey(view.name)) {
+			if(_registeredUIViewsByName.ContainsKey(view.name) && _registeredUIViewsByName[view.name] == view) {
 				_registeredUIViewsByName.Remove(view.name);
 			}
 			if(_registeredUIViews.Contains(view)) {
