@@ -384,7 +384,9 @@ namespace Slingshot.Display {
 			
 			_numChildViews = 0;
 			
-			_elementInternal.Dispose(calledFromOnDestroy);
+			if(_elementInternal != null) {
+				_elementInternal.Dispose(calledFromOnDestroy);
+			}
 			_isDisposed = true;
 		}
 
