@@ -55,11 +55,10 @@ namespace Slingshot.Game
             for (int i = 0; i < _animatedDisplayElementsLength; i++)
             {
                 string animName = _animatedDisplayElements[i].name;
-                if (onCompleteCallback != null)
+                if (onCompleteCallback != null && !animName.ToLower().Contains("entrance"))
                 {
-                    // Every child is added to the barrier, but children named with "entrance" are
-                    // never started, so the callback fires only if something else completes their
-                    // task.
+                    // Only children that are started are added to the barrier; children named with
+                    // "entrance" are never started, so they do not hold up completion.
                     _animationBarrier.addPendingTask(animName);
                 }
 
