@@ -31,7 +31,7 @@ namespace Slingshot.Game
 		{			
 			_view.close();
 			
-			if (_model.numOfAttempts >= _model.maxNumofAttempts)
+			if (_model.maxNumofAttempts > 0 && _model.numOfAttempts >= _model.maxNumofAttempts)
 			{
 				dispatcher.Dispatch(AgeGateEvents.SHOW_AGE_FAIL, new DataEvent(AgeGateEvents.SHOW_AGE_FAIL));
 			}
