@@ -223,7 +223,7 @@ namespace Slingshot.Game
         }
 
         /// <summary>
-        /// True while fewer than checkMinutesDelta minutes have passed since the saved check; for
+        /// True once at least checkMinutesDelta minutes have passed since the saved check; for
         /// example, with a delta of 60 and 45 minutes elapsed, the gate shows again.
         /// </summary>
         private bool ageCheckDurationPassed()
@@ -237,7 +237,7 @@ namespace Slingshot.Game
             // server time, to a very large count, which reads as the window having passed.
             uint minutesPassed = (uint) (serverDT - ageCheckDT).TotalMinutes;
 
-            return minutesPassed < _config.checkMinutesDelta;
+            return minutesPassed >= _config.checkMinutesDelta;
         }
 
         private bool isUnderAge()
