@@ -71,9 +71,9 @@ namespace Slingshot.Game
         private void callPageRequestAnalyticEndpoint()
         {
             List<AnalyticsData> timestampData = new List<AnalyticsData>();
-            // The server time is divided in long arithmetic before CeilToInt, so the milliseconds
+            // The server time is divided in long arithmetic, so the milliseconds
             // are already truncated; for example 1700000000999 ms gives 1700000000.
-            int timestamp = (int)Mathf.CeilToInt(Singleton<ServerTime>.Instance.GetServerEpochTime() / 1000);
+            int timestamp = (int)(Singleton<ServerTime>.Instance.GetServerEpochTime() / 1000);
             AnalyticsData timestampAnalyticsData = new AnalyticsData(timestamp.ToString(), AnalyticsParameter.TIMESTAMP);
             timestampData.Add(timestampAnalyticsData);
             _analyticsService.submitEvent(AnalyticsEvents.PAGE_REQUEST, timestampData);
