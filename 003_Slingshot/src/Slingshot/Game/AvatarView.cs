@@ -123,6 +123,15 @@ namespace Slingshot.Game
 					(_currentElement as IAnimatedDisplayElement).signalAnimationCompleted.RemoveListener(onAnimationComplete);
 					_listenerLatched = false;
 				}
+				else if (_listenerLatched && _animatedChildrenElements != null)
+				{
+					for (int i = 0; i < _animatedChildrenElements.Length; i++)
+					{
+						if (_animatedChildrenElements[i] != null)
+							_animatedChildrenElements[i].signalAnimationCompleted.RemoveListener(onAnimationComplete);
+					}
+					_listenerLatched = false;
+				}
 				_currentElement = null;
 			}
 			
