@@ -128,7 +128,7 @@ namespace Slingshot.Game
 			get
 			{
 				// For example, a duration of 1000 with fractionDone 0.25 leaves 750.
-				return (uint)(duration * (1.0f-fractionDone));
+				return (uint)(duration * Math.Max(0.0f, 1.0f-fractionDone));
 			}
 		}
 
