@@ -586,6 +586,9 @@ namespace Slingshot.Game
 			onSpinDebounceTimerStarted = false;
 			
 			dispatcher.RemoveListener ("CancelAutoSpinEvent_cancel_redispatch", cancelAutoSpin);
+			dispatcher.RemoveListener("SendGambleChangeCommand", onGambleBalanceUpdate);
+			dispatcher.RemoveListener("LevelUpNewSlotDialogEvents_PLAY_PRESSED", disableBtns);
+			dispatcher.RemoveListener(RideConfigEvents.RIDE_START_EVENT, startRide);
             dispatcher.RemoveListener("BoosterEvents_ENABLE", onEnableBooster);
             dispatcher.RemoveListener("BoosterEvents_DISABLE", onDisableBooster);
 
