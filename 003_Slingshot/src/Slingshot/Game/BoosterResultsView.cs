@@ -103,7 +103,11 @@ namespace Slingshot.Game
 
         private void calcEndPoints()
         {
-            // Throws when there are no boosters, for example when the pack had a single booster.
+            // With no boosters there are no end points to compute.
+            if (_cardFronts.Count == 0)
+            {
+                return;
+            }
             float cardW = _cardFronts[0].layoutWidth;
             
             float cellWidth = cardW + _padding;
