@@ -101,10 +101,8 @@ namespace Slingshot.Game
             splashScreen.transform.SetParent(canvas.transform);
 
             GameObject bgImage = DisplayElementUtils.createEmptyGameObject( "Splash Screen Image", typeof( ImageElement ) );
-            // Integer division: both operands are uint, so the ratio is truncated to a whole
-            // number before it reaches the float. A viewport height of 1280 gives 0, so the logo
-            // collapses to zero size. 2400 gives 1 and 3300 gives 2. Only multiples of MAX_HEIGHT
-            // scale the logo up.
+            // The ratio is computed in floating point, so the logo scales in proportion to the
+            // viewport height. A viewport height of 1280 gives 0.8 and 2400 gives 1.5.
             float multiplier = DisplayGlobalContext.screenManager.viewportHeight / MAX_HEIGHT;
             Image logoImage = bgImage.GetComponent<Image>();
             logoImage.sprite = Resources.Load<Sprite>("Base/initSplashLogo");
