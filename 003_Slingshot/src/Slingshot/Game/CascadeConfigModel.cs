@@ -116,8 +116,8 @@ namespace Slingshot.Game
 				
 				foreach (SlotConfig slot in suite.slots)
 				{
-					// A suite with no slots gets no entry here, so the transition element step
-					// below would throw KeyNotFoundException for it.
+					// A suite with no slots gets no entry here; the transition element step
+					// below creates one when needed.
 					if (!_suiteSlotIds.ContainsKey(suite.id))
 					{
 						_suiteSlotIds[suite.id] = new List<string>();
@@ -186,6 +186,10 @@ namespace Slingshot.Game
 					// The transition element is listed among the suite's slot ids, which makes
 					// getSuiteSlotIds differ from getSlotIdsInSuite, since that method reads only
 					// suite.slots.
+					if (!_suiteSlotIds.ContainsKey(suite.id))
+					{
+						_suiteSlotIds[suite.id] = new List<string>();
+					}
 					_suiteSlotIds[suite.id].Add(suite.transitionElement.id);
 					if (!_slotById.ContainsKey(suite.transitionElement.id))
 					{
