@@ -166,12 +166,12 @@ namespace Slingshot.Game
 		protected virtual void blockAssetPacks()
 		{
 			BetterList<string> assetPackNames = getAssetPackNames();
+			_assetPacks = new BetterList<IAssetPack>();
 			if (assetPackNames.size == 0)
 			{
 				return;
 			} // if.
 
-			_assetPacks = new BetterList<IAssetPack>();
 			IAssetPack assetPack;
 			foreach (string assetPackName in assetPackNames)
 			{
@@ -276,6 +276,7 @@ namespace Slingshot.Game
 		private void loadConfig(Dictionary<string, string> config)
 		{
 			configName = config["name"];
+			string blockName = configName;
 			Type protoType = _classMap.getClassByName(config["value"]);
 			if (protoType == null)
 			{
@@ -284,9 +285,8 @@ namespace Slingshot.Game
 				return;
 			} // if.
 
-			// The callback completes the block for configName, the most recently set name, not
-			// necessarily this config's name.
-			_configService.getConfig(configName, protoType, removeLoadingBlockCallback, null, false);
+			// The callback completes the block for this config's own name.
+			_configService.getConfig(blockName, protoType, evt => removeLoadingBlock(blockName), null, false);
 		} // function.
 
 		protected void blockAudioPacks()
