@@ -89,9 +89,9 @@ namespace Slingshot.Game
 			{
 				previousSlotLevel = config.getSlotConfigById(slotIds[slotNum - 1]).unlockLevel;
 			}
-			// The last two arguments are passed as totalProgress then slotLevelValue, which bind
+			// The last two arguments are passed as slotLevelValue then totalProgress, which bind
 			// to xpLevelValue then totalStarProgress.
-			return CascadeUtils.getProgressToLevelFromLevel(config, slotModel.unlockAtLevel, previousSlotLevel, slotModel.totalProgress, slotModel.slotLevelValue, xp);
+			return CascadeUtils.getProgressToLevelFromLevel(config, slotModel.unlockAtLevel, previousSlotLevel, slotModel.slotLevelValue, slotModel.totalProgress, xp);
 		}
 
 		public static string getNextSlotIdToBeUnlocked(SuiteProgressModel progress)
