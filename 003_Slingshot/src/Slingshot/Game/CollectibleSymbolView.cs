@@ -36,10 +36,13 @@ namespace Slingshot.Game
 
             // The intro and outro states have to be set up before playLastSymbolWinAnimation plays
             // them.
-            componentChancePack.setUpDisplayState("intro");
-            componentChancePack.setUpDisplayState("outro");
-            // get a reference of original position for the chance pack object
-            _chancePackOrigPos = componentChancePack.position;
+            if (componentChancePack != null)
+            {
+                componentChancePack.setUpDisplayState("intro");
+                componentChancePack.setUpDisplayState("outro");
+                // get a reference of original position for the chance pack object
+                _chancePackOrigPos = componentChancePack.position;
+            }
         }
 
         public void playLastSymbolWinAnimation(MainViewManager mainViewManager)
