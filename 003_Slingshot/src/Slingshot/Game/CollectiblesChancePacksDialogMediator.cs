@@ -171,8 +171,22 @@ namespace Slingshot.Game
 				}
 				
 				// Load asset packs and call onAssetPacksLoaded on complete
-				loadAssetPacks(onAssetPacksLoaded);
+				loadAssetPacks(onAssetPacksLoaded, onAssetPackLoadFailed);
 			}
+			else
+			{
+				LoadingOverlay.hide();
+				_view.setBlockBackButton(false);
+				_view.close();
+			}
+		}
+		
+		private void onAssetPackLoadFailed(IAssetPack asset)
+		{
+			_failureCallback = null;
+			LoadingOverlay.hide();
+			_view.setBlockBackButton(false);
+			_view.close();
 		}
 		
 		/// <summary>
