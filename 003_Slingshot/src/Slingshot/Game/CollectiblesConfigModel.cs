@@ -56,8 +56,12 @@ namespace Slingshot.Game
 			for (int i = 0; i < packData.cardTypes.Count; ++i)
 			{
 				List<CollectibleAward> awards = getEligibleAwards(slotData, level, packData.cardTypes[i]);
-				// If no card of that type is unlocked at this level, awards is empty and indexing
-				// it fails.
+				// If no card of that type is unlocked at this level, awards is empty and that
+				// type is skipped.
+				if (awards.Count == 0)
+				{
+					continue;
+				}
 				int awardIndex = RandomNumberGeneratorUtil.getRandomIndexWithWeightedObject<CollectibleAward>(awards);
 				CollectibleAward award = awards[awardIndex];
 				retval.Add(_cardConfigs[award.cardID]);
