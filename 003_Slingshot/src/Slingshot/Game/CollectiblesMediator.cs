@@ -63,6 +63,7 @@ namespace Slingshot.Game
         public override void OnRemove()
         {
             base.OnRemove();
+            this.dispatcher.RemoveListener("GameEvent_BACK_BUTTON", new EventCallback(this.onAndroidBackButtonPressed));
             // When leaving for the chance-pack dialog, the close event is skipped so the HUD stays
             // disabled.
             if (_view.toChancePackView == false)
