@@ -125,13 +125,13 @@ namespace Slingshot.Game {
 		/// <summary>
 		/// The first branch wins, so when everything fits on one page (slotPointer 0) Next stays
 		/// enabled. max is the last index here, so with 12 slots (max 11) and 5 buttons, pointer 7
-		/// gives 12 &gt;= 11 and disables Next.
+		/// gives 12 &gt; 11 and disables Next.
 		/// </summary>
 		private void setNavigationButtonState(int min, int max, int slotPointer) {
 			if(slotPointer <= min) {
 				this.btnNext.enabled = true;
 				this.btnPrevious.enabled = false;
-			} else if(slotPointer + this.NUMBER_OF_BUTTONS >= max) {
+			} else if(slotPointer + this.NUMBER_OF_BUTTONS > max) {
 				this.btnNext.enabled = false;
 				this.btnPrevious.enabled = true;
 			} else {
