@@ -122,8 +122,8 @@ namespace Slingshot.Game
                 foreach (BonusCollectPromotionModel model in _promotionsModel.BonusCollectPromotions)
                 {
                     long currentTime = ServerTime.Instance.getTime();
-                    // Promotion times are turned into epoch milliseconds to compare with server
-                    // time; start is inclusive and end exclusive.
+                    // Promotion times are turned into milliseconds since year one, as getTime counts,
+                    // to compare with server time; start is inclusive and end exclusive.
                     if (model.StartTime.Ticks / TimeSpan.TicksPerMillisecond <= currentTime &&
                         currentTime < model.EndTime.Ticks / TimeSpan.TicksPerMillisecond)
                     {
@@ -243,18 +243,20 @@ namespace Slingshot.Game
 
         public override void OnRemove()
         {
-            // Listeners are removed, and base.OnRemove called, only when the view is still alive.
+            // View listeners are removed only when the view is still alive.
             if (_view != null && !_view.isDisposed)
             {
                 _view.removeListener("CollectionsHudButtonView_minorTimerComplete", onMinorTimerComplete);
+                _view.buttonTimer.removeListener("CollectionsHudButtonView_timerButtonPress", onTimerButtonPress);
                 _view.buttonCollect.removeListener("CollectionsHudButtonView_collectButtonPress", onCollectButtonPress);
-
-                dispatcher.RemoveListener("CollectionsHudButtonView_minorTimerReset", onMinorTimerReset);
-                dispatcher.RemoveListener("CollectionsHudButtonView_hurryMinorBonus", hurryMinorBonus);
-                dispatcher.RemoveListener("GetPlayerStatsSuccess", onMinorTimerReset);
-                dispatcher.RemoveListener("GameEvent_BACK_BUTTON", onHurryUpDialogClosed);
-                base.OnRemove();
             }
+
+            dispatcher.RemoveListener("CollectionsHudButtonView_minorTimerReset", onMinorTimerReset);
+            dispatcher.RemoveListener("CollectionsHudButtonView_hurryMinorBonus", hurryMinorBonus);
+            dispatcher.RemoveListener("CollectionsHudButtonView_hurryUpDialogClosed", onHurryUpDialogClosed);
+            dispatcher.RemoveListener("GetPlayerStatsSuccess", onMinorTimerReset);
+            dispatcher.RemoveListener("GameEvent_BACK_BUTTON", onHurryUpDialogClosed);
+            base.OnRemove();
         }
     }
 }
