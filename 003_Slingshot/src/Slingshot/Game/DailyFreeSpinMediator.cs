@@ -32,6 +32,12 @@ namespace Slingshot.Game
             // Listeners and pages are set up only after the view has bound its assets.
             dfsView.callWhenInitialized(onViewInitialized);
         }
+        public override void OnRemove()
+        {
+            dispatcher.RemoveListener(DailyFreeSpinView.DAILYFREESPIN_CLOSE_EVENT, onDfsClose);
+            base.OnRemove();
+        }
+
         private void onDfsClose(IEvent event_)
         {
 			dfsView.close ();
