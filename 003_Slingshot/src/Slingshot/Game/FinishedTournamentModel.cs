@@ -100,6 +100,11 @@ namespace Slingshot.Game
                 return -1;
             }
 
+            if(endTime == other.endTime)
+            {
+                return 0;
+            }
+
             return 1;
         }
     }
