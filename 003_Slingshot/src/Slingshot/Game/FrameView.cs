@@ -30,14 +30,19 @@ namespace Slingshot.Game
 
         public override void Dispose(bool calledFromOnDestroy)
         {
-            // _animatedElements is only set in onInitialize, so disposing before initialization
-            // throws.
-            for (int i = 0; i < _animatedElements.Length; ++i)
+            // _animatedElements is only set in onInitialize, so it can still be null here.
+            if (_animatedElements != null)
             {
-                _animatedElements[i].Dispose(false);
+                for (int i = 0; i < _animatedElements.Length; ++i)
+                {
+                    _animatedElements[i].Dispose(false);
+                }
             }
             _animatedElements = null;
-            _coloredImages.Clear();
+            if (_coloredImages != null)
+            {
+                _coloredImages.Clear();
+            }
             _coloredImages = null;
             base.Dispose(calledFromOnDestroy);
         }
