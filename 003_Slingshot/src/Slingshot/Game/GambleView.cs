@@ -80,6 +80,7 @@ namespace Slingshot.Game
 		private int currentChestIndex;
 		
 		private Dictionary<string, string> _containerNameToButtonNameMap;			
+		private List<UnityEngine.UI.Button> _containerButtons = new List<UnityEngine.UI.Button>();
 
 		/// <summary>
 		/// Gates both exit alarms. Dispose clears it so an alarm firing after teardown raises no
@@ -132,6 +133,7 @@ namespace Slingshot.Game
                ((DisplayElement)lowRiskChest1Container).displayObject.GetComponentInChildren<FlipBook>().gameObject.transform.SetParent(lowRiskChest1.element.gameObject.transform);
 			UnityEngine.UI.Button chestBtn1 = ((DisplayElement)lowRiskChest1Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn1.targetGraphic = lowRiskChest1.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
+			_containerButtons.Add(chestBtn1);
 			chestBtn1.onClick.AddListener(() => {
 				// The lambda reads the name when clicked, so it must stay equal to the key used in
 				// _chestsMap.
@@ -146,6 +148,7 @@ namespace Slingshot.Game
                ((DisplayElement)lowRiskChest2Container).displayObject.GetComponentInChildren<FlipBook>().gameObject.transform.SetParent(lowRiskChest2.element.gameObject.transform);
 			UnityEngine.UI.Button chestBtn2 = ((DisplayElement)lowRiskChest2Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn2.targetGraphic = lowRiskChest2.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
+			_containerButtons.Add(chestBtn2);
 			chestBtn2.onClick.AddListener(() => {
 				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",lowRiskChest2.name},{"pickType",GambleType.PICK_2}});
 			});
@@ -156,6 +159,7 @@ namespace Slingshot.Game
                ((DisplayElement)highRiskChest1Container).displayObject.GetComponentInChildren<FlipBook>().gameObject.transform.SetParent(highRiskChest1.element.gameObject.transform);
 			UnityEngine.UI.Button chestBtn3 = ((DisplayElement)highRiskChest1Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn3.targetGraphic = highRiskChest1.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
+			_containerButtons.Add(chestBtn3);
 			chestBtn3.onClick.AddListener(() => {
 				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest1.name},{"pickType",GambleType.PICK_4}});
 			});
@@ -166,6 +170,7 @@ namespace Slingshot.Game
                ((DisplayElement)highRiskChest2Container).displayObject.GetComponentInChildren<FlipBook>().gameObject.transform.SetParent(highRiskChest2.element.gameObject.transform);
 			UnityEngine.UI.Button chestBtn4 = ((DisplayElement)highRiskChest2Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn4.targetGraphic = highRiskChest2.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
+			_containerButtons.Add(chestBtn4);
 			chestBtn4.onClick.AddListener(() => {
 				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest2.name},{"pickType",GambleType.PICK_4}});
 			});
@@ -176,6 +181,7 @@ namespace Slingshot.Game
                ((DisplayElement)highRiskChest3Container).displayObject.GetComponentInChildren<FlipBook>().gameObject.transform.SetParent(highRiskChest3.element.gameObject.transform);
 			UnityEngine.UI.Button chestBtn5 = ((DisplayElement)highRiskChest3Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn5.targetGraphic = highRiskChest3.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
+			_containerButtons.Add(chestBtn5);
 			chestBtn5.onClick.AddListener(() => {
 				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest3.name},{"pickType",GambleType.PICK_4}});
 			});
@@ -186,6 +192,7 @@ namespace Slingshot.Game
                ((DisplayElement)highRiskChest4Container).displayObject.GetComponentInChildren<FlipBook>().gameObject.transform.SetParent(highRiskChest4.element.gameObject.transform);
 			UnityEngine.UI.Button chestBtn6 = ((DisplayElement)highRiskChest4Container).addComponent<UnityEngine.UI.Button>();
 			chestBtn6.targetGraphic = highRiskChest4.element.displayObject.GetComponentInChildren<UnityEngine.UI.Image>();
+			_containerButtons.Add(chestBtn6);
 			chestBtn6.onClick.AddListener(() => {
 				triggerEvent(CHEST_BUTTON_PRESS, new Dictionary<string, object>(){{"name",highRiskChest4.name},{"pickType",GambleType.PICK_4}});
 			});
@@ -381,6 +388,10 @@ namespace Slingshot.Game
 			for(int k = _chestsArray.Count; k > 0; k--)				
 			{
 				_chestsArray[k-1].enabled = isEnabled;
+			}
+			for(int c = 0; c < _containerButtons.Count; c++)
+			{
+				_containerButtons[c].enabled = isEnabled;
 			}
 			btnCollect.enabled = isEnabled;
 		}
