@@ -53,6 +53,12 @@ namespace Slingshot.Game
 			_hurryUpView.callWhenInitialized(OnViewReady);
 			
 		}
+
+		public override void OnRemove()
+		{
+			dispatcher.RemoveListener("upsellDeclineButtonHit", declineButtonPressed);
+			base.OnRemove();
+		}
 		#endregion
 		
 		#region | Room List Logic
