@@ -142,7 +142,7 @@ namespace Slingshot.Game
                 new RESTEndpointRequestVariable("synergyId", "x-velvet-synergy-id", true, true),
                 new RESTEndpointRequestVariable("anon_synergyId", "anon-synergy-id", true, true),
                 new RESTEndpointRequestVariable("isFreshInstall", "freshInstall", true, true),
-                new RESTEndpointRequestVariable("device_region", "x-velvet-device-reggetGoogleAuthTokenEndpointDescion", true, true),
+                new RESTEndpointRequestVariable("device_region", "x-velvet-device-region", true, true),
                 new RESTEndpointRequestVariable("androidId", "androidId", true, true),
                 new RESTEndpointRequestVariable("advertiserID", "advertiserID", true, true),
                 new RESTEndpointRequestVariable("vendorId", "vendorId", true, true),
