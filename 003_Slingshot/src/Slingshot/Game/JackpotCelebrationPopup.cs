@@ -137,11 +137,17 @@ namespace Slingshot.Game
 
             if (_multiplier==0)
             {
-                _txt_Multiply.visible = false;
+                if (_txt_Multiply != null)
+                {
+                    _txt_Multiply.visible = false;
+                }
             }
             else
             {
-                _txt_boostermultiply.text = _multiplier.ToString();
+                if (_txt_boostermultiply != null)
+                {
+                    _txt_boostermultiply.text = _multiplier.ToString();
+                }
             }
 
             if (_pjLights != null)
