@@ -34,6 +34,7 @@ namespace Slingshot.Game
         private TimerPlus                      _jackpotTimer;                                                                            // For inactive player we are fetching the jackpot details every 45 sec.
         private bool                           _amIJackpotWinner;
         private TimerPlus                      _animationTimer;
+        private bool                           _jackpotAwardPending;
         #endregion
 
         [Inject] public JackpotsModel          _jackpotsModel { get; set; }
@@ -132,6 +133,11 @@ namespace Slingshot.Game
         public override void OnRemove ()
         {
             base.OnRemove();
+            if (_jackpotTimer != null)
+            {
+                _jackpotTimer.stop();
+                _jackpotTimer = null;
+            }
             dispatcher.RemoveListener(JackpotsContextEvent.SHOW_JACKPOT_ENDED_DIALOG,    new EventCallback(OnJackpotEndedDialog));
             dispatcher.RemoveListener(JackpotsContextEvent.JACKPOT_BET_VALUE_UPDATE,     new EventCallback(OnJackpotBetValueChanged));
             dispatcher.RemoveListener(JackpotsContextEvent.JACKPOT_ENDED_DIALOG_CONTINUE_PRESSED, new EventCallback(onJackpotEndContinuePressed));
@@ -184,6 +190,7 @@ namespace Slingshot.Game
                     && _jackpotManager.CurrentJackpotState != JackpotStates.SHOWED_JACKPOT_CELEBRATION)
             {
                 _jackpotManager.setCurrentJackpotState(JackpotStates.FORCE_JACKPOT_COMBINATION);
+                _jackpotAwardPending = true;
 
                 sendJackpotAcknowledgementToGameServer();
             }
@@ -320,8 +327,9 @@ namespace Slingshot.Game
         {
             double totalCoins = 0.0;
 
-            if (_isForcingJackpotCombination)
+            if (_isForcingJackpotCombination && _jackpotAwardPending)
             {
+                _jackpotAwardPending = false;
                 totalCoins = Convert.ToDouble(_jackpotManager.FinalJackpotPrizePool * _model.evaluator.boosterCoinMultiplier);
             }
             else
