@@ -34,7 +34,7 @@ namespace Slingshot.Game
         private void onComplete(string config)
         {
             // parse
-            Regex replaceLineEndings = new Regex(@"/\r\n/g");
+            Regex replaceLineEndings = new Regex(@"\r\n");
             string resultString = replaceLineEndings.Replace(config, "\n");
             
             string[] settings = resultString.Split('\n');
