@@ -52,6 +52,10 @@ namespace Slingshot.Game
 					}
 					catch
 					{
+						if (_config == null)
+						{
+							_configService.getConfig("options_config", typeof(OptionsConfig), onConfigSuccess, null, false);
+						}
 						File.Delete(_optionsModel.configFile);
 					}
 					finally
