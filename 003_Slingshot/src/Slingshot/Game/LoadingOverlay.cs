@@ -29,9 +29,11 @@ namespace Slingshot.Game
             // alpha.
             createLoadingOverlay();
             _coverView.alpha = alpha;
-            // If the default font was missing at build time, _loadingTextView stays null and this
-            // line throws.
-            _loadingTextView.visible = false;
+            // If the default font was missing at build time, _loadingTextView stays null.
+            if (_loadingTextView != null)
+            {
+                _loadingTextView.visible = false;
+            }
 
             showLoadingOverlay();
         }
@@ -41,7 +43,7 @@ namespace Slingshot.Game
             _loadingOverlay = DisplayElementUtils.createEmptyGameObject("emptyObject");
             _loadingOverlay.name = "LoadingOverlay";
             // If MainViewManager is not found, the overlay has no parent, and setSizeAndPosition
-            // then throws on the null mainViewObject.
+            // then keeps the overlay's own size.
             mainViewObject = GameObject.Find("MainViewManager");
             if (mainViewObject != null)
             {              
@@ -56,7 +58,10 @@ namespace Slingshot.Game
         {
             createLoadingOverlay();
             _coverView.alpha = alpha;
-            _loadingTextView.visible = true;
+            if (_loadingTextView != null)
+            {
+                _loadingTextView.visible = true;
+            }
             showLoadingOverlay();
         }
 
@@ -129,7 +134,7 @@ namespace Slingshot.Game
 
         private static void setSizeAndPosition()
         {
-            Vector2 mainViewSizeDelta = mainViewObject.GetComponent<RectTransform>().sizeDelta;
+            Vector2 mainViewSizeDelta = mainViewObject != null ? mainViewObject.GetComponent<RectTransform>().sizeDelta : _loadingOverlay.GetComponent<RectTransform>().sizeDelta;
 
             _loadingOverlay.GetComponent<RectTransform>().sizeDelta = mainViewSizeDelta;
             _loadingOverlay.GetComponent<RectTransform>().localPosition = new Vector3(0f, 0f, 0f);
