@@ -49,6 +49,7 @@ namespace Slingshot.Game
 		private string _id = "-1";
 
 		private TimerPlus _activeAlarm;
+		private List<TimerPlus> _pendingAlarms = new List<TimerPlus>();
 		private ContainerConfig _currentConfig;
 		
 		private List<LobbyContentView> _failedViews = new List<LobbyContentView>();
@@ -153,9 +154,12 @@ namespace Slingshot.Game
 				}
 				else if(msToStartTime > 0 )
 				{
-					// Only one pending alarm is kept: a second timed banner in the same pass
-					// replaces the reference, so the stop call in updateContainer reaches only the
-					// latest.
+					// A second timed banner in the same pass replaces the reference; the earlier
+					// alarm is kept in _pendingAlarms so updateContainer stops every one.
+					if( _activeAlarm != null )
+					{
+						_pendingAlarms.Add(_activeAlarm);
+					}
 					_activeAlarm = TimerPlus.startAlarm((float)msToStartTime, 
 					                                    delegate(object arg)
 					                                    {
@@ -168,7 +172,7 @@ namespace Slingshot.Game
 						                                    }
 						                                    else
 						                                    {
-							                                    Reset(_currentConfig);
+							                                    updateContainer(_currentConfig);
 						                                    }
 					                                    }
 					, viewConfig);
@@ -258,6 +262,8 @@ namespace Slingshot.Game
 			
 			_failedViews.Clear();
 			
+			stopPendingAlarms();
+			
 			if( _activeAlarm != null )
 			{
 				_activeAlarm.stop();
@@ -265,6 +271,7 @@ namespace Slingshot.Game
 			}
 			
 			_defaultContentShowing = false;
+			_defaultView = null;
 			
 			_contentsRoot.removeAllEntries();
 			_pageIndicator.removeAllEntries();
@@ -311,6 +318,7 @@ namespace Slingshot.Game
 			if (_numAddedViews == 0 && _defaultView != null) 
 			{
 				addContentView(_defaultView);
+				_defaultContentShowing = true;
 			}
 			
 			_allViewsAdded = true;
@@ -428,8 +436,23 @@ namespace Slingshot.Game
 			return _numFailedViews > 0;
 		}
 
+		private void stopPendingAlarms()
+		{
+			foreach (TimerPlus alarm in _pendingAlarms)
+			{
+				alarm.stop();
+			}
+			_pendingAlarms.Clear();
+		}
+
 		public override void OnDestroy(bool calledFromOnDestroy = false)
 		{
+			stopPendingAlarms();
+			if( _activeAlarm != null )
+			{
+				_activeAlarm.stop();
+				_activeAlarm = null;
+			}
 			foreach (LobbyContentView failedView in _failedViews)
 			{
 				failedView.Dispose(calledFromOnDestroy);
