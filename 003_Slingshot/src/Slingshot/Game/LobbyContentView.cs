@@ -687,6 +687,8 @@ namespace Slingshot.Game
                 catch (Exception e)
                 {
                     Logger.LogError(LogGroups.Gameplay, "Jackpot Claim banner FAIL: " + e.StackTrace + " Message: " + e.Message);
+                    _loader = null;
+                    _barrier.completePendingTask("onImageAndTextComponentsLoaded");
                 }
 
             }
