@@ -259,8 +259,10 @@ namespace Slingshot.Game
 			_playerStatsModel.xp.levelUpdated.RemoveListener(onPlayerXpLevelUpdated);
 			dispatcher.RemoveListener ("RestServiceGotCommandEvent_GotLobby", GotLobbyConfig);
 
-			_view.xpBarButton.removeListener(LobbyHUDView.ON_XP_BAR_CLICK, onXPBarClicked);
-			_view.layoutMenu.dimensionChanged.RemoveListener(_view.setDimensionOfScrollText);
+			if (_view.xpBarButton != null)
+				_view.xpBarButton.removeListener(LobbyHUDView.ON_XP_BAR_CLICK, onXPBarClicked);
+			if (_view.layoutMenu != null)
+				_view.layoutMenu.dimensionChanged.RemoveListener(_view.setDimensionOfScrollText);
 		}
 	}
 }
