@@ -216,7 +216,7 @@ namespace Slingshot.Game
 			bool needsReset = false;
 
 			if((promoScrollableMessage.Count != config.messages.Count) 
-			   || !promoScrollableMessage.Except(config.messages).Any())
+			   || promoScrollableMessage.Except(config.messages).Any())
 			{
 				promoScrollableMessage = config.messages;
 				needsReset = true;
@@ -226,8 +226,8 @@ namespace Slingshot.Game
 			promoTextScrollDelay            = config.delay;
 			promoProperties					= config.properties;
 
-			string startTimeStr = string.Empty;
-			string endTimeStr = string.Empty;
+			string startTimeStr = null;
+			string endTimeStr = null;
 			// Only the first value of the "starttime" and "endtime" properties is read. A key with
 			// no values yields null, which skips the time window.
 			foreach(var key in promoProperties) 
@@ -266,6 +266,11 @@ namespace Slingshot.Game
 					// The counter is set to Count-1 so the increment in animateNextPromoText wraps
 					// it to message 0. A reset therefore restarts from the first message.
 					promoCounter = promoScrollableMessage.Count-1;
+					if(_tweenSequence != null)
+					{
+						_tweenSequence.Kill();
+						_tweenSequence = null;
+					}
 					animateNextPromoText();
 				}
 				return;
