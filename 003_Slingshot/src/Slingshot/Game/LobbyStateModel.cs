@@ -53,9 +53,9 @@ namespace Slingshot.Game
 
 		public void onLobbyLoaded(Action callback)
 		{
-			// Runs immediately only while the state is exactly LOADED; once the state is READY the
+			// Runs immediately while the state is LOADED or READY; otherwise the
 			// callback waits for the next loaded dispatch.
-			if (currentLobbyState == LobbyState.LOADED)
+			if (currentLobbyState == LobbyState.LOADED || currentLobbyState == LobbyState.READY)
 			{
 				callback.Invoke();
 			}
