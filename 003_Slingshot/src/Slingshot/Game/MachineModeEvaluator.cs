@@ -480,12 +480,13 @@ namespace Slingshot.Game
 			int symbolCount = combo.symbols == null ? 0 : combo.symbols.Count;
 			BetterList<string> foundWindows = new BetterList<string>();
 
-			// Same pairing as left-to-right, but the windows are checked from the last index down.
+			// The combo is aligned to the last windows of the pattern, checked from the last index down.
+			int windowOffset = pattern.windowIds.Count - symbolCount;
 			for (int i = symbolCount - 1; 0 <= i && rVal; --i)
 			{
-				rVal = _rules.matchSymbol(combo.symbols[i], _lastResult.windows[pattern.windowIds[i]]);
+				rVal = _rules.matchSymbol(combo.symbols[i], _lastResult.windows[pattern.windowIds[windowOffset + i]]);
 
-				foundWindows.Add(pattern.windowIds[i]);
+				foundWindows.Add(pattern.windowIds[windowOffset + i]);
 			}
 
 			return rVal ? foundWindows : null;
@@ -709,7 +710,7 @@ namespace Slingshot.Game
 								if (shouldSuppressJackpot(combo.id) || symbolsInCascadeJackpotCombo != null && !combo.id.Contains(JackpotManager.JACKPOT_COMBO_NAME) && doesComboContainSameSymbolsAsJackpotCombo(symbolsInCascadeJackpotCombo, combo.symbols))
 								{
 									//recompute the reel positions
-									compute();
+									return compute();
 								}
 								else if (existingWin == null) //This pattern is empty, create a new winning combination and add it to the existing wins.
 								{
