@@ -320,10 +320,10 @@ namespace Slingshot.Game
                     }
                 }
 
-                // A zero entry falls back to the default; a missing "global" key or slot code
-                // throws, including the empty code used when the slot is not in a suite.
-                float globalXpMultiplier = spinXpMultipliers["global"] != 0 ? spinXpMultipliers["global"] : MachineModeModel.DEFAULT_SPIN_XP_MULTIPLIER;
-                float slotXpMultiplier = spinXpMultipliers[slotCode] != 0 ? spinXpMultipliers[slotCode] : MachineModeModel.DEFAULT_SPIN_XP_MULTIPLIER;
+                // A zero or missing entry falls back to the default, including the empty code used
+                // when the slot is not in a suite.
+                float globalXpMultiplier = spinXpMultipliers.ContainsKey("global") && spinXpMultipliers["global"] != 0 ? spinXpMultipliers["global"] : MachineModeModel.DEFAULT_SPIN_XP_MULTIPLIER;
+                float slotXpMultiplier = spinXpMultipliers.ContainsKey(slotCode) && spinXpMultipliers[slotCode] != 0 ? spinXpMultipliers[slotCode] : MachineModeModel.DEFAULT_SPIN_XP_MULTIPLIER;
                 float suiteXpMultiplier = MachineModeModel.DEFAULT_SPIN_XP_MULTIPLIER;
                 if (suiteProgressModel != null)
                 {
