@@ -49,9 +49,9 @@ namespace Slingshot.Game
 				}
 			}
 			
-			// When trailingZeros is false, any remaining fraction is cut off here, so the result
+			// When no fraction digits are requested, any remaining fraction is cut off here, so the result
 			// is always a whole number.
-			if(!_trailingZeros && formattedValue.Contains(_numberFormatInfo.NumberDecimalSeparator))
+			if(_fractionDigits == 0 && formattedValue.Contains(_numberFormatInfo.NumberDecimalSeparator))
 			{
 				formattedValue = formattedValue.Substring(0, formattedValue.IndexOf(decSep));
 			}
