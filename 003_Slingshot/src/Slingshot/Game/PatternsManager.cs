@@ -776,9 +776,12 @@ namespace Slingshot.Game
 			_anchors[windowId].element.visible = true;
 			
 			// Only one XP symbol is tracked per reel. A later window on the same reel replaces the
-			// earlier entry, but its view stays claimed until clear().
+			// earlier entry, and the earlier view is returned to the pool.
 			if (_currentXpSymbolsByReelNumber.ContainsKey(reelNumber.ToString()))
 			{
+				XPSymbolView previousSymbol = _currentXpSymbolsByReelNumber[reelNumber.ToString()];
+				previousSymbol.isFree = true;
+				previousSymbol.removeFromParentView(false);
 				_currentXpSymbolsByReelNumber[reelNumber.ToString()] = symbol;
 			}
 			else
@@ -961,7 +964,15 @@ namespace Slingshot.Game
 				//add new symbol if all other symbols are occupied
 				if (j == poolLength - 1)
 				{
-					symbol = addSymbolToPool(symbolName);
+					string symbolType = symbolName.Substring(0, 1);
+					if (symbolType == SYMBOL_XP || symbolType == SYMBOL_COLLECTIBLE)
+					{
+						symbol = addSpecialSymbolToPool(symbolName);
+					}
+					else
+					{
+						symbol = addSymbolToPool(symbolName);
+					}
 				}
 			}	
 			
@@ -1046,6 +1057,28 @@ namespace Slingshot.Game
 			patternSymbol.gameObject.transform.SetParent(_patternsManagerSymbolPoolGO.transform, false);
 
 			return patternSymbol;
+		}
+		
+		private SymbolBasicView addSpecialSymbolToPool(string symbolName)
+		{
+			SymbolBasicView newSymbol;
+			if (symbolName.Substring(0, 1) == SYMBOL_XP)
+			{
+				XPSymbolView xpSymbol = DisplayElementUtils.createView<XPSymbolView>("emptyView");
+				xpSymbol.setupSymbolView(_symbolLibrary, symbolName, true);
+				xpSymbol.gameObject.transform.SetParent(_patternsManagerSymbolPoolGO.transform, false);
+				newSymbol = xpSymbol;
+			}
+			else
+			{
+				CollectibleSymbolView collectibleSymbol = DisplayElementUtils.createView<CollectibleSymbolView>("emptyView");
+				collectibleSymbol.setupSymbolView(_symbolLibrary, _gameLibrary, symbolName, true, false);
+				collectibleSymbol.gameObject.transform.SetParent(_patternsManagerSymbolPoolGO.transform, false);
+				newSymbol = collectibleSymbol;
+			}
+			newSymbol.isFree = false;
+			_animatedSymbolsPool[symbolName].Add(newSymbol);
+			return newSymbol;
 		}
 		
 		public MainViewManager mainViewManager
