@@ -256,7 +256,7 @@ namespace Slingshot.Game
 
         /// <summary>
         /// Applies a full PlayerStats message. Most sections are replaced or reset when absent, but
-        /// quest statuses and unclaimed booster packs are appended to the existing lists.
+        /// unclaimed booster packs are appended to the existing list.
         /// </summary>
         public void readFromMessage(PlayerStats playerStats)
         {
@@ -367,8 +367,8 @@ namespace Slingshot.Game
             // Populate the local Quest Status List The server sends a complete list of active Quests
             if(playerStats.questStatuses.Count>0)
             {
-                // Entries are appended and never deduplicated, so receiving the same message twice
-                // doubles the list.
+                // The previous entries are replaced by the list from the message.
+                _questsStatusList.Clear();
                 foreach(QuestStatus item in playerStats.questStatuses)
                 {
                     _questsStatusList.Add(item);
@@ -423,7 +423,7 @@ namespace Slingshot.Game
 
             if(playerStats.unclaimedBoosterPacks.Count > 0)
             {
-                // Appended like quests, so repeated messages accumulate packs.
+                // Appended, so repeated messages accumulate packs.
                 foreach(UnclaimedBoosterPack item in playerStats.unclaimedBoosterPacks)
                 {
                     _unclaimedBoosterPacks.Add(item);
