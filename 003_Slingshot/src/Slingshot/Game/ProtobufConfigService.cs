@@ -242,7 +242,9 @@ namespace Slingshot.Game {
 			stream.EndWrite( result );
 			stream.Close();
 			ConfigRequestState state = (result.AsyncState as State).state;
-			onFileSaveStreamClosed(state);
+			Loom.QueueOnMainThread(() => {
+				onFileSaveStreamClosed(state);
+			}, true);
 		}
 
 		private void onFileSaveStreamClosed(ConfigRequestState state)
@@ -303,8 +305,7 @@ namespace Slingshot.Game {
 			try
 			{
 				MSlotsProtoSerializer serializer = new MSlotsProtoSerializer();
-				// Deserialization runs on whatever thread called this, which can be the file-write
-				// callback thread.
+				// Deserialization runs on whatever thread called this.
 				object typedData = serializer.Deserialize( fileStream, null, state.type );
 				fileStream.Close();
 				
