@@ -29,6 +29,12 @@ namespace Slingshot.Game {
 			// handling.
 			dispatcher.AddListener ("GameEvent_BACK_BUTTON", onAndroidBackButtonPressed);
 		}
+
+		public override void OnRemove ()
+		{
+			dispatcher.RemoveListener ("GameEvent_BACK_BUTTON", onAndroidBackButtonPressed);
+			base.OnRemove();
+		}
 		
 		private void onCloseButtonPressed(IEvent event_) {
 			_view.playOutro();
