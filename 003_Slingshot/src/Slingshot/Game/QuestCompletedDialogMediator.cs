@@ -24,6 +24,12 @@ namespace Slingshot.Game {
 			_view.addListener(QuestCompletedDialogView.CLOSE_BUTTON_PRESS, onClaimButtonPressed);
 			dispatcher.AddListener ("GameEvent_BACK_BUTTON", onAndroidBackButtonPressed);
 		}
+
+		public override void OnRemove ()
+		{
+			dispatcher.RemoveListener ("GameEvent_BACK_BUTTON", onAndroidBackButtonPressed);
+			base.OnRemove();
+		}
 		
 		private void onClaimButtonPressed(IEvent event_) {
 			_view.playOutro();
