@@ -52,5 +52,11 @@ namespace Slingshot.Game {
 		private void onAndroidBackButtonPressed(IEvent event_) {
 			onCloseButtonPressed(event_);
 		}
+
+		public override void OnRemove ()
+		{
+			dispatcher.RemoveListener ("GameEvent_BACK_BUTTON", onAndroidBackButtonPressed);
+			base.OnRemove();
+		}
 	}
 }
