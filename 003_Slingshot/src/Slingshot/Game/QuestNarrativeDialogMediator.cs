@@ -35,6 +35,12 @@ namespace Slingshot.Game {
 			_view.addListener("QuestNarrativeDialogView_CloseButtonPress", onClaimButtonPressed);
 			dispatcher.AddListener ("GameEvent_BACK_BUTTON", onAndroidBackButtonPressed);
 		}
+
+		public override void OnRemove ()
+		{
+			dispatcher.RemoveListener ("GameEvent_BACK_BUTTON", onAndroidBackButtonPressed);
+			base.OnRemove();
+		}
 		
 		private void onClaimButtonPressed(IEvent event_) {
 			_view.playOutro();
