@@ -121,6 +121,7 @@ namespace Slingshot.Game
         private int _spinPhase;
 
         private bool _stopTriggered;
+        private bool _slamStop;
         private bool _triggerSpinUpOnce;
         private bool _triggerSpinDownOnce;
         private Signal<int> _spinDoneSignal;
@@ -400,7 +401,14 @@ namespace Slingshot.Game
                     // On stop, the reel jumps to startSpindownFrom symbols before the target so it
                     // always covers the same distance when it lands. Example: target 10, direction
                     // 1, startSpindownFrom 3 gives index 13, which then counts down to 10.
-                    _currentIndex = validateIndex(_target + (int)(_spinDirection * reelConfig.startSpindownFrom));
+                    if (_slamStop)
+                    {
+                        _currentIndex = validateIndex(_target + (int)(_spinDirection * reelConfig.startSlamStopFrom));
+                    }
+                    else
+                    {
+                        _currentIndex = validateIndex(_target + (int)(_spinDirection * reelConfig.startSpindownFrom));
+                    }
                     spinDown();
                 }
             }
@@ -588,9 +596,8 @@ namespace Slingshot.Game
             {
                 clearTimer();
                 currentSpeed = reelConfig.maxSpeed;
-                // This writes into the shared config object, so later spins use the slam value as
-                // their spin-down start.
-                reelConfig.startSpindownFrom = reelConfig.startSlamStopFrom;
+                // This spin uses the slam value as its spin-down start.
+                _slamStop = true;
                 _anticipationOn = false;
                 _stopTriggered = true;
             }
@@ -633,6 +640,7 @@ namespace Slingshot.Game
             _stopTriggered = false;
             _triggerSpinUpOnce = false;
             _triggerSpinDownOnce = false;
+            _slamStop = false;
             _target = -1;
             if (!_isAutoSpinOn)
             {
