@@ -85,7 +85,7 @@ namespace Slingshot.Game
         /// If true, onFailureHandler is called
         /// If false, command is inserted into queue
         /// </summary>
-        protected void onReauthenticationFailed()
+        protected virtual void onReauthenticationFailed()
         {
             if (this is AuthFlowCommand)
             {

@@ -19,10 +19,9 @@ namespace Slingshot.Game
 		}
 
 		/// <summary>
-		/// This hides the base method with new instead of overriding it, so it runs only when
-		/// called through this type.
+		/// This overrides the base method, so it runs when the base command invokes it.
 		/// </summary>
-		protected new void onReauthenticationFailed()
+		protected override void onReauthenticationFailed()
 		{
 			base.onReauthenticationFailed();
 			// evt.data is expected to hold the failing request event.
