@@ -114,6 +114,10 @@ namespace Slingshot.Game
 					_retryTimer = new TimerPlus(_retryCooldown, 1, Execute);
 				}
 			}
+			else if(_currentCommands.ContainsKey(_endpointDescriptionKey) && _currentCommands[_endpointDescriptionKey] == this)
+			{
+				_currentCommands.Remove(_endpointDescriptionKey);
+			}
 		}
 
 		private void checkAndResetRetryData(IEvent result)
@@ -129,12 +133,10 @@ namespace Slingshot.Game
 				{
 					_currentCommands.Remove(_endpointDescriptionKey);
 				}
+				// The count and delay restart only when a reply ends the retry sequence.
+				_retryCount = 0;
+				_retryCooldown = RETRY_COOLDOWN_BASE;
 			}
-			
-			// Runs on every response, so the count and delay restart whenever a reply arrives. The
-			// first retry after any reply waits 5000 ms.
-			_retryCount = 0;
-			_retryCooldown = RETRY_COOLDOWN_BASE;
 		}
 
 		private void showError(object result)
