@@ -331,7 +331,8 @@ namespace Slingshot.Game
 			}
 
 			// Phase ids are looked up by matching the sequence step against the ride's phase list;
-			// if no id matches, the current phase stays and false is returned.
+			// if no id matches, the current phase stays (the step is skipped when there is none)
+			// and false is returned.
 			if( _playerStats.rideStatus.phase < _currentRideConfig.phaseSequence.Count ) {
 				string phaseSequenceStep = _currentRideConfig.phaseSequence[ ( int )_playerStats.rideStatus.phase ];
 				foreach( PhaseConfig nextPhase in _currentRideConfig.phases ) {
@@ -344,6 +345,9 @@ namespace Slingshot.Game
 				// we're done bail out.
 				finishRide();
 				return true;
+			}
+			if( null == _currentPhase ) {
+				_playerStats.rideStatus.phase++;
 			}
 			return false;
 		}
