@@ -62,6 +62,8 @@ namespace Slingshot.Game
 
 		private void createScreenView()
 		{
+			// Hold the count above zero until every step has been counted.
+			++numCreationStepsCompleted;
 			ScreenLayerView contentLayer = null;
 			if(_contentLayerClass != null)
 			{
@@ -84,11 +86,12 @@ namespace Slingshot.Game
 			}
 			
 			// The screen view is always counted, so the count never reaches zero before the view
-			// exists. With both layers the count runs 3, 2, 1, 0.
+			// exists. The hold taken at the start is released last, after every step is counted.
 			++numCreationStepsCompleted;
             _screenView = DisplayElementUtils.createView<ScreenView>("emptyView");
 			_screenView.screenViewCreatedSignal.AddOnce(() => onScreenLayerCreated("screenView"));
 			_screenView.setup(_path.destination, _isInteractive, contentLayer, uiLayer, false);
+			onScreenLayerCreated("createScreenView");
 		}
 		
 		private void onScreenLayerCreated(string stepName)
