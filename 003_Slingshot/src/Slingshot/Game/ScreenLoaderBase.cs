@@ -164,8 +164,8 @@ public class ScreenLoaderBase : ScreenLoader
     }
 
     /// <summary>
-    /// Only packs that are neither loading nor loaded get a blocking task. Packs already in
-    /// progress do not hold the barrier.
+    /// Only packs that are not yet loaded get a blocking task. Packs already in progress hold
+    /// the barrier too.
     /// </summary>
     protected virtual void blockAssetPacks()
     {
@@ -180,9 +180,9 @@ public class ScreenLoaderBase : ScreenLoader
         foreach(string name in assetPackNames)
         {
             assetPack = _assetManager.getAssetPack(name);
-            // Packs that are already loading are left out of _assetPacks, so this loader never
+            // Packs that are already loaded are left out of _assetPacks, so this loader never
             // retains or releases them.
-            if(assetPack.getStatus() != AssetPackStatus.LOADING && assetPack.getStatus() != AssetPackStatus.LOADED)
+            if(assetPack.getStatus() != AssetPackStatus.LOADED)
             {
                 addLoadingBlock(name);
                 _assetPacks.Add(assetPack);
@@ -206,7 +206,15 @@ public class ScreenLoaderBase : ScreenLoader
     {
         foreach(IAssetPack assetPack in _assetPacks)
         {
-            loadAssetPack(assetPack);
+            if(assetPack.getStatus() == AssetPackStatus.LOADING)
+            {
+                assetPack.getLoadingSuccessSignal().AddOnce(onAssetPackLoadingSuccess);
+                assetPack.getLoadingFailureSignal().AddOnce(onAssetPackLoadingFailure);
+            }
+            else
+            {
+                loadAssetPack(assetPack);
+            }
             assetPack.retain();
         }
     }
