@@ -163,6 +163,8 @@ namespace Slingshot.Game {
 
 		override public void OnRemove() {
 			dispatcher.RemoveListener("GameEvents_RESUMED", onGameResumed);
+			dispatcher.RemoveListener(OptionsEvents.SET_SHARE_USAGE_OPTION, onShareUsageOptionSet);
+			dispatcher.RemoveListener(OptionsEvents.SET_PUSH_NOTES_OPTION, onNotificationButtonStateSet);
 			// Options are written to disk only when the dialog goes away.
 			_optionsModel.saveConfig();
 			base.OnRemove ();
