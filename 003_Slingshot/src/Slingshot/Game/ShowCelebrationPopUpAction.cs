@@ -148,7 +148,7 @@ namespace Slingshot.Game
 			// earlier.
 			_winCyclerView.callWhenInitialized( delegate(System.Object[] args)
 			{
-				_winCyclerView.addListener("WinCyclerPopup_CLICKED", onWinCyclerClicked);
+				if (_winCyclerView != null) _winCyclerView.addListener("WinCyclerPopup_CLICKED", onWinCyclerClicked);
 			});
 			
 			//set animation speed
