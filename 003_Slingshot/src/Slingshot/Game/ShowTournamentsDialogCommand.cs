@@ -91,8 +91,8 @@ namespace Slingshot.Game
                 
             }
 
-            // Open needs a view; if none exists yet, the block above has just created one.
-            if (evtType.Equals("TournamentsContextEvent_OpenTournamentsDialog"))
+            // Open with an existing view; a view just created above opens from onTournamentsViewReady.
+            else if (evtType.Equals("TournamentsContextEvent_OpenTournamentsDialog"))
             {
                 if (_tournamentsView.isReady)
                 {
