@@ -249,7 +249,7 @@ namespace Slingshot.Game
         {
             SlotIconView  slotIconView = null;
             // The scan goes from the last icon backwards. If no match is found, the result is
-            // whatever icon view was read last, not null.
+            // null.
             int i = _iconViews.Count - 1;
 
             for (; i >= 0; i--)
@@ -263,7 +263,7 @@ namespace Slingshot.Game
                     }
                 }
             }
-            return slotIconView;
+            return i >= 0 ? slotIconView : null;
         }
     }
 }
