@@ -199,9 +199,8 @@ namespace Slingshot.Game
             for (int i = 0; i < _pageContainer.numEntries; i++)
             {
                 SlotContainerPageView  slotContainerPageView = _pageContainer.getEntryByIndex(i) as SlotContainerPageView;
-                // Only the starting page receives the change; other pages keep their earlier
-                // state.
-                if(slotContainerPageView != null && slotContainerPageView.pageId == _startingPage)
+                // Every loaded page receives the change.
+                if(slotContainerPageView != null)
                 {
                     slotContainerPageView.setClickable(isClickable);
                 }
