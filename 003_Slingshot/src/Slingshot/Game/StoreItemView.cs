@@ -312,7 +312,8 @@ namespace Slingshot.Game
 				labelAmtSlashed.visible = false;
 				labelAmtDiscounted.visible = false;
 				amtSlashed.visible = false;
-				labelAmtOnly.text = TextLocalizer.current.getTextForNumber(_product.cost.rewardAmount);
+				labelAmtOnly.visible = true;
+				labelAmtOnly.text = (_product.cost != null) ? TextLocalizer.current.getTextForNumber(_product.cost.rewardAmount) : "0";
 			}
 		}
 
@@ -329,7 +330,7 @@ namespace Slingshot.Game
 		}
 
 		private bool isItemValueSlashed() {
-			return (_product.cost.baseRewardAmount != _product.cost.rewardAmount);
+			return (_product.cost != null && _product.cost.baseRewardAmount != _product.cost.rewardAmount);
 		}
 
 		void setDiscountTag() {
