@@ -266,12 +266,16 @@ namespace Slingshot.Game
 					{
 						_storeItemViewsDict[catalog][i].updateItemWithProduct(catalog, product);
 					}
+					setTimerOnSale(product);
 				}
 				else
 				{
-					// The view is removed from display but stays in the list, so size still counts
+					// The view is removed from display and from the list, so size no longer counts
 					// it.
-					removeChildView(_storeItemViewsDict[catalog][i], true);
+					StoreItemView removedView = _storeItemViewsDict[catalog][i];
+					removeChildView(removedView, true);
+					_storeItemViewsDict[catalog].Remove(removedView);
+					--i;
 				}
 			}
 
