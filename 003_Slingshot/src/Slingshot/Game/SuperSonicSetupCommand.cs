@@ -48,9 +48,13 @@ namespace Slingshot.Game
             {
                 bindNullVideoAdService();
             }
-            else if( BuildGlobalProperties.isAndroid || BuildGlobalProperties.isIOS && _buildConfigModel.hasVideoAdServiceConfig )
+            else if( ( BuildGlobalProperties.isAndroid || BuildGlobalProperties.isIOS ) && _buildConfigModel.hasVideoAdServiceConfig )
             {
                 injectionBinder.Bind<IVideoAdService>().To<SuperSonicAdService>().ToSingleton();
+            }
+            else
+            {
+                bindNullVideoAdService();
             }
             // register runs only on this path. When ads are switched off, the null service is
             // bound but not registered.
