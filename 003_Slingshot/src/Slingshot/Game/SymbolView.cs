@@ -124,6 +124,8 @@ namespace Slingshot.Game
 					animatedElement = _animatedDisplayElements[i];
 					animatedElement.parent.removeChild(animatedElement);
 				}
+				_animatedDisplayElements = null;
+				_animatedDisplayElementsLength = 0;
 			}
 			
 			if (_showFrame)
