@@ -100,11 +100,11 @@ namespace Slingshot.Game
 			if(_isFormatedDate == false)
 			{
 				// DateTime days start at 1, so Day >= 2 means at least one full day is left.
-				// Subtracting one day gives the whole-day count, for example 90000000 ms is "01d".
+				// Subtracting DateTime(0) gives the remaining span in days, for example 90000000 ms is "01d".
 				if (_formatedTime.Day >= 2)
 				{
 					// "00" rounds TotalDays, so a remaining 1.6 days shows as "02d".
-					_txtTimer.text = (_formatedTime - new DateTime(TimeSpan.FromDays(1).Ticks)).TotalDays.ToString("00") + "d";
+					_txtTimer.text = (_formatedTime - new DateTime(0)).TotalDays.ToString("00") + "d";
 				}
 				else
 				{
@@ -151,6 +151,7 @@ namespace Slingshot.Game
 
 		public void startTimer()
 		{
+			stopTimer();
 			// Repeats every 1000 ms until stopped, with 0 taken as no repeat limit.
 			_timer = new TimerPlus(1000, 0, () => 
 			{
