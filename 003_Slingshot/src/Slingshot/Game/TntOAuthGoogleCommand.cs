@@ -161,12 +161,16 @@ namespace Slingshot.Game
 			// looping.
 			_refreshedAccessToken = true;
 			
-			// If still logged in, nothing else happens here and the command stops.
+			// If still logged in, the stored error is reported to the caller.
 			if(!googleService.isLoggedIn)
 			{
 				dispatcher.AddListener("RefreshTokenSucceeded", onReloginSucceeded);
 				dispatcher.AddListener("RefreshTokenFailed", onReloginFailed);
 				googleService.trySignIn();
+			}
+			else if(_onFailure != null)
+			{
+				_onFailure(_error);
 			}
 		}
 		
