@@ -434,10 +434,10 @@ namespace Slingshot.Game
 		{
 			if (_topHUDButtonStateStack.size > 0) 
 			{
-				// The first saved entry is taken and removed, and then it is applied through
+				// The most recently saved entry is taken and removed, and then it is applied through
 				// setButtonState.
-				TopHUDButtonState buttonState = _topHUDButtonStateStack[0];
-				_topHUDButtonStateStack.RemoveAt (0);
+				TopHUDButtonState buttonState = _topHUDButtonStateStack[_topHUDButtonStateStack.size - 1];
+				_topHUDButtonStateStack.RemoveAt (_topHUDButtonStateStack.size - 1);
 				setButtonState (buttonState.optionsAndCollectBtnState, buttonState.storeBtnState, buttonState.collectiblesBtnState, buttonState.mSafeBtnState);
 			}
 		}
