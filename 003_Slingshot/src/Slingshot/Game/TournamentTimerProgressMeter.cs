@@ -117,7 +117,7 @@ namespace Slingshot.Game
 			// With start = 1,000 and end = 3,000 ms and the time at 2,500, progress is 1,500 /
 			// 2,000 = 0.75. Progress can go above 1 after the end, and equal start and end times
 			// divide by zero.
-			progress = Mathf.Max((float)(time - _meterStartTime) / (float)(_meterEndTime - _meterStartTime), 0); // min at 0
+			progress = Mathf.Max((float)((long)time - (long)_meterStartTime) / (float)(_meterEndTime - _meterStartTime), 0); // min at 0
 
 			// Once the end is reached the text is no longer updated, so it keeps the last value it
 			// showed.
