@@ -19,6 +19,8 @@ namespace Slingshot.Game
 		//Services
 		[Inject] public IFacebookService _facebookService { get; set; }
 
+		private bool _closing;
+
 		public override void OnRegister()
 		{
 			base.OnRegister();
@@ -55,6 +57,9 @@ namespace Slingshot.Game
 
 		private void onOkButtonHit(IEvent evt)
 		{
+			if (_closing)
+				return;
+			_closing = true;
 			_view.playOutro();
 			dispatcher.Dispatch(TournamentsContextEvent.TOURNAMENT_POPUP_TOUCH_ENABLE);
 			// Turns touch back on and checks for more unclaimed wins, which can show the next
