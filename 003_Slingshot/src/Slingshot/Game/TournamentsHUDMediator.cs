@@ -184,7 +184,10 @@ namespace Slingshot.Game
 
 			// The cache is created in OnViewReady, so it is null here if the mediator is removed
 			// before the view became ready.
-			_profilePicLoaderCache.Dispose();
+			if (_profilePicLoaderCache != null)
+			{
+				_profilePicLoaderCache.Dispose();
+			}
 		}
 
 		private void onTournamentsDataUpdate(IEvent evt)
