@@ -110,8 +110,8 @@ namespace Slingshot.Game
 			sliderContainer.setup();
 			addChildView(sliderContainer);
 			
-			// AddOnce means only the first scroll event reaches onPrizeListScrolled.
-			_scrollablePrizeListView.onScrolled.AddOnce(onPrizeListScrolled);
+			// Every scroll event reaches onPrizeListScrolled.
+			_scrollablePrizeListView.onScrolled.AddListener(onPrizeListScrolled);
 		}
 
 		/// <summary>
