@@ -56,6 +56,7 @@ namespace Slingshot.Game
 
 		private void closeButtonPressed(IEvent event_)
 		{
+			dispatcher.RemoveListener (TutorialView.CLOSE_GENERIC_DIALOG, closeGenericView);
 			if (_view.backButtonClosableDialog) {
 				dispatcher.RemoveListener ("GameEvent_BACK_BUTTON", closeButtonPressed);
 			}
@@ -65,6 +66,7 @@ namespace Slingshot.Game
 
 		private void closeGenericView(IEvent event_)
 		{
+			dispatcher.RemoveListener (TutorialView.CLOSE_GENERIC_DIALOG, closeGenericView);
 			if (_view.backButtonClosableDialog) {
 				dispatcher.RemoveListener ("GameEvent_BACK_BUTTON", closeButtonPressed);
 			}
