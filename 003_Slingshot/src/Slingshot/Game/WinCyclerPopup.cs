@@ -200,10 +200,10 @@ namespace Slingshot.Game
                 return;
             }
 
-            TextView textView = DisplayElementUtils.createView<TextView>(string.Empty, null, typeof(TextElement), null);
+            TextView textView = DisplayElementUtils.createView<TextView>(string.Empty, (textAmount as DisplayElement).gameObject, typeof(TextElement), null);
             textView.setup(null, false);
 
-            addChildView(textView, -1, true);
+            addChildView(textView, -1, false);
         }
 
         protected void onOutroComplete(IDisplayElement  element)
