@@ -76,6 +76,7 @@ namespace Slingshot.Save
 		
 		private bool _shouldCommitAgainWhenDone;
 		private bool _isSaveToServerInProgress;
+		private bool _isRetryPending;
 
 		public bool isSaveInProgress
 		{
@@ -103,7 +104,15 @@ namespace Slingshot.Save
 		{
 			// saveIntervalSeconds is converted to milliseconds: 30 gives 30000.
 			_saveIntervalTimer = TimerPlus.startTimer (saveIntervalSeconds * 1000, () => {
-				flushLocalChanges();
+				if (_isRetryPending)
+				{
+					_isRetryPending = false;
+					flushPendingServerChanges();
+				}
+				else
+				{
+					flushLocalChanges();
+				}
 			});
 		}
 
@@ -248,9 +257,16 @@ namespace Slingshot.Save
 			else
 			{
 				Logger.LogError(LogGroups.Save, "Save to server Fail!");
-				// Any other failure resends the in-flight batch at once, with no delay or retry
-				// limit.
-				flushPendingServerChanges();
+				// Any other failure resends the in-flight batch on the next save interval tick, or
+				// at once when no interval timer is running.
+				if (_saveIntervalTimer != null)
+				{
+					_isRetryPending = true;
+				}
+				else
+				{
+					flushPendingServerChanges();
+				}
 			}
 		}
 		
