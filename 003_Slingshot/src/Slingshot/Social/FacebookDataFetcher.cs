@@ -85,11 +85,11 @@ namespace Slingshot.Social
 		{
 			try 
 			{	
-				// All four keys must be present; any missing key throws, which is swallowed, so no
+				// The middle name is optional; any other missing key throws, which is swallowed, so no
 				// signal fires and the data stays unloaded.
 				Dictionary<string, string> json = Newtonsoft.Json.JsonConvert.DeserializeObject<Dictionary<string,string>>(data);
 				_firstName = json["first_name"];
-				_middleName = json["middle_name"];
+				json.TryGetValue("middle_name", out _middleName);
 				_lastName = json["last_name"];
 				_fullName = json["full_name"];
 
