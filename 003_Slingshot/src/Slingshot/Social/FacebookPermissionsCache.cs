@@ -40,9 +40,14 @@ namespace Slingshot.Social
 		{
 			string[] permissionsArray = permissions.Split(new char[]{ ',' });
 
+			// Nothing is cached yet: the next fetch brings every granted permission.
+			if (_cachedPermissions == null)
+			{
+				return;
+			}
+
 			foreach (string permission in permissionsArray)
 			{
-				// Throws when nothing is cached yet.
 				_cachedPermissions[permission] = 1;
 			}
 		}
