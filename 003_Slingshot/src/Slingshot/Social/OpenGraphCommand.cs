@@ -131,9 +131,8 @@ namespace Slingshot.Social
                     for (int i = 0; i < data.Count; i++)
                     {
                         newlyAddedData.Add(System.Convert.ToString(i), data[i]);
-                        // Keys restart at "0" on each page, so a second page's first item collides
-                        // with an earlier key in _data and Add throws.
-                        this._data.Add(System.Convert.ToString(i), data[i]);
+                        // Keys in _data continue from the items collected on earlier pages.
+                        this._data.Add(System.Convert.ToString(this._data.Count), data[i]);
                     }
                 }
 
