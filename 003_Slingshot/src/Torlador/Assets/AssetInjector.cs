@@ -150,12 +150,13 @@ namespace Torlador.Assets {
         }
 
         /// <summary>
-        /// A failure only logs; _loadedPacks never reaches _totalPacks, so neither completion nor
-        /// failure is dispatched.
+        /// A failure logs and dispatches failure; _loadedPacks never reaches _totalPacks, so
+        /// completion is not dispatched.
         /// </summary>
         private void handleAssetPackLoadFailed(IAssetPack assetPack) {
             assetPack.getLoadingSuccessSignal().RemoveListener(handleAssetPackLoaded);
             Lanmefen.Logging.Logger.LogError(LogGroups.Assets, "Error while loading package : " + assetPack.getName());
+            dispatchFailure("Error while loading package : " + assetPack.getName());
         }
 
         /// <summary>
