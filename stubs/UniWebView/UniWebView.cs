@@ -46,6 +46,7 @@ public class UniWebView : MonoBehaviour
     }
 
     public void Show() { IsShown = true; }
+    public void Hide() { IsShown = false; }
 
     void Update()
     {

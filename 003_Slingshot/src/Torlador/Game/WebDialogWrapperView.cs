@@ -151,7 +151,10 @@ namespace Torlador.Game
             // The web view stays hidden until loading ends; it is shown even on error, after which
             // the message is logged.
             LoadingOverlay.hide();
-            _webView.Show();
+            if (_webView != null)
+            {
+                _webView.Show();
+            }
 
             // After the first completed load, later loads no longer show the loading overlay.
             _webViewInitializedOnce = true;
@@ -207,6 +210,7 @@ namespace Torlador.Game
 
             if (_webView != null)
             {
+                _webView.Hide();
                 _webView = null;
             }
         }
