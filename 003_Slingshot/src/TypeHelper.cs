@@ -178,13 +178,13 @@ public static class TypeHelper
     }
 
     /// <summary>
-    /// This returns true for the integral TypeCodes below Single (Byte up to UInt64), not for
-    /// Single, Double or Decimal.
+    /// This returns true for the TypeCodes from Single upward (Single, Double and Decimal), not for
+    /// the integral TypeCodes below Single.
     /// </summary>
     public static bool IsFractional(Type type)
     {
         TypeCode typeCode = Type.GetTypeCode(type);
-        return IsNumericType(typeCode) && typeCode < TypeCode.Single;
+        return IsNumericType(typeCode) && typeCode >= TypeCode.Single;
     }
 
     public static bool IsNumericType(Type type)
