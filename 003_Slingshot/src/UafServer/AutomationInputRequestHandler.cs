@@ -126,7 +126,7 @@ namespace UafServer {
                     if (gameObjectsMatchingRequestName.Count == 1) {
                         g = gameObjectsMatchingRequestName[0];
                     } else if (gameObjectsMatchingRequestName.Count > 1) {
-                        g = FindClosestGameObject(gameObjectsMatchingRequestName, request.X, request.Y);
+                        g = FindClosestGameObject(gameObjectsMatchingRequestName, requestedPoint.x, requestedPoint.y);
                     }
                 }
             }
