@@ -37,6 +37,7 @@ namespace UafServer {
                             result = p.GetValue(null, null);
                         }
                     } else {
+                        methodParameters = methodParameters ?? new object[0][];
                         var methodParameterCount = methodParameters.Cast<object>().Count();
                         Type[] methodParameterTypeArray = new Type[methodParameters.Length];
                         object[] methodParameterObjectArray = new object[methodParameterCount];
@@ -103,7 +104,7 @@ namespace UafServer {
                             }
                         }
 
-                        MethodInfo method = t.GetMethod(methodName, methodParameterTypeArray);
+                        MethodInfo method = (instanceProperty != null ? instanceProperty.GetType() : t).GetMethod(methodName, methodParameterTypeArray);
                         result = method.Invoke(instanceProperty, methodParameterObjectArray);
                     }
 
