@@ -242,17 +242,22 @@ namespace Lanmefen.Util
         /// <param name="data">New value.</param>
         public void SetListStringForKey(string key, string data)
         {
-            int index = 0;
+            int index = -1;
 
-            // With no match, index stays 0 and the first value is replaced, while the cache still
-            // gets the new key.
+            // With no match, the pair is appended to the lists.
             for( int i = 0; i < m_keysList.Count; i++ )
             {
                 if(m_keysList[i].Equals(key) == true)
                     index = i;
             }
 
-            m_valuesList[index] = data;
+            if (index < 0)
+            {
+                m_keysList.Add(key);
+                m_valuesList.Add(data);
+            }
+            else
+                m_valuesList[index] = data;
             DictionaryInternal[key]  = data;
         }
 
