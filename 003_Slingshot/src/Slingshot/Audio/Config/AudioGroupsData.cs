@@ -11,11 +11,11 @@ namespace Slingshot.Audio.Config {
 			
 			_groupMap = new Dictionary<string, string[]>();
 			
-			var children = xml.ChildNodes;
+			var children = xml.SelectNodes("*");
 			for(int i = 0; i < children.Count; i++) {
 				string groupName = children[i].Attributes["name"].Value;
 				
-				parseAudioFiles(groupName, children[i].ChildNodes);
+				parseAudioFiles(groupName, children[i].SelectNodes("*"));
 			}
 		}
 		

@@ -7,11 +7,11 @@ namespace Slingshot.Audio.Config {
 		private string[] _variations;
 		
 		/// <summary>
-		/// Every child needs a name attribute; comments here would throw.
+		/// Every element child needs a name attribute; comments are skipped.
 		/// </summary>
 		public AudioVariationDescription(XmlNode xml) {
-			XmlNodeList children = xml.ChildNodes;
-			_variations = new string[xml.ChildNodes.Count];
+			XmlNodeList children = xml.SelectNodes("*");
+			_variations = new string[children.Count];
 			for (int i = 0; i < children.Count; i++) {
 				_variations[i] = children[i].Attributes["name"].Value;
 			}
