@@ -36,7 +36,6 @@ namespace Slingshot.Display
 			_buttonComponent.pointerUpAction = OnPointerUp;
 			_buttonComponent.pointerDownAction = OnPointerDown;
 			_buttonComponent.dragAction = OnDrag;
-            _startEnabled = true;
             nodeName = "button";
         }
 
