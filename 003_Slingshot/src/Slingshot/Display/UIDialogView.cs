@@ -44,7 +44,7 @@ namespace Slingshot.Display
 			else if(_openedBehind)
 			{
 				_openedBehind = false;
-				onPlacedBehindFrontDialog();
+				_element.visible = false;
 			}
 
             playSFX("open", "dialog_window");
