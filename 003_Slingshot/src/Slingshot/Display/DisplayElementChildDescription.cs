@@ -242,12 +242,12 @@ namespace Slingshot.Display
                 XmlNode transform = xml["transform"];
                 // A failed TryParse writes 0 into the field. A missing attribute throws, because
                 // Attributes[...] returns null.
-                float.TryParse(transform.Attributes["a"].Value, out _transform.a);
-                float.TryParse(transform.Attributes["b"].Value, out _transform.b);
-                float.TryParse(transform.Attributes["c"].Value, out _transform.c);
-                float.TryParse(transform.Attributes["d"].Value, out _transform.d);
-                float.TryParse(transform.Attributes["x"].Value, out _transform.tx);
-                float.TryParse(transform.Attributes["y"].Value, out _transform.ty);
+                float.TryParse(transform.Attributes["a"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _transform.a);
+                float.TryParse(transform.Attributes["b"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _transform.b);
+                float.TryParse(transform.Attributes["c"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _transform.c);
+                float.TryParse(transform.Attributes["d"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _transform.d);
+                float.TryParse(transform.Attributes["x"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _transform.tx);
+                float.TryParse(transform.Attributes["y"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _transform.ty);
 
                 if(_isAligned)
                 {     

@@ -20,9 +20,8 @@ namespace Slingshot.Display
             // Every attribute here is required. A missing one makes Attributes[...] null, and
             // reading Value then throws.
             _fontName = xml.Attributes["fontName"].Value;
-            // float.Parse uses the current culture, so a decimal point in the size depends on the
-            // locale's separator.
-            _size = float.Parse(xml.Attributes["size"].Value);
+            // The size is read with the invariant culture, whatever the locale's separator.
+            _size = float.Parse(xml.Attributes["size"].Value, System.Globalization.CultureInfo.InvariantCulture);
             _bold = BooleanUtils.getBoolean(xml.Attributes["bold"].Value);
             _italic = BooleanUtils.getBoolean(xml.Attributes["italic"].Value);
             _underline = BooleanUtils.getBoolean(xml.Attributes["underline"].Value);

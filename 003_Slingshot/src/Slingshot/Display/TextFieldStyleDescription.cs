@@ -47,14 +47,14 @@ namespace Slingshot.Display
             if (stringList != null)
             {
                 _baselineShift = new List<float>();
-                // float.Parse uses the current culture and throws on any malformed entry.
-                for (i = 0; i < stringList.Count; i++) _baselineShift.Add(float.Parse(stringList[i]));
+                // float.Parse uses the invariant culture and throws on any malformed entry.
+                for (i = 0; i < stringList.Count; i++) _baselineShift.Add(float.Parse(stringList[i], System.Globalization.CultureInfo.InvariantCulture));
             }
             stringList = XMLParseUtils.parseCommaSeparatedAttribute(xml, "gradientalphas");
             if (stringList != null)
             {
                 _gradientAlphas = new List<float>();
-                for (i = 0; i < stringList.Count; i++) _gradientAlphas.Add(float.Parse(stringList[i]));
+                for (i = 0; i < stringList.Count; i++) _gradientAlphas.Add(float.Parse(stringList[i], System.Globalization.CultureInfo.InvariantCulture));
             }
             stringList = XMLParseUtils.parseCommaSeparatedAttribute(xml, "gradientcolors");
             if (stringList != null)
