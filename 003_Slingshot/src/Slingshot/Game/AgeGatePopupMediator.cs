@@ -122,8 +122,8 @@ namespace Slingshot.Game
 				if (_model.age < _config.minimumAge)
 				{
 					   // Reaching the limit opens the final fail view; below it, the recurring
-					   // view opens. A limit of 0 is reached on the first attempt.
-					   if (_model.numOfAttempts >= _model.maxNumofAttempts)
+					   // view opens. A limit of 0 means no limit.
+					   if (_model.maxNumofAttempts > 0 && _model.numOfAttempts >= _model.maxNumofAttempts)
 					   {
 						dispatcher.Dispatch ("AgeGateEvents_ShowAgeFail",new DataEvent("AgeGateEvents_ShowAgeFail",false,null));
 					   }
