@@ -140,7 +140,7 @@ namespace Slingshot.Game
 					ageCheck.age = (uint)_model.age;
 					// This stored timestamp is in minutes, while the saved copy above uses the
 					// epoch value directly.
-					ulong mintuesElapsed = (ulong) Mathf.Floor(Singleton<ServerTime>.Instance.getTime()/1000/60);
+					ulong mintuesElapsed = (ulong) (Singleton<ServerTime>.Instance.getTime()/1000/60);
 				
 					ageCheck.timestamp = mintuesElapsed;
 					_playerModel.ageCheck = ageCheck;
