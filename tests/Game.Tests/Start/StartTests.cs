@@ -121,6 +121,20 @@ namespace Game.Tests.Start
             Assert.True(shown());
         }
 
+        /// <summary>Job 36: a launch link to the chance packs of a player who has none closes their dialog and its loading overlay; the collectibles follow.</summary>
+        [Fact]
+        public void LaunchLinkToTheChancePacksWithNoneLeavesNoOverlay()
+        {
+            _server = Server(null);
+            _server.Start();
+            EngineHost.LaunchUri = "dalvatiaslots://slots/chancepack";
+            GameHost.LoadScenes(_data);
+            Func<bool> shown = () => LobbyShown() && Find("collectiblesDialog")?.parent?.name == "frontDialogLayer" && Find("LoadingOverlay")?.gameObject.activeInHierarchy != true;
+            GameHost.RunFrames(shown, TimeSpan.FromSeconds(120));
+
+            Assert.True(shown());
+        }
+
         [Fact]
         public void StartWaitsForServerAndForMissingConfig()
         {
