@@ -255,8 +255,7 @@ namespace Slingshot.Game
         }
 
         /// <summary>
-        /// Applies a full PlayerStats message. Most sections are replaced or reset when absent, but
-        /// unclaimed booster packs are appended to the existing list.
+        /// Applies a full PlayerStats message. Most sections are replaced or reset when absent.
         /// </summary>
         public void readFromMessage(PlayerStats playerStats)
         {
@@ -423,7 +422,8 @@ namespace Slingshot.Game
 
             if(playerStats.unclaimedBoosterPacks.Count > 0)
             {
-                // Appended, so repeated messages accumulate packs.
+                // The previous entries are replaced by the list from the message.
+                _unclaimedBoosterPacks.Clear();
                 foreach(UnclaimedBoosterPack item in playerStats.unclaimedBoosterPacks)
                 {
                     _unclaimedBoosterPacks.Add(item);
