@@ -274,6 +274,29 @@ namespace Game.Tests.Account
 			}
 		}
 
+		[Fact]
+		public void A_failed_save_is_sent_again_on_the_next_save_interval_not_at_once()
+		{
+			using (var context = new AccountContext())
+			{
+				var sent = new List<object>();
+				context.dispatcher.AddListener("SaveChangelist", (IEvent e) => sent.Add(e.data));
+				context.Get<TntId>().value = "1001";
+				var save = context.Get<Slingshot.Save.SaveService>();
+				save.saveIntervalSeconds = 1;
+				save.setupTimer();
+				context.commandBinder.Bind("TutorialPopupEvents_MarkTutorialSeen").To<MarkTutorialSeenCommand>();
+				context.dispatcher.Dispatch("TutorialPopupEvents_MarkTutorialSeen", new DataEvent("TutorialPopupEvents_MarkTutorialSeen", false, MarkTutorialSeenCommand.makeData(3)));
+				save.flushLocalChanges();
+				Assert.Single(sent);
+
+				// The server is down (500): the batch waits for the next tick instead of going out again at once.
+				context.dispatcher.Dispatch(Slingshot.Save.SaveResponseEvent.SAVE_FAILED, new Slingshot.Save.SaveResponseEvent(Slingshot.Save.SaveResponseEvent.SAVE_FAILED, 500));
+				Assert.Single(sent);
+				Assert.True(context.RunUntil(() => sent.Count == 2));
+			}
+		}
+
 		[Theory]
 		[InlineData(true)]
 		[InlineData(false)]
