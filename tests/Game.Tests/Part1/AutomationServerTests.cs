@@ -98,5 +98,20 @@ namespace Game.Tests.Part1
 			}
 			UnityEngine.Object.Destroy(root);
 		}
+
+		[Fact]
+		public void Function_without_parameters_is_invoked_when_the_request_names_none()
+		{
+			int port = WebRequestManagerTests.FreePort();
+			new AutomationServerController().StartServer(port);
+
+			using (TcpClient client = Connect(port))
+			{
+				Send(client.GetStream(), "{\"InvokeFunction\":{\"Type\":\"InvokeFunction\",\"TypeName\":\"UnityEngine.EngineHost\",\"MethodName\":\"get_ScreenWidth\"}}");
+				JObject reply = Receive(client.GetStream());
+				Assert.Equal("Pass", (string)reply["ResponseMessage"]["TextResponseMessage"]);
+				Assert.Equal(EngineHost.ScreenWidth, (int)reply["ResponseMessage"]["FunctionReturnValue"]);
+			}
+		}
 	}
 }
