@@ -121,7 +121,7 @@ namespace Game.Tests.Start
             Assert.True(shown());
         }
 
-        /// <summary>Job 36: a launch link to the chance packs of a player who has none closes their dialog and its loading overlay; the collectibles follow.</summary>
+        /// <summary>A launch link to the chance packs of a player who has none closes their dialog and its loading overlay; the collectibles follow.</summary>
         [Fact]
         public void LaunchLinkToTheChancePacksWithNoneLeavesNoOverlay()
         {
@@ -133,6 +133,22 @@ namespace Game.Tests.Start
             GameHost.RunFrames(shown, TimeSpan.FromSeconds(120));
 
             Assert.True(shown());
+        }
+
+        /// <summary>An options file that no longer reads is deleted and the start takes the default options_config (volume 1).</summary>
+        [Fact]
+        public void UnreadableOptionsFileGivesTheDefaultOptions()
+        {
+            string appData = Path.Combine(_data, "cache", "app-data");
+            Directory.CreateDirectory(appData);
+            File.WriteAllBytes(Path.Combine(appData, "options-config"), new byte[] { 0x0F });
+            _server = Server(null);
+            _server.Start();
+            GameHost.LoadScenes(_data);
+            Func<float> volume = () => ((strange.extensions.context.impl.MVCSContext)UnityEngine.Object.FindObjectOfType<Slingshot.Game.SlotsBootstrap>()?.context)?.injectionBinder.GetInstance<Slingshot.Game.OptionsModel>().volume ?? -1f;
+            GameHost.RunFrames(() => volume() == 1f, TimeSpan.FromSeconds(120));
+
+            Assert.Equal(1f, volume());
         }
 
         [Fact]
