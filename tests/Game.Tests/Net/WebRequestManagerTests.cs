@@ -9,7 +9,7 @@ using Lanmefen.Util;
 using Lanmefen.Web;
 using Xunit;
 
-namespace Game.Tests.Part1
+namespace Game.Tests.Net
 {
 	/// <summary>
 	/// WebRequestManager against a loopback HttpListener started by each test.

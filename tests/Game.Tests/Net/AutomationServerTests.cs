@@ -8,7 +8,7 @@ using UafServer;
 using UnityEngine;
 using Xunit;
 
-namespace Game.Tests.Part1
+namespace Game.Tests.Net
 {
 	/// <summary>Runs the player loop, so alone: never beside another test that runs frames or resets the engine.</summary>
 	[CollectionDefinition(COLLECTION, DisableParallelization = true)]
