@@ -5,7 +5,7 @@ using strange.extensions.dispatcher.eventdispatcher.impl;
 using UnityEngine;
 using Xunit;
 
-namespace Game.Tests.Part2
+namespace Game.Tests.Services
 {
     /// <summary>
     /// The Facebook endpoint over the SDK stand-in: init reports success, login answers as the player's account does.

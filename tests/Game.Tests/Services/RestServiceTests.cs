@@ -6,7 +6,7 @@ using Slingshot.Rest;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Xunit;
 
-namespace Game.Tests.Part2
+namespace Game.Tests.Services
 {
     public class RestServiceTests
     {

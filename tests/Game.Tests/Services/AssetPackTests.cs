@@ -5,7 +5,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using Slingshot.Assets;
 using Xunit;
 
-namespace Game.Tests.Part2
+namespace Game.Tests.Services
 {
     /// <summary>
     /// A .pak is a zip of assets: FileAssetPack lists its entries as assets and loads them out of the zip;

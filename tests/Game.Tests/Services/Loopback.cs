@@ -8,7 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Lanmefen.Util;
 
-namespace Game.Tests.Part2
+namespace Game.Tests.Services
 {
     /// <summary>
     /// An HTTP server on 127.0.0.1 for the tests: each request gets the next queued reply (the last one

@@ -8,7 +8,7 @@ using Slingshot.LayoutData;
 using Torlador.Assets;
 using Xunit;
 
-namespace Game.Tests.Part2
+namespace Game.Tests.Services
 {
     /// <summary>
     /// Layout libraries come out of packs as XML or FlatBuffers; the description repository reads them and the

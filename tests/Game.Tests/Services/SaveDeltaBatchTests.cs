@@ -6,7 +6,7 @@ using calvetra.velvet.save.change;
 using Slingshot.Save;
 using Xunit;
 
-namespace Game.Tests.Part2
+namespace Game.Tests.Services
 {
     public class SaveDeltaBatchTests
     {
