@@ -1,7 +1,7 @@
 // Job 20 rule on the program's own classes: the daily free spins are the server's count while the last claim is under a
 // day old, the config's daily number (a new claim) when older or never claimed; each daily free spin played takes one.
 using calvetra.cascade.proto;
-using Game.Tests.Part3;
+using Game.Tests.Rules;
 using Slingshot.Game;
 using Xunit;
 
@@ -12,7 +12,7 @@ namespace Game.Tests.Machine
 		[Fact]
 		public void The_count_comes_from_the_stats_within_a_day_and_refills_from_the_config_after()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			var suite = new SuiteConfig { id = "s1" };
 			suite.slots.Add(new SlotConfig { id = "slot1", unlockLevel = 1 });
 			var config = new CascadeConfig { numDailyFreeSpins = 3 };

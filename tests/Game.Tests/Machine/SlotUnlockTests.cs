@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using calvetra.cascade.proto;
 using calvetra.cascade.save.change;
-using Game.Tests.Part3;
+using Game.Tests.Rules;
 using Slingshot.Game;
 using Xunit;
 
@@ -15,7 +15,7 @@ namespace Game.Tests.Machine
 		[Fact]
 		public void A_slot_stays_locked_below_its_level_and_unlocks_once_with_a_saved_change()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			context.injectionBinder.Bind<KillSwitchService>().ToSingleton();
 			context.commandBinder.Bind("SlotEvents_CheckForUnlocks").To<CheckForSlotUnlocksCommand>();
 			context.commandBinder.Bind("SlotEvents_SlotUnlock").To<SlotUnlockCommand>();

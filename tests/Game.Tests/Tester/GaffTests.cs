@@ -1,5 +1,5 @@
 // D2: the cheat menu's gaffs queue forced reel stops in DebugMachineModeEvaluator, which the next spins use in order.
-using Game.Tests.Part3;
+using Game.Tests.Rules;
 using Slingshot.Game;
 using Xunit;
 
@@ -10,7 +10,7 @@ namespace Game.Tests.Tester
         [Fact]
         public void A_queued_gaff_decides_the_next_spin_then_the_reels_spin_freely_again()
         {
-            var context = new Part3Context();
+            var context = new RulesContext();
             context.injectionBinder.Unbind<IMachineModeEvaluator>();
             context.injectionBinder.Bind<IMachineModeEvaluator>().To<DebugMachineModeEvaluator>().ToSingleton();
             // Reels that, left to their weights, always stop on A (stop 0) and pay "3A".

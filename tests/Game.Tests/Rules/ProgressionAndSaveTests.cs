@@ -6,14 +6,14 @@ using Slingshot.Game;
 using Slingshot.Save;
 using Xunit;
 
-namespace Game.Tests.Part3
+namespace Game.Tests.Rules
 {
 	public class ProgressionAndSaveTests
 	{
 		/// <summary>Levels 1..4 cost 100, 120, 150 xp; reaching level 2, 3, 4 awards 1000, 2000, 3000 coins.</summary>
-		static Part3Context WithLevels()
+		static RulesContext WithLevels()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			var config = new CascadeConfig();
 			uint[] cost = { 100, 120, 150, 0 };
 			for (int i = 0; i < 4; i++)
@@ -31,7 +31,7 @@ namespace Game.Tests.Part3
 			return context;
 		}
 
-		static void earn(Part3Context context, ulong points)
+		static void earn(RulesContext context, ulong points)
 		{
 			context.dispatcher.Dispatch(ProgressionEvent.XP_EARNED, new Dictionary<string, object> { { "points", points } });
 		}
@@ -85,7 +85,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void A_spin_change_carries_the_bet_and_the_summed_awards()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			var save = context.Get<SaveDeltaHelper>();
 
 			save.beginSpinChange("s1g1m1", "s1", null, 500);
@@ -113,7 +113,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void Changes_wait_for_a_full_batch_before_they_are_sent()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			var save = context.Get<SaveDeltaHelper>();
 
 			for (int i = 0; i < 8; i++)

@@ -5,7 +5,7 @@ using calvetra.cascade.proto;
 using Slingshot.Game;
 using Xunit;
 
-namespace Game.Tests.Part3
+namespace Game.Tests.Rules
 {
 	public class MachineModeEvaluatorTests
 	{
@@ -59,7 +59,7 @@ namespace Game.Tests.Part3
 			return t;
 		}
 
-		internal static MachineModeEvaluator Evaluator(Part3Context context, MachineModeDescription machine, uint xpLevel = 1, int betLevel = 0)
+		internal static MachineModeEvaluator Evaluator(RulesContext context, MachineModeDescription machine, uint xpLevel = 1, int betLevel = 0)
 		{
 			var evaluator = (MachineModeEvaluator)context.Get<IMachineModeEvaluator>();
 			evaluator.rules = new BaseMachineModeRules();
@@ -72,7 +72,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void Weighted_stops_fill_the_windows_and_pay_the_line_at_the_bet()
 		{
-			var evaluator = Evaluator(new Part3Context(), Machine(weightB: 0, weightW: 0));
+			var evaluator = Evaluator(new RulesContext(), Machine(weightB: 0, weightW: 0));
 
 			Assert.True(evaluator.compute());
 
@@ -87,7 +87,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void A_ride_gaffe_forces_the_stops_and_wilds_multiply_the_coins()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			var stats = context.Get<PlayerStatsModel>();
 			stats.rideStatus.rideId = "ride1";
 			stats.rideStatus.phase = 0;
@@ -121,7 +121,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void The_xp_level_picks_the_award_multipliers_and_the_bet_level_the_bet()
 		{
-			var evaluator = Evaluator(new Part3Context(), Machine(weightB: 0, weightW: 0), xpLevel: 7, betLevel: 1);
+			var evaluator = Evaluator(new RulesContext(), Machine(weightB: 0, weightW: 0), xpLevel: 7, betLevel: 1);
 
 			Assert.True(evaluator.compute());
 
@@ -136,7 +136,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void A_losing_stop_pays_nothing()
 		{
-			var evaluator = Evaluator(new Part3Context(), Machine(weightA: 0, weightW: 0));
+			var evaluator = Evaluator(new RulesContext(), Machine(weightA: 0, weightW: 0));
 
 			Assert.True(evaluator.compute());
 
@@ -156,7 +156,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void A_spin_the_player_cannot_cover_is_refused_and_nothing_is_charged()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			context.injectionBinder.Bind<MachineModeModel>().ToSingleton();
 			var model = context.Get<MachineModeModel>();
 			model.description = Machine();
@@ -176,7 +176,7 @@ namespace Game.Tests.Part3
 		{
 			var machine = Machine();
 			machine.betMultipliers.Clear();
-			var evaluator = Evaluator(new Part3Context(), machine);
+			var evaluator = Evaluator(new RulesContext(), machine);
 
 			Assert.False(evaluator.compute());
 			Assert.Null(evaluator.lastResult);

@@ -11,14 +11,14 @@ using Xunit;
 using Cost = calvetra.cascade.proto.Cost;
 using Reward = calvetra.velvet.store.Reward;
 
-namespace Game.Tests.Part3
+namespace Game.Tests.Rules
 {
 	public class BonusAndStoreTests
 	{
 		[Fact]
 		public void Gamble_doubles_or_quadruples_the_win_and_a_loss_takes_it_all_back()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			context.injectionBinder.Bind<GambleModel>().ToSingleton();
 			var gamble = context.Get<GambleModel>();
 			var config = new GambleConfig();
@@ -50,7 +50,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void Free_spins_count_down_and_retriggers_stop_at_the_maximum()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			context.injectionBinder.Bind<MachineModeModel>().ToSingleton();
 			var model = context.Get<MachineModeModel>();
 			var freeSpinMachine = MachineModeEvaluatorTests.Machine();
@@ -148,7 +148,7 @@ namespace Game.Tests.Part3
 		[Fact]
 		public void Unpacked_boosters_from_a_reward_list_are_credited_and_the_opening_shown()
 		{
-			var context = new Part3Context();
+			var context = new RulesContext();
 			context.injectionBinder.Bind<Slingshot.Display.MainViewManager>().ToValue(new Slingshot.Display.MainViewManager());
 			context.injectionBinder.Bind<GatchaPackUnpackManager>().ToSingleton();
 			var boosters = new BoostersConfig();

@@ -13,21 +13,21 @@ using strange.extensions.dispatcher.eventdispatcher.impl;
 using strange.extensions.injector.api;
 using strange.extensions.injector.impl;
 
-namespace Game.Tests.Part3
+namespace Game.Tests.Rules
 {
 	/// <summary>
 	/// The part of BootstrapContext the spin, level-up and save rules run in: the same singletons
 	/// and command keys, on the StrangeIoC stand-in, with a data folder of its own. Change lists
 	/// the save service sends ("SaveChangelist") are kept in sent.
 	/// </summary>
-	public class Part3Context
+	public class RulesContext
 	{
 		public readonly InjectionBinder injectionBinder = new InjectionBinder();
 		public readonly EventDispatcher dispatcher = new EventDispatcher();
 		public readonly EventCommandBinder commandBinder;
 		public readonly List<ChangeList> sent = new List<ChangeList>();
 
-		public Part3Context()
+		public RulesContext()
 		{
 			UnityEngine.EngineHost.DataPath = Path.Combine(Path.GetTempPath(), "part3-" + Path.GetRandomFileName());
 			injectionBinder.Bind<IEventDispatcher>().ToValue(dispatcher).ToName(ContextKeys.CONTEXT_DISPATCHER);
