@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests.Account
 {
-	/// <summary>Linking a Facebook account (job 3) and the update prompt (job 45), against replies set per test.</summary>
+	/// <summary>Linking a Facebook account and the update prompt, against replies set per test.</summary>
 	public class LinkAndVersionTests
 	{
 		static AccountContext LinkContext(string externalId)

@@ -1,4 +1,4 @@
-// Job 4 on the started program: the reward for connecting Facebook, whose amount the start reads from incentivized_connect_config.
+// On the started program: the reward for connecting Facebook, whose amount the start reads from incentivized_connect_config.
 #if HOST_START
 using Game.Tests.Econ;
 using Game.Tests.Machine;

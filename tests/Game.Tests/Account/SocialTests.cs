@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests.Account
 {
-	/// <summary>Facebook invite, feed post and friends in the lobby (job 41) for a player signed in to Facebook.</summary>
+	/// <summary>Facebook invite, feed post and friends in the lobby for a player signed in to Facebook.</summary>
 	public class SocialTests
 	{
 		[Fact]

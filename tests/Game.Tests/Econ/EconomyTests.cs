@@ -1,4 +1,4 @@
-// Jobs 23-26 and 32 on the started program: MSafe, gacha (booster) packs, collectibles, tournaments and promotions,
+// On the started program: MSafe, gacha (booster) packs, collectibles, tournaments and promotions,
 // through the commands and models the context binds and the game-server stand-in's answers.
 #if HOST_START
 using System;

@@ -1,4 +1,4 @@
-// Jobs 21 and 22 on the started program: buying coins through the platform billing (paid only when the test says so),
+// On the started program: buying coins through the platform billing (paid only when the test says so),
 // the receipt the game server checks and what it credits, a refused receipt, and a receipt kept over a restart.
 #if HOST_START
 using System;

@@ -1,4 +1,4 @@
-// Jobs 10 and 19 on the started program: holding the spin button starts auto spin, the cancel event stops it; a collect
+// On the started program: holding the spin button starts auto spin, the cancel event stops it; a collect
 // bonus is credited and saved. A start of its own: MachineTests' refused spin leaves the store up over the machine.
 #if HOST_START
 using System.Linq;

@@ -1,4 +1,4 @@
-// Job 20 rule on the program's own classes: the daily free spins are the server's count while the last claim is under a
+// Rule on the program's own classes: the daily free spins are the server's count while the last claim is under a
 // day old, the config's daily number (a new claim) when older or never claimed; each daily free spin played takes one.
 using calvetra.cascade.proto;
 using Game.Tests.Rules;

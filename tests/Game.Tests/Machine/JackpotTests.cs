@@ -1,4 +1,4 @@
-// Job 27 on the started program: the server names the player the jackpot's winner (the cheat's request), the client
+// On the started program: the server names the player the jackpot's winner (the cheat's request), the client
 // forces the jackpot combination on the next spin, pays the pool and acknowledges; the server then ends the jackpot.
 #if HOST_START
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Job 6 on the started program: slot2 is locked (the why-locked dialog); once unlocked its packs, not yet on the
+// On the started program: slot2 is locked (the why-locked dialog); once unlocked its packs, not yet on the
 // device, make it downloadable; the download dialog fetches them from the server, after which slot2 is entered and spun.
 #if HOST_START
 using System.Linq;

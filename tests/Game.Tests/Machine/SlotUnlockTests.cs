@@ -1,4 +1,4 @@
-// Job 6/18 rule on the program's own classes: a slot stays locked below its unlock level; the level-up that reaches
+// Rule on the program's own classes: a slot stays locked below its unlock level; the level-up that reaches
 // it unlocks it once and saves a SlotUnlockChange.
 using System.Collections.Generic;
 using System.Linq;

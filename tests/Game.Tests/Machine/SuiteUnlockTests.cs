@@ -1,4 +1,4 @@
-// Job 18 on the started program: the level-ups (the cheat menu's Level UP) that unlock slot2 unlocks its suite s2; the server stand-in applies the
+// On the started program: the level-ups (the cheat menu's Level UP) that unlock slot2 unlocks its suite s2; the server stand-in applies the
 // SuiteUnlockChange, and on the next start s2 is the player's latest suite and the lobby opens as s2.
 #if HOST_START
 using Game.Tests.Econ;

@@ -84,7 +84,7 @@ namespace Game.Tests.Start
             Assert.Equal(123456, HudCoins());
         }
 
-        /// <summary>Job 43: a new player's lobby opens on the lobby tutorial; tapping its slot enters the slot and saves the tutorial as seen.</summary>
+        /// <summary>A new player's lobby opens on the lobby tutorial; tapping its slot enters the slot and saves the tutorial as seen.</summary>
         [Fact]
         public void NewPlayerGetsTheLobbyTutorialAndTappingItsSlotSavesItSeen()
         {
@@ -107,7 +107,7 @@ namespace Game.Tests.Start
             Assert.False(tutorialShown());
         }
 
-        /// <summary>Job 36: a launch link whose dialog opens on the current screen is acted on once the lobby is that screen.</summary>
+        /// <summary>A launch link whose dialog opens on the current screen is acted on once the lobby is that screen.</summary>
         [Fact]
         public void LaunchLinkToTheCollectiblesOpensThemOnTheLobby()
         {

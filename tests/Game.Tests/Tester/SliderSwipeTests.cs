@@ -1,4 +1,4 @@
-// Jobs 37 and 42 driven by the automation server's Swipe: the options music slider sets the volume, and the age-gate
+// Driven by the automation server's Swipe: the options music slider sets the volume, and the age-gate
 // slider gives the age that accept stores. Both knobs (UISliderButton) follow a drag only while pressed.
 using System;
 using Slingshot.Audio;

@@ -1,4 +1,4 @@
-// Job 3, unlink: the settings dialog's Facebook button, tapped while connected, starts the logout flow
+// Unlink: the settings dialog's Facebook button, tapped while connected, starts the logout flow
 // (StartLogoutFlowCommand), which logs Facebook out, turns its login flag off and signs in again anonymously.
 using System;
 using System.Linq;
