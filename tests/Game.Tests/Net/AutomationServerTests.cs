@@ -12,15 +12,15 @@ namespace Game.Tests.Net
 {
 	/// <summary>Runs the player loop, so alone: never beside another test that runs frames or resets the engine.</summary>
 	[CollectionDefinition(COLLECTION, DisableParallelization = true)]
-	public class Part1EngineCollection
+	public class EngineCollection
 	{
-		public const string COLLECTION = "Part1 engine";
+		public const string COLLECTION = "Engine";
 	}
 
 	/// <summary>
 	/// The game's own automation server, driven over TCP: 4-byte length (native order) + UTF-8 JSON each way.
 	/// </summary>
-	[Collection(Part1EngineCollection.COLLECTION)]
+	[Collection(EngineCollection.COLLECTION)]
 	public class AutomationServerTests
 	{
 		static void Send(NetworkStream stream, string message)
@@ -64,8 +64,8 @@ namespace Game.Tests.Net
 		[Fact]
 		public void Hierarchy_request_is_answered_malformed_or_unknown_ones_get_errors_and_the_next_client_is_served()
 		{
-			GameObject root = new GameObject("Part1AutomationRoot");
-			new GameObject("Part1AutomationChild").transform.SetParent(root.transform, false);
+			GameObject root = new GameObject("AutomationRoot");
+			new GameObject("AutomationChild").transform.SetParent(root.transform, false);
 			int port = WebRequestManagerTests.FreePort();
 			new AutomationServerController().StartServer(port);
 
@@ -73,13 +73,13 @@ namespace Game.Tests.Net
 			{
 				NetworkStream stream = client.GetStream();
 
-				Send(stream, "{\"GetGameHierarchy\":{\"Type\":\"GetGameHierarchy\",\"GameHierarchyPatternToMatch\":\"Part1AutomationRoot/Part1AutomationChild\"}}");
+				Send(stream, "{\"GetGameHierarchy\":{\"Type\":\"GetGameHierarchy\",\"GameHierarchyPatternToMatch\":\"AutomationRoot/AutomationChild\"}}");
 				JObject reply = Receive(stream);
 				Assert.Equal("GetGameHierarchy", (string)reply["ResponseMessage"]["ResquestType"]);
 				Assert.Equal("Pass", (string)reply["ResponseMessage"]["TextResponseMessage"]);
 				JToken found = Assert.Single(reply["ResponseMessage"]["JsonGameObjectList"]);
-				Assert.Equal("Part1AutomationRoot", (string)found["Name"]);
-				Assert.Equal("Part1AutomationChild", (string)found["ChildrenGameObjects"][0]["Name"]);
+				Assert.Equal("AutomationRoot", (string)found["Name"]);
+				Assert.Equal("AutomationChild", (string)found["ChildrenGameObjects"][0]["Name"]);
 
 				Send(stream, "{not json");
 				reply = Receive(stream);

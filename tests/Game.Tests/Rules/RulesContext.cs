@@ -29,7 +29,7 @@ namespace Game.Tests.Rules
 
 		public RulesContext()
 		{
-			UnityEngine.EngineHost.DataPath = Path.Combine(Path.GetTempPath(), "part3-" + Path.GetRandomFileName());
+			UnityEngine.EngineHost.DataPath = Path.Combine(Path.GetTempPath(), "rules-" + Path.GetRandomFileName());
 			injectionBinder.Bind<IEventDispatcher>().ToValue(dispatcher).ToName(ContextKeys.CONTEXT_DISPATCHER);
 			commandBinder = new EventCommandBinder(injectionBinder);
 			dispatcher.AddTriggerable(commandBinder);

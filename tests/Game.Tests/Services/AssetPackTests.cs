@@ -17,7 +17,7 @@ namespace Game.Tests.Services
 
         static string tempDir()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "part2-packs-" + Path.GetRandomFileName());
+            string dir = Path.Combine(Path.GetTempPath(), "packs-" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
         }

@@ -70,7 +70,7 @@ namespace Game.Tests.Services
             // A 1024 by 768 viewport is twice the 512 by 384 reference the layout sizes are given in.
             DisplayGlobalContext.screenManager.setViewportWidth(1024);
             DisplayGlobalContext.screenManager.setViewportHeight(768);
-            string root = Path.Combine(Path.GetTempPath(), "part2-layout-" + Path.GetRandomFileName());
+            string root = Path.Combine(Path.GetTempPath(), "layout-" + Path.GetRandomFileName());
             string app = Path.Combine(root, "app");
             Directory.CreateDirectory(app);
             writePak(app, "hud", "hud.xml", Encoding.UTF8.GetBytes(HUD_XML));

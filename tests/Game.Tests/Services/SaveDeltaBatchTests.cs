@@ -22,7 +22,7 @@ namespace Game.Tests.Services
         [Fact]
         public void A_shorter_message_written_over_a_longer_file_reads_back_whole()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "part2-pn-" + Path.GetRandomFileName());
+            string dir = Path.Combine(Path.GetTempPath(), "pn-" + Path.GetRandomFileName());
             IncentivisedPNConfig config = new IncentivisedPNConfig();
             config.incentivisedPns.Add(new IncentivisedPn { minutesAfter = 1440, message = "bonus" });
             Slingshot.Game.ProtobufMessageUtils.writeToFile("pn.pb", dir, config);
@@ -43,7 +43,7 @@ namespace Game.Tests.Services
             unlock.setValuesInSaveChange(new SlotUnlockChange { machine_id = "slot_b" });
             batch.addChange(unlock.build());
 
-            string path = Path.Combine(Path.GetTempPath(), "part2-batch-" + Path.GetRandomFileName());
+            string path = Path.Combine(Path.GetTempPath(), "batch-" + Path.GetRandomFileName());
             SaveDeltaBatch.writeToFile(batch, path);
             SaveDeltaBatch read = SaveDeltaBatch.readFromFile(path);
             File.Delete(path);
@@ -74,7 +74,7 @@ namespace Game.Tests.Services
         [Fact]
         public void MissingBatchFileReadsAsNull()
         {
-            Assert.Null(SaveDeltaBatch.readFromFile(Path.Combine(Path.GetTempPath(), "part2-none-" + Path.GetRandomFileName())));
+            Assert.Null(SaveDeltaBatch.readFromFile(Path.Combine(Path.GetTempPath(), "none-" + Path.GetRandomFileName())));
         }
 
         [Fact]
