@@ -1,142 +1,114 @@
+using System.Collections.Generic;
+using UnityEngine;
+using strange.extensions.dispatcher.eventdispatcher.api;
+using Slingshot.Core;
 using Slingshot.Display;
-using Slingshot.Save;
-using strange.extensions.command.impl;
+using Slingshot.Rest;
+using calvetra.cascade.tournaments.entity;
 
 namespace Slingshot.Game
 {
-	public class CheckCancelAutoSpinForTournamentWinsCommand : EventCommand
+	/// <summary>
+	/// Event type for the competition screens and their commands; the payload, where there is one,
+	/// is a string-keyed dictionary or a model object passed as data.
+	/// </summary>
+	public class TournamentsContextEvent : DataEvent
 	{
-		PlayerTournamentHistoryModel _historyModel;
-		public CheckCancelAutoSpinForTournamentWinsCommand(PlayerTournamentHistoryModel historyModel)
+		/*********************************
+		 * Communicate with View/Mediator
+		 ********************************/
+		public const string UPDATE_RECEIVED = "TournamentsContextEvent_UPDATE_RECEIVED";
+		public const string CREATE_TOURNAMENTS_DIALOG = "TournamentsContextEvent_CreateTournamentsDialog";
+		public const string SHOW_TOURNAMENTS_DIALOG = "TournamentsContextEvent_OpenTournamentsDialog";
+		public const string SHOW_TOURNAMENT_ENDED_DIALOG = "TournamentsContextEvent_ShowTournamentEndedDialog";
+
+		public const string PROCESS_TOURNAMENTS_HISTORY = "TournamentsContextEvent_ProcessTournamentsHistory";
+		public const string CLAIM_TOURNAMENT_AWARD = "TournamentsContextEvent_ClaimTournamentAward";
+		public const string CLEAR_TOURNAMENT_HISTORY = "TournamentsContextEvent_ClearTournamentHistory";
+		public const string CHECK_UNCLAIMED_WINS = "TournamentsContextEvent_CheckUnclaimedWins";
+		public const string COLLAPSE_MORE_PANE = "TournamentsContextEvent_COLLAPSE_MORE_WINDOW";
+
+		/*********************************
+		* Communicate with SERVER via Command
+		********************************/
+		public const string SEND_TOURNAMENT_TIME_SPENT = "TournamentsContextEvent_SEND_TOURNAMENT_TIME_SPENT";
+		public const string LEAVE_ACTIVE_TOURNAMENT = "TournamentsContextEvent_LEAVE_ACTIVE_TOURNAMENT";
+
+		public const string HANDLE_SLOT_SPIN_DONE = "TournamentsContextEvent_HANDLE_SLOT_SPIN_DONE";
+		public const string HANDLE_GAMBLE_DONE = "TournamentsContextEvent_HANDLE_GAMBLE_DONE";
+		public const string SHOULD_SUPPRESS_UPDATES = "TournamentsContextEvent_SHOULD_SUPPRESS_UPDATES";
+
+		public const string CHECK_CANCEL_AUTOSPIN = "TournamentsContextEvent_CHECK_CANCEL_AUTOSPIN";
+
+		public const string UPDATE_HISTORY = "TournamentsContextEvent_UPDATE_RECEIVED_HISTORY";
+
+		public const string TOURNAMENT_POPUP_TOUCH_ENABLE = "TournamentsContextEvent_TOURNAMENT_POPUP_TOUCH_ENABLE";
+		public const string TOURNAMENT_POPUP_TOUCH_DISABLE = "TournamentsContextEvent_TOURNAMENT_POPUP_TOUCH_DISABLE";
+
+		/// <summary>
+		/// Events built here never bubble; the base is always given false for that flag.
+		/// </summary>
+		public TournamentsContextEvent(string type, object data = null) : base(type, false, data)
 		{
-			_historyModel = historyModel;
 		}
 
 		/// <summary>
-		/// Dispatches the cancel at most once, on the first unclaimed win found.
+		/// Handlers read the list back under the key "tournamentHistory", so the key and the event
+		/// type must stay in step.
 		/// </summary>
-		public override void Execute()
+		public static TournamentsContextEvent updateTournamentHistory(List<FinishedTournament> tournamentHistory)
 		{
-			foreach (FinishedTournamentModel model in _historyModel.finishedTournaments)
+			Dictionary<string, object> properties = new Dictionary<string, object>()
 			{
-				if (!model.isClaimed)
-				{
-					dispatcher.Dispatch(new CancelAutoSpinEvent("CancelAutoSpinEvent_cancel", false, null));
-					return;
-				}
-			}
-		}
-	}
-
-	public class CheckUnclaimedTournamentWinsCommand : EventCommand
-	{
-		PlayerTournamentHistoryModel _historyModel;
-		MainViewManager _mainViewManager;
-		public CheckUnclaimedTournamentWinsCommand(PlayerTournamentHistoryModel historyModel,
-			MainViewManager mainViewManager)
-		{
-			_historyModel = historyModel;
-			_mainViewManager = mainViewManager;
+				{ "tournamentHistory", tournamentHistory }
+			};
+			return new TournamentsContextEvent(PROCESS_TOURNAMENTS_HISTORY, properties);
 		}
 
 		/// <summary>
-		/// Opens a dialog for only the first unclaimed win; later ones wait for another run of this
-		/// command.
+		/// Wraps one finished spin so the competition logic can count the bet and the win against
+		/// the given slot.
 		/// </summary>
-		public override void Execute()
+		public static TournamentsContextEvent handleSlotSpinDone(string slotId, double coinsWon, uint betAmount)
 		{
-			if (_historyModel == null)
+			Dictionary<string, object> properties = new Dictionary<string, object>()
 			{
-				return;
-			}
+				{ "slotId", slotId},
+				{ "coinsWon", coinsWon},
+				{ "betAmount", betAmount}
+			};
+			return new TournamentsContextEvent(HANDLE_SLOT_SPIN_DONE, properties);
+		}
 
-			foreach (FinishedTournamentModel model in _historyModel.finishedTournaments)
+		/// <summary>
+		/// The balance change travels as a string, not a double, so readers must parse it back.
+		/// </summary>
+		public static TournamentsContextEvent handleGambleDone(string slotId, double balanceChange)
+		{
+			Dictionary<string, object> properties = new Dictionary<string, object>()
 			{
-				if (!model.isClaimed)
-				{
-					TournamentWinDialogView view = DisplayElementUtils.createView<TournamentWinDialogView>("emptyView");
-					view.setupTournamentWinDialogView(model);
-					_mainViewManager.currentScreenDialogManager.openDialogInBack(view);
-					dispatcher.Dispatch("TournamentsContextEvent_TOURNAMENT_POPUP_TOUCH_DISABLE");
-					return;
-				}
-			}
-		}
-	}
-
-	public class ClaimTournamentWinCommand : EventCommand
-    {
-		FinishedTournamentModel _finishedTournament;
-		SaveDeltaHelper _saveHelper;
-		BasePlayerModel _player;
-		PlayerTournamentModel _playerTournamentModel;
-
-		public ClaimTournamentWinCommand(SaveDeltaHelper saveHelper, BasePlayerModel player, PlayerTournamentModel playerTournamentModel)
-        {
-			_player = player;
-			_playerTournamentModel = playerTournamentModel;
-			_saveHelper = saveHelper;
-        }
-
-        /// <summary>
-        /// Expects evt.data to be a FinishedTournamentModel; any other payload leaves the field
-        /// null and the next call throws. The save delta is opened before the balance changes so
-        /// the award is recorded in the same batch.
-        /// </summary>
-        public override void Execute()
-        {
-			_finishedTournament = evt.data as FinishedTournamentModel;
-
-			_saveHelper.beginClaimTournamentAward(_finishedTournament);
-			_saveHelper.batchChange();
-            
-            // Only "coins" and "diamonds" credit the player; any other award name still marks the
-            // tournament claimed without paying out.
-            if (_finishedTournament.awardName == "coins")
-            {
-                _player.coins += _finishedTournament.awardAmount;
-            }
-            else if (_finishedTournament.awardName == "diamonds")
-            {
-                _player.diamonds += _finishedTournament.awardAmount;
-            }
-
-			_playerTournamentModel.claimedLeftTournament(_finishedTournament.id);
-			// Set last, after the payout, so the unclaimed-win checks stop reporting this
-			// tournament.
-			_finishedTournament.isClaimed = true;
-        }
-    }
-
-	public class ClearTournamentHistoryCommand : EventCommand
-	{
-		PlayerTournamentModel _playerTournamentModel;
-		PlayerTournamentHistoryModel _historyModel;
-		public ClearTournamentHistoryCommand(PlayerTournamentModel playerTournamentModel,
-			PlayerTournamentHistoryModel historyModel)
-		{
-			_playerTournamentModel = playerTournamentModel;
-			_historyModel = historyModel;
+				{ "slotId", slotId},
+				{ "balanceChange", balanceChange.ToString()}
+			};
+			return new TournamentsContextEvent(HANDLE_GAMBLE_DONE, properties);
 		}
 
-		public override void Execute()
+		public static TournamentsContextEvent shouldSuppressUpdates(bool shouldSuppress)
 		{
-			_playerTournamentModel.reset();
-			_historyModel.clear();
-		}
-	}
-
-	public class LeaveActiveTournamentCommand : EventCommand
-	{
-		PlayerTournamentModel _playerTournamentModel;
-		public LeaveActiveTournamentCommand(PlayerTournamentModel playerTournamentModel)
-		{
-			_playerTournamentModel = playerTournamentModel;
+			Dictionary<string, object> properties = new Dictionary<string, object>()
+			{
+				{ "shouldSuppress", shouldSuppress},
+			};
+			return new TournamentsContextEvent(SHOULD_SUPPRESS_UPDATES, properties);
 		}
 
-		public override void Execute()
+		/// <summary>
+		/// Keeps the type and the same data reference, so the clone and the original share one
+		/// payload dictionary.
+		/// </summary>
+		public override DataEvent clone()
 		{
-			_playerTournamentModel.leftTournament();
+			return new TournamentsContextEvent(type as string, data);
 		}
 	}
 }
