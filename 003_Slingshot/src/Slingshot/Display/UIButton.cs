@@ -186,7 +186,7 @@ namespace Slingshot.Display
 
         public void OnPointerClick(PointerEventData data)
         {
-            if (ady)
+            if (_interactive)
             {
                 onClick(null);
             }
@@ -194,7 +194,7 @@ namespace Slingshot.Display
 
         public void OnPointerDown(PointerEventData data)
         {
-            if(ady)
+            if(_interactive)
             {
                 _isPointerDown = true;
                 onPressStart();
@@ -203,7 +203,7 @@ namespace Slingshot.Display
 
         public void OnPointerUp(PointerEventData data)
         {
-            if (ady)
+            if (_interactive)
             {
                 _isPointerDown = false;
                 onPressEnd();
@@ -220,7 +220,7 @@ namespace Slingshot.Display
         /// </summary>
         public void onClick(strange.extensions.dispatcher.eventdispatcher.api.IEvent event_)
         {
-            if (ady)
+            if (_interactive)
                 onButtonClick();
         }
 
@@ -229,7 +229,7 @@ namespace Slingshot.Display
         /// </summary>
         public void onPress(strange.extensions.dispatcher.eventdispatcher.api.IEvent event_)
         {
-            if(ady)
+            if(_interactive)
                 onPressEnd();
         }
 
@@ -237,7 +237,7 @@ namespace Slingshot.Display
         {
             // onValidClick runs before the event is queued, so listeners see the new selected or
             // toggle state.
-            if(enabled && ady && !disableInput)
+            if(enabled && _interactive && !disableInput)
             {
                 onValidClick();
                 if(!String.IsNullOrEmpty(_clickEventType))
@@ -316,7 +316,7 @@ namespace Slingshot.Display
 
         public void onPressStart()
         {
-            if(enabled && ady)
+            if(enabled && _interactive)
             {
                 changeState(UIButtonStates.DOWN);
                 playSFX("press");
@@ -330,7 +330,7 @@ namespace Slingshot.Display
 
         public void onPressEnd()
         {
-            // Unlike onPressStart, this does not check ady.
+            // Unlike onPressStart, this does not check _interactive.
             if(enabled)
             {
                 changeState(UIButtonStates.UP);

@@ -41,7 +41,7 @@ namespace Slingshot.Display
 
         public void OnDrag(PointerEventData data)
         {
-            if (ady )
+            if (_interactive )
             {
                 if (dragAction != null)
                     dragAction(data);

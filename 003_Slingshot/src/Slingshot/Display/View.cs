@@ -34,7 +34,7 @@ namespace Slingshot.Display {
 		protected View _parentView;
 		protected List<View> _childViews;
 		protected uint _numChildViews;
-        protected bool ady;
+        protected bool _interactive;
 
 		// Holds event type key and Strange framework callback struct as value
 		private Dictionary<string, List<EventCallback>> _eventTypeToCallbacks;
@@ -98,7 +98,7 @@ namespace Slingshot.Display {
         /// without a name.
         /// </summary>
         public virtual void setup(string name = null, bool isInteractive = false) {
-            ady = isInteractive;
+            _interactive = isInteractive;
 			_numChildViews = 0;
 			nodeName = ViewNodeClassifications.VIEW;
 
@@ -313,7 +313,7 @@ namespace Slingshot.Display {
 		}
 		
 		public virtual void setInteractive(bool enabled) {
-            ady = enabled;
+            _interactive = enabled;
 		}
 		
 		/// <summary>
