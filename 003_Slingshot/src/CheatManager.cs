@@ -82,7 +82,6 @@ public class CheatManager : MonoBehaviour
     private static CheatManager instance = null;
 	private GUIStyle style;
 	private GUIStyle style1;
-	private static Dictionary<string, int> aes;
 	public static bool isDebugButtonVisible = true;
 
 	[Inject]

@@ -10,7 +10,6 @@ namespace Slingshot.Assets
         /// <summary>
         /// Not read or written by any shown code.
         /// </summary>
-        static Dictionary<string, int> adm;
 
         public AssetFactory()
         {

@@ -18,7 +18,6 @@ namespace Slingshot.Display
     {
         IImageDisplayElementDescription _imageDescription;
 		AssetManager _assetManager;
-        static Dictionary<string, int> adr;
 
 		public ImageBuilder(IImageDisplayElementDescription description, string instanceName, AssetManager assetManager): base(description, instanceName) {
 

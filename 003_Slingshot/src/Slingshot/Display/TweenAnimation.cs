@@ -93,7 +93,6 @@ namespace Slingshot.Display
 		public ITweenAnimationDescription tweenAnimationDescription  { get { return animationDescription as ITweenAnimationDescription; } }
 
 
-        private static Dictionary<string, int> adn;
 
 		/// <summary>
 		/// Builds a sequence of tweens for all the animated properties of the target.
