@@ -310,23 +310,23 @@ namespace Slingshot.Display
                                     // Fades every UI Graphic under the target, including inactive
                                     // ones. The target is turned on first, so an object hidden by
                                     // a fade can fade back in.
-                                    Graphic[] __testoALL = _target.GetComponentsInChildren<Graphic>(true);
+                                    Graphic[] graphics = _target.GetComponentsInChildren<Graphic>(true);
                                     float _finalValue = 1.0F;
                                     if (float.TryParse(_value.ToString(), out _finalValue))
                                     {
                                         if (!_target.activeSelf)
-                                            if (__testoALL.Length > 0)
+                                            if (graphics.Length > 0)
                                                 _target.SetActive(true);
-                                        int number = __testoALL.Length;
+                                        int number = graphics.Length;
                                         if (number > 0)
                                         {
                                             //UI TEXTS || OTHER GUI
                                             sequenceTweenAnimation = DOTween.Sequence();
                                             for (int cI = 0; cI < number; cI++)
                                             {
-                                                if (!__testoALL[cI].name.Contains("_Graphics_G_meterbound_base"))
+                                                if (!graphics[cI].name.Contains("_Graphics_G_meterbound_base"))
                                                 {
-                                                    sequenceTweenAnimation.Insert(0.0F, __testoALL[cI].DOFade(_finalValue, animationDuration).SetEase(Ease.Linear).SetDelay((float)delay));
+                                                    sequenceTweenAnimation.Insert(0.0F, graphics[cI].DOFade(_finalValue, animationDuration).SetEase(Ease.Linear).SetDelay((float)delay));
                                                 }
                                             }
                                         }

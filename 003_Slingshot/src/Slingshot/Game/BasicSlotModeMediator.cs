@@ -2071,8 +2071,8 @@ namespace Slingshot.Game
 			updateBalances();
 			sendSpinChange();
 
-			AchievementsContextEvent eventated = AchievementsContextEvent.triggerAchievementByCategoryEvent("spin", 1);
-			dispatcher.Dispatch (eventated.type, eventated);
+			AchievementsContextEvent achievementEvent = AchievementsContextEvent.triggerAchievementByCategoryEvent("spin", 1);
+			dispatcher.Dispatch (achievementEvent.type, achievementEvent);
 			
 			if (!isTransitioningToBonusMode())
 			{
@@ -2130,8 +2130,8 @@ namespace Slingshot.Game
 			
 			bool freeSpinsAwarded = _model.evaluator.getTotalAward("free_spins") > 0;
 			bool rainMoneyAwarded = _model.evaluator.getTotalAward("raining_money") > 0;
-			bool picksterAwarded = _model.evaluator.getTotalAward("atw_picker") > 0;
-			bool isTransitioningToBonusMode = freeSpinsAwarded || rainMoneyAwarded || picksterAwarded;
+			bool atwPickerAwarded = _model.evaluator.getTotalAward("atw_picker") > 0;
+			bool isTransitioningToBonusMode = freeSpinsAwarded || rainMoneyAwarded || atwPickerAwarded;
 
 			return isTransitioningToBonusMode;
 		}

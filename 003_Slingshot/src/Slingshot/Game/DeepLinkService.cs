@@ -71,13 +71,13 @@ public class DeepLinkService {
 			return;
 		}
 
-		string afterMonop = SubstringAfter( uri, "dalvatiaslots://");
-		if (string.IsNullOrEmpty(afterMonop))
+		string afterScheme = SubstringAfter( uri, "dalvatiaslots://");
+		if (string.IsNullOrEmpty(afterScheme))
 		{
 			return;
 		}
 
-		string command = SubstringAfter( afterMonop, "/");
+		string command = SubstringAfter( afterScheme, "/");
 
 		string[] query = command.Split ('?');
 		if (query.Length < 1) {

@@ -199,16 +199,16 @@ namespace Slingshot.Game
             int numberClouds = _model.pickerForLevel.awards.Count;
             for (int i = 0; i<numberClouds; i++)
             {
-                int celloudId = i + 1;
-                IDisplayElement cloudSpin = element.getChildElementByName("CloudEffects_" + celloudId, true);
+                int cloudId = i + 1;
+                IDisplayElement cloudSpin = element.getChildElementByName("CloudEffects_" + cloudId, true);
                 if(cloudSpin == null)
                 {
                     // Falls back to the layout naming that includes the cloud count, so cloud 2 of
                     // four is looked up as "CloudEffects_4up_2".
-                    cloudSpin = element.getChildElementByName("CloudEffects_" + numberClouds + "up_" + celloudId, true);
+                    cloudSpin = element.getChildElementByName("CloudEffects_" + numberClouds + "up_" + cloudId, true);
                 }
                 _clouds.Add(cloudSpin.view as RainingMoneyCloudView);
-                AnchorView mrDalvatiaPositionAnchor = (element.getChildElementByName("anchorPosition"+celloudId, true).view as AnchorView);
+                AnchorView mrDalvatiaPositionAnchor = (element.getChildElementByName("anchorPosition"+cloudId, true).view as AnchorView);
                 // Only the anchor's x is kept as the avatar's target for this cloud;
                 // _mrDalvatiaPositions stays index aligned with _clouds.
                 mrDalvatiaPositionAnchor.removeFromParentView(false);

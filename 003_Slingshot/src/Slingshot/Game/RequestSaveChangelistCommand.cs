@@ -122,8 +122,8 @@ namespace Slingshot.Game
 		private static bool isValidResponse(IEvent results)
 		{
 			RequestData rd	   = results.data as RequestData;
-			IWebResponse lanmeFenResponse = rd.response;
-			return lanmeFenResponse.StatusCode == StatusCodes.OK || lanmeFenResponse.StatusCode == StatusCodes.Accepted;
+			IWebResponse webResponse = rd.response;
+			return webResponse.StatusCode == StatusCodes.OK || webResponse.StatusCode == StatusCodes.Accepted;
 		}
 
 		protected override void processHttpUnauthorized(IEvent error)

@@ -242,13 +242,13 @@ namespace Torlador.Game
 
             // The model records the pick before the animation starts and before the change is sent
             // to the server.
-            int wat = _model.pick(pickedIndex);
+            int pickIndex = _model.pick(pickedIndex);
 
             _contentView.startPickAnimation(pickedIndex, pickerAwards);
 
             // The picker was captured before the pick, so the sent level and index are those of
             // the level just played.
-            batchPickChange(picker, wat, revealedAwards);
+            batchPickChange(picker, pickIndex, revealedAwards);
         }
 
         protected List<PickerAward> generatePickerAwards(int pick = 0, bool forceNoWhammy = false, string forceAward = null)
