@@ -398,17 +398,10 @@ namespace Slingshot.Game
             {
                 if (_spinPhase == SPINNING || _spinPhase == SPIN_UP)
                 {
-                    // On stop, the reel jumps to startSpindownFrom symbols before the target so it
+                    // On stop, the reel jumps to startSpindownFrom (after a slam, startSlamStopFrom) symbols before the target so it
                     // always covers the same distance when it lands. Example: target 10, direction
                     // 1, startSpindownFrom 3 gives index 13, which then counts down to 10.
-                    if (_slamStop)
-                    {
-                        _currentIndex = validateIndex(_target + (int)(_spinDirection * reelConfig.startSlamStopFrom));
-                    }
-                    else
-                    {
-                        _currentIndex = validateIndex(_target + (int)(_spinDirection * reelConfig.startSpindownFrom));
-                    }
+                    _currentIndex = validateIndex(_target + (int)(_spinDirection * (_slamStop ? reelConfig.startSlamStopFrom : reelConfig.startSpindownFrom)));
                     spinDown();
                 }
             }
