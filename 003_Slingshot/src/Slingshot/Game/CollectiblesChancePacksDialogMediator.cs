@@ -175,15 +175,18 @@ namespace Slingshot.Game
 			}
 			else
 			{
-				LoadingOverlay.hide();
-				_view.setBlockBackButton(false);
-				_view.close();
+				closeWithoutPacks();
 			}
 		}
 		
 		private void onAssetPackLoadFailed(IAssetPack asset)
 		{
 			_failureCallback = null;
+			closeWithoutPacks();
+		}
+		
+		private void closeWithoutPacks()
+		{
 			LoadingOverlay.hide();
 			_view.setBlockBackButton(false);
 			_view.close();
