@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests.Account
 {
-	/// <summary>Rate-app answer (40), the Android back key (44), the new-content restart warning (46) and the switched-off age gate (42) on the program's own classes.</summary>
+	/// <summary>Rate-app answer (40), the Android back key (44), the new-content restart warning (46), the switched-off age gate (42) and the dialogs' back particles on the program's own classes.</summary>
 	public class DialogsTests
 	{
 		[Theory]
@@ -70,6 +70,33 @@ namespace Game.Tests.Account
 				{
 					BootstrapComponent.dlcVersion = 0;
 				}
+			}
+		}
+
+		[Fact]
+		public void Back_particles_shown_again_after_their_texture_was_released_get_a_new_one_and_their_camera()
+		{
+			UnityEngine.Camera camera = new UnityEngine.GameObject("render_camera_particles_back").AddComponent<UnityEngine.Camera>();
+			Slingshot.Game.Game._particleCameras.Add(camera);
+			int layer = Slingshot.Game.Game._particleCameras.size - 1;
+			try
+			{
+				UnityEngine.GameObject parent = Slingshot.Display.DisplayElementUtils.createEmptyGameObject("dialogViewManager");
+				Slingshot.Display.UIDialogViewManager dialogs = parent.AddComponent<Slingshot.Display.UIDialogViewManager>();
+				dialogs.setupDialog(null, "dialogViewManager", parent, layer, 2);
+
+				dialogs.getReadyToShowParticlesInBack();
+				UnityEngine.RenderTexture first = camera.targetTexture;
+				dialogs.destroyRenderTextureForBackParticles();
+				dialogs.getReadyToShowParticlesInBack();
+
+				Assert.True(camera.gameObject.activeSelf);
+				Assert.NotNull(camera.targetTexture);
+				Assert.NotSame(first, camera.targetTexture);
+			}
+			finally
+			{
+				Slingshot.Game.Game._particleCameras.RemoveAt(layer);
 			}
 		}
 

@@ -20,11 +20,15 @@ namespace Game.Tests.Services
             + "<container name='Panel' left='0' top='0' width='400' height='300'><children>"
             + "<child name='header' reference='Bar'><transform a='1' b='0' c='0' d='1' x='0' y='0' /></child>"
             + "<child name='footer' reference='Bar'><transform a='1' b='0' c='0' d='1' x='0' y='260' /></child>"
-            + "</children></container>"
+            + "</children><states>"
+            + "<state name='intro'><tween target='header' reference='Slide' startFrame='0' duration='6' /></state>"
+            + "<state name='outro'><tween target='footer' reference='Slide' startFrame='0' duration='6' /></state>"
+            + "</states></container>"
             + "<container name='Bar' left='0' top='0' width='400' height='40'><children>"
             + "<child name='badge' reference='Dot'><transform a='1' b='0' c='0' d='1' x='4' y='4' /></child>"
             + "</children></container>"
             + "<container name='Dot' left='0' top='0' width='8' height='8' />"
+            + "<tween name='Slide' fps='60'><property type='x'><keyframe value='0' duration='0' /><keyframe value='10' duration='6' /></property></tween>"
             + "</library>";
 
         /// <summary>
@@ -107,6 +111,29 @@ namespace Game.Tests.Services
         }
 
         [Fact]
+        public void StatePlayedOverAnotherInTheSameFramePlaysBothItsPasses()
+        {
+            AssetManager assets = packs();
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
+            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, new DisplayObjectBuilderFactory(assets, repository, null), null);
+            IDisplayObjectBuilder built = null;
+            builder.onCompleted = b => built = b;
+            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
+            Assert.True(Loopback.pumpUntil(() => built != null));
+
+            // Each pass of outro lasts 6 frames at 60 fps, a tenth of a second; two passes are asked for.
+            float started = UnityEngine.Time.time, completed = -1;
+            built.displayElement.playDisplayState("intro");
+            built.displayElement.playDisplayState("outro", e => completed = UnityEngine.Time.time, 2);
+            for (int frame = 0; frame < 30 && completed < 0; frame++)
+            {
+                UnityEngine.EngineHost.Frame(0.02f);
+                Lanmefen.Util.Loom.InternalUpdate();
+            }
+            Assert.InRange(completed - started, 0.19f, 0.3f);
+        }
+
+        [Fact]
         public void FlatBuffersLibraryWrittenIsReadBackThroughTheRepository()
         {
             DisplayDescriptionRepository repository = new DisplayDescriptionRepository(packs());
@@ -130,6 +157,43 @@ namespace Game.Tests.Services
             Assert.Equal(24, coin.fps);
             Assert.Equal("spin", coin.sequences[0].label);
             Assert.Equal(3f, coin.sequences[0].frameReferences[0].duration);
+        }
+
+        /// <summary>
+        /// An anchor over the packs, as AnchorViewInstanceBuilder sets one up, in a frame begun 0.3 s ago: its build
+        /// time is spent (as while a screen loads), so builds go on in later frames.
+        /// </summary>
+        static AnchorView anchor(AssetManager assets)
+        {
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
+            AnchorView view = DisplayElementUtils.createView<AnchorView>("anchor");
+            view.setup(view.element, repository, new DisplayObjectBuilderFactory(assets, repository, null));
+            view._assetManager = assets;
+            new Slingshot.Game.Game(new Point(512f, 384f), new Point(0.5f, 0.5f)).tick();
+            System.Threading.Thread.Sleep(300);
+            return view;
+        }
+
+        [Fact]
+        public void AnchorSetTwiceToTheSameAssetWhileItBuildsShowsIt()
+        {
+            AnchorView view = anchor(packs());
+            view.setAsset("hud", "Panel", "hud");
+            view.setAsset("hud", "Panel", "hud");
+            Assert.True(Loopback.pumpUntil(() => view.anchoredElement != null));
+            Assert.Equal("Panel", view.anchoredElement.name);
+        }
+
+        [Fact]
+        public void AnchorClearedBeforeItsAssetIsBuiltLeavesItsPackLoaded()
+        {
+            AssetManager assets = packs();
+            IAssetPack hud = assets.getAssetPack("hud");
+            hud.retain();   // held by another view
+            AnchorView view = anchor(assets);
+            view.setAsset("hud", "Panel", "hud");
+            view.clear();
+            Assert.Equal(AssetPackStatus.LOADED, hud.getStatus());
         }
 
         [Fact]

@@ -104,7 +104,7 @@ namespace Slingshot.Display
 			IDisplayObjectBuilder displayObjectBuilder = null;
 
 			// A null reference, or one equal to the current reference, starts no new build and the
-			// method returns -1.
+			// method returns -1; a build already in flight goes on.
 			if (assetReference != null && (_currentAssetReference == null || !_currentAssetReference.equals(assetReference)))
 			{
 				_currentAssetReference = assetReference;
@@ -113,7 +113,7 @@ namespace Slingshot.Display
 
 			// Callbacks on a build already in flight are detached so a late result cannot replace
 			// the newer asset.
-			if (_currentBuilder != null)
+			if (_currentBuilder != null && displayObjectBuilder != null)
 			{
 				_currentBuilder.onCompleted = null;
 				_currentBuilder.onFailed = null;
@@ -269,9 +269,9 @@ namespace Slingshot.Display
 				// initializing later does not reattach itself.
 				safelySetAnchoredViewToNull();
 			}
-			else if(_currentAssetReference != null)
+			else if(_currentAssetReference != null && _currentBuilder == null)
 			{
-				//release the packs
+				//release the packs retained when the asset was built
 				string[] pack = _currentAssetReference.pack.Split(new char[] {','});
 				for (uint i = 0; i < pack.Length; i++)
 				{

@@ -1052,10 +1052,10 @@ namespace Slingshot.Display
                 }
 
                 // Playback is queued onto the main thread; the state is returned before it starts
-                // playing.
+                // playing, and one replaced or cleared by then does not play.
                 Lanmefen.Util.Loom.QueueOnMainThread(() =>
                 {
-                    _currentDisplayState.playDisplayState(repeatCount, playbackSpeed);
+                    if (_currentDisplayState == state) state.playDisplayState(repeatCount, playbackSpeed);
                 });
             }
 

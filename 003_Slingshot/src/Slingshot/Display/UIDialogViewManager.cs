@@ -87,13 +87,14 @@ namespace Slingshot.Display
         {
             if (_particleLayerIndex == -1)
                 return;
-            // Must match getReadyToShowParticlesInBack calls one for one; an extra call drops the
-            // count below zero, after which the texture is never released.
+            // Must match getReadyToShowParticlesInBack calls one for one; the call that brings the
+            // count to zero releases the texture, and the next getReadyToShowParticlesInBack makes a new one.
             backParticleCount --;
             if (backParticleCount == 0) 
             {
                 if(_backParticleRenderTexture != null)
 					RenderTexture.ReleaseTemporary(_backParticleRenderTexture);
+                _backParticleRenderTexture = null;
                 if(Game.Game._particleCameras[_particleLayerIndex] != null)
                 {
                     Game.Game._particleCameras[_particleLayerIndex].targetTexture = null;
