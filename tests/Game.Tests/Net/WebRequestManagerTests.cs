@@ -153,5 +153,15 @@ namespace Game.Tests.Net
 				Assert.Equal("taken", response.Body);
 			}
 		}
+
+		[Fact]
+		public void Loom_regular_job_runs_on_after_its_action_throws_and_stops_on_request()
+		{
+			int runs = 0;
+			Loom.StartRegularJob("throwing-job", 0.01f, () => { Interlocked.Increment(ref runs); throw new InvalidOperationException("run failed"); });
+
+			Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref runs) >= 2, 10000));
+			Loom.StopRegularJob("throwing-job");
+		}
 	}
 }

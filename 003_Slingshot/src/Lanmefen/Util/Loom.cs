@@ -88,18 +88,23 @@ namespace Lanmefen.Util
 
 		/// <summary>
 		/// Runs action on a pool thread once per interval; for example, 0.5 s gives a 500 ms wait.
-		/// The event starts signaled, so the first wake-up skips the action. A name cannot be
-		/// reused until the loop exits and removes its status.
+		/// The event starts signaled, so the first wake-up skips the action. An action that throws
+		/// is logged and the loop goes on. A name cannot be reused until the loop exits and removes
+		/// its status. The status and event maps are read and written under a lock on s_jobStatuses.
 		/// </summary>
 		public static void StartRegularJob(string strJobName, float fTimeInSecondsBetweenRuns, Action action)
 		{
-			if (s_jobStatuses.ContainsKey(strJobName))
+			AutoResetEvent jobEvent = new AutoResetEvent(true);
+			lock (s_jobStatuses)
 			{
-				throw new InvalidOperationException("Trying to start a Loom job when one of that name already exists");
-			}
+				if (s_jobStatuses.ContainsKey(strJobName))
+				{
+					throw new InvalidOperationException("Trying to start a Loom job when one of that name already exists");
+				}
 
-			s_jobStatuses[strJobName] = JobStatuses.Running;
-			s_jobEvents[strJobName] = new AutoResetEvent(true);
+				s_jobStatuses[strJobName] = JobStatuses.Running;
+				s_jobEvents[strJobName] = jobEvent;
+			}
 			
 			RunAsync(
 				delegate
@@ -108,38 +113,54 @@ namespace Lanmefen.Util
 					{
 						// True means the event was set (by start or stop); false means the
 						// interval elapsed.
-						if (s_jobEvents[strJobName].WaitOne((int)(fTimeInSecondsBetweenRuns * 1000)))
+						if (jobEvent.WaitOne((int)(fTimeInSecondsBetweenRuns * 1000)))
 						{
-							if (s_jobStatuses[strJobName] == JobStatuses.Finishing)
+							lock (s_jobStatuses)
 							{
-								break;
+								if (s_jobStatuses[strJobName] == JobStatuses.Finishing)
+								{
+									break;
+								}
 							}
 						}
 						else
 						{
-							action();
+							try
+							{
+								action();
+							}
+							catch (Exception e)
+							{
+								Logger.LogError(LogGroups.Lanmefen, e.ToString());
+							}
 						}
 					}
 					
-					s_jobStatuses.Remove(strJobName);
+					lock (s_jobStatuses)
+					{
+						s_jobStatuses.Remove(strJobName);
+					}
 				}
 			);
 		}
 
 		public static void StopRegularJob(string strJobName)
 		{
-			if (!s_jobStatuses.ContainsKey(strJobName))
+			lock (s_jobStatuses)
 			{
-				throw new InvalidOperationException("Trying to stop a Loom job that doesn't exist");
+				if (!s_jobStatuses.ContainsKey(strJobName))
+				{
+					throw new InvalidOperationException("Trying to stop a Loom job that doesn't exist");
+				}
+				
+				if (s_jobStatuses[strJobName] != JobStatuses.Running)
+				{
+					throw new InvalidOperationException("Trying to stop a Loom job that isn't running");
+				}
+				
+				s_jobStatuses[strJobName] = JobStatuses.Finishing;
+				s_jobEvents[strJobName].Set();
 			}
-			
-			if (s_jobStatuses[strJobName] != JobStatuses.Running)
-			{
-				throw new InvalidOperationException("Trying to stop a Loom job that isn't running");
-			}
-			
-			s_jobStatuses[strJobName] = JobStatuses.Finishing;
-			s_jobEvents[strJobName].Set();
 		}
 
 		/// <summary>
