@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using calvetra.velvet.auth;
 using Lanmefen.Web;
+using Slingshot.Core;
 using Slingshot.Rest;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using Xunit;
@@ -94,6 +95,25 @@ namespace Game.Tests.Services
                 Assert.False(manager(server).callEndpoint("no_such_endpoint", new Dictionary<string, object>(), null, null));
                 Assert.Empty(server.requests);
             }
+        }
+
+        /// <summary>
+        /// TimerPlus, on which the REST retries wait: a timer set up again after stop (as AnalyticsPageRequestService does)
+        /// as REPEATING keeps calling back, and one set up as ONE_SHOT calls back once.
+        /// </summary>
+        [Fact]
+        public void SetTimerRepeatingFiresUntilStoppedAndOneShotFiresOnce()
+        {
+            int repeats = 0, once = 0;
+            TimerPlus repeating = TimerPlus.startTimer(60000, () => { });
+            repeating.stop();
+            repeating.setTimer(20, TimerType.REPEATING, () => repeats++);
+            TimerPlus oneShot = TimerPlus.startAlarm(60000, () => { });
+            oneShot.setTimer(20, TimerType.ONE_SHOT, () => once++);
+
+            Assert.True(Loopback.pumpUntil(() => repeats >= 3 && once > 0));
+            repeating.stop();
+            Assert.Equal(1, once);
         }
     }
 }

@@ -130,7 +130,8 @@ namespace Slingshot.Core
 		
 		public void setTimer(float delayInMilliseconds, TimerType type, Action<object> callbackHandler, object callbackParams)
 		{
-			// REPEATING sets AutoReset to false, so the timer fires once; any other type repeats.
+			// REPEATING sets AutoReset to true, so the timer repeats; any other type fires once.
+			// start() hooks the handler again, so a timer set up after stop() still calls back.
 			if (type == TimerType.REPEATING)
 			{
 				this.timer.Interval = delayInMilliseconds;
@@ -138,8 +139,8 @@ namespace Slingshot.Core
 				_variadicCallback = callbackHandler;
 				_callbackParamaters = callbackParams;
 				
-				this.timer.AutoReset = false;
-				this.timer.Start();
+				this.timer.AutoReset = true;
+				start();
 			}
 			else
 			{
@@ -148,8 +149,8 @@ namespace Slingshot.Core
 				_variadicCallback = callbackHandler;
 				_callbackParamaters = callbackParams;
 				
-				this.timer.AutoReset = true;
-				this.timer.Start();
+				this.timer.AutoReset = false;
+				start();
 			}
 		}
 		
@@ -161,8 +162,8 @@ namespace Slingshot.Core
 				
 				_simpleCallback = callbackHandler;
 				
-				this.timer.AutoReset = false;
-				this.timer.Start();
+				this.timer.AutoReset = true;
+				start();
 			}
 			else
 			{
@@ -170,8 +171,8 @@ namespace Slingshot.Core
 				
 				_simpleCallback = callbackHandler;
 				
-				this.timer.AutoReset = true;
-				this.timer.Start();
+				this.timer.AutoReset = false;
+				start();
 			}
 		}
 	}

@@ -228,7 +228,7 @@ namespace Slingshot.Display
 			}
 			else
 			{
-				_timer.setTimer(_autoDelay * 1000.0f, TimerType.ONE_SHOT, changePage);
+				_timer.setTimer(_autoDelay * 1000.0f, TimerType.REPEATING, changePage);
 				_timer.start();
 			}
 		}
