@@ -73,6 +73,44 @@ namespace Game.Tests.Account
 			}
 		}
 
+		static string Index(uint version)
+		{
+			return "{\"DlcIndex\":[{\"Package\":{\"name\":\"slot7\",\"assetPacks\":[{\"assetPack\":{\"crc\":0,\"length\":100,\"src\":\"slot7-all-r" + version + ".pak\",\"tier\":\"all\",\"lang\":\"\",\"version\":\"" + version + "\"}}]}}]}";
+		}
+
+		/// <summary>New content whose index request failed (500 on each of its three tries) is asked for again, not read from the older content's index file.</summary>
+		[Fact]
+		public void New_content_index_is_asked_again_after_a_failed_request_not_read_from_the_older_index_file()
+		{
+			using (var context = new AccountContext())
+			{
+				context.StartServer();
+				int asked = 0;
+				context.replies["/rest/dlc"] = request => ++asked <= 3 ? AccountContext.Text(500, "text/plain", "busy") : AccountContext.Text(200, "application/json", Index(2));
+				context.Get<CascadeConfigModel>().bootstrapConfig = new calvetra.cascade.proto.BootStrapConfig { asset_config = new calvetra.cascade.proto.AssetConfig { client_asset_base_url = "http://127.0.0.1:1/" } };
+				Slingshot.Assets.DlcIndex.cacheDlcIndexToFile(Slingshot.Assets.DlcIndex.fromJSON(Index(1)), System.IO.Path.Combine(context.Get<CascadeFilePaths>().assetsDlcDirectory, "dlc_index.fb"));
+				UnityEngine.PlayerPrefs.SetString("dlc_index", "1");
+				UnityEngine.PlayerPrefs.SetString("dlc_branch", "main");
+				context.commandBinder.Bind("DlcIndex").To<GetDlcIndexCommand>();
+				context.Record(InitAssetManagerCommand.INIT);
+				BootstrapComponent.dlcVersion = 2;
+				BootstrapComponent.dlcBranch = "main";
+				try
+				{
+					context.dispatcher.Dispatch("DlcIndex", new RestServiceCommandEvent("DlcIndex"));
+					context.RunUntil(() => context.dispatched.Contains(InitAssetManagerCommand.INIT));
+
+					Assert.Equal(4, asked);
+					Assert.Equal(2f, context.Get<Slingshot.Assets.AssetManager>().getAssetPack("slot7").getVersion());
+				}
+				finally
+				{
+					BootstrapComponent.dlcVersion = 0;
+					BootstrapComponent.dlcBranch = null;
+				}
+			}
+		}
+
 		[Fact]
 		public void With_both_age_gates_switched_off_the_lobby_counts_the_gate_as_passed()
 		{

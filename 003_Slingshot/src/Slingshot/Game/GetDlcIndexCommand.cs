@@ -58,11 +58,6 @@ namespace Slingshot.Game
             }
             else
             {
-                // The version and branch are saved before the request goes out, so if the request
-                // fails, the next run finds a matching version and, once the file exists, skips
-                // the download.
-                PlayerPrefs.SetString("dlc_index", BootstrapComponent.dlcVersion.ToString());
-                PlayerPrefs.SetString("dlc_branch", BootstrapComponent.dlcBranch);
                 base.Execute();
             }
         }
@@ -74,6 +69,10 @@ namespace Slingshot.Game
             RequestData responseData = result.data as RequestData;
             _dlcIndex = DlcIndex.fromJSON(responseData.parsedResponse as string);
             DlcIndex.cacheDlcIndexToFile(_dlcIndex, flatBufferDlcIndexPath());
+            // The version and branch are saved only once their index is on disk, so a failed
+            // request leaves an older index file unmatched and the next run asks again.
+            PlayerPrefs.SetString("dlc_index", BootstrapComponent.dlcVersion.ToString());
+            PlayerPrefs.SetString("dlc_branch", BootstrapComponent.dlcBranch);
             deviceConfigLoaded(loadDevicesConfigXml());
         }
 
