@@ -65,7 +65,7 @@ public class FileUtils
 		}
 		
 		string fullPath = getFullFilePath(fileName, location);
-		// Creates an empty file first, so the following Open with FileMode.Open succeeds.
+		// Creates an empty file first, so the following Open with FileMode.Truncate succeeds.
 		if(!File.Exists(fullPath))
 		{
 			fileStream = File.Create(fullPath);
