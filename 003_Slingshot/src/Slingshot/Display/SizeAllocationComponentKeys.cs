@@ -5,10 +5,9 @@ namespace Slingshot.Display
 		public static string WIDTH_ALLOCATION = "widthAllocation";
 		public static string HEIGHT_ALLOCATION = "heightAllocation";
 		/// <summary>
-		/// Each minimum key holds the other dimension's name, so both must be read together when
-		/// mapping params.
+		/// Each minimum key holds its own dimension's name.
 		/// </summary>
-		public static string MIN_WIDTH = "minHeight";
-		public static string MIN_HEIGHT = "minWidth";
+		public static string MIN_WIDTH = "minWidth";
+		public static string MIN_HEIGHT = "minHeight";
 	}
 }
