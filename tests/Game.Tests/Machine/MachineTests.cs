@@ -101,6 +101,21 @@ namespace Game.Tests.Machine
 			Assert.Equal("Pass", Tap("MSafeView/btnClose"));
 			stats.xp.level = 1;
 		}
+
+		[Fact]
+		public void LastWinMeterRollStartedWhenARollCompletesIsStoppedByCancel()
+		{
+			EnterSlot1();
+			CoinTextMeterView meter = (CoinTextMeterView)EconProgram.Find("txtLastWinAmt").GetComponent<Slingshot.Display.DisplayElement>().view;
+			double start = meter.currentValue;
+			meter.signalRollComplete.AddOnce(m => m.setNextValue(start + 1000, 5));
+			meter.setNextValue(start + 10, 0.1);
+			Assert.True(_program.RunUntil(() => meter.targetValue == start + 1000 && meter.currentValue > start + 10, 5));
+			meter.cancelAnimation();
+			double stopped = meter.currentValue;
+			_program.RunUntil(() => false, 1);
+			Assert.Equal(stopped, meter.currentValue);
+		}
 	}
 }
 #endif

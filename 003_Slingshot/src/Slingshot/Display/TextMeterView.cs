@@ -87,8 +87,8 @@ namespace Slingshot.Display
 
 		private void onRollComplete()
 		{
-			signalRollComplete.Dispatch(this);
 			_currentTween = null;
+			signalRollComplete.Dispatch(this);
 		}
 		#region IMeter imlmentaiton 
 		public double targetValue
