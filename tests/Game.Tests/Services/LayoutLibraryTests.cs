@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Xml;
 using FlatBuffers;
 using ICSharpCode.SharpZipLib.Zip;
 using Slingshot.Assets;
@@ -130,6 +132,40 @@ namespace Game.Tests.Services
             Assert.Equal(24, coin.fps);
             Assert.Equal("spin", coin.sequences[0].label);
             Assert.Equal(3f, coin.sequences[0].frameReferences[0].duration);
+        }
+
+        static XmlElement xml(string text)
+        {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml(text);
+            return document.DocumentElement;
+        }
+
+        [Fact]
+        public void FlipbookReportsTheDurationOfTheNamedAnimationNotTheCurrentOne()
+        {
+            FlipbookElementDescription description = new FlipbookElementDescription(xml("<flipbook name='Pose' fps='10' />"));
+            UnityEngine.GameObject pose = new UnityEngine.GameObject("Pose");
+            FlipBook flipbook = pose.AddComponent<FlipBook>();
+            flipbook.initialize();
+            flipbook.addLabelWithMovieClip("idle", new MovieClip(new Slingshot.MovieClipData(null, new List<MetaSprite> { new MetaSprite() }, description, null)));
+            flipbook.addLabelWithMovieClip("win", new MovieClip(new Slingshot.MovieClipData(null, new List<MetaSprite> { new MetaSprite(), new MetaSprite(), new MetaSprite() }, description, null)));
+            AnimatedDisplayElement element = pose.AddComponent<AnimatedDisplayElement>();
+
+            Assert.Equal("idle", flipbook.currentLabel);
+            Assert.Equal(0.3f, element.getAnimationDuration("win"), 4);
+            Assert.Equal(0.1f, element.getAnimationDuration("idle"), 4);
+        }
+
+        [Fact]
+        public void TweenTrackFromXmlKeepsEachKeyframesNormalizedValues()
+        {
+            TweenAnimationProperty track = new TweenAnimationProperty(60, xml("<property type='alpha'>"
+                + "<keyframe value='0.5' normalized='0.25' duration='30' timeValue='0' />"
+                + "<bezierKeyframe value='0,0.5,1' normalized='0,0.75,1' duration='30' timeValue='30' /></property>"));
+
+            Assert.Equal(0.25f, ((Dictionary<string, float>)track.keyframes[0].normalizedProperties)["alpha"]);
+            Assert.Equal(new List<float> { 0, 0.75f, 1 }, ((Dictionary<string, List<float>>)track.keyframes[1].normalizedProperties)["bezier"]);
         }
 
         [Fact]

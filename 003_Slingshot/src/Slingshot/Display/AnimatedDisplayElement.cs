@@ -98,7 +98,7 @@ namespace Slingshot.Display
 
 		public float getAnimationDuration (string name)
 		{
-			return flipBook.currentTotalTime;
+			return flipBook.getTotalTime(name);
 		}
 		
 		public bool isPlayingCurrentAnimation ()

@@ -219,6 +219,13 @@ namespace Slingshot.Display
 			get { return (_currentMovieClip == null) ? 0 : _currentMovieClip.totalTime; }
 		}
 
+		public float getTotalTime(string label)
+		{
+			MovieClip movieClip = null;
+			_movieClipsByLabel.TryGetValue(label, out movieClip);
+			return (movieClip == null) ? 0 : movieClip.totalTime;
+		}
+
 		private void onMovieClipComplete()
 		{
 			_flipbookCompleteSignal.Dispatch();

@@ -130,7 +130,7 @@ namespace Slingshot.Display {
 				
 				_duration += frameDuration;
 				
-				keyframe = new TweenAnimationKeyframe (frameDuration, timeValue, duration, properties);
+				keyframe = new TweenAnimationKeyframe (frameDuration, timeValue, duration, properties, normalizedProperties);
 				_keyframes.Add(keyframe);
 			}
 		}
