@@ -84,8 +84,10 @@ namespace Game.Tests.Rules
 			Assert.Equal(100, evaluator.bet);                    // bet 1 x costToCover 100
 		}
 
-		[Fact]
-		public void A_ride_gaffe_forces_the_stops_and_wilds_multiply_the_coins()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]   // coins under a guard's threshold: its override picks the outcome instead of the sequence
+		public void A_ride_gaffe_forces_the_stops_and_wilds_multiply_the_coins(bool guarded)
 		{
 			var context = new RulesContext();
 			var stats = context.Get<PlayerStatsModel>();
@@ -97,7 +99,13 @@ namespace Game.Tests.Rules
 			var ride = new RideConfig { id = "ride1" };
 			ride.phaseSequence.Add("p1");
 			var phase = new PhaseConfig { id = "p1" };
-			phase.outcomeSequences.Add("bigwin");
+			phase.outcomeSequences.Add(guarded ? "none" : "bigwin");
+			if (guarded)
+			{
+				var guard = new GuardRail { threshold = uint.MaxValue };
+				guard.overrides.Add(new OverrideConfig { outcome = "bigwin", weight = 1 });
+				phase.guards.Add(guard);
+			}
 			ride.phases.Add(phase);
 			rides.addRideConfig(ride);
 			var outcome = new OutcomeConfig { type = "bigwin" };

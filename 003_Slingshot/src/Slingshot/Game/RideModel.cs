@@ -253,11 +253,10 @@ namespace Slingshot.Game
 				totalOverrideWeight += _overrides.weight;
 			}
 
-			// Draws from 0 to the total weight inclusive and walks the overrides subtracting
-			// weights; with weights 3 and 5 the draw ranges over 0..8.
-			for( int i = 0, rand = RandomNumberGeneratorUtil.getNextInt( (int)totalOverrideWeight + 1 ); rand > 0 && i < guard.overrides.Count; rand -= ( int )guard.overrides[ i ].weight, i++ ) {
-				// intentionally left blank.
-				continue;
+			// Draws from 1 to the total weight inclusive and walks the overrides subtracting
+			// weights; with weights 3 and 5 the draw ranges over 1..8, 1..3 picking the first.
+			for( int i = 0, rand = RandomNumberGeneratorUtil.getNextInt( (int)totalOverrideWeight ) + 1; rand > 0 && i < guard.overrides.Count; rand -= ( int )guard.overrides[ i ].weight, i++ ) {
+				result = guard.overrides[ i ].outcome;
 			}
 
 			return result;
