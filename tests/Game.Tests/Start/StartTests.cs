@@ -107,6 +107,27 @@ namespace Game.Tests.Start
             Assert.False(tutorialShown());
         }
 
+        /// <summary>A player still signed in to Google whose token can't be had (googleapis.com is out of reach) still gets past the loading screen.</summary>
+        [Fact]
+        public void PlayerSignedInToGoogleWhoseTokenFailsStillReachesTheLobby()
+        {
+            GooglePlayGames.PlayGamesPlatform.SetTestAccount("g1");
+            try
+            {
+                _server = Server(null);
+                _server.Start();
+                GameHost.LoadScenes(_data);
+                GameHost.RunFrames(LobbyShowsServerCoins, TimeSpan.FromSeconds(120));
+
+                Assert.True(LobbyShown());
+            }
+            finally
+            {
+                GooglePlayGames.PlayGamesPlatform.SetTestAccount(null);
+                GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
+            }
+        }
+
         /// <summary>A launch link whose dialog opens on the current screen is acted on once the lobby is that screen.</summary>
         [Fact]
         public void LaunchLinkToTheCollectiblesOpensThemOnTheLobby()

@@ -86,13 +86,15 @@ namespace Slingshot.GoogleServices
 
 		/// <summary>
 		/// INIT_COMPLETE is dispatched right away when signed out, but when signed in only after
-		/// load ends with LOGGED_IN, which comes from the achievements load succeeding.
+		/// load ends with LOGGED_IN, which comes from the achievements load succeeding, or with
+		/// LOG_IN_FAILED.
 		/// </summary>
 		private void internalInit()
 		{
 			if(isLoggedIn)
 			{
 				eventDispatcher.AddListener(GoogleGamesContextEvent.LOGGED_IN, onLoggedInAfterInit);
+				eventDispatcher.AddListener(GoogleGamesContextEvent.LOG_IN_FAILED, onLoggedInAfterInit);
 				load();
 			}
 			else
@@ -109,6 +111,7 @@ namespace Slingshot.GoogleServices
 		private void onLoggedInAfterInit(IEvent _event)
 		{
 			eventDispatcher.RemoveListener(GoogleGamesContextEvent.LOGGED_IN, onLoggedInAfterInit);
+			eventDispatcher.RemoveListener(GoogleGamesContextEvent.LOG_IN_FAILED, onLoggedInAfterInit);
 			eventDispatcher.Dispatch(GoogleGamesContextEvent.INIT_COMPLETE);
 		}
 
@@ -162,6 +165,7 @@ namespace Slingshot.GoogleServices
             _googleGames.AddListener(GoogleGamesEvent.QUESTS_VIEW_DISMISSED, onQuestsViewDismissed);
 
 			_googleGames.AddListener(GoogleGamesEvent.LOAD_ACHIEVEMENTS_SUCCEEDED, onLoadAchievementsSucceeded);
+			_googleGames.AddListener(GoogleGamesEvent.LOAD_ACHIEVEMENTS_FAILED, onSignInFailed);
 
 			_googleGames.AddListener(GoogleGamesEvent.LOAD_QUESTS_SUCCEEDED, onLoadQuestsSucceeded);
 			_googleGames.AddListener(GoogleGamesEvent.LOAD_QUESTS_FAILED, onLoadQuestsFailed);
@@ -194,6 +198,7 @@ namespace Slingshot.GoogleServices
             _googleGames.RemoveListener(GoogleGamesEvent.QUESTS_VIEW_DISMISSED, onQuestsViewDismissed);
 
             _googleGames.RemoveListener(GoogleGamesEvent.LOAD_ACHIEVEMENTS_SUCCEEDED, onLoadAchievementsSucceeded);
+			_googleGames.RemoveListener(GoogleGamesEvent.LOAD_ACHIEVEMENTS_FAILED, onSignInFailed);
 
 			_googleGames.RemoveListener(GoogleGamesEvent.LOAD_QUESTS_SUCCEEDED, onLoadQuestsSucceeded);
 			_googleGames.RemoveListener(GoogleGamesEvent.LOAD_QUESTS_FAILED, onLoadQuestsFailed);
@@ -239,8 +244,8 @@ namespace Slingshot.GoogleServices
 			removePostLoginLoadAuthTokenEventListeners();
 			_accessToken = googleGamesEvent.token;
 
-			// LOGGED_IN is dispatched only when this load succeeds; there is no handler for a
-			// failed achievements load.
+			// LOGGED_IN is dispatched only when this load succeeds; a failed achievements load is
+			// handled as a sign-in failure.
 			_googleGames.loadAchievements(); // this loads local player's achievements
 			if(_killSwitchService.questsEnabled)
 			{
