@@ -365,6 +365,7 @@ namespace Slingshot.Save
 		{
 			beginChange();
 			var change = new AwardUserChange(); 
+			change.award_context_type = contextType;
 			foreach(Award award in awards)
 			{
 				change.awards.Add(award);
