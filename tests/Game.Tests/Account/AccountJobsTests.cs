@@ -140,6 +140,7 @@ namespace Game.Tests.Account
 
 				Assert.Equal(before + config.award.delta, player.coins);
 				var award = changes.Single().award_user_change;
+				Assert.True(award.award_context_typeSpecified);   // sent, not only read as the default
 				Assert.Equal(AwardContextType.INCENTIVIZED_FB_CONNECT, award.award_context_type);
 				Assert.Equal(new[] { "COINS:" + config.award.delta }, award.awards.Select(a => a.name + ":" + a.value));
 				Assert.True(context.Get<AuthPersistentExternalLoginFlags>().isEndpointEnabled(LoginEndpointType.FACEBOOK));
@@ -274,8 +275,10 @@ namespace Game.Tests.Account
 			}
 		}
 
-		[Fact]
-		public void A_failed_save_is_sent_again_on_the_next_save_interval_not_at_once()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void A_failed_save_is_sent_again_on_the_next_save_interval_not_at_once(bool pendingReauth)
 		{
 			using (var context = new AccountContext())
 			{
@@ -290,8 +293,11 @@ namespace Game.Tests.Account
 				save.flushLocalChanges();
 				Assert.Single(sent);
 
-				// The server is down (500): the batch waits for the next tick instead of going out again at once.
-				context.dispatcher.Dispatch(Slingshot.Save.SaveResponseEvent.SAVE_FAILED, new Slingshot.Save.SaveResponseEvent(Slingshot.Save.SaveResponseEvent.SAVE_FAILED, 500));
+				// The server is down (500), or the save waits for a new sign-in (its event carries the save's time):
+				// the batch waits for the next tick instead of going out again at once.
+				var failed = pendingReauth ? new Slingshot.Save.SaveResponseEvent(Slingshot.Save.SaveResponseEvent.SAVE_PENDING_REAUTH, DateTime.UtcNow)
+					: new Slingshot.Save.SaveResponseEvent(Slingshot.Save.SaveResponseEvent.SAVE_FAILED, 500);
+				context.dispatcher.Dispatch(failed.type, failed);
 				Assert.Single(sent);
 				Assert.True(context.RunUntil(() => sent.Count == 2));
 			}

@@ -30,13 +30,11 @@ namespace Slingshot.Save
 		{
 			get
 			{
-				if(data != null)
+				if(data is int)
 				{
-					// Works only when data holds a number; the timestamp or IEvent constructors
-					// put data in that ChangeType cannot turn into an int, and the cast throws.
 					return (int)System.Convert.ChangeType(data, typeof(int));
 				}
-				// -1 means no status code was given.
+				// -1 means no status code was given (the timestamp or IEvent constructors).
 				return -1;
 			}
 		}
