@@ -136,6 +136,27 @@ namespace Game.Tests.Services
         }
 
         [Fact]
+        public void ChildMovedToAnotherParentLeavesTheOldParentsList()
+        {
+            AssetManager assets = packs();
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
+            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, new DisplayObjectBuilderFactory(assets, repository, null), null);
+            IDisplayObjectBuilder built = null;
+            builder.onCompleted = b => built = b;
+            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
+            Assert.True(Loopback.pumpUntil(() => built != null));
+
+            IDisplayElement header = built.displayElement.getChildElementByName("header", false);
+            IDisplayElement footer = built.displayElement.getChildElementByName("footer", false);
+            IDisplayElement badge = header.getChildElementByName("badge", false);
+            footer.addChild(badge);
+            Assert.Null(header.getChildElementByName("badge", false));
+            header.Dispose();
+            Assert.False(((DisplayElement)badge).isDisposed);
+            Assert.True(footer.contains(badge));
+        }
+
+        [Fact]
         public void FlatBuffersLibraryWrittenIsReadBackThroughTheRepository()
         {
             DisplayDescriptionRepository repository = new DisplayDescriptionRepository(packs());

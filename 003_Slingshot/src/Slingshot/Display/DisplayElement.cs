@@ -937,6 +937,14 @@ namespace Slingshot.Display
 			{
 				return;
 			}
+
+            // A child moved here from another parent leaves that parent's list, so the old
+            // parent no longer finds or disposes it.
+            DisplayElement oldParent = child.parent as DisplayElement;
+            if(oldParent != null && oldParent != this)
+            {
+                oldParent.removeChildWithoutDisposing(child);
+            }
 			
 			addChildElement(child);
 			
