@@ -136,6 +136,29 @@ namespace Game.Tests.Services
         }
 
         [Fact]
+        public void ReplayedStateCallsBackOnlyTheCallbackOfItsLatestPlay()
+        {
+            AssetManager assets = packs();
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
+            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, new DisplayObjectBuilderFactory(assets, repository, null), null);
+            IDisplayObjectBuilder built = null;
+            builder.onCompleted = b => built = b;
+            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
+            Assert.True(Loopback.pumpUntil(() => built != null));
+
+            // Each play of outro lasts a tenth of a second; 20 frames of 0.02 s let it complete.
+            int first = 0, second = 0;
+            System.Action play = () => { for (int frame = 0; frame < 20; frame++) { UnityEngine.EngineHost.Frame(0.02f); Lanmefen.Util.Loom.InternalUpdate(); } };
+            built.displayElement.playDisplayState("outro", e => first++);
+            play();
+            built.displayElement.playDisplayState("outro");
+            play();
+            built.displayElement.playDisplayState("outro", e => second++);
+            play();
+            Assert.Equal((1, 1), (first, second));
+        }
+
+        [Fact]
         public void ChildMovedToAnotherParentLeavesTheOldParentsList()
         {
             AssetManager assets = packs();

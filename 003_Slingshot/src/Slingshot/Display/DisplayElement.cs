@@ -1050,12 +1050,12 @@ namespace Slingshot.Display
 
             if(_currentDisplayState != null)
             {
+                // Removing first drops the callbacks of earlier plays of this state, so a replayed
+                // state calls back only the callback given now, if any.
+                _currentDisplayState.signalComplete.RemoveAllListeners();
                 if(onCompleteCallback != null)
                 {
                     _currentDisplayStateCallback = onCompleteCallback;
-                    // Removing first keeps the same callback from being registered twice when a
-                    // state is replayed.
-                    _currentDisplayState.signalComplete.RemoveListener(_currentDisplayStateCallback);
                     _currentDisplayState.signalComplete.AddListener(_currentDisplayStateCallback);
                 }
 
