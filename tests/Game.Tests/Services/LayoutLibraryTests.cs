@@ -180,6 +180,20 @@ namespace Game.Tests.Services
         }
 
         [Fact]
+        public void DisabledTabStaysDisabledWhenSelectedOrDeselected()
+        {
+            DisplayGlobalContext.setup();
+            UIButton tab = DisplayElementUtils.createView<UIButton>("tab");
+            tab.setup("tab");
+            tab.SetAsTabButton();
+            tab.enabled = false;
+            tab.selected = true;
+            Assert.False(tab.enabled);
+            tab.selected = false;
+            Assert.False(tab.enabled);
+        }
+
+        [Fact]
         public void FlatBuffersLibraryWrittenIsReadBackThroughTheRepository()
         {
             DisplayDescriptionRepository repository = new DisplayDescriptionRepository(packs());

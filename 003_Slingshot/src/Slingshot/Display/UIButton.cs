@@ -257,7 +257,8 @@ namespace Slingshot.Display
 
         /// <summary>
         /// For toggles the value comes from the toggle state; for other types it is the stored
-        /// flag, and only tabs also switch between the SELECTED and UP states.
+        /// flag, and only enabled tabs also switch between the SELECTED and UP states (a disabled
+        /// tab stays DISABLED).
         /// </summary>
         public bool selected
         {
@@ -268,7 +269,7 @@ namespace Slingshot.Display
                     changeToggleState(value ? UIToggleButtonState.ON : UIToggleButtonState.OFF);
                 else
                 {
-                    if(buttonType == ButtonType.TAB)
+                    if(buttonType == ButtonType.TAB && enabled)
                     {
                         if(value)
                             changeState(UIButtonStates.SELECTED);
