@@ -138,6 +138,39 @@ namespace Game.Tests.Account
 			}
 		}
 
+		static Slingshot.Display.UIDialogViewManager DialogManager(List<string> events)
+		{
+			UnityEngine.GameObject parent = Slingshot.Display.DisplayElementUtils.createEmptyGameObject("dialogViewManager");
+			Slingshot.Display.UIDialogViewManager dialogs = parent.AddComponent<Slingshot.Display.UIDialogViewManager>();
+			dialogs.setupDialog(null, "dialogViewManager", parent, -1, 2);
+			foreach (string type in new[] { "UIDialog_FIRST_OPENED", "UIDialog_LAST_CLOSED" })
+				dialogs.rootView.addListener(type, (IEvent e) => events.Add(type));
+			return dialogs;
+		}
+
+		static Slingshot.Display.UIDialogView Dialog(string name)
+		{
+			Slingshot.Display.UIDialogView dialog = Slingshot.Display.DisplayElementUtils.createView<Slingshot.Display.UIDialogView>(name);
+			dialog.setup(name);
+			return dialog;
+		}
+
+		[Fact]
+		public void Closing_the_front_dialog_brings_the_next_forward_without_a_first_opened_event()
+		{
+			var events = new List<string>();
+			Slingshot.Display.UIDialogViewManager dialogs = DialogManager(events);
+			Slingshot.Display.UIDialogView first = Dialog("first"), second = Dialog("second");
+			dialogs.openDialog(first);
+			dialogs.openDialog(second);
+			dialogs.removeDialog(second);
+
+			Assert.Same(first, dialogs.frontMostDialog);
+			Assert.Equal(new[] { "UIDialog_FIRST_OPENED" }, events);
+			dialogs.removeDialog(first);
+			Assert.Equal(new[] { "UIDialog_FIRST_OPENED", "UIDialog_LAST_CLOSED" }, events);
+		}
+
 		[Fact]
 		public void With_both_age_gates_switched_off_the_lobby_counts_the_gate_as_passed()
 		{

@@ -185,7 +185,7 @@ namespace Slingshot.Display
 					_frontMostDialog.onPlacedBehindFrontDialog();
 				}
 			}
-			else if(_rootView!=null)
+			else if(_rootView!=null && numDialogs == 0)
 			{
                 _rootView.triggerEvent(EVENT_FIRST_DIALOG_OPENED,null,true,true);
 			}
