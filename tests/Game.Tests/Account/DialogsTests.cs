@@ -156,6 +156,22 @@ namespace Game.Tests.Account
 		}
 
 		[Fact]
+		public void Dialog_opened_in_place_of_the_others_keeps_its_cover()
+		{
+			var events = new List<string>();
+			Slingshot.Display.UIDialogViewManager dialogs = DialogManager(events);
+			dialogs.openDialog(Dialog("first"));
+			dialogs.openDialog(Dialog("second"));
+			Slingshot.Display.UIDialogView only = Dialog("only");
+			dialogs.openDialog(only, true);
+
+			Assert.Same(only, dialogs.frontMostDialog);
+			Assert.Equal(1u, dialogs.numDialogs);
+			Assert.Equal(0.85f, dialogs.rootView.element.gameObject.GetComponentsInChildren<UnityEngine.UI.Image>(true).Single().color.a, 3);   // the cover
+			Assert.Equal(new[] { "UIDialog_FIRST_OPENED", "UIDialog_LAST_CLOSED", "UIDialog_FIRST_OPENED" }, events);
+		}
+
+		[Fact]
 		public void Closing_the_front_dialog_brings_the_next_forward_without_a_first_opened_event()
 		{
 			var events = new List<string>();

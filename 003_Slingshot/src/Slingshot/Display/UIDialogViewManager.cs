@@ -150,6 +150,10 @@ namespace Slingshot.Display
             if (dialog == null)
                 return;
 
+            // The others are cleared before the cover is set, as closing the last of them hides it.
+            if(removeOtherDialogs)
+                removeAllDialogs();
+
             // A full-screen dialog that is already loaded hides the cover at once. One still
             // loading keeps the cover up until it is initialized.
             if (dialog.isFullScreen) 
@@ -173,11 +177,7 @@ namespace Slingshot.Display
 			
 			if(_frontMostDialog != null)
 			{
-				if(removeOtherDialogs)
-				{
-					removeAllDialogs();
-				}
-				else if(_backDialogLayer != null)
+				if(_backDialogLayer != null)
 				{
 					// The current front dialog goes to the top of the back stack, so it is the
 					// next one shown when this one closes.
