@@ -232,6 +232,24 @@ namespace Game.Tests.Services
             Assert.Equal(new List<float> { 0, 0.75f, 1 }, ((Dictionary<string, List<float>>)track.keyframes[1].normalizedProperties)["bezier"]);
         }
 
+        /// <summary>A builder whose build fails, as its own factory.</summary>
+        class FailingBuilder : DisplayObjectBuilderBase, IDisplayObjectBuilderFactory
+        {
+            public FailingBuilder() : base(null) { }
+            public IDisplayObjectBuilder createBuilderForDescription(IDisplayElementDescription description, string instanceName = null) { return new FailingBuilder(); }
+            protected override void buildDisplayObject() { dispatchFailure("no texture"); }
+        }
+
+        [Fact]
+        public void AnchorWhoseBuildFailedBuildsTheSameAssetWhenSetAgain()
+        {
+            AnchorView view = anchor(packs());
+            view.displayObjectBuilderFactory = new FailingBuilder();
+            Assert.Equal(0, view.setAssetByReference(new AssetReference("hud", "Panel", "hud")));
+            Assert.Null(view.currentAssetReference);
+            Assert.Equal(0, view.setAssetByReference(new AssetReference("hud", "Panel", "hud")));
+        }
+
         [Fact]
         public void MissingLibraryIsReportedAsAnAssetError()
         {

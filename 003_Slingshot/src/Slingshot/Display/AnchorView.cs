@@ -186,6 +186,9 @@ namespace Slingshot.Display
 		//somehow our thing is not loaded
 		protected void onAssetBuildFailed(IDisplayObjectBuilder request, string errorMessage)
 		{
+			Lanmefen.Logging.Logger.LogError(Lanmefen.Logging.LogGroups.Display, "Anchor failed to build its asset: " + errorMessage, this);
+			_currentBuilder = null;
+			_currentAssetReference = null;
 		}
 
 		/// This sets a display element as the core of the anchor
@@ -290,6 +293,7 @@ namespace Slingshot.Display
 			if(_currentBuilder != null)
 			{
 				_currentBuilder.onCompleted = null;
+				_currentBuilder.onFailed = null;
 			}
 
 			_currentBuilder = null;
