@@ -251,6 +251,24 @@ namespace Game.Tests.Services
         }
 
         [Fact]
+        public void GridWithOneUnboundedStackSizesItsCanvasToOneEntryPerRow()
+        {
+            DisplayGlobalContext.setup();
+            UIGridView grid = DisplayElementUtils.createView<UIGridView>("grid");
+            grid.setup(UIGridFactory.createHorizontalGridManager());
+            for (int i = 0; i < 3; i++)
+            {
+                UILayoutEntry entry = DisplayElementUtils.createView<UILayoutEntry>("cell");
+                entry.setup("cell");
+                entry.element.width = 100;
+                entry.element.height = 40;
+                grid.addEntry(entry);
+                entry.initialize();
+            }
+            Assert.Equal(new UnityEngine.Vector2(100, 120), grid.element.gameObject.GetComponent<UnityEngine.RectTransform>().sizeDelta);
+        }
+
+        [Fact]
         public void MissingLibraryIsReportedAsAnAssetError()
         {
             DisplayDescriptionRepository repository = new DisplayDescriptionRepository(packs());

@@ -47,7 +47,9 @@ namespace Slingshot.Display
                 gridLayoutGroup.constraintCount = _gridManager.entriesPerStack;
             }
             
-            MAX_ELEMENTS_IN_A_ROW = gridManager.entriesPerStack;
+            // A non-positive entriesPerStack (-1 is one unbounded stack) leaves the flexible grid
+            // one entry per row, as wide as the canvas sized for it.
+            MAX_ELEMENTS_IN_A_ROW = Math.Max(1, gridManager.entriesPerStack);
             NUMBER_OF_ELEMENTS_IN_CURRENT_ROW = 0;
 		}
 
@@ -81,8 +83,8 @@ namespace Slingshot.Display
             int BASE_X = (int) _gridManager.entryMargins.x * 2;
             int BASE_Y = (int) _gridManager.entryMargins.x * 2;  
             
-            float columnWidth = (_gridManager.entriesPerStack - 1) * _gridManager.entrySpacing.x;
-            float elementsWidth = _gridManager.entriesPerStack * entry.layoutWidth;
+            float columnWidth = (MAX_ELEMENTS_IN_A_ROW - 1) * _gridManager.entrySpacing.x;
+            float elementsWidth = MAX_ELEMENTS_IN_A_ROW * entry.layoutWidth;
             
             // BASE_Y is taken from the horizontal entry margin, not the vertical one.
             float columnHeight = BASE_Y + entry.layoutHeight;    
