@@ -290,6 +290,42 @@ namespace Game.Tests.Services
             Assert.Equal(new List<float> { 0, 0.75f, 1 }, ((Dictionary<string, List<float>>)track.keyframes[1].normalizedProperties)["bezier"]);
         }
 
+        /// <summary>A builder whose build fails, as its own factory.</summary>
+        class FailingBuilder : DisplayObjectBuilderBase, IDisplayObjectBuilderFactory
+        {
+            public FailingBuilder() : base(null) { }
+            public IDisplayObjectBuilder createBuilderForDescription(IDisplayElementDescription description, string instanceName = null) { return new FailingBuilder(); }
+            protected override void buildDisplayObject() { dispatchFailure("no texture"); }
+        }
+
+        [Fact]
+        public void AnchorWhoseBuildFailedBuildsTheSameAssetWhenSetAgain()
+        {
+            AnchorView view = anchor(packs());
+            view.displayObjectBuilderFactory = new FailingBuilder();
+            Assert.Equal(0, view.setAssetByReference(new AssetReference("hud", "Panel", "hud")));
+            Assert.Null(view.currentAssetReference);
+            Assert.Equal(0, view.setAssetByReference(new AssetReference("hud", "Panel", "hud")));
+        }
+
+        [Fact]
+        public void GridWithOneUnboundedStackSizesItsCanvasToOneEntryPerRow()
+        {
+            DisplayGlobalContext.setup();
+            UIGridView grid = DisplayElementUtils.createView<UIGridView>("grid");
+            grid.setup(UIGridFactory.createHorizontalGridManager());
+            for (int i = 0; i < 3; i++)
+            {
+                UILayoutEntry entry = DisplayElementUtils.createView<UILayoutEntry>("cell");
+                entry.setup("cell");
+                entry.element.width = 100;
+                entry.element.height = 40;
+                grid.addEntry(entry);
+                entry.initialize();
+            }
+            Assert.Equal(new UnityEngine.Vector2(100, 120), grid.element.gameObject.GetComponent<UnityEngine.RectTransform>().sizeDelta);
+        }
+
         [Fact]
         public void MissingLibraryIsReportedAsAnAssetError()
         {
