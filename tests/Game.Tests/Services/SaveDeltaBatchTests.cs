@@ -35,6 +35,16 @@ namespace Game.Tests.Services
         }
 
         [Fact]
+        public void A_config_compared_with_a_missing_one_is_not_equal()
+        {
+            IncentivisedPNConfig config = new IncentivisedPNConfig();
+            Assert.False(Slingshot.Game.ProtobufMessageUtils.isProtoEqual(config, null));
+            Assert.False(Slingshot.Game.ProtobufMessageUtils.isProtoEqual(null, config));
+            Assert.True(Slingshot.Game.ProtobufMessageUtils.isProtoEqual(null, null));
+            Assert.True(Slingshot.Game.ProtobufMessageUtils.isProtoEqual(config, new IncentivisedPNConfig()));
+        }
+
+        [Fact]
         public void BatchWrittenToFileReadsBackWithItsChangesInOrder()
         {
             SaveDeltaBatch batch = new SaveDeltaBatch { saveVersion = 7, tntId = "tnt-42" };

@@ -64,6 +64,12 @@ namespace Slingshot.Game
 			byte[] byteArray1 = objectToByteArray(obj1);
 			byte[] byteArray2 = objectToByteArray(obj2);
 			
+			// A null object has no bytes: it equals only another null.
+			if(byteArray1 == null || byteArray2 == null)
+			{
+				return byteArray1 == byteArray2;
+			}
+			
 			string byteArray1String = Convert.ToBase64String(byteArray1);
 			string byteArray2String = Convert.ToBase64String(byteArray2);
 			
