@@ -208,6 +208,19 @@ namespace Game.Tests.Econ
 		}
 
 		[Fact]
+		public void A_store_asked_for_without_a_tab_opens_on_the_coins_tab()
+		{
+			StoreModel model = _program.Get<StoreModel>();
+			model.selectedTab = StoreModel.storeCategories.diamonds;
+			_program.Get<PlayerStatsModel>().firstTimeFlagModel.setSeenFlag(_program.Get<FirstTimeConfigModel>().getConfigMapping("boosters_seeded"), true);
+			_program.dispatcher.Dispatch("StoreEvents_showStore", new Dictionary<string, object>());
+			Assert.True(_program.RunUntil(() => model.storeOpen, 10));
+			Assert.True(model.isCoinTabSelected);
+			Tap(EconProgram.Find("StoreView").Find("btnClose"));
+			Assert.True(_program.RunUntil(() => !model.storeOpen, 10));
+		}
+
+		[Fact]
 		public void A_direct_purchase_link_shows_the_product_with_its_price_and_its_buy_ends_cancelled_when_unpaid()
 		{
 			_program.Stop();

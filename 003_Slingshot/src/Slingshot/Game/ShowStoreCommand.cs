@@ -33,8 +33,11 @@ namespace Slingshot.Game
 			}
             Dictionary<string, object> reward = evt.data as Dictionary<string, object>;
             object tab;
-            // A missing "tab" leaves tab null, and the int unboxing then throws.
-            reward.TryGetValue("tab", out tab);
+            // A missing "tab" opens the coins tab, as a store link without one does.
+            if (!reward.TryGetValue("tab", out tab))
+            {
+                tab = StoreModel.storeCategories.coins;
+            }
             // The store may still be loading (a deep link right after start): its inventory view exists once it is initialized.
             _storeView.callWhenInitialized(selectTabAndOpenStore, tab);
         }
