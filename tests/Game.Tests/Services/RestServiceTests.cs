@@ -66,6 +66,20 @@ namespace Game.Tests.Services
             }
         }
 
+        [Fact]
+        public void FormPayloadIsSentAsAUrlEncodedForm()
+        {
+            using (Loopback server = new Loopback())
+            {
+                bool succeeded;
+                call(manager(server), new Dictionary<string, object> { { "Payload_Form", "template=t&delay=5" } }, out succeeded);
+
+                Loopback.Seen request = Assert.Single(server.requests);
+                Assert.Equal("application/x-www-form-urlencoded", request.headers["Content-Type"]);
+                Assert.Equal("template=t&delay=5", System.Text.Encoding.UTF8.GetString(request.body));
+            }
+        }
+
         [Theory]
         [InlineData(401, StatusCodes.Unauthorized)]
         [InlineData(409, StatusCodes.Conflict)]

@@ -68,9 +68,7 @@ namespace Slingshot.Rest
 				}
 				else if(entry.Key == "Payload_Form")
 				{
-					// Form payloads are labelled with the protobuf content type here, not a form
-					// type.
-					webRequest.ContentType = PAYLOAD_TYPE_PROTO;
+					webRequest.ContentType = PAYLOAD_TYPE_FORM_URL_ENCODED;
 					webRequest.Body = entry.Value as string;
 				}
 				else if(entry.Key == "resource")
