@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
 using Slingshot.Social;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.dispatcher.eventdispatcher.impl;
@@ -59,6 +61,47 @@ namespace Game.Tests.Services
             Assert.False(facebook.isLoggedIn);
             Assert.Null(facebook.accessToken);
             FB.TestLogIn(null);
+        }
+
+        /// <summary>Unity's main-thread context: what is posted runs after the next frame.</summary>
+        sealed class MainThread : SynchronizationContext
+        {
+            readonly List<System.Action> _posted = new List<System.Action>();
+            public override void Post(SendOrPostCallback d, object state) { lock (_posted) _posted.Add(() => d(state)); }
+            public System.Action[] take() { lock (_posted) { System.Action[] due = _posted.ToArray(); _posted.Clear(); return due; } }
+        }
+
+        /// <summary>
+        /// The profile picture's download (from a local server in place of the Graph): the client stops being busy before
+        /// its completion is posted to the main thread, and the picture shown is still the image downloaded.
+        /// </summary>
+        [Fact]
+        public void ProfilePictureIsTheDownloadedImage()
+        {
+            using (Loopback server = new Loopback())
+            {
+                server.reply(200, new byte[] { 0x89, 0x50, 0x4E, 0x47, 13, 10, 26, 10, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 64, 0, 0, 0, 32 });   // a 64x32 PNG's header
+                FacebookProfilePicLoader loader = new GameObject("profilePicLoader_fb-1").AddComponent<FacebookProfilePicLoader>();
+                loader.SetupFacebookProfilePicLoader("fb-1");
+                bool ready = false;
+                loader.onReadySignal.AddListener(() => ready = true);
+                SynchronizationContext previous = SynchronizationContext.Current;
+                MainThread main = new MainThread();
+                SynchronizationContext.SetSynchronizationContext(main);
+                MethodInfo load = typeof(FacebookProfilePicLoader).GetMethod("LoadPictureURL", BindingFlags.NonPublic | BindingFlags.Instance);
+                load.Invoke(loader, new object[] { server.url + "picture", System.Delegate.CreateDelegate(load.GetParameters()[1].ParameterType, loader, "MyPictureCallback") });
+                for (int i = 0; i < 300 && !ready; i++)
+                {
+                    System.Action[] due = main.take();
+                    EngineHost.Frame(1f / 30f);
+                    foreach (System.Action post in due) post();
+                    Thread.Sleep(10);
+                }
+                SynchronizationContext.SetSynchronizationContext(previous);
+
+                Assert.True(ready);
+                Assert.Equal(64, loader.createDisplayElement().GetComponent<UnityEngine.UI.Image>().sprite.texture.width);
+            }
         }
     }
 }

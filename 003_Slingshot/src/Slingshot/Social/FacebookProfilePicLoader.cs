@@ -125,16 +125,18 @@ namespace Slingshot.Social
 		{
 		    // Start a download of the given URL:
 			byte[] data = null;
+			bool done = false;
 
 			System.Net.WebClient client = new System.Net.WebClient();
 			System.Uri uri = new System.Uri(url);
 			client.DownloadDataCompleted += (object sender, System.Net.DownloadDataCompletedEventArgs e) => {
 				data = e.Error == null ? e.Result : null;
+				done = true;
 			};
 			client.DownloadDataAsync(uri);
 		    
-		    // Wait until the download is done:
-		    while (client.IsBusy) {
+		    // Wait until the download is done (IsBusy clears before the completion event is raised):
+		    while (!done) {
 		        yield return null;
 		    }
 
@@ -147,8 +149,10 @@ namespace Slingshot.Social
 			{
 				Logger.LogError(LogGroups.SocialPlatforms, "Facebook returned null data for a profile pic request!");		
 			}
-
-			texture.LoadImage (data);
+			else
+			{
+				texture.LoadImage (data);
+			}
 
 		    // Call your callback with the resulting picture:
 		    callback(texture);
