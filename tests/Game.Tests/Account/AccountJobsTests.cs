@@ -168,6 +168,19 @@ namespace Game.Tests.Account
 			}
 		}
 
+		[Fact]
+		public void Audio_category_without_params_passes_the_global_params_to_its_sounds()
+		{
+			var doc = new System.Xml.XmlDocument();
+			doc.LoadXml("<category name='sfx'><audio name='spin' /></category>");
+			var global = Slingshot.Audio.Config.AudioParameters.defaults;
+			global.volume = 0.5f;
+
+			var category = new Slingshot.Audio.Config.AudioCategoryDescription(doc.DocumentElement, global);
+
+			Assert.Equal(0.5f, category.findAudioDescription("spin").parameters.volume);
+		}
+
 		/// <summary>A started server stand-in holding player 1001, and the context using it with that player's session.</summary>
 		static GameServer.Server ServerWithSignedInPlayer(AccountContext context)
 		{

@@ -51,9 +51,8 @@ namespace Slingshot.Audio.Config {
 			}
 
 			XmlAttribute paramsAttr = xml.Attributes["params"];
-			// With no params attribute, the category gets plain defaults and does not inherit the
-			// global values.
-			_parameters = AudioParameters.defaults;
+			// With no params attribute, the category takes the global values as they are.
+			_parameters = global;
 			if (paramsAttr != null) {
 				_parameters.setValuesFromParamsString(paramsAttr.Value, global);
 			}

@@ -20,6 +20,7 @@ namespace Slingshot.Audio.Config
 			// Index 1 takes the element after the first child node, which assumes a declaration
 			// comes first.
 			XmlNode definitionsNode = definitionsXml.ChildNodes[1];
+			_globalParameters = AudioParameters.defaults;
 			
 			for(int i = 0; i < definitionsNode.ChildNodes.Count; i++) {
 				XmlElement childElement = definitionsNode.ChildNodes[i] as XmlElement;
@@ -27,8 +28,8 @@ namespace Slingshot.Audio.Config
 					continue;
 				}
 				XmlAttribute paramsAttr = childElement.Attributes["params"];
-				// The global element must come before the categories, or they receive unset
-				// globals.
+				// The global element must come before the categories, or they receive the plain
+				// defaults.
 				if (childElement.Name.Equals("global")) {
 					_globalParameters = AudioParameters.defaults;
 					if (paramsAttr != null) {
