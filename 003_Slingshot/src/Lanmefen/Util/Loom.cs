@@ -41,14 +41,19 @@ namespace Lanmefen.Util
 		}
 		
 		/// <summary>
-		/// A positive delay holds the action until Time.time reaches the due time. With
-		/// bForceOnNextFrame false on the main thread it runs at once; otherwise it waits for the
-		/// next InternalUpdate.
+		/// A positive delay holds the action until Time.time reaches the due time; from another
+		/// thread the delay starts at the next InternalUpdate. With bForceOnNextFrame false on the
+		/// main thread it runs at once; otherwise it waits for the next InternalUpdate.
 		/// </summary>
 		public static void QueueOnMainThread(Action action, float time, bool bForceOnNextFrame = true)
 		{
 			Initialize();
-			if (time > 0f)
+			if (time > 0f && !Updater.IsMainThread)
+			{
+				// Time.time may only be read on the main thread, so the due time is taken there.
+				QueueOnMainThread(() => QueueOnMainThread(action, time));
+			}
+			else if (time > 0f)
 			{
 				lock (s_delayed)
 				{
