@@ -64,12 +64,14 @@ namespace Slingshot.Assets
         /// <param name="assetPack">Asset pack.</param>
         protected override void packFailed(IAssetPack assetPack)
         {
-            // A failed pack is not counted as loaded, so the queue stays active and does not move
-            // on to the next pack.
+            // A failed pack is counted off like a loaded one, so the queue moves on to the next
+            // pack.
             base.packFailed(assetPack);
             Dictionary<string, string> map = new Dictionary<string, string>();
             map.Add("type", "DOWNLOAD_FAILED");
 			_assetSignal.Dispatch (map, assetPack);						
+            assetPack.getLoadingSuccessSignal().RemoveListener(packLoaded);
+            packLoaded(assetPack);
         }
 
         /// <summary>
