@@ -1,8 +1,14 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
 using Slingshot.Assets;
+using Slingshot.Core;
+using Slingshot.Game;
+using strange.extensions.dispatcher.eventdispatcher.api;
+using strange.extensions.dispatcher.eventdispatcher.impl;
 using Xunit;
 
 namespace Game.Tests.Services
@@ -89,6 +95,69 @@ namespace Game.Tests.Services
                 Assert.True(load(pack));
                 Assert.Equal("library", ((IXMLAsset)assets.getAsset("slot7", "slot7")).getXml().LastChild.Name);
             }
+        }
+
+        /// <summary>App packs "bad" (its one entry's compressed data garbled, so the entry fails to load) and "good".</summary>
+        static AssetManager badAndGoodPacks()
+        {
+            string dir = tempDir();
+            byte[] bad = zip("bad.bin", "The quick brown fox jumps over the lazy dog.");
+            int data = 30 + bad[26] + (bad[27] << 8) + bad[28] + (bad[29] << 8);
+            for (int i = data; i < data + 12; i++)
+                bad[i] = 0xff;
+            File.WriteAllBytes(Path.Combine(dir, "bad-all-r1.pak"), bad);
+            File.WriteAllBytes(Path.Combine(dir, "good-all-r1.pak"), zip("good.bin", "0123"));
+            return new AssetManager(dir, tempDir(), DlcIndex.fromJSON("{\"DlcIndex\":[]}"), "http://127.0.0.1/");
+        }
+
+        /// <summary>Answers every config at once.</summary>
+        class Configs : ConfigService
+        {
+            public void getConfig(string name, Type type, EventCallback success, EventCallback failure = null, bool forceLoadFromCDN = false) { success(null); }
+            public void initialize(string configCdnBaseUrl, ConfigIndex configIndex, string targetConfigStorage) { }
+            public bool isInitialized { get { return true; } }
+        }
+
+        class CascadePacksLoader : CascadeScreenLoaderBase
+        {
+            public CascadePacksLoader(AssetManager assets, ClassMap classes) : base(assets, null, classes, new Configs()) { }
+            protected override BetterList<string> getAssetPackNames()
+            {
+                BetterList<string> names = new BetterList<string>();
+                names.Add("bad");
+                names.Add("good");
+                return names;
+            }
+            protected override BetterList<Dictionary<string, string>> getProtoConfigNames()
+            {
+                BetterList<Dictionary<string, string>> configs = new BetterList<Dictionary<string, string>>();
+                configs.Add(new Dictionary<string, string> { { "name", "greeting" }, { "value", "text" } });
+                return configs;
+            }
+        }
+
+        class PacksLoader : ScreenLoaderBase
+        {
+            public PacksLoader(AssetManager assets) : base(assets, null, null, null) { }
+            protected override List<Action> getLoadSteps() { return new List<Action> { loadAssetsAndAudio }; }
+            protected override List<string> getAssetPackNames() { return new List<string> { "bad", "good" }; }
+        }
+
+        [Fact]
+        public void ScreenLoadFinishesWhenOneOfItsPacksFailsToLoad()
+        {
+            ClassMap classes = new ClassMap();
+            classes.map(typeof(string), "text");
+            AssetManager assets = badAndGoodPacks();
+            ScreenLoader[] loaders = { new CascadePacksLoader(assets, classes), new PacksLoader(badAndGoodPacks()) { _loadingWatchDog = new LoadingWatchdog(), dispatcher = new EventDispatcher() } };
+            foreach (ScreenLoader loader in loaders)
+            {
+                bool loaded = false;
+                loader.onLoadComplete(() => loaded = true);
+                loader.load();
+                Assert.True(Loopback.pumpUntil(() => loaded));
+            }
+            Assert.Equal(AssetPackStatus.LOADED, assets.getAssetPack("good").getStatus());
         }
 
         [Fact]

@@ -236,8 +236,9 @@ namespace Slingshot.Game
 
 		protected void onAssetPackLoadingFailure(IAssetPack asset)
 		{
-			// A failed pack never removes its barrier key, so this step stays waiting.
+			// A failed pack still removes its barrier key, so the screen finishes loading without it.
 			asset.getLoadingSuccessSignal().RemoveListener(onAssetPackLoadingSuccess);
+			removeLoadingBlock(asset.getName());
 		} // function.
 
 		protected void loadProtoConfigs()

@@ -250,13 +250,15 @@ public class ScreenLoaderBase : ScreenLoader
     }
     
     /// <summary>
-    /// A failed pack does not remove its blocking task, so the barrier stays incomplete and the
-    /// next step does not run.
+    /// A failed pack still removes its blocking task, so the next step runs and the screen
+    /// finishes loading without it.
     /// </summary>
     protected void onAssetPackLoadingFailure(IAssetPack asset)
     {
         asset.getLoadingSuccessSignal().RemoveListener(onAssetPackLoadingSuccess);
         asset.getLoadingFailureSignal().RemoveListener(onAssetPackLoadingFailure);
+
+        removeLoadingBlock(asset.getName());
     }
     
     protected void loadProtoConfigs()
