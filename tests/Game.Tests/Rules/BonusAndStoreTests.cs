@@ -134,6 +134,25 @@ namespace Game.Tests.Rules
 			Assert.Null(generator.getRandomPicker(0));
 		}
 
+		[Fact]
+		public void A_listener_on_the_boosters_config_reads_each_packs_count_and_labels()
+		{
+			var model = new BoostersModel();
+			var boosters = new BoostersConfig();
+			boosters.boosters.Add(new Booster { id = "coins2x", type = BoosterType.COINS, multiplier = 2 });
+			boosters.boosters.Add(new Booster { id = "xp5x", type = BoosterType.XP, multiplier = 5 });
+			var pack = new BoosterPack { id = "pack1", content = new BoosterContent() };
+			pack.content.guaranteed.Add(new ContentPart { quantity = 2, sources = { new DropSource { boosterId = "coins2x" } } });
+			pack.content.variable.Add(new ContentPart { quantity = 1, sources = { new DropSource { boosterId = "xp5x" } } });
+			boosters.packs.Add(pack);
+			string seen = null;
+			model.callWhenInitialized(() => seen = model.getBoosterCountInPack("pack1") + " " + model.getGaurnteedBoosterInPack("pack1") + " " + model.getMaxValueBoosterInPack("pack1"));
+
+			model.readFromMessage(boosters);
+
+			Assert.Equal("3 2X 5X", seen);
+		}
+
 		/// <summary>The unpack command as the REST layer calls it back with the server's answer.</summary>
 		class UnpackCommand : RequestBoostersPackResultCommand
 		{

@@ -34,10 +34,10 @@ namespace Slingshot.Game
         public void readFromMessage(BoostersConfig boosters)
         {
             _config = boosters;
-            // Listeners run before the per-pack maps are rebuilt, so getters called from an
-            // initialized callback find old or empty maps.
-            setInitialized();
+            // The per-pack maps are rebuilt before listeners run, so getters called from an
+            // initialized callback find the new config's packs.
             initializeBoosterCountInPack();
+            setInitialized();
         }
 
         private void initializeBoosterCountInPack() 
