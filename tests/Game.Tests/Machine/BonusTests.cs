@@ -90,7 +90,7 @@ namespace Game.Tests.Machine
 		{
 			try
 			{
-				Func<uint> server = () => _program.player.collectibles.slotStatus.Where(st => st.slotId == "slot1").Select(st => st.unopenedPacks).FirstOrDefault();
+				Func<uint> server = () => _program.player.collectibles.slotStatus.ToArray().Where(st => st.slotId == "slot1").Select(st => st.unopenedPacks).FirstOrDefault();
 				uint packs = server();
 				GaffSpin(8, 8, 8);
 				Assert.True(_program.RunUntil(() => _program.Get<PlayerStatsModel>().collectiblesProgress.getCollectibleSlotProgress("slot1").unopenedPacks == packs + 1, 20));
@@ -101,7 +101,7 @@ namespace Game.Tests.Machine
 				Assert.True(_program.RunUntil(() => Shown("ScreenCollectibles") && Shown("collectiblesButton") && Shown("collectiblesAttract"), 20));
 				Assert.Equal("Pass", Tap("global_HUD/collectiblesAttract"));
 				Assert.True(_program.RunUntil(() => Shown("chance_pack_foil_slot1"), 30));
-				Func<long> held = () => _program.player.coins + _program.player.diamonds + _program.player.collectibles.items.Sum(item => item.count);   // a card awards one of these
+				Func<long> held = () => _program.player.coins + _program.player.diamonds + _program.player.collectibles.items.ToArray().Sum(item => item.count);   // a card awards one of these (copied: the server thread may be changing them)
 				long before = held();
 				for (int i = 0; i < 5 && !Shown("card_front_bronze"); i++)   // a tap during the dialog's intro is lost: tap again
 				{
