@@ -91,6 +91,19 @@ namespace Game.Tests.Services
             return assets;
         }
 
+        /// <summary>The hud library's Panel, built from the packs.</summary>
+        static IDisplayElement builtPanel()
+        {
+            AssetManager assets = packs();
+            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
+            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, new DisplayObjectBuilderFactory(assets, repository, null), null);
+            IDisplayObjectBuilder built = null;
+            builder.onCompleted = b => built = b;
+            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
+            Assert.True(Loopback.pumpUntil(() => built != null));
+            return built.displayElement;
+        }
+
         [Fact]
         public void ViewIsBuiltFromAnXmlLibraryWithItsNamedChildren()
         {
@@ -115,18 +128,12 @@ namespace Game.Tests.Services
         [Fact]
         public void StatePlayedOverAnotherInTheSameFramePlaysBothItsPasses()
         {
-            AssetManager assets = packs();
-            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
-            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, new DisplayObjectBuilderFactory(assets, repository, null), null);
-            IDisplayObjectBuilder built = null;
-            builder.onCompleted = b => built = b;
-            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
-            Assert.True(Loopback.pumpUntil(() => built != null));
+            IDisplayElement panel = builtPanel();
 
             // Each pass of outro lasts 6 frames at 60 fps, a tenth of a second; two passes are asked for.
             float started = UnityEngine.Time.time, completed = -1;
-            built.displayElement.playDisplayState("intro");
-            built.displayElement.playDisplayState("outro", e => completed = UnityEngine.Time.time, 2);
+            panel.playDisplayState("intro");
+            panel.playDisplayState("outro", e => completed = UnityEngine.Time.time, 2);
             for (int frame = 0; frame < 30 && completed < 0; frame++)
             {
                 UnityEngine.EngineHost.Frame(0.02f);
@@ -138,22 +145,16 @@ namespace Game.Tests.Services
         [Fact]
         public void ReplayedStateCallsBackOnlyTheCallbackOfItsLatestPlay()
         {
-            AssetManager assets = packs();
-            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
-            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, new DisplayObjectBuilderFactory(assets, repository, null), null);
-            IDisplayObjectBuilder built = null;
-            builder.onCompleted = b => built = b;
-            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
-            Assert.True(Loopback.pumpUntil(() => built != null));
+            IDisplayElement panel = builtPanel();
 
             // Each play of outro lasts a tenth of a second; 20 frames of 0.02 s let it complete.
             int first = 0, second = 0;
             System.Action play = () => { for (int frame = 0; frame < 20; frame++) { UnityEngine.EngineHost.Frame(0.02f); Lanmefen.Util.Loom.InternalUpdate(); } };
-            built.displayElement.playDisplayState("outro", e => first++);
+            panel.playDisplayState("outro", e => first++);
             play();
-            built.displayElement.playDisplayState("outro");
+            panel.playDisplayState("outro");
             play();
-            built.displayElement.playDisplayState("outro", e => second++);
+            panel.playDisplayState("outro", e => second++);
             play();
             Assert.Equal((1, 1), (first, second));
         }
@@ -161,16 +162,10 @@ namespace Game.Tests.Services
         [Fact]
         public void ChildMovedToAnotherParentLeavesTheOldParentsList()
         {
-            AssetManager assets = packs();
-            DisplayDescriptionRepository repository = new DisplayDescriptionRepository(assets);
-            IDisplayObjectBuilder builder = DisplayObjectBuilderUtils.createBuilderForAssetReference(new AssetReference("hud", "Panel", "hud"), repository, new DisplayObjectBuilderFactory(assets, repository, null), null);
-            IDisplayObjectBuilder built = null;
-            builder.onCompleted = b => built = b;
-            builder.build(((DisplayObjectBuilderBase)builder).createGameObject());
-            Assert.True(Loopback.pumpUntil(() => built != null));
+            IDisplayElement panel = builtPanel();
 
-            IDisplayElement header = built.displayElement.getChildElementByName("header", false);
-            IDisplayElement footer = built.displayElement.getChildElementByName("footer", false);
+            IDisplayElement header = panel.getChildElementByName("header", false);
+            IDisplayElement footer = panel.getChildElementByName("footer", false);
             IDisplayElement badge = header.getChildElementByName("badge", false);
             footer.addChild(badge);
             Assert.Null(header.getChildElementByName("badge", false));
